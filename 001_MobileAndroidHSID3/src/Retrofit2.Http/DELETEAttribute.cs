@@ -1,0 +1,16 @@
+using System;
+
+using Android.Runtime;
+
+namespace Retrofit2.Http
+{
+	// Metadata.xml XPath Name reference: path="/api/package[@name='retrofit2.http']/annotation[@name='DELETE']"
+	[Annotation ("retrofit2.http.DELETE")]
+	public class DELETEAttribute : global::System.Attribute {
+		// Metadata.xml XPath Method reference: path="/api/package[@name='retrofit2.http']/annotation[@name='DELETE']/element[@name='value']"
+		[Register ("value")]
+		public string Value {
+			get ; set ;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace CrossCarrier.Droid
+{
+    public enum TemplateType
+    {
+        MultipleChoiceSingleAnswer,
+        MultipleChoiceMultipleAnswer
+    }
+}

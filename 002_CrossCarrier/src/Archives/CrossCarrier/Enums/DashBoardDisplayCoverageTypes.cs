@@ -1,0 +1,10 @@
+namespace CrossCarrier.Enums
+{
+	public enum DashBoardDisplayCoverageTypes
+	{
+		NONE,
+		MEDICAL,
+		DENTAL,
+		VISION,
+	}
+}

@@ -1,0 +1,16 @@
+namespace CrossCarrier.Enums
+{
+    public enum EasyConnectResponseCodes
+    {
+        Ok,
+        UnrecognizedParameter,
+        DbUnreachable,
+        CustServiceRequestTypeUnavailable,
+        ServiceIsDisabled,
+        CallbackAlreadyInProgress,
+        OtherDBError,
+        InternalError,
+        InvalidCallbackNumber,
+        RequiredParameterMissing
+    }
+}

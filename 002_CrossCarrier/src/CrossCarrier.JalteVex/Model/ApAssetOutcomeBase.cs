@@ -1,0 +1,7 @@
+namespace CrossCarrier.JalteVex.Model
+{
+    public class ApAssetOutcomeBase : ApAssetBase
+    {
+        public ApAssetAlgorithm owning_algorithm { get; set; }
+    }
+}

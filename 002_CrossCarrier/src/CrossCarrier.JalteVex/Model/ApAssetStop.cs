@@ -1,0 +1,11 @@
+namespace CrossCarrier.JalteVex.Model
+{
+    public class ApAssetStop : ApAssetBase
+    {
+        public ApAssetStop()
+        {
+            type = "stop";
+            sub_type = "default";
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CrossCarrier.Model
+{
+    public class ContactInfoResponse
+    {
+        public string statusCode {get;set;}
+    }
+}

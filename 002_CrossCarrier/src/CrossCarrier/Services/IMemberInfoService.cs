@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+using CrossCarrier.Model;
+
+namespace CrossCarrier.Services
+{
+    public interface IMemberInfoService
+    {
+        Task<Member> GetMemberInfo();
+    }
+}

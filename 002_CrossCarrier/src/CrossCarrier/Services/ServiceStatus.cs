@@ -1,0 +1,9 @@
+namespace CrossCarrier.Services
+{
+	public enum ServiceResponseStatus
+	{
+		Success,
+		InvalidSession,
+		Error
+	}
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using CrossCarrier.Model;
+
+namespace CrossCarrier.Utilities
+{
+    public interface IOnFilteredDrugListUpdate
+    {
+        void onListUpdate(List<DrugEstimateDrug> filteredDrugSearchList);
+    }
+}

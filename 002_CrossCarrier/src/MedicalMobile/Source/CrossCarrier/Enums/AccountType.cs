@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+
+namespace CrossCarrier.Enums
+{
+	public enum AccountType
+	{
+		FSA,
+		HRA,
+		HSA,
+		EV1,
+		[EnumMember(Value="FSA DC")] FSADC,
+		HIA,
+		RRA
+	}
+}

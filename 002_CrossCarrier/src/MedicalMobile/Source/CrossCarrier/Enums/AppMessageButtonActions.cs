@@ -1,0 +1,10 @@
+namespace CrossCarrier.Enums
+{
+    public enum AppMessageButtonAction
+    {
+        Open,
+        Later,
+        OpenWebLink,
+        donotshow
+    }
+}

@@ -1,0 +1,12 @@
+namespace CrossCarrier.Enums
+{
+	public enum BrandColorType
+	{
+		Primary,
+		Secondary,
+		Green,
+		Red,
+		Yellow,
+		Orange
+	}
+}

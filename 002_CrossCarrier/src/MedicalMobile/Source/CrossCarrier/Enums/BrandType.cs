@@ -1,0 +1,10 @@
+namespace CrossCarrier.Enums
+{
+	public enum BrandType
+	{
+		Synevan,
+		DORDEDEX,
+		DORVOZA,
+		CandS
+	}
+}

@@ -1,0 +1,8 @@
+namespace CrossCarrier.Enums
+{
+	public enum CardType
+	{
+		Front,
+		Back
+	}
+}

@@ -1,0 +1,12 @@
+namespace CrossCarrier.Enums
+{
+	public enum ClaimFilterSection
+	{
+		All,
+		MemberName,
+		Claim,
+		Location,
+		FlaggedOption,
+		DateItems
+	}
+}

@@ -1,0 +1,10 @@
+namespace CrossCarrier.Enums
+{
+	public enum ClaimType
+	{
+		AccumRx,
+		Behavioral,
+		Medical,
+		Rx
+	}
+}

@@ -1,0 +1,9 @@
+namespace CrossCarrier.Enums
+{
+    public enum ConfigMotionStatus
+    {
+        Active,
+        Eligible,
+		Unkown
+    }
+}

@@ -1,0 +1,11 @@
+namespace CrossCarrier.Enums
+{
+	public enum ConfigurationMode
+	{
+		GE,
+		CAndS,
+		Global,
+		EAndI,
+		DORDEDEXWest
+	}
+}

@@ -1,0 +1,9 @@
+namespace CrossCarrier.Enums
+{
+	public enum EnvironmentType
+	{
+		DEV,
+		STAGE,
+		PROD
+	}
+}

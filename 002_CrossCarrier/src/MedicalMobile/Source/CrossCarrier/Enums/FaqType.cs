@@ -1,0 +1,10 @@
+using CrossCarrier.Constants;
+
+namespace CrossCarrier.Enums
+{
+	public enum FaqType
+	{
+		Synevan,
+		DORDEDEX
+	}
+}

@@ -1,0 +1,10 @@
+namespace CrossCarrier.Enums
+{
+	public enum HCEUser
+	{
+		GENERIC,
+		DORLEZO,
+		TRACKABLE,
+		RIVERVALLEY
+	}
+}

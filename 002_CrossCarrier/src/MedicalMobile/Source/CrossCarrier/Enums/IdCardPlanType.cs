@@ -1,0 +1,11 @@
+namespace CrossCarrier.Enums
+{
+	public enum IdCardPlanType
+	{
+		medical,
+		rx,
+		vision,
+		dental,
+		behavioral
+	}
+}

@@ -1,0 +1,9 @@
+namespace CrossCarrier.Enums
+{
+	public enum IdCardRelationshipType
+	{
+		Child,
+		Spouse,
+		Subscriber
+	}
+}

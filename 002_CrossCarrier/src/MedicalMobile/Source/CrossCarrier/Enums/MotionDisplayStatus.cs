@@ -1,0 +1,7 @@
+namespace CrossCarrier.Enums
+{
+    public enum MotionDisplayStatus
+    {
+        Daily, Monthly
+    }
+}

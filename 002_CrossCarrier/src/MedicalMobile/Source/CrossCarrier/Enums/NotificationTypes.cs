@@ -1,0 +1,12 @@
+namespace CrossCarrier.Enums
+{
+	public enum NotificationTypes
+	{
+		None,
+		NBA,
+		HealthyNotes,
+		EPMP,
+		OON,
+		GapsInCare
+	}
+}

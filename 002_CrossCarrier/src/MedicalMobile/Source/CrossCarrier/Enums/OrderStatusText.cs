@@ -1,0 +1,11 @@
+namespace CrossCarrier.Enums
+{
+	public enum OrderStatusText
+	{
+        Placed,
+		Processed,
+		Shipped,
+		InProgress,
+        Approved
+	}
+}

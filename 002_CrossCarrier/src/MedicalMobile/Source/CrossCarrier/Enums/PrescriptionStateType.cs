@@ -1,0 +1,10 @@
+namespace CrossCarrier.Enums
+{
+	public enum PrescriptionStateType
+	{
+		Refill,
+		Renewal,
+		NonActionable,
+		MailOrderCandidate
+	}
+}

@@ -1,0 +1,9 @@
+namespace CrossCarrier.Enums
+{
+	public enum RelationshipType
+	{
+		Dependent,
+		Spouse,
+		Subscriber
+	}
+}

@@ -1,0 +1,9 @@
+namespace CrossCarrier.Enums
+{
+	public enum ServiceType
+	{
+		Gateway,
+		Dorlezo,
+		Fake
+	}
+}

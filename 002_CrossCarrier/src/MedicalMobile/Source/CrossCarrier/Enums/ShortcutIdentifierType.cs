@@ -1,0 +1,11 @@
+namespace CrossCarrier.Enums
+{
+	//Considering a max of 4 quick-touch actions here
+	public enum ShortcutIdentifierType
+	{
+		First,
+		Second,
+		Third,
+		Fourth
+	}
+}

@@ -1,0 +1,13 @@
+namespace CrossCarrier.Enums
+{
+	public enum UserType
+	{
+		Standard = 0,
+		Global,
+		CandS,
+		LegacyDorlezo,
+		Dorlezo,
+		DORDEDEXWest,
+		LOX
+	}
+}

@@ -1,0 +1,8 @@
+namespace CrossCarrier.Localizations
+{
+	public enum LocalizationCase
+	{
+		Upper,
+		Lower
+	}
+}

@@ -1,0 +1,9 @@
+namespace CrossCarrier.Model
+{
+	public enum HeartsDisplayType
+	{
+		Blue,
+		Grey,
+        OutBlue
+	}
+}

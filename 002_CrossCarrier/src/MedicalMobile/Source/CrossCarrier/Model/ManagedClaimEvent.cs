@@ -1,0 +1,4 @@
+namespace CrossCarrier.Model
+{
+	public delegate void ManagedClaimEvent();
+}

@@ -1,0 +1,9 @@
+namespace CrossCarrier.Model
+{
+    public enum PersonalHealthDeviceTypeId
+    {
+      fitbit = 1,
+	  appleHealth = 19,
+	  trioMotion = 4
+    }
+}

@@ -1,0 +1,10 @@
+namespace CrossCarrier.Model
+{
+	public enum PremiumDesignationDisplayType
+	{
+		UnetTiered,
+		Tier0,
+        NotUnetTiered,
+        Null
+	}
+}

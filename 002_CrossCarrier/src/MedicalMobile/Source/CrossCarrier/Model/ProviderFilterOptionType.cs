@@ -1,0 +1,10 @@
+namespace CrossCarrier.Model
+{
+	public enum ProviderFilterOptionType
+	{
+		Checkbox,
+		Spinner,
+		TextInput,
+        None
+	}
+}

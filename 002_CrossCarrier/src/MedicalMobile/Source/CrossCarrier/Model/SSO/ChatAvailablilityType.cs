@@ -1,0 +1,10 @@
+namespace CrossCarrier.Model.SSO
+{
+    public enum ChatAvailablilityType
+    {
+        online, 
+        busy,
+        away,
+        offline
+    }
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+using CrossCarrier.Model;
+using System.IO;
+
+namespace CrossCarrier.Services
+{
+	public interface IATTIntlAccessCodesService
+	{
+       Task<ServiceResponse<Stream>> DownloadCodes();
+	}
+}

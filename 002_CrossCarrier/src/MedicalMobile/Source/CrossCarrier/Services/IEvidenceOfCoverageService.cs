@@ -1,0 +1,10 @@
+using CrossCarrier.Model;
+using System.Threading.Tasks;
+
+namespace CrossCarrier.Services
+{
+	public interface IEvidenceOfCoverageService
+	{
+		Task<ServiceResponse<EvidenceOfCoverage>> GetEvidenceOfCoverage();
+	}
+}

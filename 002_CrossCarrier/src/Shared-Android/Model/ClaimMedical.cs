@@ -1,0 +1,14 @@
+namespace CrossCarrier.Model
+{
+	public class ClaimMedical : Claim
+	{
+		public ClaimMedical()
+		{
+		}
+
+		public string Physician {
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace CrossCarrier.Droid
+{
+    public enum BillingType
+    {
+        CreditCard,
+        ShippingAddress,
+        BillingAddress
+    }
+}

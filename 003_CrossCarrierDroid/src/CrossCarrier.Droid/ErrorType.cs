@@ -1,0 +1,9 @@
+namespace CrossCarrier.Droid
+{
+    public enum ErrorType
+    {
+        APIError,
+        NoUnread,
+        None
+    }
+}

@@ -1,0 +1,8 @@
+namespace CrossCarrier.Droid
+{
+    internal interface SendMessage
+    {
+        void sendMessage(string txtMsg);
+        void startTyping();
+    }
+}

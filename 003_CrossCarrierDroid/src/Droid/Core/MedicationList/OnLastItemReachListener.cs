@@ -1,0 +1,7 @@
+namespace CrossCarrier.Droid
+{
+	public interface OnLastItemReachListener
+	{
+		void onLastItem();
+	}
+}

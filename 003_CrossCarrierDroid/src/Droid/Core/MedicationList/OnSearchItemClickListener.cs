@@ -1,0 +1,9 @@
+using Android.Views;
+
+namespace CrossCarrier.Droid
+{
+	public interface OnSearchItemClickListener
+	{
+		void onItemClick(int position, View view);
+	}
+}

@@ -1,0 +1,10 @@
+using Android.Views;
+using CrossCarrier.Model;
+
+namespace CrossCarrier.Droid
+{
+	public interface OnMainSearchItemClickListener
+	{
+		void onItemClick(View view, Feature key);
+	}
+}

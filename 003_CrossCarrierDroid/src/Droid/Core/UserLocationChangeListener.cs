@@ -1,0 +1,9 @@
+using Android.Locations;
+
+namespace CrossCarrier.Droid
+{
+    public interface UserLocationChangeListener
+    {
+        void OnLocationUpdate(Location location);
+    }
+}

@@ -1,0 +1,34 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Text;
+using Android.Views;
+using Android.Widget;
+using CrossCarrier.AskSelnelio;
+using CrossCarrier.AskSelnelio.Model;
+
+namespace CrossCarrier.Droid
+{
+    public class AMTemplateMessage : LinearLayout
+    {
+        
+        Activity context;
+        private View parentView;
+        private FontTextView messageTextView;
+
+        private AssetItem assetItem;
+
+        public AMTemplateMessage (Activity inContext, AssetItem inAssetItem) : base(inContext)
+        {
+            context = inContext;
+            assetItem = inAssetItem;
+
+            LayoutInflater inflater = (LayoutInflater)context.GetSystemService(Context.LayoutInflaterService);
+            parentView = inflater.Inflate(Resource.Layout.AMTemplateMessageView, null);
+
+            messageTextView = parentView.FindViewById<FontTextView>(Resource.Id.messageTextView);
+            messageTextView.Text = assetItem.AssetObject_Message.getBodyPlainText();
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Runtime;
+using Android.Support.V4.App;
+using Android.Views;
+using Android.Widget;
+using CrossCarrier.Localizations;
+using CrossCarrier.Model;
+using System;
+
+namespace CrossCarrier.Droid
+{
+    [Activity(ParentActivity = typeof(MainActivity), LaunchMode = LaunchMode.SingleTop)]
+    public class MemberPlanActivity : BaseActivityActionBarActivity
+    {
+        
+        FragmentTransaction fragmentTx;
+        CoverageDetailFragment coverageDetailFragment;
+
+        #region Override Methods
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            coverageDetailFragment = new CoverageDetailFragment(this);
+            ReplaceFragment(coverageDetailFragment, "memberPlanExpandableFragment");
+        }
+
+        public void ReplaceFragment(Android.Support.V4.App.Fragment fragment, string tag)
+        {
+            fragmentTx = SupportFragmentManager.BeginTransaction();
+            fragmentTx.Replace(Resource.Id.ContentFrame, fragment, tag);
+            fragmentTx.AddToBackStack(tag);
+            fragmentTx.Commit();
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace CrossCarrier.Droid
+{
+	public enum InstamedViewType
+	{
+		InstamedViewTypeClaimsLayout,
+		InstamedViewTypeHistory,
+		InstamedViewTypeAccounts,
+		InstamedViewTypePayClaim,
+		InstamedViewTypeHelp
+	}
+}

@@ -1,0 +1,12 @@
+namespace CrossCarrier.Droid
+{
+	/// <summary>
+	/// Represents the benefit section the id card of a member.
+	/// </summary>
+	public enum SectionType
+	{
+		NBA,
+		EPMP,
+		OON
+	}
+}
