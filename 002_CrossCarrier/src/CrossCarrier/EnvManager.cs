@@ -439,6 +439,8 @@ namespace CrossCarrier
             return new Uri(UsablenetBaseHost() + RelativeUrl, UriKind.Absolute);
         }
 
+        public Uri GetBelvenexUrlForPath(string RelativeUrl) => GetUsablenetUrlForPath(RelativeUrl);
+
         public string GetGlobalUrlForPath(string RelativeUrl)
         {
             return GlobalBaseHost() + RelativeUrl;

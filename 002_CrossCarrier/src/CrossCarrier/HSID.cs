@@ -1,5 +1,4 @@
 using System;
-using CrossCarrier.Helpers;
 namespace CrossCarrier.HSID
 {
 	public class Hsid

@@ -12,7 +12,6 @@ using CrossCarrier.Enums;
 using Newtonsoft.Json.Converters;
 using CrossCarrier.JalteVex.Model;
 using CrossCarrier.Localizations;
-using CrossCarrier.Model.JalteVex;
 
 namespace CrossCarrier.JalteVex
 {
@@ -322,7 +321,7 @@ namespace CrossCarrier.JalteVex
 
             var outputJson = string.Empty;
 
-            var testAssembly = typeof(JalteVexManager).GetTypeInfo().Assembly;
+            var testAssembly = typeof(JalteVexManagerAndroid).GetTypeInfo().Assembly;
 
             var stream = testAssembly.GetManifestResourceStream(filename);
             using (var streamReader = new StreamReader(stream))
@@ -376,7 +375,7 @@ namespace CrossCarrier.JalteVex
             var filename = "CrossCarrier.JalteVex.JSONData.Subpoints.json";
             var outputJson = string.Empty;
 
-            var testAssembly = typeof(JalteVexManager).GetTypeInfo().Assembly;
+            var testAssembly = typeof(JalteVexManagerAndroid).GetTypeInfo().Assembly;
 
             var stream = testAssembly.GetManifestResourceStream(filename);
             using (var streamReader = new StreamReader(stream))

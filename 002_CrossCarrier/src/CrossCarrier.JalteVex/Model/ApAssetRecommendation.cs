@@ -82,7 +82,7 @@ namespace CrossCarrier.JalteVex.Model
 
             string JalteVexEndpointUrgencyFileContents = string.Empty;
 
-            var assembly = IntrospectionExtensions.GetTypeInfo(typeof(JalteVexManager)).Assembly;
+            var assembly = IntrospectionExtensions.GetTypeInfo(typeof(JalteVexManagerAndroid)).Assembly;
             Stream stream = assembly.GetManifestResourceStream("CrossCarrier.JalteVex.JalteVexEndpointUrgency.json");
             using (StreamReader reader = new StreamReader(stream))
             {
@@ -91,7 +91,7 @@ namespace CrossCarrier.JalteVex.Model
 
             EndpointUrgencyList.JalteVexEndpointUrgencies = JsonConvert.DeserializeObject<List<JalteVexEndpointUrgency>>(JalteVexEndpointUrgencyFileContents, new JsonSerializerSettings
             {
-                Error = delegate (object sender, ErrorEventArgs args)
+                Error = delegate (object sender, Newtonsoft.Json.Serialization.ErrorEventArgs args)
                 {
                     args.ErrorContext.Handled = true;
                 }

@@ -7,7 +7,6 @@ using Newtonsoft.Json.Linq;
 using Autofac;
 using CrossCarrier.Localizations;
 using CrossCarrier.Services;
-using CrossCarrier.ApiClients;
 using CrossCarrier.Enums;
 using System.Text;
 

@@ -359,7 +359,7 @@ namespace CrossCarrier.Model
 			{
 				foreach (var option in section.filterOptions)
 				{
-					if ((option.optionType == FilterOptionType.CheckBox && String.Equals(option.GetOptionTitle(), "select all", StringComparison.OrdinalIgnoreCase)))
+					if ((option.optionType == ProviderFilterOptionType.Checkbox && String.Equals(option.GetOptionTitle(), "select all", StringComparison.OrdinalIgnoreCase)))
 					{
 						return true;
 					}
@@ -376,7 +376,7 @@ namespace CrossCarrier.Model
 				var filterOptions = section.filterOptions;
 				foreach (var option in filterOptions)
 				{
-					if (option.optionType == FilterOptionType.CheckBox )
+					if (option.optionType == ProviderFilterOptionType.Checkbox )
 					{
 						option.isChecked = true;
 					}
@@ -390,7 +390,7 @@ namespace CrossCarrier.Model
 				var filterOptions = section.filterOptions;
 				foreach (var option in filterOptions)
 				{
-					if (option.optionType == FilterOptionType.CheckBox && !option.isChecked)
+					if (option.optionType == ProviderFilterOptionType.Checkbox && !option.isChecked)
 					{
 						return false;
 					}

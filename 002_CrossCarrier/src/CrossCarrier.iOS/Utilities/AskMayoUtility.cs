@@ -3,7 +3,7 @@ namespace CrossCarrier.iOS
 {
     public static class AskMayoUtility
     {
-        public static string convertValuesToString(AskMayo.Model.ApMeasureUnit SelectedUnit)
+        public static string convertValuesToString(JalteVex.Model.ApMeasureUnit SelectedUnit)
         {
             string convertedString = string.Empty;
 
@@ -14,7 +14,7 @@ namespace CrossCarrier.iOS
             string minute = "0";
             string seconds = "0";
 
-            foreach(AskMayo.Model.ApMeasureUnitValue item in SelectedUnit.ap_measure_unit_values)
+            foreach (JalteVex.Model.ApMeasureUnitValue item in SelectedUnit.ap_measure_unit_values)
             {
                 if (item.id == "9dd46a68-9441-4db1-8381-cd8d164ef189")
                 {
@@ -66,7 +66,7 @@ namespace CrossCarrier.iOS
             }
             else
             {
-                foreach (AskMayo.Model.ApMeasureUnitValue item in SelectedUnit.ap_measure_unit_values)
+                foreach (JalteVex.Model.ApMeasureUnitValue item in SelectedUnit.ap_measure_unit_values)
                 {
                     if (item.value != null)
                     {

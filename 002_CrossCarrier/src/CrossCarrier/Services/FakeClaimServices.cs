@@ -35,7 +35,7 @@ namespace CrossCarrier.Services
             try
             {
                 ServiceResponse<ClaimResponse> claimsResponse = await GetClaims(cToken);
-                if (claimsResponse != null && claimsResponse.Status == ResponseStatusCode.Success)
+                if (claimsResponse != null && claimsResponse.Status == ServiceResponseStatus.Success)
                 {
                     Claim claim = claimsResponse.Data.claims.Find(i => i.ID == claimNumber);
                     if (claim != null)
@@ -67,5 +67,14 @@ namespace CrossCarrier.Services
             response.Data.DraftNumber = draftNumber;
             return response;
         }
+        public Task<ServiceResponse<ClaimProvider>> GetClaimProvider(CancellationToken cToken, string TinNumber) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<CurrenciesResponse>> GetCurrencies() => throw new System.NotImplementedException();
+        public Task<ServiceResponse<CountriesResponse>> GetCountries() => throw new System.NotImplementedException();
+        public Task<ServiceResponse<TypesOfServiceResponse>> GetGlobalTypesOfService() => throw new System.NotImplementedException();
+        public Task<ServiceResponse<string>> PostManagedClaim(ManageClaimResponse claim) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<string>> PostNewClaim(GlobalClaim claim) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<string>> PostNewEnIClaim(ClaimEandIMedical claim) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<ClaimEOBImage>> GetClaimDocument(CancellationToken cToken, ClaimDocumentInfo documentInfo, string claimType) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<string>> InstamedRelayStateCall(System.Collections.Generic.Dictionary<string, string> data) => throw new System.NotImplementedException();
     }
 }

@@ -11,5 +11,7 @@ namespace CrossCarrier.Services
         {
             return Task.FromResult(new ServiceResponse<string>("We will call you back"));
         }
+        public Task<ServiceResponse<EasyConnectScheduledCall>> GetScheduledCall(string number, CancellationToken cToken) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<string>> CancelScheduledCall(string number, CancellationToken cToken) => throw new System.NotImplementedException();
     }
 }

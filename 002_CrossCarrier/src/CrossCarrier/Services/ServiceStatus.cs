@@ -3,6 +3,7 @@ namespace CrossCarrier.Services
 	public enum ServiceResponseStatus
 	{
 		Success,
+		Ok = Success,
 		InvalidSession,
 		Error
 	}

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CrossCarrier.Enums;
-using CrossCarrier.Helpers.DataModels;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
-using CrossCarrier.Model.Account;
+using static CrossCarrier.Model.Account;
 using CrossCarrier.Strategies.ProviderSearch.ProviderSearchFilterOptions;
 using Newtonsoft.Json;
 
@@ -350,7 +349,7 @@ namespace CrossCarrier.Utilities
 
 		}
 
-		public static bool IsPeopleSearch(ProviderSearchNode SearchType)
+		public static bool IsPeopleSearch(this ProviderSearchNode SearchType)
 		{
 			switch (SearchType)
 			{
@@ -460,14 +459,14 @@ namespace CrossCarrier.Utilities
 			}
 		}
 
-		public static bool IsVisionSearch(ProviderSearchNode SearchType)
+		public static bool IsVisionSearch(this ProviderSearchNode SearchType)
 		{
 			return SearchType == ProviderSearchNode.IDV_Facilities
 
 			       || SearchType == ProviderSearchNode.IDV_Providers;
 		}
 
-		public static bool IsDentalSearch(ProviderSearchNode SearchType)
+		public static bool IsDentalSearch(this ProviderSearchNode SearchType)
 		{
 			return SearchType == ProviderSearchNode.IDD_Facilities
 
@@ -906,7 +905,7 @@ namespace CrossCarrier.Utilities
 			return (String.Compare(qCode1, qCode2, StringComparison.OrdinalIgnoreCase) == 0 && String.Compare(eCode1, eCode2, StringComparison.OrdinalIgnoreCase) == 0);
 		}
 
-		public static bool IsIxmeliaSearch(ProviderSearchNode SearchType)
+		public static bool IsIxmeliaSearch(this ProviderSearchNode SearchType)
 		{
 			var IsBehavioralPractitioner = SearchType == ProviderSearchNode.Behavioral_Practitioners;
 			var IsMentalPractitioner = SearchType == ProviderSearchNode.Behavioral_Facilities;
@@ -931,7 +930,7 @@ namespace CrossCarrier.Utilities
 			return returnList;
 		}
 
-		public static List<BaseProviderFilterOption> GetUniqueSpecialtiesListFromProviderSearchResults(IEnumerable<ProviderSearch> providersSearchResults)
+		public static List<BaseProviderFilterOption> GetUniqueSpecialtiesListFromProviderSearchResults(this IEnumerable<ProviderSearch> providersSearchResults)
 		{
             List<BaseProviderFilterOption> uniqueSpecialtyListOptions = new List<BaseProviderFilterOption>();
             HashSet<string> uniqueSpecialtyList = new HashSet<string>();
@@ -981,7 +980,7 @@ namespace CrossCarrier.Utilities
 			return returnList;
 		}
 
-		public static bool CheckIfProvidersHaveAcceptingNewPatients(List<ProviderSearch> providers)
+		public static bool CheckIfProvidersHaveAcceptingNewPatients(this List<ProviderSearch> providers)
 		{
 			foreach (var provider in providers)
 			{
@@ -994,7 +993,7 @@ namespace CrossCarrier.Utilities
 			return false;
 		}
 
-		public static bool CheckIfProvidersHaveHandicapAccessible(List<ProviderSearch> providers)
+		public static bool CheckIfProvidersHaveHandicapAccessible(this List<ProviderSearch> providers)
 		{
 			foreach (var provider in providers)
 			{
@@ -1007,7 +1006,7 @@ namespace CrossCarrier.Utilities
 			return false;
 		}
 
-		public static bool CheckIfProvidersHaveWeekendHours(List<ProviderSearch> providers)
+		public static bool CheckIfProvidersHaveWeekendHours(this List<ProviderSearch> providers)
 		{
 			foreach (var provider in providers)
 			{
@@ -1020,7 +1019,7 @@ namespace CrossCarrier.Utilities
 			return false;
 		}
 
-		public static bool CheckIfProvidersHaveGenderField(List<ProviderSearch> providers)
+		public static bool CheckIfProvidersHaveGenderField(this List<ProviderSearch> providers)
 		{
 			foreach (var provider in providers)
 			{

@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Threading;
 using Newtonsoft.Json;
 using CrossCarrier.Model;
-using CrossCarrier.Services.ServiceMappers.FamilyMemberService;
 using CrossCarrier.DataHolder;
 
 namespace CrossCarrier.Services

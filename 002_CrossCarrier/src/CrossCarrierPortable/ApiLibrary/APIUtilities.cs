@@ -7,11 +7,9 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using System.Net.Http.Headers;
-using CrossCarrier.Helpers;
 using CrossCarrier.Model;
 using CrossCarrier.HSID;
 using ModernHttpClient;
-using CrossCarrier.Service;
 using CrossCarrier.Models;
 
 namespace CrossCarrier

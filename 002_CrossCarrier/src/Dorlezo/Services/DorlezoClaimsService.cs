@@ -24,7 +24,7 @@ namespace CrossCarrier.Services.Dorlezo
         {
             try
             {
-                var user = (DorlezoConfigurationUser) Configuration.Configuration.SharedConfiguration.User;
+                var user = (DorlezoConfigurationUser) Configuration.SharedConfiguration.User;
                 DorlezoClaimsSummaryResponse apiResponse;
 
                 if (user.FamilyMembers.Count > 1)
@@ -50,7 +50,7 @@ namespace CrossCarrier.Services.Dorlezo
         {
             try
             {
-                var user = (DorlezoConfigurationUser)Configuration.Configuration.SharedConfiguration.User;
+                var user = (DorlezoConfigurationUser)Configuration.SharedConfiguration.User;
                 var apiResponse = await _claimsApi.GetClaimDetail(user.SessionCookie, claim.ID).ConfigureAwait(false);
                 apiResponse.EnsureSuccessResponse();
 
@@ -63,5 +63,16 @@ namespace CrossCarrier.Services.Dorlezo
                 return new ServiceResponse<Claim>(ex);
             }
         }
+        public Task<ServiceResponse<Claim>> GetClaimDetails(CancellationToken cToken, string claimNumber) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<ManageClaimResponse>> GetManagedClaim(string claimNumber, string draftNumber) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<ClaimProvider>> GetClaimProvider(CancellationToken cToken, string TinNumber) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<CurrenciesResponse>> GetCurrencies() => throw new System.NotImplementedException();
+        public Task<ServiceResponse<CountriesResponse>> GetCountries() => throw new System.NotImplementedException();
+        public Task<ServiceResponse<TypesOfServiceResponse>> GetGlobalTypesOfService() => throw new System.NotImplementedException();
+        public Task<ServiceResponse<string>> PostManagedClaim(ManageClaimResponse claim) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<string>> PostNewClaim(GlobalClaim claim) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<string>> PostNewEnIClaim(ClaimEandIMedical claim) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<ClaimEOBImage>> GetClaimDocument(CancellationToken cToken, ClaimDocumentInfo documentInfo, string claimType) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<string>> InstamedRelayStateCall(System.Collections.Generic.Dictionary<string, string> data) => throw new System.NotImplementedException();
     }
 }

@@ -24,7 +24,7 @@ namespace CrossCarrier.Services.Dorlezo
         {
             try
             {
-                var user = (DorlezoConfigurationUser) Configuration.Configuration.SharedConfiguration.User;
+                var user = (DorlezoConfigurationUser) Configuration.SharedConfiguration.User;
                 var apiResponse = await _benefitsApi.GetAllBenefits(user.SessionCookie).ConfigureAwait(false);
                 apiResponse.EnsureSuccessResponse();
                 return new ServiceResponse<CoverageResponse>(_mapper.Map(apiResponse, user));

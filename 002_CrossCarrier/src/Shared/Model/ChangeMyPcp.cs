@@ -1,4 +1,4 @@
-using CrossCarrier.Localizations.Localization;
+using static CrossCarrier.Localizations.Localization;
 using System.Text;
 
 namespace CrossCarrier.Model

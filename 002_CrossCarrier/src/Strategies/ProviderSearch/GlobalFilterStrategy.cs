@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using ModernHttpClient;
 using System.Net.Http;
 using System.Linq;
-using CrossCarrier.Resources;
 
 namespace CrossCarrier.Strategies.ProviderSearch
 {

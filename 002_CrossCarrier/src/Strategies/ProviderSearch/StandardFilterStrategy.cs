@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
-using CrossCarrier.Model.Analytics;
 using CrossCarrier.Model.Configuration;
 using CrossCarrier.Services;
 using CrossCarrier.Strategies.ProviderSearch.ProviderSearchFilterOptions;

@@ -4,10 +4,10 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using System;
-using Com.Synevan.Healthsafeid.Tasks.VerifySMSCode;
+using static Com.Synevan.Healthsafeid.Tasks.VerifySMSCode;
 using Com.Synevan.Healthsafeid.Models;
-using Com.Synevan.Healthsafeid.Tasks.SendSMSCode;
-using Com.Synevan.Healthsafeid.Tasks.CheckForRsaLock;
+using static Com.Synevan.Healthsafeid.Tasks.SendSMSCode;
+using static Com.Synevan.Healthsafeid.Tasks.CheckForRsaLock;
 using Java.Interop;
 
 namespace Com.Synevan.Healthsafeid.Fragments

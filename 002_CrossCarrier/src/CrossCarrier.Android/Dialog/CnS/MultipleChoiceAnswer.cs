@@ -75,7 +75,7 @@ namespace CrossCarrier.Droid
                             }
                         }
                     }
-                    else if(type == TemplateType.MultipleChoiceOneAnswer)
+                    else if(type == TemplateType.MultipleChoiceSingleAnswer)
                     {
                         if(IsAnySetQuestionSetToTrue)
                         {
@@ -143,7 +143,7 @@ namespace CrossCarrier.Droid
                         }
                     }
                 }
-                else if (type == TemplateType.MultipleChoiceOneAnswer)
+                else if (type == TemplateType.MultipleChoiceSingleAnswer)
                 {
                     for (int i = 0; i < AnswerList.Count; i++)
                     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CrossCarrier.Localizations.Localization;
+using static CrossCarrier.Localizations.Localization;
 
 namespace CrossCarrier.Model
 {

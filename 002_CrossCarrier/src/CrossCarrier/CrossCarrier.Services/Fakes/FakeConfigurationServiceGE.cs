@@ -1,7 +1,6 @@
 using CrossCarrier.Enums;
 using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;
-using CrossCarrier.Serialization;
 using CrossCarrier.Utilities;
 using System.IO;
 using System.Reflection;

@@ -1,7 +1,6 @@
 using CrossCarrier.Model;
 using System.Reflection;
 using System.IO;
-using CrossCarrier.Serialization;
 using CrossCarrier.Enums;
 
 using CrossCarrier.Model.Configuration;

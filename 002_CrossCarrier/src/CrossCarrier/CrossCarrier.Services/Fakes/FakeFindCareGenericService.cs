@@ -1,7 +1,6 @@
 using CrossCarrier.Model;
 using System.Reflection;
 using System.IO;
-using CrossCarrier.Serialization;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Threading.Tasks;

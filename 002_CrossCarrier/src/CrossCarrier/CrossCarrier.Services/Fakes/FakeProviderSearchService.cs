@@ -1,5 +1,4 @@
 using CrossCarrier.Model;
-using CrossCarrier.Serialization;
 using System.Threading.Tasks;
 using System.Reflection;
 using System.IO;

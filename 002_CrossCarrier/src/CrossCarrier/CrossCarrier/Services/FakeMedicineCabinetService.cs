@@ -134,7 +134,7 @@ namespace CrossCarrier.Services
         {
             throw new NotImplementedException();
         }
-        public Task<ServiceResponse<PillColorResponse>> GetPillColorCriteria(CancellationToken cToken)
+        public Task<ServiceResponse<Model.PillIdentifier.PillColorResponse>> GetPillColorCriteria(CancellationToken cToken)
         {
             throw new NotImplementedException();
         }

@@ -27,7 +27,7 @@ namespace CrossCarrier.Model.SSO
 
         public bool IsChatAvailable()
         {
-            if(this.ChatStatus == ChatAvailablilityType.Available 
+            if(this.ChatStatus == ChatAvailablilityType.online 
 				|| this.ChatStatus == ChatAvailablilityType.busy
                )
             {

@@ -7,7 +7,7 @@ namespace CrossCarrier.Strategies.ProviderSearch
 {
     public interface IFilterStrategy
     {
-        Task<IEnumerable<ProviderFilterSection>> GetFilterSections(ProviderSearchNode searchType, IEnumerable<ProviderSearch> currentSearchResults, CancellationToken cToken);
+        Task<IEnumerable<ProviderFilterSection>> GetFilterSections(ProviderSearchNode searchType, IEnumerable<Model.ProviderSearch> currentSearchResults, CancellationToken cToken);
         bool HasNameSearch(Feature searchFeature);
     }
 }

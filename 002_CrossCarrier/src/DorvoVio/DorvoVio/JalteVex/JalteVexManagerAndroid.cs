@@ -4,15 +4,15 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
-using DorvoVio.JalteVex.Model;
-using DorvoVio.Enums;
-using DorvoVio.Model;
-using DorvoVio.Model.Configuration;
-using DorvoVio.Services;
+using CrossCarrier.JalteVex.Model;
+using CrossCarrier.Enums;
+using CrossCarrier.Model;
+using CrossCarrier.Model.Configuration;
+using CrossCarrier.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 
-namespace DorvoVio.JalteVex
+namespace CrossCarrier.JalteVex
 {
 	public class JalteVexManagerAndroid
 	{
@@ -206,7 +206,7 @@ namespace DorvoVio.JalteVex
 		public async Task<List<Symptom>> GetFakeSymptomsList()
 		{
 			var jsonString = string.Empty;
-			var assembly = typeof(JalteVexManager).GetTypeInfo().Assembly;
+			var assembly = typeof(JalteVexManagerAndroid).GetTypeInfo().Assembly;
 			Stream stream = assembly.GetManifestResourceStream("DorvoVio.JalteVex.JSONData.SymptomsList.json");
 			using (var sr = new StreamReader(stream))
 				jsonString = await sr.ReadToEndAsync().ConfigureAwait(false);
@@ -215,7 +215,7 @@ namespace DorvoVio.JalteVex
 			try
 			{
 				symptomsResponse = JsonConvert.DeserializeObject<SymptomsResponseObject>(jsonString, new JsonSerializerSettings
-				{ Error = delegate (object sender, ErrorEventArgs args) { } });
+				{ Error = delegate (object sender, Newtonsoft.Json.Serialization.ErrorEventArgs args) { } });
 			}
 			catch (Exception)
 			{
@@ -357,7 +357,7 @@ namespace DorvoVio.JalteVex
 
 				}
 				var stringdata = string.Empty;
-				var assembly = typeof(JalteVexManager).GetTypeInfo().Assembly;
+				var assembly = typeof(JalteVexManagerAndroid).GetTypeInfo().Assembly;
 				Stream stream = assembly.GetManifestResourceStream(jsonString);
 				using (var sr = new StreamReader(stream))
 					stringdata = await sr.ReadToEndAsync().ConfigureAwait(false);
@@ -366,7 +366,7 @@ namespace DorvoVio.JalteVex
 
 
 				WorkBox = JsonConvert.DeserializeObject<ApWorkbox>(stringdata, new JsonSerializerSettings
-				{ Error = delegate (object sender, ErrorEventArgs args) { args.ErrorContext.Handled = true; } });
+				{ Error = delegate (object sender, Newtonsoft.Json.Serialization.ErrorEventArgs args) { args.ErrorContext.Handled = true; } });
 				CurrentAssetItem = WorkBox.ap_assetObjects[0];
 				CurrentAssetItem.is_first_in_path = isFirstInPath;
 				CurrentAssetItem.is_last_in_path = isLastInPath;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CrossCarrier.Enums;
-using CrossCarrier.Localizations.Localization;
+using static CrossCarrier.Localizations.Localization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 

@@ -109,7 +109,7 @@ namespace CrossCarrier.Model
         public string GetFSAYear(FSAData fsaData)
         {
             Transaction trans;
-            if (fsaData == FSAData.PreviousYear)
+            if (fsaData == FSAData.Previous)
             {
                 trans = GetFSAPreviousYear();
             }
@@ -124,7 +124,7 @@ namespace CrossCarrier.Model
         public decimal GetFSAAmount(FSAData fsaData)
         {
             Transaction trans;
-            if (fsaData == FSAData.PreviousYear)
+            if (fsaData == FSAData.Previous)
             {
                 trans = GetFSAPreviousYear();
             }

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Net.Http;
 using System.Threading.Tasks;
-using CrossCarrier.AuthService;
 
 namespace CrossCarrier.Services
 {

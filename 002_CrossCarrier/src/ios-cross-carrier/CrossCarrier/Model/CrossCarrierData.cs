@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 
 using CrossCarrier.Localizations;
 using CrossCarrier.Model.Configuration;
-using CrossCarrier.Services.RulesEngine;
 using CrossCarrier.Utilities;
 using System.Linq;
 

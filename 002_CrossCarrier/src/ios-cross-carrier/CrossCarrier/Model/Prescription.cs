@@ -30,7 +30,7 @@ namespace CrossCarrier.Model
 
         public string GetPrescriptionStateTypeForDisplay()
         {
-            if (State == PrescriptionStateType.Refillable)
+            if (State == PrescriptionStateType.Refill)
             {
                 return "REFILL";
             }

@@ -146,7 +146,7 @@ namespace CrossCarrier.Model
             if (provider.locations[0].addressInfo != null)
             {
                 var providerLocationAddress = provider.locations[0].addressInfo;
-                Address = new Address(providerLocationAddress.line1, providerLocationAddress.city, providerLocationAddress.state, providerLocationAddress.zip);
+                Address = new Address(providerLocationAddress.line1, providerLocationAddress.city, providerLocationAddress.state, providerLocationAddress.zip, null);
             }
 
             AdditionalLocations = new List<Address>();

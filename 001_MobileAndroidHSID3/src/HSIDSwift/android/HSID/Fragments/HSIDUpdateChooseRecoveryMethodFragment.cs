@@ -4,8 +4,8 @@ using Android.Runtime;
 using Android.Support.V4.App;
 using Java.Interop;
 using Com.Synevan.Healthsafeid.Models;
-using Com.Synevan.Healthsafeid.Tasks.GetSecurityQuestionsList;
-using Com.Synevan.Healthsafeid.Tasks.UpdatePhoneNumber;
+using static Com.Synevan.Healthsafeid.Tasks.GetSecurityQuestionsList;
+using static Com.Synevan.Healthsafeid.Tasks.UpdatePhoneNumber;
 
 namespace Com.Synevan.Healthsafeid.Fragments
 {

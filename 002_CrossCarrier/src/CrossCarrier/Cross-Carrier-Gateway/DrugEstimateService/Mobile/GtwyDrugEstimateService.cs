@@ -8,7 +8,6 @@ using CrossCarrier.Model;
 
 using CrossCarrier.DataHolder;
 using CrossCarrier.HSID;
-using CrossCarrier.Logout;
 using System.Net.Http.Headers;
 using ModernHttpClient;
 #if __ANDROID__

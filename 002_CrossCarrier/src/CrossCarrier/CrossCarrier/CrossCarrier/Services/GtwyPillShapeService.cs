@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Net.Http;
 using CrossCarrier.Model;
-using UICore.Config.Managers;
-using CrossCarrier.Application;
 using Newtonsoft.Json;
 using CrossCarrier.DataHolder;
 

@@ -11,7 +11,7 @@ namespace CrossCarrier.Shared.Modules.SecureMessaging
 
     public enum MessageType
     {
-        MessageTypeRemote,
+        MessageTypeSecureMessaging,
         MessageTypeVirtual
     }
 

@@ -102,6 +102,7 @@ namespace CrossCarrier.Model
 		IDD_Facilities,
 		IDV_Providers,
 		IDV_Facilities,
-		Specialist
+		Specialist,
+		SpecialistCategories
     }
 }

@@ -3,11 +3,11 @@ using System.IO;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
-using DorvoVio.Model;
+using CrossCarrier.Model;
 using ModernHttpClient;
 using Newtonsoft.Json;
 
-namespace DorvoVio.Services
+namespace CrossCarrier.Services
 {
     public class GtwyGlobalIntelligenceContentService : IGlobalIntelligenceContentService
     {

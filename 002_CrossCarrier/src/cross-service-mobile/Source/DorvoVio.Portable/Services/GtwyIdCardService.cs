@@ -1,15 +1,15 @@
-using DorvoVio.Model.Configuration;
+using CrossCarrier.Model.Configuration;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
-using DorvoVio.Model;
+using CrossCarrier.Model;
 using ModernHttpClient;
-using DorvoVio.Localizations;
+using CrossCarrier.Localizations;
 
-namespace DorvoVio.Services
+namespace CrossCarrier.Services
 {
     public class GtwyIdCardService : IIdCardService
     {

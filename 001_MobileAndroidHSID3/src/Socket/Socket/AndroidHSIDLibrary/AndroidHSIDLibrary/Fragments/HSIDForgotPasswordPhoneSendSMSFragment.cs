@@ -5,7 +5,7 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using Com.Synevan.Healthsafeid.Models;
-using Com.Synevan.Healthsafeid.Tasks.SendSMSCode;
+using static Com.Synevan.Healthsafeid.Tasks.SendSMSCode;
 using Java.Interop;
 
 namespace Com.Synevan.Healthsafeid.Fragments

@@ -26,7 +26,7 @@ namespace Com.Synevan.Healthsafeid.Fragments
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.synevan.healthsafeid.Fragments']/class[@name='HSIDLoginExtraInfoFragment']/constructor[@name='HSIDLoginExtraInfoFragment' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
-		public HSIDLoginExtraInfoFragment () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe HSIDLoginExtraInfoFragment () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (Handle != IntPtr.Zero)
 				return;

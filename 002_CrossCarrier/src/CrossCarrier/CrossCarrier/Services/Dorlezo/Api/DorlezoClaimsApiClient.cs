@@ -1,5 +1,4 @@
 using CrossCarrier.Services.Dorlezo.Api.Responses;
-using CrossCarrier.Services.Dorlezo.Data.Models;
 using CrossCarrier.Utilities;
 using System;
 using System.Collections.Generic;

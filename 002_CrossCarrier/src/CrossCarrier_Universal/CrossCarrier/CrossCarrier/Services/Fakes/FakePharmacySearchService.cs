@@ -49,7 +49,7 @@ namespace CrossCarrier.Services.Fakes
             return Task.FromResult(new ServiceResponse<ProviderSearchResponse>(items));
         }
 
-        public Task<ServiceResponse<PharmacyDefault>> GetDefaultPharmacyAPI()
+        public Task<ServiceResponse<PharmacyDefault>> GetDefaultPharmacyAPI(double latitude, double longitude, CancellationToken cToken)
         {
             var items = JsonConvert.DeserializeObject<PharmacyDefault>(TestDefaultPharmacyJson());
             DataHolder.DataHolder.Instance.DefaultPharmacy = items;

@@ -1,0 +1,8 @@
+using System;
+
+namespace CrossCarrier.Exceptions
+{
+    public class UnknownLocationException : Exception
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace CrossCarrier.Model.Configuration
+{
+	public class ConfigurationFeature
+	{
+		public string Name { get; set; }
+		public List<ConfigurationFeature> Features { get; set; }
+	}
+}

@@ -1,0 +1,56 @@
+// Stand-in for Android.Support.V7.App.AppCompatActivity and ActionBar: the action bar is the Toolbar
+// given to SetSupportActionBar (or a plain title holder); its title starts as the [Activity] Label.
+using System;
+using System.Linq;
+using Android.Runtime;
+using Android.Support.V4.App;
+using Android.Views;
+
+namespace Android.Support.V7.App
+{
+    public partial class AppCompatActivity : FragmentActivity
+    {
+        ActionBar actionBar;
+
+        public AppCompatActivity() { }
+        protected AppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        string Label => GetType().GetCustomAttributes(typeof(Android.App.ActivityAttribute), false).Cast<Android.App.ActivityAttribute>().FirstOrDefault()?.Label;
+        public ActionBar SupportActionBar => actionBar ?? (actionBar = new ActionBar(null) { Title = Title ?? Label });
+        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar)
+        {
+            actionBar = new ActionBar(toolbar);
+            if (toolbar != null && string.IsNullOrEmpty(toolbar.Title)) toolbar.Title = Title ?? Label;
+            if (toolbar != null) toolbar.NavigationClick += (s, e) => { if (!OnSupportNavigateUp()) OnOptionsItemSelected(new MenuItem(Android.Resource.Id.Home, "Up")); };
+        }
+        public virtual bool OnSupportNavigateUp() => false;
+    }
+
+    public partial class ActionBar : Java.Lang.Object
+    {
+        readonly Android.Support.V7.Widget.Toolbar toolbar;
+        string title;
+        internal ActionBar(Android.Support.V7.Widget.Toolbar toolbar) { this.toolbar = toolbar; }
+        protected ActionBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public string Title { get => toolbar != null ? toolbar.Title : title; set { if (toolbar != null) toolbar.Title = value; else title = value; } }
+        public string Subtitle { get; set; }
+        public bool IsShowing { get; private set; } = true;
+        public View CustomView { get; private set; }
+        public bool DisplayHomeAsUp { get; private set; }
+        public void Show() => IsShowing = true;
+        public void Hide() => IsShowing = false;
+        public void SetTitle(int resId) => Title = Android.App.Application.Context?.GetString(resId);
+        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => DisplayHomeAsUp = showHomeAsUp;
+        public void SetHomeButtonEnabled(bool enabled) { }
+        public void SetDisplayShowHomeEnabled(bool showHome) { }
+        public void SetDisplayShowTitleEnabled(bool showTitle) { }
+        public void SetDisplayShowCustomEnabled(bool showCustom) { }
+        public void SetHomeAsUpIndicator(int resId) { }
+        public void SetHomeActionContentDescription(string description) { }
+        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { }
+        public void SetCustomView(View view) => CustomView = view;
+        public void SetCustomView(int resId) => CustomView = LayoutInflater.From(Android.App.Application.Context).Inflate(resId, null);
+        public float Elevation { get; set; }
+    }
+}

@@ -1,0 +1,50 @@
+// Stand-in for Android.Widget.CompoundButton and CheckBox: a checked state that a tap toggles, firing CheckedChange.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Widget
+{
+    public partial class CompoundButton : Button
+    {
+        bool isChecked;
+
+        public CompoundButton(Context context) : base(context) { }
+        public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public CompoundButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected CompoundButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        public partial class CheckedChangeEventArgs : EventArgs
+        {
+            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
+            public bool IsChecked { get; }
+        }
+
+        public virtual bool Checked
+        {
+            get => isChecked;
+            set { if (isChecked == value) return; isChecked = value; CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value)); }
+        }
+
+        public void Toggle() => Checked = !Checked;
+        public override bool HasClickHandler => true;
+        public override bool PerformClick()
+        {
+            if (!Enabled) return false;
+            Toggle();
+            base.PerformClick();
+            return true;
+        }
+    }
+
+    public partial class CheckBox : CompoundButton
+    {
+        public CheckBox(Context context) : base(context) { }
+        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public CheckBox(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected CheckBox(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+}

@@ -1,0 +1,35 @@
+// Stand-in for Android.Widget.EditText and Button: text views the host types into / taps.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Text;
+using Android.Util;
+
+namespace Android.Widget
+{
+    public partial class EditText : TextView
+    {
+        public EditText(Context context) : base(context) { }
+        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public InputTypes InputType { get; set; }
+        public void SetSelection(int index) { }
+        public void SelectAll() { }
+    }
+
+    public partial class Button : TextView
+    {
+        public Button(Context context) : base(context) { }
+        public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+}
+
+namespace Android.Text
+{
+    [Flags]
+    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, TextVariationPassword = 128, TextVariationEmailAddress = 32, NumberFlagDecimal = 8192 }
+}

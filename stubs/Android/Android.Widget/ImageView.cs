@@ -1,0 +1,49 @@
+// Stand-in for Android.Widget.ImageView and ImageButton: remember the image they were given (no pixels).
+using System;
+using Android.Content;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Widget
+{
+    public partial class ImageView : Android.Views.View
+    {
+        public ImageView(Context context) : base(context) { }
+        public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ImageView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected ImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        // Stand-in only: the drawable resource id set last, or 0.
+        public int ImageResource { get; private set; }
+        public Drawable Drawable { get; private set; }
+        public void SetImageResource(int resId) { ImageResource = resId; Drawable = new Drawable { ResourceId = resId }; }
+        public void SetImageDrawable(Drawable drawable) { Drawable = drawable; ImageResource = drawable?.ResourceId ?? 0; }
+        public void SetImageBitmap(Android.Graphics.Bitmap bm) { Drawable = new Drawable(); }
+        public ScaleType ScaleType { get; set; }
+        public void SetScaleType(ScaleType scaleType) => ScaleType = scaleType;
+        public void SetColorFilter(Android.Graphics.Color color) { }
+    }
+
+    public partial class ImageButton : ImageView
+    {
+        public ImageButton(Context context) : base(context) { }
+        public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ImageButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected ImageButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+
+    public enum ScaleType { Matrix, FitXy, FitStart, FitCenter, FitEnd, Center, CenterCrop, CenterInside }
+}
+
+namespace Android.Graphics
+{
+    // Stand-in for Android.Graphics.Bitmap: only its size.
+    public partial class Bitmap : Java.Lang.Object
+    {
+        public Bitmap() { }
+        protected Bitmap(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public int Width { get; set; }
+        public int Height { get; set; }
+    }
+}

@@ -1,0 +1,73 @@
+// Stand-in for Android.Widget.TextView: keeps text, hint, colour; fires the text-change events when the text changes.
+using System;
+using Android.Content;
+using Android.Graphics;
+using Android.Runtime;
+using Android.Text;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public partial class TextView : View
+    {
+        string text = "";
+
+        public TextView(Context context) : base(context) { }
+        public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
+        public event EventHandler<TextChangedEventArgs> TextChanged;
+        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+
+        public virtual string Text
+        {
+            get => text;
+            set
+            {
+                var old = text;
+                var now = value ?? "";
+                BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(old, 0, old.Length, now.Length));
+                text = now;
+                TextChanged?.Invoke(this, new TextChangedEventArgs(now, 0, old.Length, now.Length));
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new Editable(this)));
+            }
+        }
+
+        public void SetText(string value) => Text = value;
+        public void SetText(int resid) => Text = Context.Resources.GetString(resid);
+        public void Append(string value) => Text = Text + value;
+        public IEditable EditableText => new Editable(this);
+        public int Length() => Text.Length;
+
+        public string Hint { get; set; }
+        public void SetHint(int resid) => Hint = Context.Resources.GetString(resid);
+        // Stand-in only: the text colour set last (ARGB).
+        public int CurrentTextColor { get; private set; } = unchecked((int)0xff000000);
+        public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
+        public float TextSize { get; set; } = 14f;
+        public void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
+        public GravityFlags Gravity { get; set; }
+        public int MaxLines { get; set; }
+        public void SetMaxLines(int maxLines) => MaxLines = maxLines;
+        public void SetSingleLine(bool singleLine) { }
+        public void SetTextIsSelectable(bool selectable) { }
+        public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) { }
+        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+        public Typeface Typeface { get; set; }
+        public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = Typeface.Create(tf, style);
+    }
+}
+
+namespace Android.Util
+{
+    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
+}
+
+namespace Android.Views
+{
+    [Flags]
+    public enum GravityFlags { NoGravity = 0, Left = 3, Right = 5, Top = 48, Bottom = 80, CenterHorizontal = 1, CenterVertical = 16, Center = 17, Start = 8388611, End = 8388613 }
+}

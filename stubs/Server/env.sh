@@ -1,0 +1,24 @@
+# Source this (run command, .ci/run) before starting the app or `dotnet test`: it points every host the app names at the
+# replacement server (ReplacementServer.cs) without touching the app's URLs.
+# - makes once, outside git, a CA ($H4M_CA_DIR/ca.crt + ca.key) with which the server signs a certificate per host;
+# - SSL_CERT_FILE: the system's roots plus that CA (OpenSSL reads it when a process starts: source before starting it);
+# - HTTPS_PROXY / HTTP_PROXY: the server on 127.0.0.1:$H4M_SERVER_PORT (default 18080);
+# - NO_PROXY: loopback and the hosts of the configured NuGet sources, so restore still reaches its feeds.
+export H4M_SERVER_PORT="${H4M_SERVER_PORT:-18080}"
+export H4M_CA_DIR="${H4M_CA_DIR:-${TMPDIR:-/tmp}/health4me-ca}"
+if [ ! -s "$H4M_CA_DIR/ca.crt" ] || [ ! -s "$H4M_CA_DIR/ca.key" ]; then
+  mkdir -p "$H4M_CA_DIR"
+  openssl req -x509 -newkey ec -pkeyopt ec_paramgen_curve:prime256v1 -nodes -days 3650 -subj "/CN=Health4Me replacement CA" \
+    -addext "keyUsage=critical,keyCertSign,cRLSign" -keyout "$H4M_CA_DIR/ca.key.$$" -out "$H4M_CA_DIR/ca.crt.$$" 2>/dev/null \
+    && mv "$H4M_CA_DIR/ca.key.$$" "$H4M_CA_DIR/ca.key" && mv "$H4M_CA_DIR/ca.crt.$$" "$H4M_CA_DIR/ca.crt" \
+    || echo "env.sh: could not make the CA in $H4M_CA_DIR (is openssl installed?)" >&2
+fi
+h4m_roots="${SSL_CERT_FILE:-/etc/ssl/certs/ca-certificates.crt}"
+[ "$h4m_roots" = "$H4M_CA_DIR/trust.pem" ] || [ ! -f "$h4m_roots" ] && h4m_roots=/etc/ssl/certs/ca-certificates.crt
+cat $( [ -f "$h4m_roots" ] && echo "$h4m_roots" ) "$H4M_CA_DIR/ca.crt" > "$H4M_CA_DIR/trust.pem.$$" && mv "$H4M_CA_DIR/trust.pem.$$" "$H4M_CA_DIR/trust.pem"
+export SSL_CERT_FILE="$H4M_CA_DIR/trust.pem"
+h4m_feeds=$(dotnet nuget list source --format short 2>/dev/null | sed -n 's#^[A-Z]* *[a-zA-Z]*://\([^/:]*\).*#\1#p' | paste -sd, -)
+export NO_PROXY="localhost,127.0.0.1,::1${h4m_feeds:+,$h4m_feeds}" no_proxy="localhost,127.0.0.1,::1${h4m_feeds:+,$h4m_feeds}"
+export HTTPS_PROXY="http://127.0.0.1:$H4M_SERVER_PORT" https_proxy="http://127.0.0.1:$H4M_SERVER_PORT"
+export HTTP_PROXY="http://127.0.0.1:$H4M_SERVER_PORT" http_proxy="http://127.0.0.1:$H4M_SERVER_PORT"
+unset h4m_roots h4m_feeds
