@@ -35,7 +35,15 @@ namespace Health4Me.Host
         {
             ResourceTable.Load(app);
             var manifest = app.GetManifestResourceStream("AndroidManifest.xml");
-            if (manifest != null) using (manifest) ActivityThread.PackageName = (string)XDocument.Load(manifest).Root.Attribute("package");
+            if (manifest != null)
+                using (manifest)
+                {
+                    var root = XDocument.Load(manifest).Root;
+                    XNamespace a = "http://schemas.android.com/apk/res/android";
+                    ActivityThread.PackageName = (string)root.Attribute("package");
+                    ActivityThread.VersionName = (string)root.Attribute(a + "versionName") ?? "1.0";
+                    ActivityThread.VersionCode = (int?)root.Attribute(a + "versionCode") ?? 1;
+                }
             var launcher = activity ?? LauncherType ?? throw new InvalidOperationException("No [Activity(MainLauncher = true)] in " + app.GetName().Name);
             main = Looper.StartMainThread();
             Run(() =>
@@ -110,10 +118,12 @@ namespace Health4Me.Host
             return false;
         }
 
-        // Types text into a text field (by id name), replacing what it held.
+        // Types text into a text field (by id name), replacing what it held; on a Spinner, selects the item with that text.
         public bool Type(string target, string text)
         {
-            if (!(Find(target) is TextView field)) return false;
+            var view = Find(target);
+            if (view is Spinner spinner) { bool found = false; Run(() => found = spinner.SelectText(text)); return found; }
+            if (!(view is TextView field)) return false;
             Run(() => { field.RequestFocus(); field.Text = text; });
             return true;
         }

@@ -12,6 +12,8 @@ namespace Android.App
     {
         // The package name from the manifest (set by the host).
         public static string PackageName { get; set; }
+        public static string VersionName { get; set; } = "1.0";
+        public static int VersionCode { get; set; } = 1;
         public static Application Application { get; private set; }
         // The activity stack, bottom first.
         public static readonly List<Activity> Activities = new List<Activity>();

@@ -27,6 +27,7 @@ namespace Android.Content
         public virtual string PackageName => Android.App.ActivityThread.PackageName;
         public virtual Android.Content.Res.Resources Resources => Android.Content.Res.Resources.System;
         public virtual Android.Content.Res.Resources.Theme Theme => null;
+        public virtual Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
 
         public string GetString(int resId) => Resources.GetString(resId);
         public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);

@@ -154,6 +154,7 @@ namespace Android.Views
             if ((v = Attr(el, "enabled")) != null) view.Enabled = v != "false";
             if ((v = Attr(el, "clickable")) != null) view.Clickable = v == "true";
             if ((v = Attr(el, "contentDescription")) != null) view.ContentDescription = ResourceTable.Resolve(v);
+            if ((v = Attr(el, "tag")) != null) view.Tag = ResourceTable.Resolve(v);
             if ((v = Attr(el, "background")) != null)
             {
                 var r = ResourceTable.Resolve(v);

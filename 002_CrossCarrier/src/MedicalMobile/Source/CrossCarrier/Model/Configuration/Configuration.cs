@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using CrossCarrier.Enums;
 
@@ -89,6 +91,141 @@ namespace CrossCarrier.Model.Configuration
 		public bool IsClaimsOn() { return IsFeatureOn("Claims"); }
 
 		public bool IsCoverageOn() { return IsFeatureOn("Coverage"); }
+
+		public bool IsSecureMessagingOn() { return IsFeatureOn("SecureMessaging"); }
+
+		public bool IsNotificationsOn() { return IsFeatureOn("Notifications"); }
+
+		public bool IsManagedPreferenceEnabledOn() { return IsFeatureOn("ManagedPreferenceEnabled"); }
+
+		public bool IsVisionOn() { return IsFeatureOn("Vision"); }
+
+		public bool IsDentalOn() { return IsFeatureOn("Dental"); }
+
+		public bool IsMedicineCabinetOn() { return IsFeatureOn("MedicineCabinet"); }
+
+		public bool IsSpecialtyDrugCoEOn() { return IsFeatureOn("SpecialtyDrugCoE"); }
+
+		public bool IsMedicalCoverageOn() { return IsFeatureOn("MedicalCoverage"); }
+
+		public bool IsEvidenceOfCoverageOn() { return IsFeatureOn("EvidenceOfCoverage"); }
+
+		public bool IsHealthRecordOn() { return IsFeatureOn("HealthRecord"); }
+
+		public bool IsHealthAndWellnessOn() { return IsFeatureOn("HealthAndWellness"); }
+
+		public bool IsFinancialAccountsOn() { return IsFeatureOn("FinancialAccounts"); }
+
+		public bool IsCandSRecommendedCareOn() { return IsFeatureOn("CandSRecommendedCare"); }
+
+		public bool IsVirtualVisitsOn() { return IsFeatureOn("VirtualVisits"); }
+
+		public bool IsViewRecommendedCareOn() { return IsFeatureOn("ViewRecommendedCare"); }
+
+		public bool IsSubmitMedicalClaimOn() { return IsFeatureOn("SubmitMedicalClaim"); }
+
+		public bool IsPrimaryCarePhysicianOn() { return IsFeatureOn("PrimaryCarePhysician"); }
+
+		public bool IsNowClinicOn() { return IsFeatureOn("NowClinic"); }
+
+		public bool IsMotionOn() { return IsFeatureOn("Motion"); }
+
+		public bool IsMomsOnTheMoveOn() { return IsFeatureOn("MomsOnTheMove"); }
+
+		public bool IsMemberHandbookOn() { return IsFeatureOn("MemberHandbook"); }
+
+		public bool IsMedicalSearchByNameOn() { return IsFeatureOn("MedicalSearchByName"); }
+
+		public bool IsConvenienceCareAdvantageOn() { return IsFeatureOn("ConvenienceCareAdvantage"); }
+
+		public bool IsBabyBlocksOn() { return IsFeatureOn("BabyBlocks"); }
+
+		/// <summary>The features under "Search", as the search screens list them.</summary>
+		public List<Feature> SearchFeatures
+		{
+			get
+			{
+				var search = Features?.FirstOrDefault(f => f.Name == "Search");
+				return (search?.Features ?? new List<ConfigurationFeature>()).Select(f => new Feature { FeatureCode = f.Name }).ToList();
+			}
+		}
+
+		public bool IsDORDEDEXWest() { return GetUserType() == UserType.DORDEDEXWest; }
+
+		public bool IsNotCandSAndDorlezoUser() { return !IsCandSUser() && !IsAnyDorlezoUser(); }
+
+		public bool IsCandSUserIowa() { return IsCandSUser() && User.IsFromIowa(); }
+
+		public bool IsCandSUserNotIowa() { return IsCandSUser() && !User.IsFromIowa(); }
+
+		public bool HasCandSPrimaryCareProvider() { return IsCandSUser() && PrimaryCareProvider != null; }
+
+		public string GetFirstName() { return User?.FirstName; }
+
+		public string GetLastName() { return User?.LastName; }
+
+		public string GetFullName() { return User?.Fullname(); }
+
+		public string GetMemberId() { return User?.MemberId; }
+
+		public string GetGroupNumber() { return User?.GroupNumber; }
+
+		public string GetEmployeeID() { return User?.EmployeeID; }
+
+		public string GetSitusState() { return User?.SitusState; }
+
+		public string GetMemberUniqueSequenceNumber() { return User?.MemberUniqueSequenceNumber; }
+
+		public string GetLegacyPolicyNumber() { return User?.LegacyPolicyNumber; }
+
+		public string GetInstamedEmailAddress() { return User?.InstamedEmailAddress; }
+
+		public string GetIdMemberType() { return User?.IdMemberType; }
+
+		public string GetGender() { return User?.Gender.ToString(); }
+
+		public string GetRelatonshipTypeAsString() { return User?.Relationship.ToString(); }
+
+		public DateTime? GetDateOfBirth() { return User?.DateOfBirth; }
+
+		public string GetDateOfBirthDisplay(string format) { return User?.DateOfBirth.ToString(format, CultureInfo.InvariantCulture); }
+
+		/// <summary>A date written the way the member's style asks (MM/dd/yyyy when it says nothing).</summary>
+		public string GetDateInConfigurationFormat(DateTime date)
+		{
+			return date.ToString(string.IsNullOrEmpty(Style?.DateFormat) ? "MM/dd/yyyy" : Style.DateFormat, CultureInfo.InvariantCulture);
+		}
+
+		public bool IsGEBabies() { return IsFeatureOn("GEBabies"); }
+
+		public bool IsGEBabiesApp() { return IsFeatureOn("GEBabiesApp"); }
+
+		public bool IsGroupVALNENIX() { return IsFeatureOn("VALNENIX"); }
+
+		public bool IsIAQHPUser() { return IsFeatureOn("IAQHP"); }
+
+		public bool IsCandSUserMohnet() { return IsCandSUser() && User.IsFromMissouri(); }
+
+		public bool IsMotionActiveUser() { return IsFeatureOn("Motion", "Active"); }
+
+		public bool IsOkForGlobaClaimReimbursements() { return IsGlobalUser() && IsFeatureOn("ClaimsReimbursement"); }
+
+		public bool ShouldDisplayMemberIdAndGroupNumber() { return !string.IsNullOrEmpty(GetMemberId()) && !string.IsNullOrEmpty(GetGroupNumber()); }
+
+		public string GetSMMailBoxId() { return FeatureValue("SecureMessaging"); }
+
+		public string GetProperMemberIdForMemberHanbooks() { return GetIdMemberType() == IdMemberType.alternateId.ToString() ? User.AlternateId : GetMemberId(); }
+
+		public string GetDisplayMemberIDForCoverageType(DashBoardDisplayCoverageTypes type) { return GetMemberId(); }
+
+		public string GetDisplayGroupNumberForCoverageType(DashBoardDisplayCoverageTypes type) { return GetGroupNumber(); }
+
+		public string getMomsOnTheMovePricePerUnit(DateTime date) { return FeatureValue("MomsOnTheMove"); }
+
+		string FeatureValue(string name)
+		{
+			return Features?.FirstOrDefault(f => f.Name == name)?.Value;
+		}
 
 		bool IsFeatureOn(string name, string subFeature = null)
 		{

@@ -5,6 +5,7 @@ namespace CrossCarrier.Model.Configuration
 	public class ConfigurationFeature
 	{
 		public string Name { get; set; }
+		public string Value { get; set; }
 		public List<ConfigurationFeature> Features { get; set; }
 	}
 }

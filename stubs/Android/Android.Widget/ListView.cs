@@ -1,0 +1,88 @@
+// Stand-in for Android.Widget.ListView and Spinner: AdapterViews over an IListAdapter / ISpinnerAdapter.
+// A ListView shows every item; a Spinner shows its selected item and selects the first one when first laid out.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public partial class ListView : AdapterView
+    {
+        IListAdapter adapter;
+        const int MaxItems = 500;
+
+        public ListView(Context context) : base(context) { }
+        public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public IListAdapter Adapter
+        {
+            get => adapter;
+            set { (adapter as BaseAdapter)?.attached.Remove(this); adapter = value; (value as BaseAdapter)?.attached.Add(this); dirty = true; }
+        }
+        internal override IAdapter RawAdapter => adapter;
+        public ChoiceMode ChoiceMode { get; set; }
+        public int DividerHeight { get; set; }
+        public void SetItemChecked(int position, bool value) { }
+        public void SmoothScrollToPosition(int position) { }
+        public void AddHeaderView(View v) { }
+        public void AddFooterView(View v) { }
+
+        public override void HostLayout()
+        {
+            if (dirty && adapter != null) { dirty = false; MakeItemViews(0, Math.Min(adapter.Count, MaxItems)); }
+            base.HostLayout();
+        }
+    }
+
+    public enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
+
+    public partial class Spinner : AdapterView
+    {
+        ISpinnerAdapter adapter;
+        bool laidOut;
+
+        public Spinner(Context context) : base(context) { }
+        public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public Spinner(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected Spinner(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public ISpinnerAdapter Adapter
+        {
+            get => adapter;
+            set { (adapter as BaseAdapter)?.attached.Remove(this); adapter = value; (value as BaseAdapter)?.attached.Add(this); dirty = true; laidOut = false; }
+        }
+        internal override IAdapter RawAdapter => adapter;
+        public string Prompt { get; set; }
+        public void SetSelection(int position, bool animate) => SetSelection(position);
+
+        public override void SetSelection(int position)
+        {
+            base.SetSelection(position);
+            if (adapter != null && position >= 0 && position < adapter.Count) MakeItemViews(position, 1);
+        }
+
+        // Stand-in only: the host selects the item whose text is given.
+        public bool SelectText(string text)
+        {
+            for (int i = 0; i < Count; i++)
+                if (string.Equals(GetItemAtPosition(i)?.ToString(), text, StringComparison.OrdinalIgnoreCase)) { SetSelection(i); return true; }
+            return false;
+        }
+
+        public override void HostLayout()
+        {
+            if (dirty && adapter != null)
+            {
+                dirty = false;
+                int pos = SelectedItemPosition >= 0 && SelectedItemPosition < adapter.Count ? SelectedItemPosition : 0;
+                if (adapter.Count > 0) MakeItemViews(pos, 1); else RemoveAllViews();
+                if (!laidOut && adapter.Count > 0) { laidOut = true; SetSelection(pos); }
+            }
+            base.HostLayout();
+        }
+    }
+}
