@@ -12,8 +12,6 @@ namespace CrossCarrier.Droid
   using Android.Widget;
   using CrossCarrier.Localizations;
   using CrossCarrier.Model.Configuration;
-  using CrossCarrier.Model.CoreServices;
-  using CrossCarrier.ViewControllerModel;
 
   public class MomsOnTheMoveInfoFragment : Android.App.Fragment
   {

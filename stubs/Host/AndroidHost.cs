@@ -1,6 +1,8 @@
 // The Android host: reads the app's [Application] and [Activity(MainLauncher = true)] classes, starts the one
 // UI thread, creates the application, launches the launcher activity, and lets a user (Program) or a test
 // tap, type, press dialog buttons and go back; Screen() shows the top activity as text.
+// One app per process, as on Android: the stand-in's state (activity stack, dialogs, toasts, preferences) is static;
+// Launch() again destroys the activities and starts over (tests that use it belong in one xunit collection).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,6 +50,7 @@ namespace Health4Me.Host
             main = Looper.StartMainThread();
             Run(() =>
             {
+                ActivityThread.Reset();
                 var application = ActivityThread.CreateApplication(ApplicationType);
                 ActivityThread.Launch(null, new Intent(application, launcher) { Action = Intent.ActionMain }, -1);
             });
@@ -65,6 +68,20 @@ namespace Health4Me.Host
         }
 
         public T OnUi<T>(Func<T> f) => main.Invoke(f);
+
+        // Waits (laying the screen out again) until the condition, checked on the UI thread, holds; false after the timeout.
+        // For work the host cannot see finishing (a Task started without await, a long delayed post).
+        public bool WaitFor(Func<bool> condition, int timeoutMillis = 10000)
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(timeoutMillis);
+            while (true)
+            {
+                Run(null);
+                if (OnUi(condition)) return true;
+                if (DateTime.UtcNow > end) return false;
+                System.Threading.Thread.Sleep(50);
+            }
+        }
 
         static string IdName(View v) => v.Id > 0 ? ResourceTable.NameOf(v.Id) : null;
         static string TextOf(View v) => v is TextView t ? t.Text : null;
@@ -110,10 +127,19 @@ namespace Health4Me.Host
             }
             var item = OnUi(() => (Top?.OptionsMenu as Menu)?.Items.FirstOrDefault(i => i.IsVisible && string.Equals(i.TitleFormatted, target, StringComparison.OrdinalIgnoreCase)));
             if (item != null) { Run(() => Top.OnOptionsItemSelected(item)); return true; }
-            if (target == "up")
+            if (target == "up" && Top != null)
             {
+                // the action bar's up button: the toolbar's navigation click, else OnOptionsItemSelected(Home),
+                // else Android goes to the [Activity] ParentActivity (finishing this one)
                 var toolbar = OnUi(() => Visible(Top?.ContentFrame).OfType<Android.Support.V7.Widget.Toolbar>().FirstOrDefault());
-                if (toolbar != null) { Run(() => toolbar.PerformNavigationClick()); return true; }
+                Run(() =>
+                {
+                    if (toolbar != null && toolbar.PerformNavigationClick()) return;
+                    var top = Top;
+                    if (!top.OnOptionsItemSelected(new MenuItem(Android.Resource.Id.Home, "up")) && top.GetType().GetCustomAttribute<ActivityAttribute>()?.ParentActivity != null)
+                        top.Finish();
+                });
+                return true;
             }
             return false;
         }
@@ -125,6 +151,14 @@ namespace Health4Me.Host
             if (view is Spinner spinner) { bool found = false; Run(() => found = spinner.SelectText(text)); return found; }
             if (!(view is TextView field)) return false;
             Run(() => { field.RequestFocus(); field.Text = text; });
+            return true;
+        }
+
+        // The keyboard's action key on a text field (by id name): EditorAction with the field's ImeOptions (Done if none).
+        public bool Enter(string target)
+        {
+            if (!(Find(target) is TextView field)) return false;
+            Run(() => field.OnEditorAction(field.ImeOptions == 0 ? Android.Views.InputMethods.ImeAction.Done : field.ImeOptions));
             return true;
         }
 
@@ -160,7 +194,8 @@ namespace Health4Me.Host
             else
             {
                 var bar = top is Android.Support.V7.App.AppCompatActivity c ? c.SupportActionBar?.Title : null;
-                sb.AppendLine("== " + top.GetType().Name + (string.IsNullOrEmpty(bar ?? top.Title) ? "" : "  \"" + (bar ?? top.Title) + "\""));
+                var up = top is Android.Support.V7.App.AppCompatActivity u && u.SupportActionBar.DisplayHomeAsUp ? "  [up]" : "";
+                sb.AppendLine("== " + top.GetType().Name + (string.IsNullOrEmpty(bar ?? top.Title) ? "" : "  \"" + (bar ?? top.Title) + "\"") + up);
                 Print(sb, top.ContentFrame, 1);
                 var menu = (top.OptionsMenu as Menu)?.Items.Where(i => i.IsVisible).Select(i => "[" + i.TitleFormatted + "]").ToList();
                 if (menu != null && menu.Count > 0) sb.AppendLine("  menu: " + string.Join(" ", menu));

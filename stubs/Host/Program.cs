@@ -6,7 +6,7 @@ namespace Health4Me.Host
 {
     static class Program
     {
-        const string Help = "commands: tap <id-name|text>, type <id-name> <text>, press <dialog button text>, back, screen, quit";
+        const string Help = "commands: tap <id-name|text>, type <id-name> <text>, enter <id-name>, press <dialog button text>, back, screen, quit";
 
         static int Main(string[] args)
         {
@@ -21,6 +21,7 @@ namespace Health4Me.Host
             if (activity != null)
                 foreach (var t in app.GetTypes()) if (t.Name == activity || t.FullName == activity) start = t;
             if (activity != null && start == null) { Console.Error.WriteLine("no activity " + activity + " in " + assembly); return 1; }
+            if (start == null && host.LauncherType == null) { Console.Error.WriteLine("no [Activity(MainLauncher = true)] in " + assembly + " yet: give an activity class name"); return 1; }
             host.Launch(start);
             Console.WriteLine(host.Screen());
             Console.WriteLine(Help);
@@ -41,6 +42,7 @@ namespace Health4Me.Host
                         int s2 = arg.IndexOf(' ');
                         ok = host.Type(s2 < 0 ? arg : arg.Substring(0, s2), s2 < 0 ? "" : arg.Substring(s2 + 1));
                         break;
+                    case "enter": ok = host.Enter(arg); break;
                     case "press": ok = host.Press(arg); break;
                     case "back": host.Back(); break;
                     case "screen": break;

@@ -68,6 +68,16 @@ namespace Java.IO
             return Exists ();
         }
 
+        public bool SetReadable (bool readable)
+        {
+            return Exists ();
+        }
+
+        public bool SetReadable (bool readable, bool ownerOnly)
+        {
+            return Exists ();
+        }
+
         public static File CreateTempFile (string prefix, string suffix)
         {
             var path = System.IO.Path.Combine (System.IO.Path.GetTempPath (), prefix + Guid.NewGuid ().ToString ("N") + (suffix ?? ".tmp"));
@@ -159,5 +169,13 @@ namespace Java.IO
     public class FileNotFoundException : IOException
     {
         public FileNotFoundException (string message) : base (message) { }
+    }
+}
+
+namespace Java.IO
+{
+    /// <summary>java.io.Serializable: a marker; in-process an extra holds the object itself.</summary>
+    public partial interface ISerializable : IJavaObject
+    {
     }
 }

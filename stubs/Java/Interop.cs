@@ -399,3 +399,17 @@ namespace Java.Interop
         }
     }
 }
+
+namespace Java.Interop
+{
+    /// <summary>Xamarin's [Export]: makes a method callable from Java (here: from the WebView's JavaScript bridge stand-in).</summary>
+    [AttributeUsage (AttributeTargets.Method | AttributeTargets.Constructor, AllowMultiple = false)]
+    public sealed class ExportAttribute : Attribute
+    {
+        public ExportAttribute () { }
+        public ExportAttribute (string name) { Name = name; }
+        public string Name { get; private set; }
+        public Type [] Throws { get; set; }
+        public string SuperArgumentsString { get; set; }
+    }
+}

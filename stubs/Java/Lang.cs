@@ -7,6 +7,7 @@ namespace Java.Lang
 {
     public interface ICharSequence : IJavaObject
     {
+        int Length ();
     }
 
     public interface ICloneable : IJavaObject
@@ -25,6 +26,11 @@ namespace Java.Lang
         public override string ToString ()
         {
             return value;
+        }
+
+        public int Length ()
+        {
+            return value == null ? 0 : value.Length;
         }
 
         public override bool Equals (object obj)
@@ -277,5 +283,29 @@ namespace Java.Lang
     {
         public abstract System.IO.Stream InputStream { get; }
         public abstract void Destroy ();
+    }
+}
+
+namespace Java.Lang
+{
+    public class NullPointerException : RuntimeException
+    {
+        public NullPointerException () { }
+        public NullPointerException (string message) : base (message) { }
+    }
+
+    public class IllegalStateException : RuntimeException
+    {
+        public IllegalStateException () { }
+        public IllegalStateException (string message) : base (message) { }
+    }
+
+    /// <summary>java.lang.System (Xamarin's JavaSystem): the clock and the line separator.</summary>
+    public sealed class JavaSystem : Object
+    {
+        JavaSystem () { }
+        public static long CurrentTimeMillis () { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds (); }
+        public static long NanoTime () { return System.Diagnostics.Stopwatch.GetTimestamp () * (1000000000L / System.Diagnostics.Stopwatch.Frequency); }
+        public static string LineSeparator () { return "\n"; }
     }
 }

@@ -6,7 +6,7 @@ using Android.Runtime;
 
 namespace Java.Util
 {
-    public class ArrayList : JavaList<object>
+    public class ArrayList : JavaList<object>, Java.IO.ISerializable
     {
         public ArrayList () { }
     }

@@ -85,6 +85,31 @@ namespace Java.Lang
         public static explicit operator float (Object value) { return ((Number) value).FloatValue (); }
         public static explicit operator bool (Object value) { return ((Boolean) value).BooleanValue (); }
 
+        /// <summary>A Java array object of the values (FromArray) and the values back (ToArray).</summary>
+        public static Object FromArray<T> (T [] value)
+        {
+            return value == null ? null : new Android.Runtime.JavaList<T> (value);
+        }
+
+        public T [] ToArray<T> ()
+        {
+            var items = this as System.Collections.IEnumerable;
+            if (items == null)
+                throw new InvalidCastException ("Unable to convert instance of type '" + GetType ().FullName + "' to an array.");
+            var list = new System.Collections.Generic.List<T> ();
+            foreach (var x in items) {
+                if (x is T t)
+                    list.Add (t);
+                else if (typeof (T) == typeof (string))
+                    list.Add ((T) (object) x?.ToString ());
+                else if (x is string str && typeof (T).IsAssignableFrom (typeof (Java.Lang.String)))
+                    list.Add ((T) (object) new Java.Lang.String (str));
+                else
+                    list.Add ((T) x);
+            }
+            return list.ToArray ();
+        }
+
         public void Dispose()
         {
             Dispose(true);

@@ -169,3 +169,26 @@ namespace Org.Json
         }
     }
 }
+
+namespace Org.Apache.Http.Util
+{
+    /// <summary>Apache HTTP's EncodingUtils (Mono.Android's Org.Apache.Http.Util): the bytes of a text in a charset;
+    /// an unknown charset gives the platform default's bytes, as the Java one does.</summary>
+    public sealed class EncodingUtils : Java.Lang.Object
+    {
+        EncodingUtils () { }
+
+        public static byte [] GetBytes (string data, string charset)
+        {
+            if (data == null)
+                throw new Java.Lang.IllegalArgumentException ("data may not be null");
+            if (string.IsNullOrEmpty (charset))
+                throw new Java.Lang.IllegalArgumentException ("charset may not be null or empty");
+            try {
+                return System.Text.Encoding.GetEncoding (charset).GetBytes (data);
+            } catch (ArgumentException) {
+                return System.Text.Encoding.UTF8.GetBytes (data);
+            }
+        }
+    }
+}

@@ -5,7 +5,7 @@
 //   UrlImageViewHelper (older UrlImageViewHelper releases; the helper itself is Koush.UrlImageViewHelper),
 //   UrlResourceImageView, Com.Workday.Widgets, AdbMobile and ADBMobile_XamarinAndroidBinding (Adobe binding namespaces),
 //   Com.Synevan.Ifc.Util, Com.Synevan.Telehealth.Tabconstants, and the secure-messaging SDK's
-//   Component.Provider, UI.Fragment, UI.Views and Exceptions namespaces.
+//   Component.Provider, UI.Fragment, UI.Views, Exceptions and Data.Entity.Token namespaces.
 namespace GhostscriptSharp { internal static class Namespace { } }
 namespace SQLite.Net { internal static class Namespace { } }
 namespace ZXing.Mobile { internal static class Namespace { } }
@@ -22,3 +22,4 @@ namespace Com.Synevan.Securemessaging.Component.Provider { internal static class
 namespace Com.Synevan.Securemessaging.UI.Fragment { internal static class Namespace { } }
 namespace Com.Synevan.Securemessaging.UI.Views { internal static class Namespace { } }
 namespace Com.Synevan.Securemessaging.Exceptions { internal static class Namespace { } }
+namespace Com.Synevan.Securemessaging.Data.Entity.Token { internal static class Namespace { } }

@@ -1,5 +1,5 @@
 // Stand-in for XamSvg (Softlion's SVG drawables for Xamarin.Android: XamSvg, XamSvg.Shared.Cross). There is no renderer:
-// a drawable made from a raw SVG resource remembers that resource, its asked size and fill mode.
+// a drawable made from a raw SVG resource remembers that resource and the size asked for.
 using Android.Content.Res;
 using Android.Graphics.Drawables;
 using XamSvg.Shared.Cross;
@@ -20,17 +20,14 @@ namespace XamSvg
 
     public class SvgBitmapDrawable : Drawable
     {
-        public SvgBitmapDrawable(int rawResourceId, int width, int height, SvgFillMode fillMode)
+        public SvgBitmapDrawable(int rawResourceId, int width, int height)
         {
             ResourceId = rawResourceId;
-            Width = width;
-            Height = height;
-            FillMode = fillMode;
+            ForcedSize = new System.Drawing.Size(width, height);
         }
 
-        public int Width { get; }
-        public int Height { get; }
-        public SvgFillMode FillMode { get; }
+        // The size it is drawn at (0 x 0: the SVG's own size).
+        public System.Drawing.Size ForcedSize { get; set; }
     }
 
     public static class SvgFactory
@@ -38,7 +35,7 @@ namespace XamSvg
         public static SvgBitmapDrawable GetDrawable(Resources res, int svgRawResourceId, int width = 0, int height = 0,
             ISvgColorMapper colorMapper = null, bool untouched = false, SvgFillMode svgLoadMode = SvgFillMode.Fit)
         {
-            return new SvgBitmapDrawable(svgRawResourceId, width, height, svgLoadMode);
+            return new SvgBitmapDrawable(svgRawResourceId, width, height);
         }
 
         public static SvgBitmapDrawable GetDrawable(Resources res, int svgRawResourceId, bool untouched)

@@ -11,7 +11,6 @@ using Android.Text;
 using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Enum;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using CrossCarrier.Services;

@@ -17,6 +17,7 @@ using XamSvg;
 using XamSvg.Shared.Cross;
 using Android.Support.V4.Content;
 using CrossCarrier.Localizations;
+using Result = Android.App.Result;
 
 namespace CrossCarrier.Droid
 {

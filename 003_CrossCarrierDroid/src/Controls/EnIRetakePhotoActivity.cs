@@ -11,7 +11,7 @@ using Android.Support.V4.App;
 using Android.Util;
 using Android.Widget;
 
-using CrossCarrier.Localizations.Localization;
+using static CrossCarrier.Localizations.Localization;
 using Android.Content.PM;
 
 

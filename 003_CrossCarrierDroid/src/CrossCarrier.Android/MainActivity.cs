@@ -10,7 +10,6 @@ using Android.Util;
 using CrossCarrier;
 using Firebase.Iid;
 using CrossCarrier.Droid;
-using CrossCarrier.Controllers;
 using System.Threading;
 using CrossCarrier.Localizations;
 using Android.Runtime;

@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using CrossCarrier;
 using System;
-using CrossCarrier.RxRefillsTwo;
 
 namespace CrossCarrier.Droid {
     public class PaymentMethodDetailFragment : Fragment {

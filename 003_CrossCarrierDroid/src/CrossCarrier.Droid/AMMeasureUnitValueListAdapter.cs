@@ -4,7 +4,7 @@ using Android.Content;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.AskSelnelio.Model;
+using CrossCarrier.JalteVex.Model;
 
 namespace CrossCarrier.Droid
 {

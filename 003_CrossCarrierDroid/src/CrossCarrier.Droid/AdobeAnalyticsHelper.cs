@@ -160,7 +160,7 @@ namespace CrossCarrier.Droid
             return dictionary;
         }
 
-        public static Dictionary<string, Java.Lang.Object> CreateActionAnalyticsWithStartEvent(bool isUserLoggedIn, string actionLink, string pageName, int type, bool state, string actionValue = "")
+        public static Dictionary<string, Java.Lang.Object> CreateActionAnalyticsWithStartEvent(bool isUserLoggedIn, string actionLink, string pageName, int type = 0, bool state = false, string actionValue = "")
         {
             Dictionary<string, Java.Lang.Object> dictionary = CreateAnalyticDictionary(isUserLoggedIn, pageName);
             if (string.IsNullOrEmpty(actionValue))

@@ -8,7 +8,6 @@ using Firebase.Iid;
 
 using Android.Net;
 using Android.OS;
-using CrossCarrier.Helpers;
 
 namespace CrossCarrier.Droid
 {

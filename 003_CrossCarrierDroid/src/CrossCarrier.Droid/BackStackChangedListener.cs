@@ -15,7 +15,6 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using CrossCarrier.Model;
-using CrossCarrier.Model.BaseClasses;
 using CrossCarrier.Services;
 using CrossCarrier.Localizations;
 

@@ -434,7 +434,7 @@ namespace CrossCarrier.Droid
                     {
                         managedClaim.managedClaimResponse.DraftNumber = Localization.SharedLocalization.GetString("Claims_InProcess");
                     }
-                    if (managedClaim != null && managedClaim.ManagedClaimServiceResponseStatus == ServiceResponseStatus.OperationSuccessful)
+                    if (managedClaim != null && managedClaim.ManagedClaimServiceResponseStatus == ServiceResponseStatus.Success)
                     {
                         // performed on uiThread
                         Activity.RunOnUiThread(delegate
@@ -566,7 +566,7 @@ namespace CrossCarrier.Droid
                 if (resultCode == Result.Ok)
                 {
                     int state = data.GetIntExtra("state", 1);
-                    if (state == (int)BaseActivityActionBarActivity.DialogState.SUCCESSFUL)
+                    if (state == (int)WebViewFragmentExitState.WebViewFragmentExitStateSuccess)
                     {
                         //show the progress bar , fetching managedclaim
                         this.uiNonAccessible(Localization.SharedLocalization.GetString("Claims_ReloadingClaim"));
@@ -828,7 +828,7 @@ namespace CrossCarrier.Droid
         private void PaymentHelpClick(object sender, EventArgs e)
         {
             Intent intent = new Intent(Activity, typeof(InstamedWebViewActivity));
-            intent.PutExtra("InstamedViewType", (int)InstamedWebViewActivity.ViewType.Barista);
+            intent.PutExtra("InstamedViewType", (int)InstamedViewType.InstamedViewTypeHelp);
             StartActivity(intent);
         }
 
@@ -936,7 +936,7 @@ namespace CrossCarrier.Droid
             Intent intent = new Intent(Activity, typeof(InstamedWebViewActivity));
             String clickedClaim = JsonConvert.SerializeObject(claimDetails);
             intent.PutExtra("claim", clickedClaim);
-            intent.PutExtra("InstamedViewType", (int)InstamedWebViewActivity.ViewType.Cashier);
+            intent.PutExtra("InstamedViewType", (int)InstamedViewType.InstamedViewTypePayClaim);
             StartActivityForResult(intent, payment_complete_reload);
         }
 

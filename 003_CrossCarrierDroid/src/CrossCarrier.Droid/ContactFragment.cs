@@ -12,7 +12,6 @@ using Android.Text;
 using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
-using ZXing.Common;
 using Com.Adobe.Mobile;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Enums;
@@ -22,12 +21,11 @@ using CrossCarrier.Model.Configuration;
 using CrossCarrier.Model.SSO;
 using CrossCarrier.Services;
 using CrossCarrier.Utilities;
-using CrossCarrier.WebViewConstants;
+using static CrossCarrier.WebViewConstants;
 using XamSvg;
 
 using Android.Graphics;
 
-using CrossCarrier.Droid.Extensions;
 
 using SupportSearchView = Android.Support.V7.Widget.SearchView;
 

@@ -204,11 +204,11 @@ namespace CrossCarrier.Droid
 
                 if (finAccts != null)
                 {
-                    var fa = finAccts.FirstOrDefault(account => account.AccountType == CrossCarrier.Enums.AccountType.HealthSavingsAccount);
+                    var fa = finAccts.FirstOrDefault(account => account.AccountType == CrossCarrier.Enums.AccountType.HSA);
 
                     if (fa != null)
                     {
-                        var availablePeriods = fa.GetAccountPeriod(CrossCarrier.Enums.FSAData.Electronic);  
+                        var availablePeriods = fa.GetAccountPeriod(CrossCarrier.Enums.FSAData.Current);  
 
                         if (availablePeriods?.availableBalanceAmount != null)
                         {

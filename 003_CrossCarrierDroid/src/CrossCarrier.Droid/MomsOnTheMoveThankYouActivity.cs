@@ -9,7 +9,6 @@ using Android.Widget;
 using Android.Net;
 using Android.Accounts;
 using CrossCarrier.Model;
-using CrossCarrier.Request;
 using CrossCarrier.Localizations;
 using Android.Views;
 using CrossCarrier.DataHolder;

@@ -3,7 +3,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Widget;
-using CrossCarrier.Request;
 using CrossCarrier.Model;
 using CrossCarrier.Localizations;
 using Android.Gms.Common;
@@ -11,10 +10,6 @@ using Android.Views;
 using CrossCarrier.DataHolder;
 using UrlImageViewHelper;
 using Android.Content.PM;
-using CrossCarrier.Model.Notification;
-using AndroidHSIDLibrary;
-using AndroidHSIDLibrary.Requests;
-using AndroidHSIDLibrary.Model;
 using CrossCarrier.Model.Configuration;
 using Android.Support.V7.Widget;
 

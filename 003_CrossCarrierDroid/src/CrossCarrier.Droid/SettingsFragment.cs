@@ -11,9 +11,7 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using Com.Synevan.Healthsafeid.Utilities;
 
-using CrossCarrier.ViewModels;
 using CrossCarrier.Services;
-using CrossCarrier.Droid.Activities;
 using CrossCarrier.Model.Configuration;
 
 

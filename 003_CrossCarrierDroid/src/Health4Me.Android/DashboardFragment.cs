@@ -12,7 +12,6 @@ using Android.Widget;
 using CrossCarrier.Model;
 using CrossCarrier.Services;
 using CrossCarrier.Model.Configuration;
-using CrossCarrier.Responses;
 using XamSvg;
 using Android.Graphics.Drawables;
 using Android.Content.PM;
@@ -20,15 +19,10 @@ using CrossCarrier.DataHolder;
 using Android.Support.Design.Widget;
 using UrlImageViewHelper;
 using Android.Telephony;
-using CrossCarrier.Utilities.NewRelic;
 using Java.Lang;
 using Android.Net;
 using CrossCarrier.Localizations;
-using AndroidHSIDLibrary;
 using Android.Runtime;
-using CrossCarrier.Model.Constants;
-using static CrossCarrier.Model.Constants.ConstantConfigurations;
-using CrossCarrier.Utilities.Log;
 
 
 //this class is used to create the dashboard sections - like member details, ids, coverage, claims, pharmacy claims etc

@@ -8,9 +8,7 @@ using Android.Support.Constraints;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Droid.IHR.Lib;
 using CrossCarrier.Services;
-using Migration;
 
 namespace CrossCarrier.Droid
 {

@@ -12,7 +12,6 @@ using CrossCarrier.DataHolder;
 using Android.Support.V7.Widget;
 using CrossCarrier.Model.Claims;
 using Android.Support.V4.App;
-using Migration;
 
 namespace CrossCarrier.Droid
 {

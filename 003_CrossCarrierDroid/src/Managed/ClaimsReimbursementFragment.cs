@@ -9,7 +9,6 @@ using Android.Support.V4.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Adapters;
 using CrossCarrier.Services;
 using static Android.Support.V4.Widget.SwipeRefreshLayout;
 using static Android.Support.V7.Widget.RecyclerView;
@@ -18,7 +17,6 @@ using CrossCarrier.Model.Claims;
 using Newtonsoft.Json;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Enums;
-using Migration;
 
 namespace CrossCarrier.Droid
 {
@@ -84,7 +82,7 @@ namespace CrossCarrier.Droid
             textViewsLinearLayout.Visibility = ViewStates.Gone;
             loadingBar.Visibility = ViewStates.Visible;
 
-            var response = await claimsReimbursementService.GetClaimReimbursements();
+            var response = await claimsReimbursementService.GetClaimReimbursements(new System.Threading.CancellationToken());
             response.OnSuccess((List<Reimbursement> data) =>
             {
                 if (data != null && data.Count > 0)

@@ -17,12 +17,10 @@ using Android.Widget;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Droid.IHR;
 using CrossCarrier.Enums;
-using CrossCarrier.Helpers;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using CrossCarrier.Services;
 using Java.Lang; 
-using Migration;
 using Newtonsoft.Json;
 using XamSvg;
 
@@ -243,7 +241,7 @@ namespace CrossCarrier.Droid
         public void updatePaperLess()
         {
 
-            contactType = CrossCarrier.Enums.PreferredContactType.PaperLess;
+            contactType = CrossCarrier.Enums.PreferredContactType.Paperless;
             if (dataHolder.ManagedPreferenceData.GetPrimaryEmailAddress() == null || dataHolder.ManagedPreferenceData.GetPrimaryEmailAddress().Length == 0)
             {
                 ShowNoEmailAlert();
@@ -284,7 +282,7 @@ namespace CrossCarrier.Droid
             paperLessLabel.Text = Localization.SharedLocalization.GetString("Settings_Mail");
             userEmailLabel.Text = dataHolder.ManagedPreferenceData.GetAddressToDisplay();
             saveSelectTextLabel.Visibility = ViewStates.Gone;
-            this.contactType = CrossCarrier.Enums.PreferredContactType.PostalMail;
+            this.contactType = CrossCarrier.Enums.PreferredContactType.Mail;
             if (this.contactType != dataItem.GetPreferredContactType(this.dataItem.listValues))
             {
                 saveBtn.Enabled = true;
@@ -337,7 +335,7 @@ namespace CrossCarrier.Droid
 
                     }
                     this.contactType = this.dataItem.GetPreferredContactType(this.dataItem.listValues);
-                    if (this.contactType == CrossCarrier.Enums.PreferredContactType.PaperLess)
+                    if (this.contactType == CrossCarrier.Enums.PreferredContactType.Paperless)
                     {
                         updatePaperLess();
 
@@ -361,7 +359,7 @@ namespace CrossCarrier.Droid
                 UpdatePreferences behavior = new UpdatePreferences();
                 ObjectUtils.InitProperties(behavior);
                 ListValue OldListValue = null;
-                if (this.contactType == PreferredContactType.PostalMail)
+                if (this.contactType == PreferredContactType.Mail)
                 {
                     OldListValue = dataItem.listValues.FirstOrDefault(item => item.consumerPreferenceTypeCode == "EM");
                 }

@@ -11,7 +11,6 @@ using Android.Runtime;
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Graphics;
-using Migration;
 
 namespace CrossCarrier.Droid
 {

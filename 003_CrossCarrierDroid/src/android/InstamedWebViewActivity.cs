@@ -2,7 +2,6 @@ using Android.App;
 using Android.OS;
 using Android.Support.V7.App;
 using Android.Views;
-using CrossCarrier.Droid.Fragments;
 using System;
 using CrossCarrier;
 using CrossCarrier.Model;

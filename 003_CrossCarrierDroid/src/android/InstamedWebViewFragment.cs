@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using CrossCarrier;
-using CrossCarrier.Droid.Fragments;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using CrossCarrier.Droid.Fragments;
 
 namespace CrossCarrier.Droid
 {

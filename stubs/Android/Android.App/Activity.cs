@@ -45,6 +45,9 @@ namespace Android.App
         public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public virtual MenuInflater MenuInflater => new MenuInflater(this);
         public Window Window { get; } = new Window();
+        public IWindowManager WindowManager => Window.WindowManager;
+        public ScreenOrientation RequestedOrientation { get; set; } = ScreenOrientation.Unspecified;
+        public ComponentName ComponentName => new ComponentName(this, GetType());
         public virtual View CurrentFocus => null;
         // Stand-in only: the content frame (android.R.id.content) with the activity's views.
         public FrameLayout ContentFrame => content ?? (content = new FrameLayout(this) { Id = Android.Resource.Id.Content });
@@ -69,6 +72,7 @@ namespace Android.App
         protected virtual void OnDestroy() { }
         protected virtual void OnNewIntent(Intent intent) { }
         protected virtual void OnSaveInstanceState(Bundle outState) { }
+        protected virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnBackPressed() { if (fragments == null || !fragments.PopBackStackImmediate()) Finish(); }
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
@@ -165,5 +169,50 @@ namespace Android.Views
         public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) => Flags = (Flags & ~mask) | (flags & mask);
         public void SetSoftInputMode(SoftInput mode) { }
         public void SetStatusBarColor(Android.Graphics.Color color) { }
+        public bool RequestFeature(WindowFeatures featureId) => true;
+        public void SetBackgroundDrawableResource(int resId) { }
+        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable drawable) { }
+        public void SetLayout(int width, int height) { }
+        public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
+        public IWindowManager WindowManager => HostWindowManager.Instance;
     }
+
+    public enum WindowFeatures { OptionsPanel = 0, NoTitle = 1, Progress = 2, LeftIcon = 3, RightIcon = 4, IndeterminateProgress = 5, ContextMenu = 6, CustomTitle = 7, ActionBar = 8, ActionBarOverlay = 9, ActionModeOverlay = 10 }
+
+    public partial class WindowManagerLayoutParams : ViewGroup.LayoutParams
+    {
+        public WindowManagerLayoutParams() : base(-1, -1) { }
+        protected WindowManagerLayoutParams(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public GravityFlags Gravity { get; set; }
+        public float DimAmount { get; set; }
+        public WindowManagerFlags Flags { get; set; }
+        public int X { get; set; }
+        public int Y { get; set; }
+    }
+
+    public partial interface IWindowManager : IJavaObject
+    {
+        Display DefaultDisplay { get; }
+    }
+
+    // Stand-in only: the one window manager of the host.
+    internal sealed class HostWindowManager : Java.Lang.Object, IWindowManager
+    {
+        internal static readonly HostWindowManager Instance = new HostWindowManager();
+        public Display DefaultDisplay { get; } = new Display();
+    }
+
+    // Stand-in for Android.Views.Display: the host's screen (see DisplayMetrics.Screen).
+    public partial class Display : Java.Lang.Object
+    {
+        internal Display() { }
+        protected Display(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public void GetMetrics(Android.Util.DisplayMetrics outMetrics) => outMetrics.SetTo(Android.Util.DisplayMetrics.Screen);
+        public void GetSize(Android.Graphics.Point outSize) { var m = Android.Util.DisplayMetrics.Screen; outSize.X = m.WidthPixels; outSize.Y = m.HeightPixels; }
+        public int Width => Android.Util.DisplayMetrics.Screen.WidthPixels;
+        public int Height => Android.Util.DisplayMetrics.Screen.HeightPixels;
+        public SurfaceOrientation Rotation => SurfaceOrientation.Rotation0;
+    }
+
+    public enum SurfaceOrientation { Rotation0 = 0, Rotation90 = 1, Rotation180 = 2, Rotation270 = 3 }
 }

@@ -91,6 +91,22 @@ namespace Android.App
             return activity;
         }
 
+        // Must run on the main Looper: destroys every activity (the host uses it before launching again).
+        public static void Reset()
+        {
+            foreach (var a in Activities.AsEnumerable().Reverse().ToList()) Destroy(a, false);
+            Activities.Clear();
+            ExternalIntents.Clear();
+            lock (Dialog.Showing) Dialog.Showing.Clear();
+            lock (Android.Widget.Toast.Shown) Android.Widget.Toast.Shown.Clear();
+            foreach (var s in Service.Running.Values.ToList()) s.OnDestroy();
+            Service.Running.Clear();
+            lock (BroadcastReceiver.Registered) BroadcastReceiver.Registered.Clear();
+            lock (AlarmManager.Instance.Alarms) { foreach (var t in AlarmManager.Instance.Alarms.Values) t.Dispose(); AlarmManager.Instance.Alarms.Clear(); }
+            lock (NotificationManager.Posted) NotificationManager.Posted.Clear();
+            lock (DownloadManager.Downloads) DownloadManager.Downloads.Clear();
+        }
+
         static bool NoHistory(Activity a) => a.GetType().GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(x => x.NoHistory);
 
         static void Destroy(Activity a, bool resumeBelow = true)

@@ -1,4 +1,4 @@
-// Stand-in for Android.App.ActivityAttribute / ApplicationAttribute (the manifest entries Xamarin builds from them);
+// Stand-in for the manifest attributes of Xamarin (Activity, Application, Service, BroadcastReceiver, IntentFilter, MetaData):
 // the host reads them to find the application class and the launcher activity.
 using System;
 using Android.Content.PM;
@@ -39,6 +39,63 @@ namespace Android.App
         public bool HardwareAccelerated { get; set; }
         public string NetworkSecurityConfig { get; set; }
     }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+    public sealed partial class ServiceAttribute : Attribute
+    {
+        public string Name { get; set; }
+        public string Label { get; set; }
+        public string Icon { get; set; }
+        public bool Enabled { get; set; }
+        public bool Exported { get; set; }
+        public string Permission { get; set; }
+        public string Process { get; set; }
+        public bool IsolatedProcess { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
+    public sealed partial class IntentFilterAttribute : Attribute
+    {
+        public IntentFilterAttribute(string[] actions) { Actions = actions; }
+        public string[] Actions { get; }
+        public string[] Categories { get; set; }
+        public string DataScheme { get; set; }
+        public string DataHost { get; set; }
+        public string DataPath { get; set; }
+        public string DataPathPrefix { get; set; }
+        public string DataMimeType { get; set; }
+        public string[] DataSchemes { get; set; }
+        public string[] DataHosts { get; set; }
+        public string[] DataPathPrefixes { get; set; }
+        public string Label { get; set; }
+        public string Icon { get; set; }
+        public int Priority { get; set; }
+        public bool AutoVerify { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = true, Inherited = false)]
+    public sealed partial class MetaDataAttribute : Attribute
+    {
+        public MetaDataAttribute(string name) { Name = name; }
+        public string Name { get; }
+        public string Value { get; set; }
+        public string Resource { get; set; }
+    }
+}
+
+namespace Android.Content
+{
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+    public sealed partial class BroadcastReceiverAttribute : Attribute
+    {
+        public string Name { get; set; }
+        public string Label { get; set; }
+        public string Icon { get; set; }
+        public bool Enabled { get; set; }
+        public bool Exported { get; set; }
+        public string Permission { get; set; }
+        public string Process { get; set; }
+    }
 }
 
 namespace Android.Content.PM
@@ -48,7 +105,7 @@ namespace Android.Content.PM
     [Flags]
     public enum ConfigChanges { Mcc = 1, Mnc = 2, Locale = 4, Touchscreen = 8, Keyboard = 16, KeyboardHidden = 32, Navigation = 64, Orientation = 128, ScreenLayout = 256, UiMode = 512, ScreenSize = 1024, SmallestScreenSize = 2048, LayoutDirection = 8192, FontScale = 1073741824 }
 
-    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
+    public enum LaunchMode { Standard = 0, Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
 }
 
 namespace Android.Views

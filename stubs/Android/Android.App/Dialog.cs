@@ -68,6 +68,7 @@ namespace Android.App
 
         public virtual void Cancel() { if (IsShowing) CancelEvent?.Invoke(this, EventArgs.Empty); Dismiss(); }
         public void Hide() => Dismiss();
+        public void Create() { if (!created) { created = true; OnCreate(null); } }
 
         // Stand-in only: the host presses a button by its text.
         public bool Press(string text)

@@ -70,6 +70,8 @@ namespace Android.App
                 }
             }
             if (!reverse && t.addToBackStack) { backStack.Add(t); NotifyBackStack(); }
+            // the options menu follows the fragments that are in
+            if (activity != null && activity.State == 3) activity.InvalidateOptionsMenu();
         }
 
         void Add(Fragment f, int containerId, string tag)

@@ -87,6 +87,13 @@ namespace Android.Content.Res
 
         public static int IdOf(string reference)
         {
+            if (reference != null && reference.StartsWith("@android:id/"))
+            {
+                // framework ids: Android.Resource.Id.Text1 for @android:id/text1
+                var n = reference.Substring(12);
+                var f = typeof(Android.Resource.Id).GetField(char.ToUpperInvariant(n[0]) + n.Substring(1));
+                return f == null ? 0 : (int)f.GetValue(null);
+            }
             var (kind, name) = Split(reference);
             return kind == null ? 0 : IdOf(kind, name);
         }

@@ -27,14 +27,18 @@ namespace Android.Content.Res
         public bool GetBoolean(int id) => ResourceTable.Value(id) == "true";
         public int GetInteger(int id) => int.Parse(ResourceTable.Value(id) ?? throw NotFound(id), CultureInfo.InvariantCulture);
 
-        public int GetColor(int id) => Android.Graphics.Color.ParseColor(ResourceTable.Value(id) ?? throw NotFound(id)).ToArgb();
-        public int GetColor(int id, Theme theme) => GetColor(id);
+        public Android.Graphics.Color GetColor(int id) => Android.Graphics.Color.ParseColor(ResourceTable.Value(id) ?? throw NotFound(id));
+        public Android.Graphics.Color GetColor(int id, Theme theme) => GetColor(id);
 
         public float GetDimension(int id) => ParseDimension(ResourceTable.Value(id) ?? throw NotFound(id));
         public int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
         public int GetDimensionPixelOffset(int id) => (int)GetDimension(id);
 
         public int GetIdentifier(string name, string defType, string defPackage) => ResourceTable.IdOf(defType, name);
+        public Android.Util.DisplayMetrics DisplayMetrics => Android.Util.DisplayMetrics.Screen;
+        public Android.Graphics.Drawables.Drawable GetDrawable(int id) => Android.Graphics.Drawables.Drawable.FromResource(id);
+        public Android.Graphics.Drawables.Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);
+        public ColorStateList GetColorStateList(int id) => ColorStateList.ValueOf(GetColor(id));
         public string GetResourceEntryName(int id) => ResourceTable.NameOf(id) ?? throw NotFound(id);
         public global::System.IO.Stream OpenRawResource(int id) => ResourceTable.OpenRaw(id) ?? throw NotFound(id);
 

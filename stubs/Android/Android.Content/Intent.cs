@@ -10,7 +10,8 @@ namespace Android.Content
     public enum ActivityFlags
     {
         ClearTop = 0x4000000, ClearTask = 0x8000, NewTask = 0x10000000, SingleTop = 0x20000000, NoHistory = 0x40000000,
-        NoAnimation = 0x10000, ReorderToFront = 0x20000, ExcludeFromRecents = 0x800000, GrantReadUriPermission = 1,
+        NoAnimation = 0x10000, ReorderToFront = 0x20000, ExcludeFromRecents = 0x800000, GrantReadUriPermission = 1, GrantWriteUriPermission = 2,
+        ClearWhenTaskReset = 0x80000, NewDocument = 0x80000, PreviousIsTop = 0x1000000, BroughtToFront = 0x400000,
     }
 
     public partial class Intent : Java.Lang.Object
@@ -23,6 +24,16 @@ namespace Android.Content
         public const string ExtraEmail = "android.intent.extra.EMAIL";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraText = "android.intent.extra.TEXT";
+        public const string ExtraStream = "android.intent.extra.STREAM";
+        public const string ActionPick = "android.intent.action.PICK";
+        public const string ActionSendMultiple = "android.intent.action.SEND_MULTIPLE";
+        public const string ActionSendto = "android.intent.action.SENDTO";
+        public const string ActionGetContent = "android.intent.action.GET_CONTENT";
+        public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
+        public const string CategoryHome = "android.intent.category.HOME";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
+        public const string CategoryLauncher = "android.intent.category.LAUNCHER";
+        public const string CategoryOpenable = "android.intent.category.OPENABLE";
 
         Bundle extras;
 
@@ -43,6 +54,21 @@ namespace Android.Content
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
+        public ICollection<string> Categories { get; private set; }
+        public Intent AddCategory(string category) { (Categories ?? (Categories = new List<string>())).Add(category); return this; }
+        // The named component: an activity of the app becomes the target type; another package's stays a name.
+        public ComponentName ComponentName { get; private set; }
+        public Intent SetComponent(ComponentName component)
+        {
+            ComponentName = component;
+            Component = component == null ? null : Android.Content.Res.ResourceTable.AppAssembly?.GetType(component.ClassName);
+            return this;
+        }
+        public ComponentName ResolveActivity(Android.Content.PM.PackageManager pm)
+        {
+            var info = pm.ResolveActivity(this, 0);
+            return info == null ? null : new ComponentName(info.ActivityInfo.PackageName, info.ActivityInfo.Name);
+        }
 
         public Bundle Extras => extras == null ? null : new Bundle(extras);
         Bundle E => extras ?? (extras = new Bundle());
@@ -61,7 +87,12 @@ namespace Android.Content
         public Intent PutExtra(string name, int[] value) { E.Values[name] = value; return this; }
         public Intent PutExtra(string name, Bundle value) { E.Values[name] = value; return this; }
         public Intent PutExtra(string name, IParcelable value) { E.Values[name] = value; return this; }
+        public Intent PutExtra(string name, Java.IO.ISerializable value) { E.Values[name] = value; return this; }
         public Intent PutStringArrayListExtra(string name, IList<string> value) { E.Values[name] = value; return this; }
+        public Intent PutExtra(string name, Java.Lang.ICharSequence value) { E.Values[name] = value?.ToString(); return this; }
+        public Intent PutExtra(string name, bool[] value) { E.Values[name] = value; return this; }
+        public Intent PutParcelableArrayListExtra(string name, IList<IParcelable> value) { E.Values[name] = value; return this; }
+        public Intent PutIntegerArrayListExtra(string name, IList<Java.Lang.Integer> value) { E.Values[name] = value; return this; }
 
         public string GetStringExtra(string name) => extras?.GetString(name);
         public int GetIntExtra(string name, int defaultValue) => extras == null ? defaultValue : extras.GetInt(name, defaultValue);
@@ -73,6 +104,7 @@ namespace Android.Content
         public IList<string> GetStringArrayListExtra(string name) => extras?.GetStringArrayList(name);
         public Bundle GetBundleExtra(string name) => extras?.GetBundle(name);
         public Java.Lang.Object GetParcelableExtra(string name) => extras?.GetParcelable(name);
+        public Java.IO.ISerializable GetSerializableExtra(string name) => extras?.GetSerializable(name);
 
         public static Intent CreateChooser(Intent target, string title) => target;
     }

@@ -66,5 +66,13 @@ namespace Android.Graphics
         public static Color LightGray => new Color(unchecked((int)0xffcccccc));
         public static Color Yellow => new Color(unchecked((int)0xffffff00));
         public static Color Transparent => new Color(0);
+        public static Color DarkBlue => new Color(unchecked((int)0xff00008b));
+        public static Color DarkGreen => new Color(unchecked((int)0xff006400));
+        public static Color DimGray => new Color(unchecked((int)0xff696969));
+        public static Color Orange => new Color(unchecked((int)0xffffa500));
+        public static Color OrangeRed => new Color(unchecked((int)0xffff4500));
     }
+
+    // Stand-in for Android.Graphics.Format (PixelFormat): the opacity values of a Drawable.
+    public enum Format { Unknown = 0, Translucent = -3, Transparent = -2, Opaque = -1, Rgba8888 = 1, Rgb565 = 4 }
 }

@@ -24,10 +24,23 @@ namespace Android.Graphics
 
 namespace Android.Content.Res
 {
-    // Stand-in for Android.Content.Res.AssetManager: the app has no assets folder here.
+    // Stand-in for Android.Content.Res.AssetManager: the app has no assets folder here, so opening one fails as on
+    // Android for a missing asset.
     public partial class AssetManager : Java.Lang.Object
     {
+        internal static readonly AssetManager Instance = new AssetManager();
         public AssetManager() { }
         protected AssetManager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public System.IO.Stream Open(string fileName) => throw new Java.IO.FileNotFoundException(fileName);
+        public AssetFileDescriptor OpenFd(string fileName) => throw new Java.IO.FileNotFoundException(fileName);
+        public string[] List(string path) => new string[0];
+    }
+
+    public partial class AssetFileDescriptor : Java.Lang.Object
+    {
+        protected AssetFileDescriptor(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public long Length => 0;
+        public void Close() { }
     }
 }

@@ -45,11 +45,15 @@ namespace Android.OS
         public void PutStringArrayList(string key, IList<string> value) => Values[key] = value;
         public IList<string> GetStringArrayList(string key) => Get<IList<string>>(key, null);
         public void PutIntArray(string key, int[] value) => Values[key] = value;
+        public void PutBooleanArray(string key, bool[] value) => Values[key] = value;
+        public bool[] GetBooleanArray(string key) => Get<bool[]>(key, null);
         public int[] GetIntArray(string key) => Get<int[]>(key, null);
         public void PutBundle(string key, Bundle value) => Values[key] = value;
         public Bundle GetBundle(string key) => Get<Bundle>(key, null);
         public void PutParcelable(string key, IParcelable value) => Values[key] = value;
         public Java.Lang.Object GetParcelable(string key) => Get<Java.Lang.Object>(key, null);
+        public void PutSerializable(string key, Java.IO.ISerializable value) => Values[key] = value;
+        public Java.IO.ISerializable GetSerializable(string key) => Get<Java.IO.ISerializable>(key, null);
     }
 
     public partial interface IParcelable : IJavaObject { }

@@ -9,6 +9,8 @@ using Android.Views;
 
 namespace Android.Support.V4.App
 {
+    using View = Android.Views.View;
+
     public partial class Fragment : Java.Lang.Object
     {
         public Fragment() { }
@@ -35,7 +37,7 @@ namespace Android.Support.V4.App
         public bool IsResumed => state == 4;
         public bool IsVisible => IsAdded && !IsHidden && view != null && view.IsShown;
         public bool IsInLayout => false;
-        public bool HasOptionsMenu { get; private set; }
+        public bool HasOptionsMenu { get; set; }
         public bool RetainInstance { get; set; }
         public virtual bool UserVisibleHint { get; set; } = true;
         public Android.Content.Res.Resources Resources => (Activity ?? throw new InvalidOperationException("Fragment " + this + " not attached to a context.")).Resources;
@@ -45,6 +47,9 @@ namespace Android.Support.V4.App
         public string GetString(int resId) => Resources.GetString(resId);
         public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
         public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
+        public Fragment TargetFragment { get; private set; }
+        public int TargetRequestCode { get; private set; }
+        public void SetTargetFragment(Fragment fragment, int requestCode) { TargetFragment = fragment; TargetRequestCode = requestCode; }
         public void SetMenuVisibility(bool menuVisible) { }
 
         public virtual void OnAttach(Context context) { }

@@ -9,6 +9,7 @@ using Android.Views;
 
 namespace Android.Support.V4.App
 {
+    using View = Android.Views.View;
     public partial class FragmentActivity : Android.App.Activity
     {
         FragmentManager manager;

@@ -8,6 +8,7 @@ using Android.Views;
 
 namespace Android.Support.V4.App
 {
+    using View = Android.Views.View;
     public partial class FragmentManager : Java.Lang.Object
     {
         readonly FragmentActivity activity;
@@ -70,6 +71,8 @@ namespace Android.Support.V4.App
                 }
             }
             if (!reverse && t.addToBackStack) { backStack.Add(t); NotifyBackStack(); }
+            // the options menu follows the fragments that are in
+            if (activity != null && activity.State == 3) activity.InvalidateOptionsMenu();
         }
 
         void Add(Fragment f, int containerId, string tag)

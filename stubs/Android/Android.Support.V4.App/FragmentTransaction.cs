@@ -5,6 +5,7 @@ using Android.Runtime;
 
 namespace Android.Support.V4.App
 {
+    using View = Android.Views.View;
     public partial class FragmentTransaction : Java.Lang.Object, FragmentManager.IBackStackEntry
     {
         readonly FragmentManager manager;

@@ -14,9 +14,12 @@ namespace Android.Support.V7.App
         protected AlertDialog(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public void SetMessage(string message) => SetMessageText(message);
+        public void SetMessage(Java.Lang.ICharSequence message) => SetMessageText(message?.ToString());
         public void SetView(View view) => SetContentView(view);
         public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => AddButton(text, whichButton, handler, null);
         public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) => AddButton(text, (int)DialogButtonType.Positive, handler, null);
+        public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) => AddButton(text, (int)DialogButtonType.Negative, handler, null);
+        public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler) => AddButton(text, (int)DialogButtonType.Neutral, handler, null);
         public Button GetButton(int whichButton) => HostButtons.Find(b => b.Which == whichButton)?.View;
 
         public partial class Builder : Java.Lang.Object
@@ -30,6 +33,8 @@ namespace Android.Support.V7.App
             public Builder SetTitle(string title) { dialog.SetTitle(title); return this; }
             public Builder SetTitle(int titleId) { dialog.SetTitle(titleId); return this; }
             public Builder SetMessage(string message) { dialog.SetMessage(message); return this; }
+            public Builder SetMessage(Java.Lang.ICharSequence message) { dialog.SetMessage(message); return this; }
+            public Builder SetTitle(Java.Lang.ICharSequence title) { dialog.SetTitle(title?.ToString()); return this; }
             public Builder SetMessage(int messageId) { dialog.SetMessage(dialog.Context.GetString(messageId)); return this; }
             public Builder SetIcon(int iconId) => this;
             public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }

@@ -24,6 +24,18 @@ namespace Android.Support.V7.App
             if (toolbar != null) toolbar.NavigationClick += (s, e) => { if (!OnSupportNavigateUp()) OnOptionsItemSelected(new MenuItem(Android.Resource.Id.Home, "Up")); };
         }
         public virtual bool OnSupportNavigateUp() => false;
+        public AppCompatDelegate Delegate => new AppCompatDelegate(this);
+    }
+
+    // Stand-in for Android.Support.V7.App.AppCompatDelegate: hands its calls to the activity.
+    public partial class AppCompatDelegate : Java.Lang.Object
+    {
+        readonly AppCompatActivity activity;
+        internal AppCompatDelegate(AppCompatActivity activity) { this.activity = activity; }
+        protected AppCompatDelegate(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public ActionBar SupportActionBar => activity.SupportActionBar;
+        public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar) => activity.SetSupportActionBar(toolbar);
+        public static bool CompatVectorFromResourcesEnabled { get; set; }
     }
 
     public partial class ActionBar : Java.Lang.Object
@@ -47,6 +59,7 @@ namespace Android.Support.V7.App
         public void SetDisplayShowTitleEnabled(bool showTitle) { }
         public void SetDisplayShowCustomEnabled(bool showCustom) { }
         public void SetHomeAsUpIndicator(int resId) { }
+        public void SetHomeAsUpIndicator(Android.Graphics.Drawables.Drawable indicator) { }
         public void SetHomeActionContentDescription(string description) { }
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { }
         public void SetCustomView(View view) => CustomView = view;

@@ -16,6 +16,7 @@ namespace Android.Support.V7.Widget
 
         public string Title { get; set; }
         public string Subtitle { get; set; }
+        public int PopupTheme { get; set; }
         public void SetTitle(int resId) => Title = Context.GetString(resId);
         public void SetTitleTextColor(Android.Graphics.Color color) { }
         public void SetNavigationIcon(int resId) { }

@@ -17,11 +17,16 @@ namespace Android.Views
         int Size();
         void Clear();
         void RemoveItem(int id);
+        void SetGroupVisible(int group, bool visible);
     }
 
     public partial interface IMenuItem : IJavaObject
     {
         int ItemId { get; }
+        int GroupId { get; }
+        View ActionView { get; }
+        IMenuItem SetActionView(View view);
+        IMenuItem SetTitle(Java.Lang.ICharSequence title);
         string TitleFormatted { get; }
         bool IsVisible { get; }
         bool IsEnabled { get; }
@@ -40,7 +45,8 @@ namespace Android.Views
     {
         public readonly List<MenuItem> Items = new List<MenuItem>();
         public IMenuItem Add(string title) => Add(0, 0, 0, title);
-        public IMenuItem Add(int groupId, int itemId, int order, string title) { var i = new MenuItem(itemId, title); Items.Add(i); return i; }
+        public IMenuItem Add(int groupId, int itemId, int order, string title) { var i = new MenuItem(itemId, title) { GroupId = groupId }; Items.Add(i); return i; }
+        public void SetGroupVisible(int group, bool visible) { foreach (var i in Items) if (i.GroupId == group) i.SetVisible(visible); }
         public IMenuItem FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
         public IMenuItem GetItem(int index) => Items[index];
         public int Size() => Items.Count;
@@ -52,6 +58,10 @@ namespace Android.Views
     {
         public MenuItem(int id, string title) { ItemId = id; TitleFormatted = title; }
         public int ItemId { get; }
+        public int GroupId { get; internal set; }
+        public View ActionView { get; private set; }
+        public IMenuItem SetActionView(View view) { ActionView = view; return this; }
+        public IMenuItem SetTitle(Java.Lang.ICharSequence title) { TitleFormatted = title?.ToString(); return this; }
         public string TitleFormatted { get; private set; }
         public bool IsVisible { get; private set; } = true;
         public bool IsEnabled { get; private set; } = true;
@@ -64,7 +74,8 @@ namespace Android.Views
 
     public partial class MenuInflater : Java.Lang.Object
     {
-        public MenuInflater(Android.Content.Context context) { }
+        readonly Android.Content.Context context;
+        public MenuInflater(Android.Content.Context context) { this.context = context; }
         protected MenuInflater(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public void Inflate(int menuRes, IMenu menu)
@@ -73,8 +84,12 @@ namespace Android.Views
             System.Xml.Linq.XNamespace a = "http://schemas.android.com/apk/res/android";
             foreach (var item in doc.Root.Descendants("item"))
             {
-                var mi = menu.Add(0, ResourceTable.IdOf((string)item.Attribute(a + "id")), 0, ResourceTable.Resolve((string)item.Attribute(a + "title")));
+                var group = item.Parent?.Name.LocalName == "group" ? ResourceTable.IdOf((string)item.Parent.Attribute(a + "id")) : 0;
+                var mi = menu.Add(group, ResourceTable.IdOf((string)item.Attribute(a + "id")), 0, ResourceTable.Resolve((string)item.Attribute(a + "title")));
                 if ((string)item.Attribute(a + "visible") == "false") mi.SetVisible(false);
+                // app:actionLayout / android:actionLayout: the item's action view
+                var layout = item.Attributes().FirstOrDefault(x => x.Name.LocalName == "actionLayout");
+                if (layout != null && ResourceTable.IdOf(layout.Value) != 0) mi.SetActionView(LayoutInflater.From(context).Inflate(ResourceTable.IdOf(layout.Value), null));
             }
         }
     }

@@ -134,7 +134,58 @@ namespace Android.Views
 
         // Stand-in only: called by the host before it shows or taps the screen (adapters create their item views here).
         public virtual void HostLayout() { }
+
+        // No layout pass: the position is what was set (0 by default).
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Right { get; set; }
+        public int Bottom { get; set; }
+        public int ScrollX { get; set; }
+        public int ScrollY { get; set; }
+        public float Rotation { get; set; }
+        public float ScaleX { get; set; } = 1f;
+        public float ScaleY { get; set; } = 1f;
+        public Android.Content.Res.Resources Resources => Context?.Resources ?? Android.Content.Res.Resources.System;
+        public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
+        public Android.OS.IBinder WindowToken => IsAttachedToWindow ? windowToken : null;
+        static readonly Android.OS.Binder windowToken = new Android.OS.Binder();
+        public virtual bool HasOnClickListeners => clickListener != null || Click != null;
+        public int[] GetDrawableState() => new int[0];
+        public void GetLocationInWindow(int[] location) { location[0] = Left; location[1] = Top; }
+        public void GetLocationOnScreen(int[] location) => GetLocationInWindow(location);
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec) { }
+        public void Layout(int l, int t, int r, int b) { Left = l; Top = t; Right = r; Bottom = b; }
+        public void SetLayerType(LayerType layerType, Paint paint) { }
+        public void BringToFront() { if (Parent is ViewGroup g) { g.RemoveView(this); g.AddView(this); } }
+        public bool RequestFocusFromTouch() => RequestFocus();
+
+        public static partial class MeasureSpec
+        {
+            public static int MakeMeasureSpec(int size, MeasureSpecMode mode) => (size & 0x3fffffff) | (int)mode;
+            public static int GetSize(int measureSpec) => measureSpec & 0x3fffffff;
+            public static MeasureSpecMode GetMode(int measureSpec) => (MeasureSpecMode)(measureSpec & unchecked((int)0xc0000000));
+        }
+
+        // Key presses the host or the app dispatches: KeyPress, then OnKeyDown / OnKeyUp.
+        public event EventHandler<KeyEventArgs> KeyPress;
+        public partial class KeyEventArgs : EventArgs
+        {
+            public KeyEventArgs(bool handled, Keycode keyCode, KeyEvent e) { Handled = handled; KeyCode = keyCode; Event = e; }
+            public bool Handled { get; set; }
+            public Keycode KeyCode { get; }
+            public KeyEvent Event { get; }
+        }
+        public virtual bool DispatchKeyEvent(KeyEvent e)
+        {
+            if (KeyPress != null) { var args = new KeyEventArgs(true, e.KeyCode, e); KeyPress(this, args); if (args.Handled) return true; }
+            return e.Action == KeyEventActions.Down ? OnKeyDown(e.KeyCode, e) : OnKeyUp(e.KeyCode, e);
+        }
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
+        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) => false;
     }
+
+    public enum MeasureSpecMode { Unspecified = 0, Exactly = 0x40000000, AtMost = unchecked((int)0x80000000) }
+    public enum LayerType { None = 0, Software = 1, Hardware = 2 }
 
     public enum ImportantForAccessibility { Auto = 0, Yes = 1, No = 2, NoHideDescendants = 4 }
 }
@@ -153,6 +204,16 @@ namespace Android.Graphics.Drawables
         protected Drawable(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         // Stand-in only: the resource id it was loaded from, or 0.
         public int ResourceId { get; set; }
+
+        public Rect Bounds { get; set; } = new Rect();
+        public void SetBounds(int left, int top, int right, int bottom) => Bounds = new Rect(left, top, right, bottom);
+        public virtual int IntrinsicWidth => -1;
+        public virtual int IntrinsicHeight => -1;
+        public virtual void Draw(Canvas canvas) { }
+        public virtual void SetAlpha(int alpha) { }
+        public virtual void SetColorFilter(ColorFilter colorFilter) { }
+        public virtual int Opacity => (int)Format.Translucent;
+        public void InvalidateSelf() { }
     }
 
     public partial class ColorDrawable : Drawable

@@ -36,6 +36,7 @@ namespace Android.Widget
         public virtual bool HasStableIds => false;
         public virtual bool IsEmpty => Count == 0;
         public virtual bool IsEnabled(int position) => true;
+        public virtual bool AreAllItemsEnabled() => true;
         public virtual void NotifyDataSetChanged() { foreach (var a in attached) a.dirty = true; }
         public virtual void NotifyDataSetInvalidated() => NotifyDataSetChanged();
     }

@@ -23,10 +23,20 @@ namespace Android.Widget
             public bool IsChecked { get; }
         }
 
+        public partial interface IOnCheckedChangeListener : IJavaObject { void OnCheckedChanged(CompoundButton buttonView, bool isChecked); }
+        IOnCheckedChangeListener checkedListener;
+        public void SetOnCheckedChangeListener(IOnCheckedChangeListener l) => checkedListener = l;
+
         public virtual bool Checked
         {
             get => isChecked;
-            set { if (isChecked == value) return; isChecked = value; CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value)); }
+            set
+            {
+                if (isChecked == value) return;
+                isChecked = value;
+                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                checkedListener?.OnCheckedChanged(this, value);
+            }
         }
 
         public void Toggle() => Checked = !Checked;

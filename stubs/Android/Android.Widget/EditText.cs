@@ -31,5 +31,5 @@ namespace Android.Widget
 namespace Android.Text
 {
     [Flags]
-    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, TextVariationPassword = 128, TextVariationEmailAddress = 32, NumberFlagDecimal = 8192 }
+    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, TextVariationPassword = 128, TextVariationEmailAddress = 32, NumberFlagDecimal = 8192, NumberFlagSigned = 4096 }
 }

@@ -20,8 +20,22 @@ namespace Android.Widget
         public void SetImageResource(int resId) { ImageResource = resId; Drawable = new Drawable { ResourceId = resId }; }
         public void SetImageDrawable(Drawable drawable) { Drawable = drawable; ImageResource = drawable?.ResourceId ?? 0; }
         public void SetImageBitmap(Android.Graphics.Bitmap bm) { Drawable = new Drawable(); }
-        public ScaleType ScaleType { get; set; }
-        public void SetScaleType(ScaleType scaleType) => ScaleType = scaleType;
+        ScaleType scaleType = ScaleType.FitCenter;
+        public ScaleType GetScaleType() => scaleType;
+        public void SetScaleType(ScaleType scaleType) => this.scaleType = scaleType;
+        public bool AdjustViewBounds { get; set; }
+        public void SetAdjustViewBounds(bool adjustViewBounds) => AdjustViewBounds = adjustViewBounds;
+
+        // Xamarin binds the Java enum ImageView.ScaleType as a class with one instance per value.
+        public sealed partial class ScaleType : Java.Lang.Object
+        {
+            readonly string name;
+            ScaleType(string name) { this.name = name; }
+            public static readonly ScaleType Matrix = new ScaleType("MATRIX"), FitXy = new ScaleType("FIT_XY"), FitStart = new ScaleType("FIT_START"),
+                FitCenter = new ScaleType("FIT_CENTER"), FitEnd = new ScaleType("FIT_END"), Center = new ScaleType("CENTER"),
+                CenterCrop = new ScaleType("CENTER_CROP"), CenterInside = new ScaleType("CENTER_INSIDE");
+            public override string ToString() => name;
+        }
         public void SetColorFilter(Android.Graphics.Color color) { }
     }
 
@@ -32,8 +46,6 @@ namespace Android.Widget
         public ImageButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected ImageButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
-
-    public enum ScaleType { Matrix, FitXy, FitStart, FitCenter, FitEnd, Center, CenterCrop, CenterInside }
 }
 
 namespace Android.Graphics

@@ -8,14 +8,14 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public partial class ListView : AdapterView
+    public partial class ListView : AbsListView
     {
         IListAdapter adapter;
         const int MaxItems = 500;
 
         public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
         protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public IListAdapter Adapter
@@ -40,7 +40,7 @@ namespace Android.Widget
 
     public enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
 
-    public partial class Spinner : AdapterView
+    public partial class Spinner : AdapterView, Android.Content.IDialogInterfaceOnClickListener
     {
         ISpinnerAdapter adapter;
         bool laidOut;
@@ -57,7 +57,9 @@ namespace Android.Widget
         }
         internal override IAdapter RawAdapter => adapter;
         public string Prompt { get; set; }
-        public void SetSelection(int position, bool animate) => SetSelection(position);
+        public virtual void SetSelection(int position, bool animate) => SetSelection(position);
+        // Android's Spinner picks the item the user chose in its dialog.
+        public virtual void OnClick(Android.Content.IDialogInterface dialog, int which) { SetSelection(which); dialog?.Dismiss(); }
 
         public override void SetSelection(int position)
         {

@@ -53,17 +53,41 @@ namespace Android.Widget
         public int MaxLines { get; set; }
         public void SetMaxLines(int maxLines) => MaxLines = maxLines;
         public void SetSingleLine(bool singleLine) { }
+        public int MinLines { get; set; }
+        public void SetMinLines(int minLines) => MinLines = minLines;
+        public void SetLines(int lines) { MinLines = lines; MaxLines = lines; }
+        public bool AllCaps { get; private set; }
+        public void SetAllCaps(bool allCaps) => AllCaps = allCaps;
+        public int TotalPaddingRight => PaddingRight;
+        public int TotalPaddingLeft => PaddingLeft;
         public void SetTextIsSelectable(bool selectable) { }
         public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) { }
         public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+
+        public Android.Views.InputMethods.ImeAction ImeOptions { get; set; }
+        public event EventHandler<EditorActionEventArgs> EditorAction;
+        IOnEditorActionListener editorActionListener;
+        public void SetOnEditorActionListener(IOnEditorActionListener l) => editorActionListener = l;
+
+        public partial interface IOnEditorActionListener : IJavaObject { bool OnEditorAction(TextView v, Android.Views.InputMethods.ImeAction actionId, KeyEvent e); }
+
+        public partial class EditorActionEventArgs : EventArgs
+        {
+            public EditorActionEventArgs(bool handled, Android.Views.InputMethods.ImeAction actionId, KeyEvent e) { Handled = handled; ActionId = actionId; Event = e; }
+            public bool Handled { get; set; }
+            public Android.Views.InputMethods.ImeAction ActionId { get; }
+            public KeyEvent Event { get; }
+        }
+
+        // The keyboard's action key (the host's "enter" command): EditorAction with the field's action, Done by default.
+        public void OnEditorAction(Android.Views.InputMethods.ImeAction actionCode)
+        {
+            if (editorActionListener != null && editorActionListener.OnEditorAction(this, actionCode, null)) return;
+            EditorAction?.Invoke(this, new EditorActionEventArgs(true, actionCode, null));
+        }
         public Typeface Typeface { get; set; }
         public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = Typeface.Create(tf, style);
     }
-}
-
-namespace Android.Util
-{
-    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
 }
 
 namespace Android.Views

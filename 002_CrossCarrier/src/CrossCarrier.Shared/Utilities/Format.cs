@@ -11,7 +11,7 @@ namespace CrossCarrier.Utilities
 	{
 		static readonly CultureInfo US = new CultureInfo("en-US");
 
-		public static string AsCurrency(decimal amount)
+		public static string AsCurrency(this decimal amount)
 		{
 			return amount.ToString("C2", US);
 		}

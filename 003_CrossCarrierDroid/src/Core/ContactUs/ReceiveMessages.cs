@@ -1,4 +1,3 @@
-using static CrossCarrier.Droid.ContactUs.LiveContactUsChatActivity;
 namespace CrossCarrier.Droid.ContactUs
 {
 	/// <summary>

@@ -7,7 +7,8 @@ using Android.Support.V4.App;
 using Android.Support.V7.App;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.AskSelnelio;
+using CrossCarrier.JalteVex;
+using CrossCarrier.Services;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
@@ -24,7 +25,7 @@ namespace CrossCarrier.Droid
         private Android.App.AlertDialog dialogAlert; 
         private Android.App.AlertDialog backButtonDialog;
 
-        public AskSelnelioManagerAndroid amManager;
+        public JalteVexManagerAndroid amManager;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -89,7 +90,7 @@ namespace CrossCarrier.Droid
             Console.WriteLine("NurseLine Clicked");
             //Adobe Tracking
             string symptomName = amManager?.SelectedSymptom?.Name != null ? amManager.SelectedSymptom.Name : "";
-            Com.Adobe.Mobile.Analytics.TrackAction("nurseLineClick", AdobeAnalyticsHelper.CreateActionAnalyticsForAskSelnelioAction(true, "dordedex:health4me:search:symptom search:home", "health4me:symptom search nurseline click", "", symptomName , "", "", "",true));
+            Com.Adobe.Mobile.Analytics.TrackAction("nurseLineClick", AdobeAnalyticsHelper.CreateActionAnalyticsForAskMayoAction(true, "dordedex:health4me:search:symptom search:home", "health4me:symptom search nurseline click", "", symptomName , "", "", "",true));
 
             var contactUsBase = new ContactUsConfigurationBase();
             contactUsBase.ContactUsObjects = DataHolder.DataHolder.Instance.ContactUsConfigurationList;

@@ -21,7 +21,6 @@ using Android.Support.V4.App;
 using Android.Views.Animations;
 using CrossCarrier.Utilities;
 using CrossCarrier.Model;
-using CrossCarrier.Screens;
 using CrossCarrier.Localizations;
 
 namespace CrossCarrier.Droid

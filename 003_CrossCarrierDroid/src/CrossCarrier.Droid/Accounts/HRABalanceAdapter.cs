@@ -11,8 +11,6 @@ using CrossCarrier.Localizations;
 using Com.Adobe.Mobile;
 using CrossCarrier.Enums;
 using CrossCarrier.Model;
-using CrossCarrier.Helpers.Location.Model;
-using CrossCarrier.Droid.Resources;
 using CrossCarrier.Utilities ;
 using Android.Support.V7.App;
 
@@ -66,7 +64,7 @@ namespace CrossCarrier.Droid.Accounts
         {
             if (hraObject != null && hraObject.accountPeriods.Count > 0)
             {
-                FinancialAccount.FinancialAccountPeriodType accntPeriod = hraObject.GetAccountPeriod(FSAData.YearToDateContributionAmount);
+                FinancialAccount.FinancialAccountPeriodType accntPeriod = hraObject.GetAccountPeriod(FSAData.Current);
                 double beginningAmount = accntPeriod.yearToDateContributionAmount != null ? Format.FormatStringToDouble(accntPeriod.yearToDateContributionAmount.value) : 0;
                 vh.FinancialBalancesFragment_HraBeginingAmount_TextView.Text = Format.AsCurrency(beginningAmount);
                 double paidClaimsAmount = accntPeriod.paidClaimsAmount != null ? Format.FormatStringToDouble(accntPeriod.paidClaimsAmount.value) : 0;

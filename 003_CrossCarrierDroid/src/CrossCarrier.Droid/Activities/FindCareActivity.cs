@@ -55,7 +55,7 @@ namespace CrossCarrier.Droid
             this.searchRadius = 5;
 			updateDataWithNewLocation = true;
 
-			SharedPreferencesUtil.SaveSearchPreferences(this, isFirstSearch: true, isFilteredSearch: true);
+			SharedPreferencesUtil.SaveSearchPreferences(this, true, true);
             this.Window.SetSoftInputMode(SoftInput.StateHidden); 
             this.Window.SetSoftInputMode(SoftInput.AdjustPan);
 

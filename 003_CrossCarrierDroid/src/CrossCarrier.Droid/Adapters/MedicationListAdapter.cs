@@ -17,7 +17,6 @@ using ADB = Com.Adobe.Mobile;
 using Java.Lang;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Shared;
-using CrossCarrier.Rest;
 using Newtonsoft.Json;
 using XamSvg;
 

@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using CrossCarrier.Model;
-using CrossCarrier.Model.ADB;
 
 namespace CrossCarrier.Droid
 {

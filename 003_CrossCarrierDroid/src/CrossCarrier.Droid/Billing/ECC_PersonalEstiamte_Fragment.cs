@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using CrossCarrier.Model;
-using CrossCarrier.Model.ADB;
 using CrossCarrier.HSID;
 
 namespace CrossCarrier.Droid

@@ -9,7 +9,7 @@ using Android.OS;
 using Android.Hardware;
 using System.IO;
 using Android.Graphics;
-using CrossCarrier.Localizations.Localization;
+using static CrossCarrier.Localizations.Localization;
 using Android.Graphics.Drawables;
 using Android.Content.PM;
 using static Java.Util.Jar.Attributes;
@@ -20,7 +20,6 @@ using XamSvg;
 using Android.Media;
 
 using Android.Support.Media;
-using CrossCarrier.Droid.Utilities;
 using Android.Runtime;
 using Camera = Android.Hardware.Camera;
 

@@ -13,7 +13,7 @@ using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;
 using CrossCarrier.Services;
-using CrossCarrier.WebViewConstants;
+using static CrossCarrier.WebViewConstants;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

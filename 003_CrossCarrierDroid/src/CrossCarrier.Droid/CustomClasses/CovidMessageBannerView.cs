@@ -81,7 +81,7 @@ namespace CrossCarrier.Droid
                 if (DataHolder.DataHolder.Instance.AppBanner.body2 != null)
                 {
                     string report = String.Format("{0}{1}", "dordedex:health4me:banner:", DataHolder.DataHolder.Instance.AppBanner?.body1);
-                    Com.Adobe.Mobile.Analytics.TrackState(report, AdobeAnalyticsHelper.CreateAnalyticDictionary(adobeEvent: true, pageName: report));
+                    Com.Adobe.Mobile.Analytics.TrackState(report, AdobeAnalyticsHelper.CreateAnalyticDictionary(isUserLoggedIn: true, pageName: report));
 
                     var uri = Android.Net.Uri.Parse(DataHolder.DataHolder.Instance.AppBanner.body2);
                     var intent = new Intent(Intent.ActionView, uri);

@@ -11,7 +11,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Com.Adobe.Mobile;
-using CrossCarrier.Helpers;
 using CrossCarrier.Model;
 using CrossCarrier.Localizations;
 using CrossCarrier.Services;

@@ -6,7 +6,6 @@ using Android.Content;
 using Android.Widget;
 using Android.App;
 
-using CrossCarrier.BLL;
 using Android.Support.V4.App;
 
 using System.Threading.Tasks;
@@ -14,7 +13,6 @@ using System.Net;
 using Newtonsoft.Json;
 using System.IO;
 using System.Collections.Generic;
-using CrossCarrier.DTO;
 using Android.Graphics.Drawables;
 using Android.Support.V7.App;
 using Android.Webkit;
@@ -30,7 +28,6 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Text;
 using Android.Support.Design.Widget;
-using CrossCarrier.Droid.Fragments;
 
 namespace CrossCarrier.Droid
 {

@@ -15,8 +15,6 @@ using Android.Gms.Maps.Model;
 using Android.Graphics.Drawables;
 using CrossCarrier.DataHolder;
 using AdbMobile;
-using CrossCarrier.Dal.Client;
-using CrossCarrier.Managers;
 using Newtonsoft.Json.Linq;
 using Java.Util;
 

@@ -6,7 +6,6 @@ using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Helpers;
 using CrossCarrier.Services;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Model;

@@ -24,7 +24,7 @@ using CrossCarrier.Localizations;
 using CrossCarrier.Model.Configuration;
 using CrossCarrier.Services;
 using CrossCarrier.Utilities;
-using CrossCarrier.Utilities.Format;
+using static CrossCarrier.Utilities.Format;
 using Android.Support.V4.App;
 
 namespace CrossCarrier.Droid
@@ -453,7 +453,7 @@ namespace CrossCarrier.Droid
             }
             var selectedValue = reasonValueSpinner.SelectedItem == null ? "Medical" : reasonValueSpinner.SelectedItem.ToString();
 
-            var phoneNumber = phoneNumberEditText.Text.ExtractDigits();
+            var phoneNumber = PhoneNumber.ExtractDigits(phoneNumberEditText.Text);
 
             SharedPreferencesUtil.SavePhoneNumber(Activity, phoneNumber);
 

@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using CrossCarrier.Model;
 using System.Collections.Generic;
 using Android.Content;
-using CrossCarrier.Api;
 using Android.Runtime;
 
 namespace CrossCarrier.Droid.IHR

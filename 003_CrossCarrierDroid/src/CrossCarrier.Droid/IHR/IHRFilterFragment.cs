@@ -53,7 +53,7 @@ namespace CrossCarrier.Droid.IHR
         public override void OnResume()
         {
             base.OnResume();
-            Analytics.TrackState("dordedex:health4me:health records:health records details:filter", AdobeAnalyticsHelper.CreateAnalyticDictionary(adobeEvent: true, 
+            Analytics.TrackState("dordedex:health4me:health records:health records details:filter", AdobeAnalyticsHelper.CreateAnalyticDictionary(isUserLoggedIn: true, 
                 pageName: "dordedex:health4me:health records:health records details:filter"));
 
         }

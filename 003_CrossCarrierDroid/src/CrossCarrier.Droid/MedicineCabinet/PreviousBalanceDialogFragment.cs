@@ -7,11 +7,8 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Com.Adobe.Mobile;
-using CrossCarrier.Api;
 using CrossCarrier.Model;
-using CrossCarrier.Network;
 using Newtonsoft.Json;
-using CrossCarrier.ViewModel;
 
 
 namespace CrossCarrier.Droid.MedicineCabinet

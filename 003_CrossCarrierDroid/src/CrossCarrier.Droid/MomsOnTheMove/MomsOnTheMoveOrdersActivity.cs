@@ -5,13 +5,11 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
 
-using CrossCarrier.Controllers.SidebarMenu;
 using CrossCarrier.Services;
 using Android.Views;
 using Android.Graphics;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
-using CrossCarrier.Models.OrderHistory;
 using CrossCarrier.Models;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Model.Configuration;

@@ -15,7 +15,6 @@ using CrossCarrier.Services;
 using Com.Adobe.Mobile;
 using CrossCarrier.DataHolder;
 using System.Threading.Tasks;
-using CrossCarrier.Helpers;
 using XamSvg;
 using XamSvg.Shared.Cross;
 

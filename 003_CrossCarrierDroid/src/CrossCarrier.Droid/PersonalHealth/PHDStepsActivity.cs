@@ -16,7 +16,6 @@ using Android.Support.V4.App;
 using CrossCarrier.Model;
 using System;
 using System.Threading;
-using CrossCarrier.Helpers;
 using CrossCarrier.Enums;
 using Com.Adobe.Mobile;
 using CrossCarrier.DataHolder;

@@ -13,7 +13,6 @@ using Android.Net.Http;
 using Android.Graphics;
 using Android.Support.V7.App;
 using System.Threading;
-using CrossCarrier.Core;
 using CrossCarrier.Services;
 using CrossCarrier.Localizations;
 

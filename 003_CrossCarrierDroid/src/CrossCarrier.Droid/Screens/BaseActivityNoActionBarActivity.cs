@@ -1,3 +1,4 @@
+// Health4Me: written from its callers (missing from the first commit)
 using Android.Support.V7.App;
 
 namespace CrossCarrier.Droid

@@ -121,7 +121,7 @@ namespace CrossCarrier.Droid
                 if (msgDto.getType() == ChatAppMsgDTO.MessageTypes.USER)
                     this.messageEditText.Text = "";
 
-                this.Activity.HideKeyboard();
+                AndroidCommonUtils.HideKeyboard(this.Activity);
             } catch (System.Exception e) {
             }
         }

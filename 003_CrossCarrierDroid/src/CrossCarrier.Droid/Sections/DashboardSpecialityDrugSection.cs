@@ -10,9 +10,6 @@ using Android.Widget;
 using CrossCarrier.Localizations;
 using CrossCarrier.Services;
 using CrossCarrier.Model;
-using CrossCarrier.Droid.Utilities;
-using ContentFrame = CrossCarrier.Model.ContentFrame;
-using static CrossCarrier.Services.GetMemberAccounts;
 
 namespace CrossCarrier.Droid
 {

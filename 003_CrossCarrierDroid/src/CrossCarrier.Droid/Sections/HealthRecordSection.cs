@@ -8,7 +8,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 
-using CrossCarrier.Droid.Utilities;
 using CrossCarrier.Droid.IHR;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;

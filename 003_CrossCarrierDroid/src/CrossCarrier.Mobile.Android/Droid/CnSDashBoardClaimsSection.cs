@@ -13,8 +13,6 @@ using Android.Util;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using CrossCarrier.Services;
-using CrossCarrier.Droid.IHR.Helpers;
-using CrossCarrier.Helpers;
 using Debug = System.Diagnostics.Debug;
 
 namespace CrossCarrier.Droid

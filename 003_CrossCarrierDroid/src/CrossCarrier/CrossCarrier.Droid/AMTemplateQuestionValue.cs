@@ -7,8 +7,8 @@ using Android.Runtime;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.AskSelnelio;
-using CrossCarrier.AskSelnelio.Model;
+using CrossCarrier.JalteVex;
+using CrossCarrier.JalteVex.Model;
 
 namespace CrossCarrier.Droid
 {
@@ -303,13 +303,13 @@ namespace CrossCarrier.Droid
             }
         }
 
-        public AskSelnelioResultManager CreateResult()
+        public JalteVexResultManager CreateResult()
         {
             // population the data of the evaluation result
-            AskSelnelioQuestionResultAsset evaluationAsset = new AskSelnelioQuestionResultAsset();
+            JalteVexQuestionResultAsset evaluationAsset = new JalteVexQuestionResultAsset();
             evaluationAsset.id = apAssetQuestionValue.id;
 
-            AskSelnelioQuestionResult evaluationResult = new AskSelnelioQuestionResult();
+            JalteVexQuestionResult evaluationResult = new JalteVexQuestionResult();
             evaluationResult.root_ap_asset_id = apAssetQuestionValue.id;
             evaluationResult.response_measure_unit = SelectedUnit.id;
             Dictionary<string, string> responseMeasureUnitValues = new Dictionary<string, string>();
@@ -363,14 +363,14 @@ namespace CrossCarrier.Droid
             evaluationResult.response_measure_unit_values = responseMeasureUnitValues;
 
             evaluationAsset.ap_result = evaluationResult;
-            AskSelnelioResultManager resultManager = new AskSelnelioResultManager();
+            JalteVexResultManager resultManager = new JalteVexResultManager();
             resultManager.AddAsset(evaluationAsset);
             return resultManager;
         }
 				
 				public AssetItem CreateResultAssetItem()
 				{
-						var resultAsset = new CrossCarrier.AskSelnelio.Model.ApResultQuestionValue();
+						var resultAsset = new CrossCarrier.JalteVex.Model.ApResultQuestionValue();
 						resultAsset.root_ap_asset_id = apAssetQuestionValue.id;
 						resultAsset.response_measure_unit = SelectedUnit.id;
 						var responseMeasureUnitValues = new System.Collections.Generic.Dictionary<string, string>();

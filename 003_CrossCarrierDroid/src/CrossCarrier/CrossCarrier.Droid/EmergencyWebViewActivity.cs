@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Localizations;
-using CrossCarrier.Droid.LocationNamespace;
 using Android.Support.V4.App;
 using Android.Webkit;
 using Android.Content.PM;

@@ -7,6 +7,7 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using XamSvg;
+using XamSvg.Shared.Cross;
 using CrossCarrier.Model.Configuration;
 using Com.Synevan.Securemessaging.UI.Activity;
 using CrossCarrier.Localizations;

@@ -15,6 +15,9 @@ using CrossCarrier.Services;
 using CrossCarrier.Localizations;
 using AColor = Android.Graphics.Color;
 using CrossCarrier.Model.PillIdentifier;
+using PillColor = CrossCarrier.Model.PillIdentifier.PillColor;
+using PillShape = CrossCarrier.Model.PillIdentifier.PillShape;
+using PillColorResponse = CrossCarrier.Model.PillIdentifier.PillColorResponse;
 
 namespace CrossCarrier.Droid
 {

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Webkit;
 using CrossCarrier.Localizations;
 using Newtonsoft.Json.Linq;
-using DORDEDEXScout.Droid;
 using DialogFragment = Android.Support.V4.App.DialogFragment;
 using ProgressDialog = Android.App.ProgressDialog;
 using Android.Runtime;

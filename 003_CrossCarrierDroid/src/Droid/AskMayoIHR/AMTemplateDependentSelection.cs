@@ -20,11 +20,11 @@ namespace CrossCarrier.Droid
         private List<Answer<CrossCarrier.Model.Dependent>> memberAnswers;
         private MultipleChoiceAnswer<CrossCarrier.Model.Dependent> answers;
         private AMMultipleChoiceAdapter<CrossCarrier.Model.Dependent> adapter;
-        private AskMayoManagerAndroid amManager;
+        private JalteVexManagerAndroid amManager;
 
-        public event EventHandler<AskMayoEventArgs> EnableNextButton;
+        public event EventHandler<AskSelnelioEventArgs> EnableNextButton;
 
-        public AMTemplateDependentSelection(Activity inContext, List<Dependent> inMembers, AskMayoManagerAndroid inAmManager) : base(inContext)
+        public AMTemplateDependentSelection(Activity inContext, List<Dependent> inMembers, JalteVexManagerAndroid inAmManager) : base(inContext)
         {
             context = inContext;
             amManager = inAmManager;
@@ -48,7 +48,7 @@ namespace CrossCarrier.Droid
 
             questionTextView.Text = Localization.SharedLocalization.GetString("AskMayo_DependentQuestion");
 
-            answers = new MultipleChoiceAnswer<Dependent>(memberAnswers, TemplateType.SearchBar);
+            answers = new MultipleChoiceAnswer<Dependent>(memberAnswers, TemplateType.MultipleChoiceSingleAnswer);
 
 			// Check to see if any is already selected
 			if (amManager.SelectedDepedent != null)
@@ -86,7 +86,7 @@ namespace CrossCarrier.Droid
             if (EnableNextButton != null)
             {
 				amManager.SelectedDepedent = answers.AnswerList[e.Position].AnswerObject;
-                AskMayoEventArgs eventArgs = new AskMayoEventArgs(answers.EnableNextButton);
+                AskSelnelioEventArgs eventArgs = new AskSelnelioEventArgs(answers.EnableNextButton);
                 EnableNextButton(this, eventArgs);
             }
         }
@@ -95,7 +95,7 @@ namespace CrossCarrier.Droid
         {
             if (amManager.SelectedDepedent != null && EnableNextButton != null)
             {
-				AskMayoEventArgs eventArgs = new AskMayoEventArgs(answers.EnableNextButton);
+				AskSelnelioEventArgs eventArgs = new AskSelnelioEventArgs(answers.EnableNextButton);
 				EnableNextButton(this, eventArgs);
             }
         }

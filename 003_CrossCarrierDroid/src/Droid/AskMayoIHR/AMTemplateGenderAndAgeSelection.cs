@@ -15,7 +15,7 @@ namespace CrossCarrier.Droid
     {
         private Context context;
         private View parentView;
-        private AskMayoManagerAndroid amManager;
+        private JalteVexManagerAndroid amManager;
         
         private FontTextView questionTextView;
         private TextView genderTextView;
@@ -26,8 +26,8 @@ namespace CrossCarrier.Droid
 
         private ArrayAdapter genderSpinnerAdapter;
         readonly Handler handler;
-        public event EventHandler<AskMayoEventArgs> EnableNextButton;
-        public AMTemplateGenderAndAgeSelection(Activity inContext, AskMayoManagerAndroid inAmManager) : base(inContext)
+        public event EventHandler<AskSelnelioEventArgs> EnableNextButton;
+        public AMTemplateGenderAndAgeSelection(Activity inContext, JalteVexManagerAndroid inAmManager) : base(inContext)
         {
             context = inContext;
             amManager = inAmManager;
@@ -77,7 +77,7 @@ namespace CrossCarrier.Droid
                             
                             if (EnableNextButton != null)
 							{
-								AskMayoEventArgs eventArgs = new AskMayoEventArgs(false);
+								AskSelnelioEventArgs eventArgs = new AskSelnelioEventArgs(false);
 								EnableNextButton(this, eventArgs);
 							}
                         }
@@ -87,7 +87,7 @@ namespace CrossCarrier.Droid
                             { 
                                 amManager.SelectedDepedent.age = ageEditText.Text;
                                 
-								AskMayoEventArgs eventArgs = new AskMayoEventArgs(true);
+								AskSelnelioEventArgs eventArgs = new AskSelnelioEventArgs(true);
 								EnableNextButton(this, eventArgs);
                             }
                         }
@@ -98,7 +98,7 @@ namespace CrossCarrier.Droid
                         
 						if (EnableNextButton != null)
 						{
-							AskMayoEventArgs eventArgs = new AskMayoEventArgs(false);
+							AskSelnelioEventArgs eventArgs = new AskSelnelioEventArgs(false);
 							EnableNextButton(this, eventArgs);
 						}
                     }
@@ -107,7 +107,7 @@ namespace CrossCarrier.Droid
                 {
 					if (EnableNextButton != null)
 					{
-						AskMayoEventArgs eventArgs = new AskMayoEventArgs(false);
+						AskSelnelioEventArgs eventArgs = new AskSelnelioEventArgs(false);
 						EnableNextButton(this, eventArgs);
 					}
                 }
@@ -125,7 +125,7 @@ namespace CrossCarrier.Droid
         {
 			if (!String.IsNullOrEmpty(ageEditText.Text) && EnableNextButton != null)
 			{
-				AskMayoEventArgs eventArgs = new AskMayoEventArgs(true);
+				AskSelnelioEventArgs eventArgs = new AskSelnelioEventArgs(true);
 				EnableNextButton(this, eventArgs);
 			}
         }

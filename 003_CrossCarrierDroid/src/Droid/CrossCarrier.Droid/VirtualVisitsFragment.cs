@@ -5,11 +5,9 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Delegates;
 using CrossCarrier.Localizations;
 using Android.Net;
 using CrossCarrier.Model.Configuration;
-using CrossCarrier.UIInterfaces;
 
 namespace CrossCarrier.Droid
 {

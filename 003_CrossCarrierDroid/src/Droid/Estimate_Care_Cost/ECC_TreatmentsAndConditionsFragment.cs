@@ -21,7 +21,6 @@ using Newtonsoft.Json;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 using System.Net.Http;
 using Com.Adobe.Mobile;
-using CrossCarrier.Model.Analytics;
 
 namespace CrossCarrier.Droid
 {

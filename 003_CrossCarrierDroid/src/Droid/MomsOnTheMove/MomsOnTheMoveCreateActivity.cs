@@ -9,7 +9,6 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 
-using CrossCarrier.Controllers.SidebarMenu;
 using Android.Content.Res;
 using Localization = CrossCarrier.Localizations.Localization;
 using CrossCarrier.DataHolder;

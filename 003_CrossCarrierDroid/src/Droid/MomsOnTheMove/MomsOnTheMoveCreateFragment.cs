@@ -12,7 +12,7 @@ using CrossCarrier.DataHolder;
 using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;
 using CrossCarrier.Utilities;
-using CrossCarrier.Utilities.Format;
+using static CrossCarrier.Utilities.Format;
 
 namespace CrossCarrier.Droid
 {

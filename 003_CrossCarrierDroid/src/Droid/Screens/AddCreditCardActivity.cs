@@ -20,13 +20,8 @@ using Android.Support.V4.Widget;
 using Com.Adobe.Mobile;
 using CrossCarrier.Localizations;
 using Android.Views.InputMethods;
-using Android.DataBinding;
-using CrossCarrier.Core;
 using CrossCarrier.Services;
 using CrossCarrier.Droid.IHR;
-using CrossCarrier.Utility;
-using CrossCarrier.Droid.Localizations;
-using CrossCarrier.Droid.ViewModel;
 
 namespace CrossCarrier.Droid
 {

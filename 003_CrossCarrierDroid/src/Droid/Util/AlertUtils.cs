@@ -36,7 +36,7 @@ namespace CrossCarrier.Droid
 			return alert;
         }
 
-        public static Android.App.AlertDialog.Builder ShowAlert(Context context, string title, string message, string positiveButtonText, Action positiveButtonClicked, string negativeButtonText, Action negativeButtonClicked)
+        public static Android.App.AlertDialog.Builder ShowAlert(Context context, string title, string message, string positiveButtonText, Action positiveButtonClicked, string negativeButtonText = null, Action negativeButtonClicked = null)
         {
             var alert = new Android.App.AlertDialog.Builder(context);
             alert.SetTitle(title);

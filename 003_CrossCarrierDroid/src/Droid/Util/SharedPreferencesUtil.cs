@@ -8,7 +8,6 @@ using CrossCarrier.Enums;
 using System.Linq;
 using CrossCarrier.Model;
 
-using CrossCarrier.Service;
 using Newtonsoft.Json;
 using Autofac;
 

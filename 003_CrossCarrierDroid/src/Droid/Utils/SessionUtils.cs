@@ -10,15 +10,12 @@ using System.Net.Http;
 using System.Threading;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Model.Configuration;
-using CrossCarrier.Model.JsonInputs;
 using Com.Synevan.Ifc.Util;
 using Newtonsoft.Json;
-using CrossCarrier.Data;
 using CrossCarrier.Model;
 using CrossCarrier.Localizations;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Model.Analytics;
 using Com.Synevan.Healthsafeid.Utilities;
 
 namespace CrossCarrier.Droid

@@ -6,8 +6,6 @@ using Android.Webkit;
 using Android.Widget;
 using System;
 using System.Collections.Generic;
-using ECSB.ECSB.MobileServices;
-using ECSB.ECSB;
 using System.Linq;
 using Android.Net;
 using CrossCarrier.Model;

@@ -13,8 +13,6 @@ using Android.Widget;
 using Android.App;
 using CrossCarrier.Model;
 using Org.Json;
-using FindADoctor.Base;
-using ECSB.ECSB;
 
 namespace CrossCarrier.Droid
 {

@@ -2,7 +2,6 @@ using System;
 using Com.Adobe.Mobile;
 using CrossCarrier.Localizations;
 using CrossCarrier.Services;
-using CrossCarrier.Utils;
 using CrossCarrier.DataHolder;
 using Android.OS;
 using Android.Support.V7.App;
@@ -12,7 +11,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Text;
 using CrossCarrier.Droid.IHR;
-using CrossCarrier.Shared.DataHolder;
 using System.Threading;
 
 namespace CrossCarrier.Droid

@@ -17,7 +17,7 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using System;
 using Android.Support.V4.Content;
-using CrossCarrier.Utilities.Format;
+using static CrossCarrier.Utilities.Format;
 using System.Threading.Tasks;
 using CrossCarrier;
 using System.Collections.Generic;
@@ -136,7 +136,7 @@ namespace CrossCarrier.Droid
 
         private void Call()
         {
-            var uri = Android.Net.Uri.Parse("tel:+" + Format.PhoneNumber.ExtractDigits(Localization.SharedLocalization.GetString("Settings_AppSupportNumber")));
+            var uri = Android.Net.Uri.Parse("tel:+" + CrossCarrier.Utilities.Format.PhoneNumber.ExtractDigits(Localization.SharedLocalization.GetString("Settings_AppSupportNumber")));
             var intent = new Intent(Intent.ActionDial, uri);
             StartActivity(intent);
         }

@@ -1,7 +1,6 @@
 using Android.App;
 using Android.OS;
 using Android.Support.V4.App;
-using CrossCarrier.IDCardProvider;
 using Android.Content;
 using CrossCarrier.Model.Configuration;
 using Fragment = Android.Support.V4.App.Fragment;

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Widget;
-using CrossCarrier.Droid.Utils;
 using static Android.Views.View;
 
 namespace CrossCarrier.Droid

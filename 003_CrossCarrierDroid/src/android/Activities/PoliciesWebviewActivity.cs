@@ -24,11 +24,8 @@ using CrossCarrier.Droid.IHR;
 
 using Fragment = Android.Support.V4.App.Fragment;
 using ManageFragment = Android.Support.V4.App.FragmentManager; 
-using CrossCarrier.Helpers;
-using CrossCarrier.Droid.IHR.Helpers;
 using CrossCarrier.Droid;
 using static Android.Webkit.WebView;
-using CrossCarrier.Bridge;
 namespace CrossCarrier.Droid
 {
     [Activity(Label = "PoliciesWebviewActivity")]

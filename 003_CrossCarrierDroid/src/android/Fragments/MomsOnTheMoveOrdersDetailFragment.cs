@@ -10,7 +10,6 @@ using CrossCarrier.Services;
 using System;
 using System.Threading;
 using Android.Text;
-using CrossCarrier.Int.Globalization;
 using CrossCarrier.Localizations;
 using Android.Content;
 using CrossCarrier.Model.Configuration;

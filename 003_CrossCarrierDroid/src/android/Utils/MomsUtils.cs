@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Droid.Utils;
 using CrossCarrier.Enums;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model.Configuration;

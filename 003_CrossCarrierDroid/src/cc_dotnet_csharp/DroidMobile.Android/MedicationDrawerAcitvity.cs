@@ -11,8 +11,6 @@ using Android.Support.V4.App;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.AnalyticsTrackers;
-using CrossCarrier.APIManager;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using Java.IO;

@@ -9,6 +9,7 @@ using Android.Widget;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using System;
+using FragmentTransaction = Android.Support.V4.App.FragmentTransaction;
 
 namespace CrossCarrier.Droid
 {

@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.AnalyticsTrackers;
 using System;
 using System.Collections.Generic;
 

@@ -7,6 +7,15 @@ namespace CrossCarrier.Model
 {
 	public class ClaimsFilter
 	{
+		public enum ClaimFilterTypes
+		{
+			ServiceType,
+			FamilyMember,
+			FlaggedOptions,
+			DateRange,
+			CountryOfService
+		}
+
 		private List<string> typesOfClaims = new List<string>();
 		private Dictionary<string, List<Claim>> memberClaimsDictionary = new Dictionary<string, List<Claim>>();
 		private List<string> memberNames = new List<string> ();

@@ -6,7 +6,7 @@ using Android.Views;
 using Android.Widget;
 using CrossCarrier.Model;
 using CrossCarrier.Services;
-using CrossCarrier.Utilities.Format;
+using static CrossCarrier.Utilities.Format;
 using Com.Adobe.Mobile;
 using System.Collections.Generic;
 using Android.Support.V4.View;

@@ -4,7 +4,6 @@ using Android.Widget;
 using CrossCarrier.Localizations;
 using XamSvg;
 using Android.Support.V7.App;
-using DORDEDEXMedicare;
 using CrossCarrier.Droid.IHR;
 
 namespace CrossCarrier.Droid

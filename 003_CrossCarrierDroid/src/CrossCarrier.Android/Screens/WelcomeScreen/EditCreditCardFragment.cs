@@ -1,4 +1,3 @@
-using CrossCarrier.Adapters;
 using CrossCarrier.Services;
 using System;
 using System.Linq;

@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 
-using CrossCarrier.Model.MomsOnTheMove;
 using CrossCarrier.Model.Configuration;
 using CrossCarrier.Localizations;
 using CrossCarrier.Services;

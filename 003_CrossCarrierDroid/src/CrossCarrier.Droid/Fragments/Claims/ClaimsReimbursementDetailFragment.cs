@@ -94,7 +94,7 @@ namespace CrossCarrier.Droid
                 ShowAlert(Activity, Localizations.Localization.SharedLocalization.GetString("Claims_Global_ReimbursementDetailUnavailableTitle"),
                             Localizations.Localization.SharedLocalization.GetString("Claims_Global_ReimbursementDetailGoToClaimDetailMessage"),
                             Localizations.Localization.SharedLocalization.GetString("Claims_Global_ReimbursementDetailSubmitQuestion"),
-                                                                      () => { OpenServiceDetails(e.UhcgClaimId); },
+                                                                      () => { OpenServiceDetails(e.ZalrozoClaimId); },
              Localizations.Localization.SharedLocalization.GetString("Common_Close"),
                                                                       DismissAlert);
             }
@@ -103,7 +103,7 @@ namespace CrossCarrier.Droid
                 var intent = new Android.Content.Intent(Activity, typeof(ClaimDetailsActivity));
                 intent.PutExtra("isRxClaim", false);
                 intent.PutExtra("isFromReimbursement", true);
-                intent.PutExtra("uhgcid", e.UhcgClaimId);
+                intent.PutExtra("uhgcid", e.ZalrozoClaimId);
                 intent.PutExtra("depSeqNo", e.DepSeqNbr);
                 Activity.StartActivity(intent);
             }

@@ -103,7 +103,7 @@ namespace CrossCarrier.Droid
 
                 DateTime fromDate = Convert.ToDateTime(claim.FromDateOfService);
                 viewHolder.DateOfServiceValueTextView.Text = fromDate.ToString(DATE_FORMAT);
-                viewHolder.ClaimIdValueTextView.Text = claim.UhcgClaimId;
+                viewHolder.ClaimIdValueTextView.Text = claim.ZalrozoClaimId;
                 viewHolder.PaidAmountLabelTextView.Text = Localizations.Localization.SharedLocalization.GetString("Claims_Global_ReimbursementPaidAmount");
                 viewHolder.DateOfServiceLabelTextView.Text= Localizations.Localization.SharedLocalization.GetString("Claims_Global_ReimbursementDetailDateOfService");
                 viewHolder.ClaimIdLabelTextView.Text= Localizations.Localization.SharedLocalization.GetString("Claims_Global_ReimbursementDetailUHCGClaimID");

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using CrossCarrier.Localizations;
-using CrossCarrier.Model.Engagement;
 using Newtonsoft.Json;
 
 namespace CrossCarrier.Droid

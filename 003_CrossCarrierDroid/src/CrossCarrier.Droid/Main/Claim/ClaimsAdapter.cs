@@ -8,7 +8,6 @@ using Android.Graphics;
 using Android.Widget;
 using CrossCarrier.Model;
 using System;
-using CrossCarrier_.Main.AddMembers;
 using CrossCarrier.Utilities;
 using CrossCarrier.Model.Configuration;
 using Newtonsoft.Json;

@@ -15,7 +15,6 @@ using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using Android.Graphics;
 using Java.Lang;
-using CrossCarrier.Model.ClaimsData;
 using CrossCarrier.Model.Configuration;
 using Newtonsoft.Json;
 using Android.Provider;
@@ -24,16 +23,13 @@ using Android.Net;
 using CrossCarrier.Services;
 
 using Debug = System.Diagnostics.Debug;
-using CrossCarrier.Activity_Start;
 using System.Threading;
 using AlertDialog = Android.App.AlertDialog;
 using JavaObject = Java.Lang.Object;
-using CrossCarrier.Message;
 using CrossCarrier;
 using CrossCarrier.Droid;
 using CrossCarrier.Enums;
 using Localization = CrossCarrier.Localizations.Localization;
-using Message = CrossCarrier.Message.Message;
 using Android.Text;
 
 namespace CrossCarrier.Droid

@@ -9,7 +9,6 @@ using CrossCarrier.Localizations;
 using Android.App;
 using CrossCarrier.Services;
 using System.Threading;
-using CrossCarrier.Core;
 
 namespace CrossCarrier.Droid
 {

@@ -12,11 +12,8 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using Com.Adobe.Mobile;
-using CrossCarrier.Helpers;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
-using CrossCarrier.ViewModel;
-using SlideActivities.Droid.Helpers;
 using System;
 using XamSvg;
 

@@ -9,7 +9,7 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Android.Views.InputMethods;
-using CrossCarrier.Utilities.Format;
+using static CrossCarrier.Utilities.Format;
 using CrossCarrier.Localizations;
 
 

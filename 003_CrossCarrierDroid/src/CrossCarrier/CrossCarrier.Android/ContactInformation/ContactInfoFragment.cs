@@ -14,14 +14,13 @@ using System.Linq;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Localizations;
 using Android.Text;
-using CrossCarrier.Droid.Utils;
 using Android.Content;
 using System.Collections.Generic;
 using TelephoneItem = CrossCarrier.Model.TelephoneItem;
 using ElectronicContactItem = CrossCarrier.Model.ElectronicContactItem;
 using Android.Views.InputMethods;
 using CrossCarrier.Utilities;
-using CrossCarrier.Utilities.Format;
+using static CrossCarrier.Utilities.Format;
 using Com.Adobe.Mobile;
 
 namespace CrossCarrier.Droid

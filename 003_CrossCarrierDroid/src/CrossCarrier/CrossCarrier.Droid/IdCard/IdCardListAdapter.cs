@@ -14,7 +14,7 @@ using Android.Views;
 using Android.Widget;
 using CrossCarrier.Model;
 using CrossCarrier.Services;
-using CrossCarrier.Utilities.Format;
+using static CrossCarrier.Utilities.Format;
 using Java.IO;
 using Java.Util;
 using Droid = Android.App.Application;

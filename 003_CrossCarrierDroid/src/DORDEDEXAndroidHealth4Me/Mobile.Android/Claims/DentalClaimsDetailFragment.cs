@@ -23,6 +23,7 @@ using CrossCarrier.Localizations;
 using System.Threading.Tasks;
 using Android.Support.V4.Content;
 using CrossCarrier.Utilities;
+using Format = CrossCarrier.Utilities.Format;
 
 namespace CrossCarrier.Droid
 {

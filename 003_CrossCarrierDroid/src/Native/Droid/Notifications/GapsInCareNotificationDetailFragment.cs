@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model.Configuration;
-using CrossCarrier.Utilities.Format;
+using static CrossCarrier.Utilities.Format;
 
 namespace CrossCarrier.Droid
 {

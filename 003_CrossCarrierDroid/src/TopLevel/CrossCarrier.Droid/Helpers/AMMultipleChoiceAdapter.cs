@@ -5,8 +5,8 @@ using Android.Runtime;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.AskSelnelio;
-using CrossCarrier.AskSelnelio.Model;
+using CrossCarrier.JalteVex;
+using CrossCarrier.JalteVex.Model;
 using CrossCarrier.Model;
 using System;
 using System.Linq;
@@ -45,7 +45,7 @@ namespace CrossCarrier.Droid
             }
 
 
-            return ((memberAnswers.AnswerList[position].AnswerObject) as CrossCarrier.AskSelnelio.Model.ApAssetAnswer).ap_literacy.@base;
+            return ((memberAnswers.AnswerList[position].AnswerObject) as CrossCarrier.JalteVex.Model.ApAssetAnswer).ap_literacy.@base;
         }
 
         public override long GetItemId(int position)
@@ -71,17 +71,17 @@ namespace CrossCarrier.Droid
                 optionTextView.Text = (memberAnswers.AnswerList[position].AnswerObject as CrossCarrier.Model.Dependent).GetFullName();
             }
 
-            else if (typeof(T) == typeof(CrossCarrier.AskSelnelio.Model.ApAssetAnswer))
+            else if (typeof(T) == typeof(CrossCarrier.JalteVex.Model.ApAssetAnswer))
             {
-                optionTextView.TextFormatted = Html.FromHtml((memberAnswers.AnswerList[position].AnswerObject as CrossCarrier.AskSelnelio.Model.ApAssetAnswer).ap_literacy.@base);
+                optionTextView.TextFormatted = Html.FromHtml((memberAnswers.AnswerList[position].AnswerObject as CrossCarrier.JalteVex.Model.ApAssetAnswer).ap_literacy.@base);
             }
 
             //if this is a mutple choice answer set, lets show the check box
-            if (memberAnswers.type == TemplateType.Multiple)
+            if (memberAnswers.type == TemplateType.MultipleChoiceMultipleAnswer)
             {
                 isOptionSelectedCheckBox.Visibility = ViewStates.Visible;
             }
-            else if (memberAnswers.type == TemplateType.Single)
+            else if (memberAnswers.type == TemplateType.MultipleChoiceSingleAnswer)
             {
                 isOptionSelectedCheckBox.Visibility = ViewStates.Gone;
             }
@@ -94,12 +94,12 @@ namespace CrossCarrier.Droid
             else
             {
                 isOptionSelectedCheckBox.Checked = false;
-                if (memberAnswers.type == TemplateType.Multiple)
+                if (memberAnswers.type == TemplateType.MultipleChoiceMultipleAnswer)
                 {
                     isOptionSelectedCheckBox.Visibility = ViewStates.Visible;
                     isOptionSelectedCheckBox.Checked = false;
                 }
-                else if (memberAnswers.type == TemplateType.Single)
+                else if (memberAnswers.type == TemplateType.MultipleChoiceSingleAnswer)
                 {
                     isOptionSelectedCheckBox.Visibility = ViewStates.Gone;
                 }

@@ -9,9 +9,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using CrossCarrier.AskSelnelio;
+using CrossCarrier.JalteVex;
 using static Android.OS.Build;
-using CrossCarrier.AskSelnelio.Model;
+using CrossCarrier.JalteVex.Model;
 using CrossCarrier.Localizations;
 using Android.Graphics;
 
@@ -71,13 +71,13 @@ namespace CrossCarrier.Droid
 
             if (standardAsset.sub_type == "multiple_choice_single_answer" || standardAsset.sub_type == "yes_no")
             {
-                answers = new MultipleChoiceAnswer<ApAssetAnswer>(assetAnswers, TemplateType.Single);
+                answers = new MultipleChoiceAnswer<ApAssetAnswer>(assetAnswers, TemplateType.MultipleChoiceSingleAnswer);
             }
             
             //add in the checkbox enabled for multiple selections
             else if(standardAsset.sub_type == "multiple_choice_multiple_answers")
             {
-                answers = new MultipleChoiceAnswer<ApAssetAnswer>(assetAnswers, TemplateType.Multiple);
+                answers = new MultipleChoiceAnswer<ApAssetAnswer>(assetAnswers, TemplateType.MultipleChoiceMultipleAnswer);
             }
 
             //check if this is a set question template
@@ -108,7 +108,7 @@ namespace CrossCarrier.Droid
         {
             if (answers.EnableNextButton && EnableNextButton != null)
             {
-                AskSelnelioResultManager manager = this.CreateResult();
+                JalteVexResultManager manager = this.CreateResult();
                 AssetItem item = this.CreateResultAssetItem();
 
                 AskSelnelioEventArgs args = new AskSelnelioEventArgs(answers.EnableNextButton, manager);
@@ -133,7 +133,7 @@ namespace CrossCarrier.Droid
 
             if (EnableNextButton != null)
             {
-                AskSelnelioResultManager manager = this.CreateResult();
+                JalteVexResultManager manager = this.CreateResult();
                 AssetItem item = this.CreateResultAssetItem();
 
                 AskSelnelioEventArgs args = new AskSelnelioEventArgs(answers.EnableNextButton, manager);
@@ -145,13 +145,13 @@ namespace CrossCarrier.Droid
             }
         }
 
-        public AskSelnelioResultManager CreateResult()
+        public JalteVexResultManager CreateResult()
         {
-            AskSelnelioStandardResultAsset ResultObject = new AskSelnelioStandardResultAsset();
+            JalteVexStandardResultAsset ResultObject = new JalteVexStandardResultAsset();
 
             ResultObject.id = standardAsset.id;
 
-            AskSelnelioStandardResult apResult = new AskSelnelioStandardResult();
+            JalteVexStandardResult apResult = new JalteVexStandardResult();
              
             apResult.root_ap_asset_id = standardAsset.id;
             
@@ -169,7 +169,7 @@ namespace CrossCarrier.Droid
             apResult.response = responseList;
             ResultObject.ap_result = apResult;
 
-            AskSelnelioResultManager manager = new AskSelnelioResultManager();
+            JalteVexResultManager manager = new JalteVexResultManager();
 
             manager.AddAsset(ResultObject);
 

@@ -5,8 +5,8 @@ using Android.Runtime;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.AskSelnelio;
-using CrossCarrier.AskSelnelio.Model;
+using CrossCarrier.JalteVex;
+using CrossCarrier.JalteVex.Model;
 
 namespace CrossCarrier.Droid
 {
@@ -18,6 +18,7 @@ namespace CrossCarrier.Droid
         private FontTextView messageTextView;
 
         private AssetItem assetItem;
+        public event System.EventHandler<AskSelnelioEventArgs> EnableNextButton;
 
         public AMTemplateMessage (Activity inContext, AssetItem inAssetItem) : base(inContext)
         {

@@ -1,5 +1,5 @@
 using System;
-using CrossCarrier.AskSelnelio;
+using CrossCarrier.JalteVex;
 
 namespace CrossCarrier.Droid
 {
@@ -7,7 +7,7 @@ namespace CrossCarrier.Droid
     {
         public int Position { get; set; }
         public bool IsNextButtonEnabled { get; set; }
-        public AskSelnelioResultManager ResultManager { get; set; }
+        public JalteVexResultManager ResultManager { get; set; }
         public AssetItem ResultAssetItem { get; set; }
 
         public AskSelnelioEventArgs()
@@ -19,7 +19,7 @@ namespace CrossCarrier.Droid
             IsNextButtonEnabled = inIsNextButtonEnabled;
         }
 
-        public AskSelnelioEventArgs(bool inIsNextButtonEnabled, AskSelnelioResultManager inResultManager)
+        public AskSelnelioEventArgs(bool inIsNextButtonEnabled, JalteVexResultManager inResultManager)
         {
             IsNextButtonEnabled = inIsNextButtonEnabled;
             ResultManager = inResultManager;
@@ -31,7 +31,7 @@ namespace CrossCarrier.Droid
             ResultAssetItem = inResultAssetItem;
         }
 
-        public AskSelnelioEventArgs(bool inIsNextButtonEnabled, AskSelnelioResultManager inResultManager, AssetItem inResultAssetItem)
+        public AskSelnelioEventArgs(bool inIsNextButtonEnabled, JalteVexResultManager inResultManager, AssetItem inResultAssetItem)
         {
             IsNextButtonEnabled = inIsNextButtonEnabled;
             ResultManager = inResultManager;

@@ -19,7 +19,6 @@ using CrossCarrier.Model.Configuration;
 using Com.Adobe.Mobile;
 using Java.Util;
 using CrossCarrier;
-using CrossCarrier.Droid.Utility;
 using CrossCarrier.Enums;
 using CrossCarrier.DataHolder;
 
@@ -121,7 +120,7 @@ namespace CrossCarrier.Droid.Coverage
                     string key = (string)this.listAdapter.GetGroup(e.GroupPosition);
                     string state = $"dordedex:health4me:coverage:view {key.ToLower()}";
 
-                    Com.Adobe.Mobile.Analytics.TrackState(state, AdobeAnalyticsHelper.CreateAnalyticDictionary(trackSpecific: true, state: state));
+                    Com.Adobe.Mobile.Analytics.TrackState(state, AdobeAnalyticsHelper.CreateAnalyticDictionary(true, state));
                 }
             };
 
@@ -136,7 +135,7 @@ namespace CrossCarrier.Droid.Coverage
         public override void OnResume()
         {
             base.OnResume();
-            Com.Adobe.Mobile.Analytics.TrackState("dordedex:health4me:coverage:coverages menu", AdobeAnalyticsHelper.CreateAnalyticDictionary(trackSpecific: true, state: "dordedex:health4me:coverage:coverages menu"));
+            Com.Adobe.Mobile.Analytics.TrackState("dordedex:health4me:coverage:coverages menu", AdobeAnalyticsHelper.CreateAnalyticDictionary(true, "dordedex:health4me:coverage:coverages menu"));
         }
 
         public int GetDipsFromPixel(float pixels)
@@ -255,7 +254,7 @@ namespace CrossCarrier.Droid.Coverage
                         (response.Data?.medical?.members != null || response.Data?.medical?.family != null))
                     {
                         memberPlan = response.Data.medical;
-                        DisplayCoverageType = DashBoardDisplayCoverageTypes.Medical;
+                        DisplayCoverageType = DashBoardDisplayCoverageTypes.MEDICAL;
                         memberPlan.CoverageType = DisplayCoverageType;
                         listDataHeader.Add("Medical");
                     }
@@ -264,7 +263,7 @@ namespace CrossCarrier.Droid.Coverage
                         (response.Data?.dental?.members != null || response.Data?.dental?.family != null))
                     {
                         dentalPlan = response.Data.dental;
-                        DisplayCoverageType = DashBoardDisplayCoverageTypes.Dental;
+                        DisplayCoverageType = DashBoardDisplayCoverageTypes.DENTAL;
                         dentalPlan.CoverageType = DisplayCoverageType;
                         listDataHeader.Add("Dental");
                     }

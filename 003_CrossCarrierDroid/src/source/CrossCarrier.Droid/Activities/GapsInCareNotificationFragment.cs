@@ -13,7 +13,6 @@ using CrossCarrier.Services;
 using Android.Support.V7.Widget;
 using Android.Support.V7.App;
 using Android.Support.V4.Widget;
-using CrossCarrier.Helpers;
 using Android.Text;
 using Android.App;
 using Android.Content;

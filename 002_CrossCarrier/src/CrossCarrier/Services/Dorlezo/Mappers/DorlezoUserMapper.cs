@@ -41,6 +41,23 @@ namespace CrossCarrier.Services.Dorlezo.Mappers
                 user.Gender = gender;
             }
 
+            if (apiUser?.IdCards != null)
+            {
+                // The temporary ID cards the site offers for download (IDCardWebViewForDorlezoFragment shows the first).
+                user.IdCards = apiUser.IdCards
+                    .Where(c => !string.IsNullOrEmpty(c.Url))
+                    .Select(c =>
+                    {
+                        var name = (c.Name ?? string.Empty).Trim();
+                        var space = name.IndexOf(' ');
+                        DateTime birth;
+                        DateTime.TryParse(c.Birth, CultureInfo.GetCultureInfo("en-US"), DateTimeStyles.None, out birth);
+                        return new DorlezoIdCard(space < 0 ? name : name.Substring(0, space), space < 0 ? string.Empty : name.Substring(space + 1),
+                            c.PrintId, birth, new Uri(c.Url, UriKind.RelativeOrAbsolute));
+                    })
+                    .ToList();
+            }
+
             var memberField = claimOptions?.Response?.Fields?.FirstOrDefault(f => string.Equals(f.Name, "memberId", StringComparison.OrdinalIgnoreCase));
             var options = memberField?.Set?.Options?.Option;
             if (options != null)

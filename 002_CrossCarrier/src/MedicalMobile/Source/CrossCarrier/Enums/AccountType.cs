@@ -10,6 +10,7 @@ namespace CrossCarrier.Enums
 		EV1,
 		[EnumMember(Value="FSA DC")] FSADC,
 		HIA,
-		RRA
+		RRA,
+		LPFSA
 	}
 }

@@ -5,6 +5,18 @@ namespace CrossCarrier.Enums
 		Synevan,
 		DORDEDEX,
 		DORVOZA,
-		CandS
+		CandS,
+		DOMESTIC,
+		EXPAT,
+		AAH,
+		BELRANIX,
+		Blue,
+		CYTEVAN,
+		Current,
+		Dorlezo,
+		SYNEVAN,
+		Select,
+		SelroRel,
+		Sydarex
 	}
 }

@@ -10,6 +10,13 @@ namespace CrossCarrier.Enums
         NotInterested,
         NoThankYou,
         WasThisHelpful,
-        Accept
+        Accept,
+		ASKME,
+		WAS_THIS_HELPFUL,
+		NOTINTERESTED,
+		TELLMEMORE,
+		NOACTION_NOT_INTERESTED,
+		NOACTION_ASK_ME_LATER,
+		NOACTION_I_LL_FOLLOW_UP
 	}
 }

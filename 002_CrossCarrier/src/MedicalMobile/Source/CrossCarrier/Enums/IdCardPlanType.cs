@@ -6,6 +6,11 @@ namespace CrossCarrier.Enums
 		rx,
 		vision,
 		dental,
-		behavioral
+		behavioral,
+		Medical,
+		Dental,
+		ORX,
+		VISION,
+		BH
 	}
 }

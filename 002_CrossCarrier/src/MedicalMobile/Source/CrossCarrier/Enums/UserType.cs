@@ -8,6 +8,12 @@ namespace CrossCarrier.Enums
 		LegacyDorlezo,
 		Dorlezo,
 		DORDEDEXWest,
-		LOX
+		LOX,
+		WageWorks,
+		DORDEDEX,
+		DELAWARE,
+		GEMA,
+		MEMBER,
+		ThirdPartyProvider
 	}
 }

@@ -4,6 +4,9 @@ namespace CrossCarrier.Model
 	{
 		Blue,
 		Grey,
-        OutBlue
+        OutBlue,
+		Green,
+		Red,
+		Yellow
 	}
 }

@@ -5,6 +5,9 @@ namespace CrossCarrier.Model
 		UnetTiered,
 		Tier0,
         NotUnetTiered,
-        Null
+        Null,
+		Blue,
+		PremiumCode,
+		QualityRating
 	}
 }

@@ -5,7 +5,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Localizations.Localization;
+using static CrossCarrier.Localizations.Localization;
 using CrossCarrier.Model;
 using Java.Lang;
 using System.Text;

@@ -7,7 +7,6 @@ using Android.Widget;
 using ADBMobile_XamarinAndroidBinding;
 using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;
-using CrossCarrier.Model.Helpers;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,12 +7,10 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Model;
-using CrossCarrier.Model.Helpers;
 using CrossCarrier.Model.Configuration;
 using CrossCarrier.Services;
 using System.Collections.Generic;
 using System.Threading;
-using static CrossCarrier.Localizations.Trackers;
 using Java.Lang;
 
 namespace CrossCarrier.Droid

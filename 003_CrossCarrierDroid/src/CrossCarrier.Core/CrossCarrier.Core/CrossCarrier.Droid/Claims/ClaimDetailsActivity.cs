@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Views;
-using CrossCarrier.Messages;
 using CrossCarrier.Model;
 using Fragment = Android.Support.V4.App.Fragment;
 

@@ -3,8 +3,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Views;
-using CrossCarrier.Droid.RecyclerViews.Adapters;
-using CrossCarrier.Messages;
 using CrossCarrier.Model;
 using Fragment = Android.Support.V4.App.Fragment;
 

@@ -3,7 +3,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
-using CrossCarrier.Droid.RecyclerViews.Adapters;
 using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;
 using Fragment = Android.Support.V4.App.Fragment;
@@ -11,7 +10,6 @@ using Newtonsoft.Json;
 using Android.Widget;
 using System;
 using CrossCarrier.Services;
-using CrossCarrier.Messages;
 using Android.Views;
 
 namespace CrossCarrier.Droid

@@ -161,7 +161,7 @@ namespace CrossCarrier.Droid
 
             if (selectedPlan != null)
             {
-                if (selectedPlan.CoverageType == Enums.DashBoardDisplayCoverageTypes.Medical)
+                if (selectedPlan.CoverageType == Enums.DashBoardDisplayCoverageTypes.MEDICAL)
                 {
                     if (memberPlanAdapter != null)
                     {
@@ -169,7 +169,7 @@ namespace CrossCarrier.Droid
                         memberPlanAdapter.NotifyDataSetChanged();
                     }
                 }
-                else if (selectedPlan.CoverageType == Enums.DashBoardDisplayCoverageTypes.Dental && dentalPlanAdapter != null)
+                else if (selectedPlan.CoverageType == Enums.DashBoardDisplayCoverageTypes.DENTAL && dentalPlanAdapter != null)
                 {
                     dentalPlanAdapter.Tier = coverageType;
                     dentalPlanAdapter.NotifyDataSetChanged();
@@ -673,7 +673,7 @@ namespace CrossCarrier.Droid
                     {
                         isMedicalOn = true;
                         memberPlan = response.Data.medical;
-                        DisplayCoverageType = Enums.DashBoardDisplayCoverageTypes.Medical;
+                        DisplayCoverageType = Enums.DashBoardDisplayCoverageTypes.MEDICAL;
                         memberPlan.CoverageType = DisplayCoverageType;
                     }
 
@@ -681,7 +681,7 @@ namespace CrossCarrier.Droid
                     {
                         isDentalOn = true;
                         dentalPlan = response.Data.dental;
-                        DisplayCoverageType = Enums.DashBoardDisplayCoverageTypes.Dental;
+                        DisplayCoverageType = Enums.DashBoardDisplayCoverageTypes.DENTAL;
                         dentalPlan.CoverageType = DisplayCoverageType;
                     }
                     if (Model.Configuration.Configuration.SharedConfiguration.IsVisionOn())

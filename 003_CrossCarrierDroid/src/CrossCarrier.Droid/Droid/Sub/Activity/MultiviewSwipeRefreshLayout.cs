@@ -21,7 +21,7 @@ namespace CrossCarrier.Droid
         {
         }
 
-        public void SetSwipeableChildren(int[] ids)
+        public void SetSwipeableChildren(params int[] ids)
         {
             if (ids.Length > 0)
             {

@@ -6,7 +6,6 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using AndroidHSIDLibrary.Adapters;
 using CrossCarrier.Constants;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Localizations;

@@ -8,7 +8,6 @@ using Android.Locations;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using AndroidHSIDLibrary.Adapters;
 using CrossCarrier.Constants;
 using CrossCarrier.DataHolder;
 using CrossCarrier.Droid.IHR;

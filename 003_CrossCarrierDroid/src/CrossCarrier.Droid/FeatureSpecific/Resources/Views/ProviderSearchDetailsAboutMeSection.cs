@@ -10,7 +10,6 @@ using Android.OS;
 using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;
 using XamSvg;
-using CrossCarrier.Droid.Views;
 using CrossCarrier.Localizations;
 using CrossCarrier.Utilities;
 using XamSvg.Shared.Cross;

@@ -42,7 +42,7 @@ namespace CrossCarrier.Droid
 			if (provider.Address != null)
 			{
 				string fullAddress = !string.IsNullOrEmpty(provider.Address.GetCompleteAddressWithLineBreak()) ? provider.Address.GetCompleteAddressWithLineBreak() : "No Data";
-				fullAddress = fullAddress.Replace(Environment.NewLine, "<br>");
+				fullAddress = fullAddress.Replace(System.Environment.NewLine, "<br>");
                 addressValueTextView.TextFormatted = Android.Text.Html.FromHtml("<u>" + fullAddress + "</u>");
                 addressValueTextView.SetTextColor(BrandManager.GetPrimaryColor());
 				addressValueTextView.Click += AddressValueTV_Click;

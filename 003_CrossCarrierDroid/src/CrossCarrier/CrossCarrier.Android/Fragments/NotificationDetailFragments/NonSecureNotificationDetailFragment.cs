@@ -5,17 +5,13 @@ using Android.Widget;
 using Android.Support.V4.App;
 using Android.App;
 using Android.Content;
-using CrossCarrier.Api;
 using CrossCarrier.Services;
-using CrossCarrier.Analytics;
 using System.Threading;
-using static CrossCarrier.Enums;
-using CrossCarrier.CDS.Event.Serialization;
+using CrossCarrier.Enums;
 using Android.Support.V7.App;
 using Newtonsoft.Json;
 using Android.Text.Method;
 using Android.Text;
-using CrossCarrier.CDS.Event.Serialization.Converters;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using System.Text.RegularExpressions;
@@ -45,7 +41,7 @@ namespace CrossCarrier.Droid
         {
             var fragment = new NonSecureNotificationDetailFragment();
             var args = new Bundle();
-            if (inSectionType == SectionType.HEN)
+            if (inSectionType == SectionType.NBA)
             {
                 args.PutInt("sectionType", (int) inSectionType);
             }
@@ -69,7 +65,7 @@ namespace CrossCarrier.Droid
 
             String jsonString = JsonConvert.SerializeObject(notifyItem.notificationItem);
 
-            if (notifyItem.SectionType == SectionType.HEN || notifyItem.SectionType == SectionType.OON)
+            if (notifyItem.SectionType == SectionType.NBA || notifyItem.SectionType == SectionType.OON)
             {
                 var hfi = JsonConvert.DeserializeObject<LeadPromotionExtendedType>(jsonString, (new JsonSerializerSettings() { Error = (sender, args) => { } }));
                 notifyItem.notificationItem = hfi;
@@ -105,7 +101,7 @@ namespace CrossCarrier.Droid
 
             loadingDialog = AlertUtils.DisplayLoadingDialog(Activity, "Loading");
 
-            if (sectionType == SectionType.HEN)
+            if (sectionType == SectionType.NBA)
             {
                 if (Activity is BaseActivityActionBarActivity activity)
                 {

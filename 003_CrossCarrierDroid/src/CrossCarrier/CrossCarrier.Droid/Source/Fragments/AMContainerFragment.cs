@@ -34,21 +34,21 @@ namespace CrossCarrier.Droid {
         AMTemplateForm formTemplate;
         AMTemplateFinalRecomendation finalRecomendationTemplate;
 
-        AskMayoResultManager ResultManager;
+        JalteVexResultManager ResultManager;
 
         List<Symptom> symptomsList;
         List<Symptom> commonSymptomsList;
 
 
         AssetItem nextAssetItem;
-        AskMayoManagerAndroid askMayoManager;
+        JalteVexManagerAndroid askMayoManager;
         Task callDependentApiTask;
 
         public override void OnCreate (Bundle savedInstanceState) {
             base.OnCreate (savedInstanceState);
 
             Activity.Window.SetSoftInputMode(SoftInput.StateAlwaysHidden);
-            askMayoManager = new AskMayoManagerAndroid ();
+            askMayoManager = new JalteVexManagerAndroid ();
             callDependentApiTask = askMayoManager.GetMembersListApiCall ();
         }
 
@@ -72,7 +72,7 @@ namespace CrossCarrier.Droid {
 
             nextButton.Click += NextButton_Click;
             previousButton.Click += PreviousButton_Click;
-            askMayoManager.CurrentTemplate = AskMayoTemplate.Invalid;
+            askMayoManager.CurrentTemplate = JalteVexTemplate.None;
 
             SetUpAdaptersAndInitialTemplate(view);
             ((AMActivity)Activity).amManager = askMayoManager;
@@ -97,7 +97,7 @@ namespace CrossCarrier.Droid {
 
                     commonSymptomsList = new List<Symptom> ();
                     foreach (var symptom in symptomsList) {
-                        if (symptom.Type == ApCategoryType.Common)
+                        if (symptom.Type == ApCategoryType.COMMON)
                             commonSymptomsList.Add (symptom);
                     }
 
@@ -176,21 +176,21 @@ namespace CrossCarrier.Droid {
 
         public void SetNextTemplate (AssetItem assetItem) {
 
-            if (assetItem.Template == AskMayoTemplate.ReasonSelection) {
+            if (assetItem.Template == JalteVexTemplate.SymptomList) {
                 SetSymptomListTemplate (assetItem);
-            } else if (assetItem.Template == AskMayoTemplate.DependentSelection) {
+            } else if (assetItem.Template == JalteVexTemplate.MemberSelection) {
                 SetDependentSelectionTemplate (assetItem);
-            } else if (assetItem.Template == AskMayoTemplate.GenderAndAge) {
+            } else if (assetItem.Template == JalteVexTemplate.AgeGenderSelection) {
                 SetAgeAndGenderSelectionTemplate (assetItem);
-            } else if (assetItem.AssetObject_QuestionStandard != null || assetItem.Template == AskMayoTemplate.QuestionStandard) {
+            } else if (assetItem.AssetObject_QuestionStandard != null || assetItem.Template == JalteVexTemplate.Standard) {
                 SetStandardTemplate (assetItem);
-            } else if (assetItem.AssetObject_QuestionValue != null || assetItem.Template == AskMayoTemplate.QuestionValue) {
+            } else if (assetItem.AssetObject_QuestionValue != null || assetItem.Template == JalteVexTemplate.QuestionValue) {
                 SetQuestionValueTemplate (assetItem);
-            } else if (assetItem.AssetObject_Form != null || assetItem.Template == AskMayoTemplate.Form) {
+            } else if (assetItem.AssetObject_Form != null || assetItem.Template == JalteVexTemplate.Form) {
                 SetFormTemplate (assetItem);
-            } else if (assetItem.AssetObject_Recommendation != null || assetItem.Template == AskMayoTemplate.Recommendation) {
+            } else if (assetItem.AssetObject_Recommendation != null || assetItem.Template == JalteVexTemplate.Recommendation) {
                 SetRecommendationTemplate (assetItem);
-            } else if (assetItem.AssetObject_Message != null || assetItem.Template == AskMayoTemplate.Message) {
+            } else if (assetItem.AssetObject_Message != null) {
                 SetMessageTemplate (assetItem);
             }
         }
@@ -203,7 +203,7 @@ namespace CrossCarrier.Droid {
 
             this.templateContainerLayout.AddView (symptomsListTemplate);
             askMayoManager.Clear ();
-            askMayoManager.CurrentTemplate = AskMayoTemplate.ReasonSelection;
+            askMayoManager.CurrentTemplate = JalteVexTemplate.SymptomList;
             askMayoManager.CurrentAssetItem = assetItem;
             buttonsContainerLayout.Visibility = ViewStates.Gone;
             searchAutoCompleteTextView.Visibility = ViewStates.Visible;
@@ -216,7 +216,7 @@ namespace CrossCarrier.Droid {
             questionValueTemplate.EnableNextButton+= EnableNextButton;
 
             this.templateContainerLayout.AddView (questionValueTemplate);
-            askMayoManager.CurrentTemplate = AskMayoTemplate.QuestionValue;
+            askMayoManager.CurrentTemplate = JalteVexTemplate.QuestionValue;
             askMayoManager.CurrentAssetItem = assetItem;
             searchAutoCompleteTextView.Visibility = ViewStates.Visible;
             ResetButtonText();
@@ -230,7 +230,7 @@ namespace CrossCarrier.Droid {
             dependentSelectionTemplate.EnableNextButton+= EnableNextButton;
             dependentSelectionTemplate.CheckEnableButtonStatus();
             this.templateContainerLayout.AddView (dependentSelectionTemplate);
-            askMayoManager.CurrentTemplate = AskMayoTemplate.DependentSelection;
+            askMayoManager.CurrentTemplate = JalteVexTemplate.MemberSelection;
             askMayoManager.CurrentAssetItem = assetItem;
             ResetButtonText();
 
@@ -244,7 +244,7 @@ namespace CrossCarrier.Droid {
             genderAndAgeTemplate.EnableNextButton+= EnableNextButton;
             genderAndAgeTemplate.CheckEnableButtonStatus();
             this.templateContainerLayout.AddView (genderAndAgeTemplate);
-            askMayoManager.CurrentTemplate = AskMayoTemplate.GenderAndAge;
+            askMayoManager.CurrentTemplate = JalteVexTemplate.AgeGenderSelection;
             askMayoManager.CurrentAssetItem = assetItem;
             ResetButtonText();
         }
@@ -257,7 +257,7 @@ namespace CrossCarrier.Droid {
             standardQuestionTemplate.EnableNextButton+= EnableNextButton;
             standardQuestionTemplate.CheckEnableButtonStatus();
             this.templateContainerLayout.AddView (standardQuestionTemplate);
-            askMayoManager.CurrentTemplate = AskMayoTemplate.QuestionStandard;
+            askMayoManager.CurrentTemplate = JalteVexTemplate.Standard;
             askMayoManager.CurrentAssetItem = assetItem;
             searchAutoCompleteTextView.Visibility = ViewStates.Visible;
             ResetButtonText();
@@ -270,7 +270,7 @@ namespace CrossCarrier.Droid {
 
             messageTemplate.EnableNextButton+= EnableNextButton;
             this.templateContainerLayout.AddView (messageTemplate);
-            askMayoManager.CurrentTemplate = AskMayoTemplate.QuestionStandard;
+            askMayoManager.CurrentTemplate = JalteVexTemplate.Standard;
             askMayoManager.CurrentAssetItem = assetItem;
             searchAutoCompleteTextView.Visibility = ViewStates.Visible;
             ResetButtonText();
@@ -283,7 +283,7 @@ namespace CrossCarrier.Droid {
             formTemplate = new AMTemplateForm (Activity, assetItem);
             formTemplate.EnableNextButton+= EnableNextButton;
             this.templateContainerLayout.AddView (formTemplate);
-            askMayoManager.CurrentTemplate = AskMayoTemplate.Form;
+            askMayoManager.CurrentTemplate = JalteVexTemplate.Form;
             askMayoManager.CurrentAssetItem = assetItem;
             formTemplate.FireEnableNextEvent();
             searchAutoCompleteTextView.Visibility = ViewStates.Visible;
@@ -296,7 +296,7 @@ namespace CrossCarrier.Droid {
             finalRecomendationTemplate = new AMTemplateFinalRecomendation (Activity, assetItem, askMayoManager);
             finalRecomendationTemplate.EnableNextButton+= EnableNextButton;
             this.templateContainerLayout.AddView (finalRecomendationTemplate);
-            askMayoManager.CurrentTemplate = AskMayoTemplate.Recommendation;
+            askMayoManager.CurrentTemplate = JalteVexTemplate.Recommendation;
             askMayoManager.CurrentAssetItem = assetItem;
             buttonsContainerLayout.Visibility = ViewStates.Visible;
             searchAutoCompleteTextView.Visibility = ViewStates.Gone;
@@ -340,7 +340,7 @@ namespace CrossCarrier.Droid {
             loadingIndicatorDialog.Dismiss ();
         }
 
-        void EnableNextButton (object sender, AskMayoEventArgs args) {
+        void EnableNextButton (object sender, AskSelnelioEventArgs args) {
             askMayoManager.ResultManager = args.ResultManager;
             nextButton.Enabled = args.IsNextButtonEnabled;
         }

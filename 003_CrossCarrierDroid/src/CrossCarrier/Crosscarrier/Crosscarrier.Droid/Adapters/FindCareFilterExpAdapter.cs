@@ -7,14 +7,11 @@ using Android.Support.V7.Widget.Helper;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Strategies.ProviderSearch.ProviderSearchFilterOptions;
-using CrossCarrier.ViewModels;
 using XamSvg;
-using CrossCarrier.Strategies.ProviderFilterOptions;
 using Android.Content;
 using System;
 using CrossCarrier.Strategies;
 using Android.Text;
-using UHCMARKETPLACE.SharedUI.Misc;
 using Android.Util;
 using System.Linq;
 
@@ -107,7 +104,7 @@ namespace CrossCarrier.Droid
 
             holder.filterOptionNameTextView.Text = filterOption.GetOptionTitle();
 				
-            if(filterOption.optionType == ProviderFilterOptionType.checkbox)
+            if(filterOption.optionType == ProviderFilterOptionType.Checkbox)
             {
 				holder.filterOptionCheckBox.Visibility = ViewStates.Visible;
                 holder.filterOptionSpinner.Visibility = ViewStates.Gone;
@@ -117,7 +114,7 @@ namespace CrossCarrier.Droid
 				holder.filterOptionCheckBox.SetOnCheckedChangeListener(this);
             }
 
-            if (filterOption.optionType == ProviderFilterOptionType.spinner)
+            if (filterOption.optionType == ProviderFilterOptionType.Spinner)
             {
                 holder.filterOptionSpinner.Visibility = ViewStates.Visible;
 				holder.filterOptionCheckBox.Visibility = ViewStates.Gone;
@@ -131,7 +128,7 @@ namespace CrossCarrier.Droid
                 holder.filterOptionSpinner.OnItemSelectedListener = this;
             }
 
-            if (filterOption.optionType == ProviderFilterOptionType.textInput)
+            if (filterOption.optionType == ProviderFilterOptionType.TextInput)
             {
                 holder.filterOptionSpinner.Visibility = ViewStates.Gone;
                 holder.filterOptionCheckBox.Visibility = ViewStates.Gone;

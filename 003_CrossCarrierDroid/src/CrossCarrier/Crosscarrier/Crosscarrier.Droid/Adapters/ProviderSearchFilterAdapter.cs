@@ -9,9 +9,7 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Model;
-using CrossCarrier.Strategies.ProviderFilterOptions;
 using CrossCarrier.Strategies.ProviderSearch.ProviderSearchFilterOptions;
-using CrossCarrier.ViewModels;
 using XamSvg;
 using AView = Android.Views.View;
 
@@ -67,7 +65,7 @@ namespace CrossCarrier.Droid
             holder.filterOptionSpinner.Tag = tag;
             holder.filterOptionEditText.Tag = tag;
 
-            if (item.optionType == ProviderFilterOptionType.checkbox)
+            if (item.optionType == ProviderFilterOptionType.Checkbox)
             {
                 holder.filterOptionCheckBox.Visibility = ViewStates.Visible;
                 holder.filterOptionSpinner.Visibility = ViewStates.Gone;
@@ -83,7 +81,7 @@ namespace CrossCarrier.Droid
                 }
             }
 
-            if (item.optionType == ProviderFilterOptionType.spinner)
+            if (item.optionType == ProviderFilterOptionType.Spinner)
             {
 
                 holder.filterOptionSpinner.Visibility = ViewStates.Visible;
@@ -133,7 +131,7 @@ namespace CrossCarrier.Droid
                 };
             }
 
-            if (item.optionType == ProviderFilterOptionType.textInput)
+            if (item.optionType == ProviderFilterOptionType.TextInput)
             {
                 holder.filterOptionSpinner.Visibility = ViewStates.Gone;
                 holder.filterOptionCheckBox.Visibility = ViewStates.Gone;

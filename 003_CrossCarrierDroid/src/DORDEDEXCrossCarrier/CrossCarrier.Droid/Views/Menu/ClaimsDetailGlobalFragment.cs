@@ -11,7 +11,6 @@ using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;
 using CrossCarrier.Services;
 using Android.Net;
-using CrossCarrier.CustomControls;
 
 namespace CrossCarrier.Droid
 {

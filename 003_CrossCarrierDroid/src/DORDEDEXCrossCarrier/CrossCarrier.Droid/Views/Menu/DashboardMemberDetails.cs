@@ -9,7 +9,6 @@ using XamSvg;
 using CrossCarrier.Services;
 using System.Threading;
 using CrossCarrier.Enums;
-using CrossCarrier.Globalization;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model.Configuration;
 using CrossCarrier.Model;

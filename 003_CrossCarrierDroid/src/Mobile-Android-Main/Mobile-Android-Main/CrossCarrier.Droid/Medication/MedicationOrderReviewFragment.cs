@@ -14,7 +14,6 @@ using Android.Views;
 using Android.Widget;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
-using CrossCarrier.Service;
 using CrossCarrier.Utilities;
 
 namespace CrossCarrier.Droid

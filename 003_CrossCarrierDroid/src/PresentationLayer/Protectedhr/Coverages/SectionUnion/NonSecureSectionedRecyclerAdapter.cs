@@ -4,8 +4,7 @@ using Android.Graphics.Drawables;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Droid.Toast;
-using CrossCarrier.Localizations.Localization;
+using static CrossCarrier.Localizations.Localization;
 using CrossCarrier.Model;
 using System;
 using System.Collections.Generic;
@@ -37,7 +36,7 @@ namespace CrossCarrier.Droid
             var itemHolder = parent as NotificationCellViewHolder;
             if (item.ErrorType == ErrorType.None)
             {
-                if (item.SectionType == SectionType.Health)
+                if (item.SectionType == SectionType.NBA)
                 {
                     var description = ((((item?.notificationItem) as LeadPromotionExtendedType)).nbaEventDesc).ToString().Split(':');
 
@@ -87,7 +86,7 @@ namespace CrossCarrier.Droid
                 itemHolder.notifyDuration.Visibility = ViewStates.Gone;
                 itemHolder.notifyDescription.Visibility = ViewStates.Visible;
             }
-            else if (item.ErrorType == ErrorType.Error)
+            else if (item.ErrorType == ErrorType.APIError)
             {
                 itemHolder.errorMessageTextView.Text = SharedLocalization.GetString("Common_TechnicalDifficulties");
                 itemHolder.errorMessageTextView.Visibility = ViewStates.Visible;

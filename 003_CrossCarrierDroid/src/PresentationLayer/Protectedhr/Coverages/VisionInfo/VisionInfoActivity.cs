@@ -3,31 +3,18 @@ using Android.OS;
 using Android.Support.V4.App;
 using Android.Views;
 using Android.Views.InputMethods;
-using CrossCarrier.Droid.WebSvc.Coverages;
-using CrossCarrier.Droid.Result;
 using CrossCarrier.Model;
-using CrossCarrier.Droid.Service;
 using Android.Util;
-using CrossCarrier.Droid.Toast;
-using CrossCarrier.Localizations.Localization;
-using CrossCarrier.InputFields;
-using CrossCarrier.Droid.Result.Claim;
-using CrossCarrier.APIs.Services.Validation;
+using static CrossCarrier.Localizations.Localization;
 using Android.Text;
-using CrossCarrier.Droid.AlertDialog;
-using CrossCarrier.Droid.Utilities;
 using Android.Graphics;
 using Android.Widget;
 using System;
-using CrossCarrier.InputFields.Model.Form.Validator;
-using CrossCarrier.Droid.WebSvc;
 using static Android.Resource;
 using Android.Preferences;
 using Android.Text.Method;
-using CrossCarrier.APIs.ServiceModel.EnI.ClaimMedical;
 using Android.Runtime;
 using Android.App;
-using CrossCarrier.Model.Shared;
 
 
 

@@ -6,16 +6,12 @@ using Android.Support.V7.Widget;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Droid.AlertDialog;
-using CrossCarrier.Droid.Toast;
-using CrossCarrier.Localizations.Localization;
+using static CrossCarrier.Localizations.Localization;
 using CrossCarrier.Model;
 using XamSvg;
 using Newtonsoft.Json;
 using Android.Support.V4.App;
 using Newtonsoft.Json.Linq;
-using CrossCarrier.Droid.WebSvc;
-using CrossCarrier.Droid.Utilities;
 
 namespace CrossCarrier.Droid
 {

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using CrossCarrier.Localizations;
-using static CrossCarrier.Localizations.Localization.SharedLocalization;
 using Android.Support.V4.Content;
 
 namespace CrossCarrier.Droid

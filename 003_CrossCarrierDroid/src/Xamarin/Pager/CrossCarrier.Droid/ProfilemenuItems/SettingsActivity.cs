@@ -3,7 +3,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
-using CrossCarrier.Droid.ProfilemenuItems;
 using ServiceStatus = CrossCarrier.Services.ServiceResponseStatus;
 using Android.Support.V4.Content;
 

@@ -12,8 +12,6 @@ using Android.Support.V7.Widget;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using CrossCarrier.Droid.Adobe;
-using CrossCarrier.Droid.PopCalendar;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;

@@ -12,7 +12,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Com.Adobe.Mobile;
-using CrossCarrier.Droid.Adobe;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;

@@ -6,7 +6,6 @@ using CrossCarrier.Localizations;
 using Android.Support.V7.Widget;
 using Android.Net;
 using CrossCarrier.Model.Configuration;
-using CrossCarrier.Droid.Adobe;
 
 namespace CrossCarrier.Droid
 {

@@ -17,7 +17,6 @@ using CrossCarrier.Services;
 using Android.Support.V7.Widget;
 using Android.Text;
 using CrossCarrier.Droid.IHR;
-using CrossCarrier.Droid.IHR.ViewAdapter;
 using DialogFragment = Android.Support.V4.App.DialogFragment;
 using Client = Microsoft.AppCenter.Crashes.Crashes;
 using CrossCarrier.Enums;

@@ -10,17 +10,12 @@ using Java.Interop;
 using XamSvg;
 using CrossCarrier.JalteVex;
 using CrossCarrier.JalteVex.Model;
-using AskMayoResultsFormatter;
 using CrossCarrier.Localizations;
 using Com.Adobe.Mobile;
 using Android.Util;
 using Android.Graphics.Drawables;
 using SQLite.Net;
-using CrossCarrier.Droid.MIRONIA;
-using CrossCarrier.SQLiteObjects;
 using CrossCarrier.Model;
-using CrossCarrier.Model.CommesReferences.Client.Model;
-using CrossCarrier.AutoSuggest;
 
 namespace CrossCarrier.Droid
 {
@@ -33,7 +28,7 @@ namespace CrossCarrier.Droid
 		Activity activity;
 		View parentView;
 		AssetItem assetItem;
-		AskMayoManagerAndroid amManager;
+		JalteVexManagerAndroid amManager;
 		RelativeLayout headerLayout;
 		FontTextView headerText;
 		ImageView headerLogo;
@@ -44,8 +39,8 @@ namespace CrossCarrier.Droid
 		/// <summary>
 		/// Occurs when enable next button.
 		/// </summary>
-		public event EventHandler<AskMayoEventArgs> EnableNextButton;
-		public AMTemplateFinalRecomendation(Activity inContext, AssetItem inAssetItem, AskMayoManagerAndroid inAmManager) : base(inContext)
+		public event EventHandler<AskSelnelioEventArgs> EnableNextButton;
+		public AMTemplateFinalRecomendation(Activity inContext, AssetItem inAssetItem, JalteVexManagerAndroid inAmManager) : base(inContext)
 		{
 			this.context = inContext;
 			this.activity = inContext;
@@ -94,7 +89,7 @@ namespace CrossCarrier.Droid
 				this.assetItem.AssetObject_Recommendation
 			});
 
-			var html = AskMayoWorkboxManager.getRecommendationsAsHTMLString(recommendations);
+			var html = JalteVexWorkboxManager.getRecommendationsAsHTMLString(recommendations);
 			//load
 			webview.LoadData(html, "text/html; charset=utf-8", "UTF-8");
 

@@ -4,7 +4,6 @@ using System.Linq;
 using CrossCarrier.JalteVex;
 using CrossCarrier.JalteVex.Model;
 using XamSvg;
-using AskMayoResultsFormatter;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
@@ -13,12 +12,8 @@ using Com.Adobe.Mobile;
 using Android.App;
 using Android.Content;
 using Android.Runtime;
-using CrossCarrier.Droid.MIRONIA;
 using SQLite.Net;
-using CrossCarrier.SQLiteObjects;
 using CrossCarrier.Model;
-using CrossCarrier.Model.CommesReferences.Client.Model;
-using CrossCarrier.AutoSuggest;
 
 namespace CrossCarrier.Droid
 {
@@ -28,7 +23,7 @@ namespace CrossCarrier.Droid
 		View parentView;
 		AssetItem assetItemForm;
 		ApAssetForm apAssetForm;
-		AskMayoManagerAndroid askMayoManager;
+		JalteVexManagerAndroid askMayoManager;
 		LinearLayout formContainerLayout;
 		List<AssetItem> assetsList;
 		List<ApAssetQuestionBase> baseAssetList;
@@ -44,7 +39,7 @@ namespace CrossCarrier.Droid
 		/// <summary>
 		/// Occurs when enable next button.
 		/// </summary>
-		public event EventHandler<AskMayoEventArgs> EnableNextButton;
+		public event EventHandler<AskSelnelioEventArgs> EnableNextButton;
 
 		public AMTemplateForm(Activity inContext, AssetItem inAssetItem) : base(inContext)
 		{
@@ -73,11 +68,11 @@ namespace CrossCarrier.Droid
 
 		public void SetNextTemplate(AssetItem assetItem, int position)
 		{
-			if (assetItem.AssetObject_QuestionStandard != null || assetItem.Template == AskMayoTemplate.question_standard)
+			if (assetItem.AssetObject_QuestionStandard != null || assetItem.Template == JalteVexTemplate.Standard)
 			{
 				SetStandardTemplate(assetItem, position);
 			}
-			else if (assetItem.AssetObject_QuestionValue != null || assetItem.Template == AskMayoTemplate.question_value)
+			else if (assetItem.AssetObject_QuestionValue != null || assetItem.Template == JalteVexTemplate.QuestionValue)
 			{
 				SetQuestionValueTemplate(assetItem, position);
 			}
@@ -103,41 +98,41 @@ namespace CrossCarrier.Droid
 			formContainerLayout.AddView(standardQuestionTemplate);
 		}
 
-		void GatherResults(object sender, AskMayoEventArgs args)
+		void GatherResults(object sender, AskSelnelioEventArgs args)
 		{
 			validateAllResults[args.Position] = args.IsNextButtonEnabled;
 			IsEnableNextButton = !validateAllResults.Where(arg => arg == false).Any(); 
 			FireEnableNextEvent();
 		}
 
-		public CrossCarrier.JalteVex.AskMayoResultManager CreateResults()
+		public CrossCarrier.JalteVex.JalteVexResultManager CreateResults()
 		{
 			question_results = new Dictionary<string, object>();
 
 			for (var i = 0; i < formContainerLayout.ChildCount; i++)
 			{
 				View view = formContainerLayout.GetChildAt(i); 
-				if (assetsList[i].Template == AskMayoTemplate.question_standard)
+				if (assetsList[i].Template == JalteVexTemplate.Standard)
 				{
 					var assetItem = (view as AMTemplateStandardQuestion).assetItem;
 					question_results.Add(assetsList[i].AssetObject_QuestionStandard.id, assetItem.AssetObject_QuestionStandard.ap_result);
 				}
-				else if (assetsList[i].Template == AskMayoTemplate.question_value)
+				else if (assetsList[i].Template == JalteVexTemplate.QuestionValue)
 				{
 					var assetItem = (view as AMTemplateQuestionValue).assetItem;
 					question_results.Add(assetsList[i].AssetObject_QuestionValue.id, assetItem.AssetObject_QuestionValue.ap_result);
 				}
 			}
-			var assetResult = new AskMayoFormResultAsset();
+			var assetResult = new JalteVexFormResultAsset();
 			assetResult.id = apAssetForm.id;
 
-			var result = new AskMayoFormResult();
+			var result = new JalteVexFormResult();
 			result.root_ap_asset_id = apAssetForm.id;
 			result.question_results = question_results;
 
 			assetResult.ap_result = result;
 
-			var amManager = new AskMayoResultManager();
+			var amManager = new JalteVexResultManager();
 			amManager.AddAsset(assetResult);
 
 			return amManager;
@@ -145,7 +140,7 @@ namespace CrossCarrier.Droid
 
 		public void FireEnableNextEvent()
 		{
-			var args = new AskMayoEventArgs();
+			var args = new AskSelnelioEventArgs();
 			args.IsNextButtonEnabled = IsEnableNextButton;
 			args.ResultManager = CreateResults();
 			if(EnableNextButton != null)

@@ -8,17 +8,12 @@ using Java.Interop;
 using XamSvg;
 using CrossCarrier.JalteVex;
 using CrossCarrier.JalteVex.Model;
-using AskMayoResultsFormatter;
 using CrossCarrier.Localizations;
 using Com.Adobe.Mobile;
 using Android.Util;
 using Android.Graphics.Drawables;
 using SQLite.Net;
-using CrossCarrier.Droid.MIRONIA;
-using CrossCarrier.SQLiteObjects;
 using CrossCarrier.Model;
-using CrossCarrier.Model.CommesReferences.Client.Model;
-using CrossCarrier.AutoSuggest;
 
 namespace CrossCarrier.Droid
 {

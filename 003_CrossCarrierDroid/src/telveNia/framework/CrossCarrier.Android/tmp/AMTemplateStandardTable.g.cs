@@ -16,9 +16,9 @@ namespace CrossCarrier.Droid
 
         ApAssetQuestionStandardTable standardTableAsset;
         List<ApAssetQuestionStandard> standardAssetList;
-        CrossCarrier.JalteVex.AskMayoManagerAndroid askMayoManager;
+        CrossCarrier.JalteVex.JalteVexManagerAndroid askMayoManager;
 
-        public AMTemplateStandardTable(Android.App.Activity inContext, AssetItem inAssetItem, CrossCarrier.JalteVex.AskMayoManagerAndroid inManager) : base(inContext)
+        public AMTemplateStandardTable(Android.App.Activity inContext, AssetItem inAssetItem, CrossCarrier.JalteVex.JalteVexManagerAndroid inManager) : base(inContext)
         {
             context = inContext;
             assetItem = inAssetItem;

@@ -23,8 +23,6 @@ using Newtonsoft.Json;
 using Fragment = Android.Support.V4.App.Fragment;
 using ManageFragment = Android.Support.V4.App.FragmentManager;
 using CrossCarrier.Model;
-using CrossCarrier.Droid.IHR.Helpers;
-using CrossCarrier.Helpers;
 using CrossCarrier.Model.Configuration;
 
 namespace CrossCarrier.Droid

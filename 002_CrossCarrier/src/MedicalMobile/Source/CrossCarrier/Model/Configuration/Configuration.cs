@@ -190,6 +190,9 @@ namespace CrossCarrier.Model.Configuration
 
 		public string GetDateOfBirthDisplay(string format) { return User?.DateOfBirth.ToString(format, CultureInfo.InvariantCulture); }
 
+		/// <summary>The member's date of birth written the way the member's style asks.</summary>
+		public string GetDateOfBirthDisplay() { return User == null ? null : GetDateInConfigurationFormat(User.DateOfBirth); }
+
 		/// <summary>A date written the way the member's style asks (MM/dd/yyyy when it says nothing).</summary>
 		public string GetDateInConfigurationFormat(DateTime date)
 		{

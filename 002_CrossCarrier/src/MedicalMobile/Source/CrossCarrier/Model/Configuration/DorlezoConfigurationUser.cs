@@ -11,5 +11,6 @@ namespace CrossCarrier.Model.Configuration
 		public CookieCollection SessionCookie { get; set; }
 		public List<FamilyMember> FamilyMembers { get; set; } = new List<FamilyMember>();
 		public string NurseLinePhoneNumber { get; set; }
+		public List<DorlezoIdCard> IdCards { get; set; } = new List<DorlezoIdCard>();
 	}
 }

@@ -192,7 +192,7 @@ namespace CrossCarrier.Droid
         public void launchDeviceMapApp(string value)
         {
 			var geocoder = new Geocoder((MedicationDrawerActivity)this.Activity);
-			IList<Address> geoAddresses = geocoder.GetFromLocationName(value, 1);
+			IList<Android.Locations.Address> geoAddresses = geocoder.GetFromLocationName(value, 1);
 
 			if (geoAddresses != null && geoAddresses.Count > 0)
 			{

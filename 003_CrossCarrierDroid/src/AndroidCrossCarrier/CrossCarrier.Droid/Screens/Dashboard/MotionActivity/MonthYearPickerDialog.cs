@@ -3,10 +3,8 @@ using Android.App;
 using Android.OS;
 using Android.Support.V4.App;
 using Android.Widget;
-using CrossCarrier.Droid.ChangePlan.Views;
 using Android.Views;
 using Android.Content;
-using CustomControls.Android;
 
 
 namespace CrossCarrier.Droid

@@ -41,7 +41,7 @@ namespace CrossCarrier.Droid
         private CancellationTokenSource CTS;
         public Address userShippingAddress { get; set; }
         public RxShippingAddressList rxShippingAddresses { get; set; }
-        private DataHolder dataHolder = DataHolder.Instance;
+        private DataHolder.DataHolder dataHolder = DataHolder.DataHolder.Instance;
         private IMedicineCabinetService medicationCabinetSvc;
         private List<RxPaymentMethod> paymentMethod;
         private ShippingMethod selectedShippingMethod;

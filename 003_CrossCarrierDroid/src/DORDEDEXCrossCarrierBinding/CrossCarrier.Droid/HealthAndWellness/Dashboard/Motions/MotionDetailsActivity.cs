@@ -23,8 +23,8 @@ using Android.Support.V7.Widget;
 using CrossCarrier.Enums;
 using Android.Support.V4.Content;
 using Android.Graphics;
-using CrossCarrier.Providers;
 using CrossCarrier.Utilities;
+using Format = CrossCarrier.Utilities.Format;
 using XamSvg;
 
 namespace CrossCarrier.Droid
@@ -318,7 +318,7 @@ namespace CrossCarrier.Droid
                 Localization.SharedLocalization.GetString("Common_OK"), () =>
                 {
 
-                });
+                }, "", null);
             errorAlert.Show();
         }
         void UpdateUIForSegmentChange()

@@ -277,19 +277,19 @@ namespace CrossCarrier.Droid
                 FinancialAccount accountObject = accountsList[0];
                 foreach (FinancialAccount account in accountsList)
                 {
-                    if (account.AccountType == AccountType.HraGeneric && account.accountName != null &&
+                    if (account.AccountType == AccountType.HRA && account.accountName != null &&
                         !account.AccountName.ToLower().Contains("wageworks"))
                     {
                         return account;
                     }
                 }
-                if (accountObject.AccountType == AccountType.HraGeneric)
+                if (accountObject.AccountType == AccountType.HRA)
                 {
                     typeOfUser = "HRA";
                 }
                 else
                 {
-                    if (accountObject.AccountType == AccountType.HsaGeneric)
+                    if (accountObject.AccountType == AccountType.HSA)
                     {
                         typeOfUser = "HSA";
                         whatToDoAtTheDoctors.Visibility = ViewStates.Visible;
@@ -317,20 +317,20 @@ namespace CrossCarrier.Droid
                 FinancialAccount accountObject = accountsList[0];
                 foreach (FinancialAccount account in accountsList)
                 {
-                    if (account.AccountType == AccountType.HsaGeneric)
+                    if (account.AccountType == AccountType.HSA)
                     {
                         accountList.Add(account);
                         typeOfUser = "HSA";
                     }
                 }
-                if (accountObject.AccountType == AccountType.HsaGeneric)
+                if (accountObject.AccountType == AccountType.HSA)
                 {
                     typeOfUser = "HSA";
                     whatToDoAtTheDoctors.Visibility = ViewStates.Visible;
                 }
                 else
                 {
-                    if (accountObject.AccountType == AccountType.HraGeneric)
+                    if (accountObject.AccountType == AccountType.HRA)
                     {
                         typeOfUser = "HRA";
                     }

@@ -20,10 +20,8 @@ using DialogFragment = Android.Support.V4.App.DialogFragment;
 using ZXing.Mobile;
 using CrossCarrier.Model.Configuration;
 using System.Timers;
-using CrossCarrier.Helpers;
 using Android.Support.V4.App;
 using CrossCarrier.Droid.IHR;
-using CrossCarrier.Droid.IHR.Helpers;
 using static Android.Support.V7.Widget.RecyclerView;
 
 using Fragment = Android.Support.V4.App.Fragment;

@@ -2,14 +2,9 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using DORDEDEXMedicare;
 using CrossCarrier.Localizations;
 using Android.Views;
-using OnlineFax.View.MedicalClaims;
-using OnlineFax.View.MedicalClaims.Presenter;
-using CrossCarrier.View.Closed.MedicalClaims;
 using Android.Widget;
-using CrossCarrier.Fragments;
 using CrossCarrier;
 using Android.App.Slices;
 

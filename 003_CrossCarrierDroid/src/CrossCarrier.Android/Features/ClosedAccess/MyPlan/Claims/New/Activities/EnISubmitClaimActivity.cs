@@ -3,7 +3,6 @@ using System;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
-using DORDEDEXMedicare;
 using Android.Views;
 
 namespace CrossCarrier.Droid

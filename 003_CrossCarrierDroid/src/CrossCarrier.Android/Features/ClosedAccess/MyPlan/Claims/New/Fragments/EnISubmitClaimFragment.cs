@@ -10,8 +10,6 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using System.IO;
 using Android.Views;
-using CrossCarrier.Xml.MedicalClaims;
-using CrossCarrier.View.Closed.MedicalClaims;
 using XamSvg;
 using CrossCarrier.Utilities;
 using CrossCarrier;

@@ -17,7 +17,6 @@ using CrossCarrier.Utilities;
 using CrossCarrier.Localizations;
 using XamSvg;
 using CrossCarrier.Enums;
-using CrossCarrier.Droid.Controllers.VirtualVisitsController;
 using Android.Text;
 using Android.Text.Style;
 

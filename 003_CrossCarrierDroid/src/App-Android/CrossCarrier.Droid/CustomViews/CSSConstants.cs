@@ -1,0 +1,9 @@
+// Health4Me: written from its callers (missing from the first commit)
+namespace CrossCarrier.Droid
+{
+    // Font style names of the app's style sheet, as FontUtils looks them up in FontNameConstants
+    public static class CSSConstants
+    {
+        public const string Font_H2 = FontNameConstants.H2;
+    }
+}

@@ -1,0 +1,9 @@
+// Health4Me: written from its callers (missing from the first commit)
+namespace CrossCarrier.Droid
+{
+    // An ID card photographed to a file: IdCardViewPagerAdapter shows the front image from its file path.
+    public class TestIdCard
+    {
+        public string frontImageLocation;
+    }
+}

@@ -1,0 +1,31 @@
+// Health4Me: written from its callers (missing from the first commit)
+using System;
+using Android.App;
+using Android.Content;
+using Android.OS;
+
+namespace CrossCarrier.Droid
+{
+    /// <summary>
+    /// Shows a date picker set to the given date; the chosen date goes to the caller's OnDateSet
+    /// (the claim forms' date of service).
+    /// </summary>
+    public class DatePickerDialogFragment : Android.Support.V4.App.DialogFragment
+    {
+        readonly Context context;
+        readonly DateTime date;
+        readonly DatePickerDialog.IOnDateSetListener listener;
+
+        public DatePickerDialogFragment(Context context, DateTime date, DatePickerDialog.IOnDateSetListener listener)
+        {
+            this.context = context;
+            this.date = date;
+            this.listener = listener;
+        }
+
+        public override Dialog OnCreateDialog(Bundle savedInstanceState)
+        {
+            return new DatePickerDialog(context, listener, date.Year, date.Month - 1, date.Day);
+        }
+    }
+}

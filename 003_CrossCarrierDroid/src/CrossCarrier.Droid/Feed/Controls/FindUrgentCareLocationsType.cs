@@ -1,0 +1,11 @@
+// Health4Me: written from its callers (missing from the first commit)
+using CrossCarrier.Model;
+
+namespace CrossCarrier.Droid
+{
+    // Find-care screens opened from the dashboard: FindCareActivity reads its "screenType" extra as a ProviderSearchNode.
+    public enum FindUrgentCareLocationsType
+    {
+        PharmacySearch = (int)ProviderSearchNode.Pharmacy
+    }
+}

@@ -1,0 +1,40 @@
+// Health4Me: written from its callers (missing from the first commit)
+using Android.OS;
+using Android.Support.V7.App;
+using Android.Views;
+using Toolbar = Android.Support.V7.Widget.Toolbar;
+
+namespace CrossCarrier.Droid
+{
+    // The base of the app's screens with an action bar: the toolbar (set as the support action bar, with Up) above
+    // the content frame the subclasses put their fragments in. Used as is before sign-in (no member session).
+    public class UnsecuredBaseActivityActionBarActivity : AppCompatActivity
+    {
+        Toolbar toolbar;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.base_action_bar_activity);
+            toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
+            SetSupportActionBar(toolbar);
+            SupportActionBar.SetDisplayHomeAsUpEnabled(true);
+        }
+
+        public void SetToolbarTitleAndContentDescription(string title)
+        {
+            SupportActionBar.Title = title;
+            toolbar.ContentDescription = title;
+        }
+
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            if (item.ItemId == Android.Resource.Id.Home)
+            {
+                OnBackPressed();
+                return true;
+            }
+            return base.OnOptionsItemSelected(item);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+// Health4Me: written from its callers (missing from the first commit)
+using System;
+using System.Threading;
+using Android.Content;
+using Android.Widget;
+using CrossCarrier.Services;
+
+namespace CrossCarrier.Droid
+{
+    // The dashboard's Motion (fitness device) card: today's steps from the Motion service, kept in the DataHolder.
+    public class DashboardMotionSection : FrameLayout
+    {
+        readonly TextView lastSyncTextView;
+
+        public DashboardMotionSection(Context context) : base(context)
+        {
+            lastSyncTextView = new TextView(context);
+            AddView(lastSyncTextView);
+        }
+
+        public async void UpdateMotionSectionWithDailySteps(CancellationToken token)
+        {
+            var today = DateTime.Now;
+            var response = await App.Resolve<IMotionService>().GetMotionDailyStepsInfo(today.Day.ToString(), today.Month.ToString(), today.Year.ToString(), token);
+            response.OnSuccess(data =>
+            {
+                DataHolder.DataHolder.Instance.dailyStepsResponse = data;
+                UpdateUIForFIT();
+            })
+            .OnInvalidSession(() => MainApp.Me.HandleSessionExpired(Context));
+        }
+
+        public void UpdateUIForFIT()
+        {
+            var steps = DataHolder.DataHolder.Instance.dailyStepsResponse;
+            lastSyncTextView.Text = steps == null ? string.Empty : steps.GetLastSyncTimeDifference();
+        }
+    }
+}

@@ -1,0 +1,34 @@
+// Health4Me: written from its callers (missing from the first commit)
+using Android.Content;
+using Android.Util;
+using Android.Widget;
+using CrossCarrier.Model;
+
+namespace CrossCarrier.Droid
+{
+    // One handbook or evidence-of-coverage link of the handbook screen (layout CustomHandbookView): shows the
+    // document's title and keeps the document for the click handler.
+    public class HandbookLinkView : TextView
+    {
+        HandbookOrEvidence handbook;
+
+        public HandbookLinkView(Context context) : base(context)
+        {
+        }
+
+        public HandbookLinkView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public void SetHandbook(HandbookOrEvidence handbook)
+        {
+            this.handbook = handbook;
+            Text = handbook?.Title;
+        }
+
+        public HandbookOrEvidence GetHandbook()
+        {
+            return handbook;
+        }
+    }
+}

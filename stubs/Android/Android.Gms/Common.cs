@@ -1,0 +1,151 @@
+// Stand-in for Google Play services' base (Android.Gms.Common, Android.Gms.Common.Apis) on a device without
+// Google Play services: availability says ServiceMissing, a GoogleApiClient never connects (its listeners hear
+// OnConnectionFailed), and calls made through it answer with a "not connected" status.
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+
+namespace Android.Gms.Common
+{
+    public partial class ConnectionResult : Java.Lang.Object
+    {
+        public const int Success = 0;
+        public const int ServiceMissing = 1;
+
+        public ConnectionResult(int statusCode) { ErrorCode = statusCode; }
+        protected ConnectionResult(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public int ErrorCode { get; }
+        public bool IsSuccess => ErrorCode == Success;
+        public bool HasResolution => false;
+    }
+
+    public partial class GoogleApiAvailability : Java.Lang.Object
+    {
+        GoogleApiAvailability() { }
+        protected GoogleApiAvailability(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability();
+        public virtual int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.ServiceMissing;
+    }
+}
+
+namespace Android.Gms.Common.Apis
+{
+    public partial class Api : Java.Lang.Object
+    {
+        public Api(string name) { Name = name; }
+        protected Api(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        // Stand-in only: which API it is.
+        public string Name { get; }
+    }
+
+    public partial interface IResult : IJavaObject
+    {
+        Statuses Status { get; }
+    }
+
+    public partial interface IResultCallback : IJavaObject
+    {
+        void OnResult(Java.Lang.Object result);
+    }
+
+    public static partial class CommonStatusCodes
+    {
+        public const int Success = 0;
+        public const int ApiNotConnected = 17;
+    }
+
+    // Xamarin's name for com.google.android.gms.common.api.Status.
+    public partial class Statuses : Java.Lang.Object, IResult
+    {
+        public Statuses(int statusCode) { StatusCode = statusCode; }
+        protected Statuses(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public int StatusCode { get; }
+        public bool IsSuccess => StatusCode == CommonStatusCodes.Success;
+        public bool HasResolution => false;
+        Statuses IResult.Status => this;
+        public void StartResolutionForResult(Activity activity, int requestCode) { }
+    }
+
+    // A result that is there at once; SetResultCallback hands it to the callback on the UI thread.
+    public partial class PendingResult : Java.Lang.Object
+    {
+        readonly Java.Lang.Object result;
+
+        public PendingResult(Java.Lang.Object result) { this.result = result; }
+        protected PendingResult(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public void SetResultCallback(IResultCallback callback)
+        {
+            if (callback == null) return;
+            var looper = Looper.MainLooper;
+            if (looper != null) looper.Post(() => callback.OnResult(result)); else callback.OnResult(result);
+        }
+    }
+
+    public abstract partial class GoogleApiClient : Java.Lang.Object
+    {
+        protected GoogleApiClient() { }
+        protected GoogleApiClient(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public abstract bool IsConnected { get; }
+        public abstract void Connect();
+        public abstract void Disconnect();
+
+        public partial interface IConnectionCallbacks : IJavaObject
+        {
+            void OnConnected(Bundle connectionHint);
+            void OnConnectionSuspended(int cause);
+        }
+
+        public partial interface IOnConnectionFailedListener : IJavaObject
+        {
+            void OnConnectionFailed(ConnectionResult result);
+        }
+
+        public partial class Builder : Java.Lang.Object
+        {
+            readonly List<IOnConnectionFailedListener> failedListeners = new List<IOnConnectionFailedListener>();
+
+            public Builder(Context context) { }
+            public Builder(Context context, IConnectionCallbacks connectedListener, IOnConnectionFailedListener connectionFailedListener)
+            {
+                AddOnConnectionFailedListener(connectionFailedListener);
+            }
+            protected Builder(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+            public Builder AddApi(Api api) => this;
+            public Builder AddConnectionCallbacks(IConnectionCallbacks listener) => this;
+            public Builder AddOnConnectionFailedListener(IOnConnectionFailedListener listener)
+            {
+                if (listener != null && !failedListeners.Contains(listener)) failedListeners.Add(listener);
+                return this;
+            }
+            public GoogleApiClient Build() => new NoServicesClient(failedListeners.ToArray());
+        }
+
+        // Without Google Play services a connection attempt fails with ServiceMissing.
+        sealed class NoServicesClient : GoogleApiClient
+        {
+            readonly IOnConnectionFailedListener[] failedListeners;
+            public NoServicesClient(IOnConnectionFailedListener[] failedListeners) { this.failedListeners = failedListeners; }
+
+            public override bool IsConnected => false;
+            public override void Disconnect() { }
+            public override void Connect()
+            {
+                var result = new ConnectionResult(ConnectionResult.ServiceMissing);
+                foreach (var l in failedListeners)
+                {
+                    var looper = Looper.MainLooper;
+                    if (looper != null) looper.Post(() => l.OnConnectionFailed(result)); else l.OnConnectionFailed(result);
+                }
+            }
+        }
+    }
+}
