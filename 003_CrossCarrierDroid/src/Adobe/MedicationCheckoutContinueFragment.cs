@@ -117,7 +117,7 @@ namespace CrossCarrier.Droid
                 if (paymentMethod != null)
                 {
                     cardTypeTextView.Text = paymentMethod[index].cardTypeName;
-                    string rightPadString = CrossCarrier.Utilities.StringUtils.AddPadding("-", paymentMethod[index].cardNumber.Replace('X', '#'), 4);
+                    string rightPadString = StringUtils.AddPadding("-", paymentMethod[index].cardNumber.Replace('X', '#'), 4);
                     cardDigitsTextView.Text = rightPadString.Substring(0, (rightPadString.Length - 1));
                 }
                 else

@@ -17,7 +17,7 @@ namespace CrossCarrier.Droid
             var sectionType = (SectionType)Intent.GetIntExtra("sectionType", (int)SectionType.NBA);
             var fragment = NonSecureNotificationDetailFragment.NewInstance(sectionType, Intent.GetStringExtra("notificationListItemJson"));
 
-            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.container, fragment).Commit();
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, fragment).Commit();
         }
     }
 }

@@ -12,6 +12,7 @@ using Android.Widget;
 using Com.Synevan.Healthsafeid.Utilities;
 
 using CrossCarrier.Services;
+using CrossCarrier.Droid.Activities;
 using CrossCarrier.Model.Configuration;
 
 

@@ -59,6 +59,8 @@ namespace Android.Content
             if (name == AlarmService) return Android.App.AlarmManager.Instance;
             if (name == NotificationService) return Android.App.NotificationManager.Instance;
             if (name == DownloadService) return Android.App.DownloadManager.Instance;
+            if (name == InputMethodService) return Android.Views.InputMethods.InputMethodManager.Instance;
+            if (name == AccessibilityService) return Android.Views.Accessibility.AccessibilityManager.Instance;
             return SystemServiceFromS1(name);
         }
 

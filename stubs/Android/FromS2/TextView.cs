@@ -74,6 +74,19 @@ namespace Android.Widget
         // Stand-in only: the input filters set (the host applies them when it types).
         public IInputFilter[] Filters { get; private set; } = new IInputFilter[0];
         public void SetFilters(IInputFilter[] filters) => Filters = filters ?? new IInputFilter[0];
+
+        // Stand-in only: the host types text that replaces the field's text; the input filters may change it first, as on Android.
+        public void HostType(string typed)
+        {
+            var text = typed ?? "";
+            var old = Text ?? "";
+            foreach (var f in Filters)
+            {
+                var r = f.FilterFormatted(new Java.Lang.String(text), 0, text.Length, new SpannableString(old), 0, old.Length);
+                if (r != null) text = r.ToString();
+            }
+            Text = text;
+        }
         public Android.Text.Method.IKeyListener KeyListener { get; set; }
         public Android.Text.Util.MatchOptions AutoLinkMask { get; set; }
         public void SetRawInputType(InputTypes type) { }

@@ -62,6 +62,10 @@ namespace CrossCarrier.Droid
                 DataHolder.DataHolder.Instance.dueBalance = balanceResponse.Data.balanceDue ?? "0";
                 DataHolder.DataHolder.Instance.paymentId = balanceResponse.Data.paymentId;
             }
+            else if (DataHolder.DataHolder.Instance.dueBalance == null)
+            {
+                DataHolder.DataHolder.Instance.dueBalance = "0";
+            }
 
             var response = await medicineCabinetSvc.GetPrescriptions(CTS.Token);
             if (CTS.IsCancellationRequested)

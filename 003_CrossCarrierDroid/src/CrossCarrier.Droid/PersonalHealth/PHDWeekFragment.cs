@@ -9,11 +9,11 @@ using CrossCarrier.Services;
 
 namespace CrossCarrier.Droid
 {
-    // "Week" tab of PHDStepsActivity: the device's daily values of the last 7 days for the measure the activity shows
-    // (getxSwticher: steps, time or miles), one row per day.
+    // "Week" tab of PHDStepsActivity: the device's daily values of this week (Monday to Sunday, PHDUtils.GetWeekRange)
+    // for the measure the activity shows (getxSwticher: steps, time or miles), one row per day.
     public class PHDWeekFragment : Android.Support.V4.App.Fragment
     {
-        protected virtual int Days { get { return 7; } }
+        protected virtual System.Collections.Generic.List<string> GetRange(DateTime date) { return PHDUtils.GetWeekRange(date); }
 
         LinearLayout rows;
         CancellationTokenSource CTS;
@@ -33,8 +33,9 @@ namespace CrossCarrier.Droid
                 return;
 
             string uom = activity.getxSwticher() == "time" ? "min" : (activity.getxSwticher() == "miles" ? "miles" : "steps");
-            string toDate = activity.dateFormatConverter(DateTime.Now.AddDays(1).ToString("s"));
-            string fromDate = activity.dateFormatConverter(DateTime.Now.AddDays(1 - Days).ToString("s"));
+            var range = GetRange(DateTime.Now);
+            string fromDate = range[0];
+            string toDate = range[1];
 
             CTS = new CancellationTokenSource();
             var personalHealth = App.Resolve<IPersonalHealthDeviceService>();
@@ -76,9 +77,9 @@ namespace CrossCarrier.Droid
         }
     }
 
-    // "Month" tab of PHDStepsActivity: the same list over the last 30 days
+    // "Month" tab of PHDStepsActivity: the same list over this month (PHDUtils.GetMonthRange)
     public class PHDMonthFragment : PHDWeekFragment
     {
-        protected override int Days { get { return 30; } }
+        protected override System.Collections.Generic.List<string> GetRange(DateTime date) { return PHDUtils.GetMonthRange(date); }
     }
 }

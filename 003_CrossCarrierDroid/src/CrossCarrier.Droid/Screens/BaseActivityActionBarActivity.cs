@@ -12,6 +12,7 @@ namespace CrossCarrier.Droid
         {
             base.OnCreate(savedInstanceState);
             FindViewById<Toolbar>(Resource.Id.toolbar).SetBackgroundColor(BrandManager.GetActionBarColor());
+            colorBarUnderActionBarview.SetBackgroundColor(BrandManager.GetColoredBreakLinesColor());
         }
 
         protected override void OnResume()

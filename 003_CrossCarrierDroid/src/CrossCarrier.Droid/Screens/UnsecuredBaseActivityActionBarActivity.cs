@@ -6,17 +6,20 @@ using Toolbar = Android.Support.V7.Widget.Toolbar;
 
 namespace CrossCarrier.Droid
 {
-    // The base of the app's screens with an action bar: the toolbar (set as the support action bar, with Up) above
-    // the content frame the subclasses put their fragments in. Used as is before sign-in (no member session).
+    // The base of the app's screens with an action bar: the toolbar (set as the support action bar, with Up) and the
+    // coloured bar under it, above the content frame the subclasses put their fragments in. Used as is before
+    // sign-in (no member session).
     public class UnsecuredBaseActivityActionBarActivity : AppCompatActivity
     {
         Toolbar toolbar;
+        protected View colorBarUnderActionBarview;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.base_action_bar_activity);
             toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
+            colorBarUnderActionBarview = FindViewById(Resource.Id.colorBarUnderActionBar);
             SetSupportActionBar(toolbar);
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
         }

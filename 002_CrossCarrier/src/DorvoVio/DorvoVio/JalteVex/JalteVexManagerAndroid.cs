@@ -41,7 +41,11 @@ namespace CrossCarrier.JalteVex
 		public async Task<AssetItem> Next()
 		{
 			AssetItem response = new AssetItem();
-			if (CurrentTemplate == JalteVexTemplate.SymptomList)
+			if (CurrentTemplate == JalteVexTemplate.None && SelectedSymptom == null)
+			{
+				response.Template = JalteVexTemplate.SymptomList;
+			}
+			else if (CurrentTemplate == JalteVexTemplate.SymptomList)
 			{
 				response.Template = JalteVexTemplate.MemberSelection;
 			}

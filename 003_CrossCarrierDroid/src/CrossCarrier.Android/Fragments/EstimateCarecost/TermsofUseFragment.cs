@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
-using Android.Wifi;
 using CrossCarrier.Model;
 using Android.OS;
 using Android.Support.V4.App;

@@ -5,6 +5,8 @@ namespace CrossCarrier.Enums
 		GENERIC,
 		DORLEZO,
 		TRACKABLE,
-		RIVERVALLEY
+		RIVERVALLEY,
+		CNS,
+		GENERAL
 	}
 }

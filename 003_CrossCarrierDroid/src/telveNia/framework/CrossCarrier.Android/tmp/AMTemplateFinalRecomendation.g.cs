@@ -58,7 +58,7 @@ namespace CrossCarrier.Droid
 			nurselineButton = parentView.FindViewById<ImageTextButton>(Resource.Id.nurselineButton);
 
 			//setup
-            headerLogo.SetImageDrawable(assetItem.RecommendationImage);
+            headerLogo.SetImageDrawable(assetItem.RecommendationImage());
 
             headerText.TextFormatted = Android.Text.Html.FromHtml(assetItem?.AssetObject_Recommendation?.HeaderTitle);
             if (assetItem?.AssetObject_Recommendation?.endpoint_rank == 1 || assetItem?.AssetObject_Recommendation?.endpoint_rank == 2)
@@ -98,7 +98,7 @@ namespace CrossCarrier.Droid
 				pageName = amManager?.SelectedSymptom?.Name + "_" + assetItem?.AssetObject_Recommendation?.HeaderTitle;
 			}
 
-			Com.Adobe.Mobile.Analytics.TrackState(AdobeAnalyticsConsts.SaRecommendationScreenView, AdobeAnalyticsHelper.CreateActionAnalyticsAskMayoPageView(true, AdobeAnalyticsConsts.SaSymptomSearchDispositionScreenView, AdobeAnalyticsConsts.SaSymptomSearchScreenView, toAddAdditionalData: true, cSectionPagePath: pageName));
+			Com.Adobe.Mobile.Analytics.TrackState(AdobeAnalyticsConsts.SaRecommendationScreenView, AdobeAnalyticsHelper.CreateActionAnalyticsAskMayoPageView(true, AdobeAnalyticsConsts.SaSymptomSearchDispositionScreenView, AdobeAnalyticsConsts.SaSymptomSearchScreenView, true, pageName));
 
 			//add all to parent layout
 			this.AddView(parentView);

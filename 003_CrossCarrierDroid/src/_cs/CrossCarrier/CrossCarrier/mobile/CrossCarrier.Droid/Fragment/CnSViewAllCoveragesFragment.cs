@@ -14,6 +14,7 @@ using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;
 using CrossCarrier.Services;
 using CrossCarrier.Utilities;
+using Format = CrossCarrier.Utilities.Format;
 namespace CrossCarrier.Droid
 {
     public class CnSViewAllCoveragesFragment : Android.App.Fragment
