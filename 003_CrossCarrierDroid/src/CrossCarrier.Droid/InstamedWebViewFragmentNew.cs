@@ -204,11 +204,11 @@ namespace CrossCarrier.Droid
 
                 if (finAccts != null)
                 {
-                    var fa = finAccts.FirstOrDefault(account => account.AccountType == CrossCarrier.Enums.AccountType.HSA);
+                    var fa = finAccts.FirstOrDefault(account => account.AccountType == CrossCarrier.Enums.AccountType.HealthSavingsAccount);
 
                     if (fa != null)
                     {
-                        var availablePeriods = fa.GetAccountPeriod(CrossCarrier.Enums.FSAData.Current);  
+                        var availablePeriods = fa.GetAccountPeriod(CrossCarrier.Enums.FSAData.Electronic);  
 
                         if (availablePeriods?.availableBalanceAmount != null)
                         {

@@ -241,7 +241,7 @@ namespace CrossCarrier.Droid
         public void updatePaperLess()
         {
 
-            contactType = CrossCarrier.Enums.PreferredContactType.Paperless;
+            contactType = CrossCarrier.Enums.PreferredContactType.PaperLess;
             if (dataHolder.ManagedPreferenceData.GetPrimaryEmailAddress() == null || dataHolder.ManagedPreferenceData.GetPrimaryEmailAddress().Length == 0)
             {
                 ShowNoEmailAlert();
@@ -282,7 +282,7 @@ namespace CrossCarrier.Droid
             paperLessLabel.Text = Localization.SharedLocalization.GetString("Settings_Mail");
             userEmailLabel.Text = dataHolder.ManagedPreferenceData.GetAddressToDisplay();
             saveSelectTextLabel.Visibility = ViewStates.Gone;
-            this.contactType = CrossCarrier.Enums.PreferredContactType.Mail;
+            this.contactType = CrossCarrier.Enums.PreferredContactType.PostalMail;
             if (this.contactType != dataItem.GetPreferredContactType(this.dataItem.listValues))
             {
                 saveBtn.Enabled = true;
@@ -335,7 +335,7 @@ namespace CrossCarrier.Droid
 
                     }
                     this.contactType = this.dataItem.GetPreferredContactType(this.dataItem.listValues);
-                    if (this.contactType == CrossCarrier.Enums.PreferredContactType.Paperless)
+                    if (this.contactType == CrossCarrier.Enums.PreferredContactType.PaperLess)
                     {
                         updatePaperLess();
 
@@ -359,7 +359,7 @@ namespace CrossCarrier.Droid
                 UpdatePreferences behavior = new UpdatePreferences();
                 ObjectUtils.InitProperties(behavior);
                 ListValue OldListValue = null;
-                if (this.contactType == PreferredContactType.Mail)
+                if (this.contactType == PreferredContactType.PostalMail)
                 {
                     OldListValue = dataItem.listValues.FirstOrDefault(item => item.consumerPreferenceTypeCode == "EM");
                 }

@@ -4,6 +4,8 @@ namespace CrossCarrier.Services
 	{
 		Success,
 		Ok = Success,
+		OK = Success,
+		Successful = Success,
 		InvalidSession,
 		Error
 	}

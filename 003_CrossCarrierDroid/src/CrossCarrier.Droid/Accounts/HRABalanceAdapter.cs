@@ -64,7 +64,7 @@ namespace CrossCarrier.Droid.Accounts
         {
             if (hraObject != null && hraObject.accountPeriods.Count > 0)
             {
-                FinancialAccount.FinancialAccountPeriodType accntPeriod = hraObject.GetAccountPeriod(FSAData.Current);
+                FinancialAccount.FinancialAccountPeriodType accntPeriod = hraObject.GetAccountPeriod(FSAData.YearToDateContributionAmount);
                 double beginningAmount = accntPeriod.yearToDateContributionAmount != null ? Format.FormatStringToDouble(accntPeriod.yearToDateContributionAmount.value) : 0;
                 vh.FinancialBalancesFragment_HraBeginingAmount_TextView.Text = Format.AsCurrency(beginningAmount);
                 double paidClaimsAmount = accntPeriod.paidClaimsAmount != null ? Format.FormatStringToDouble(accntPeriod.paidClaimsAmount.value) : 0;

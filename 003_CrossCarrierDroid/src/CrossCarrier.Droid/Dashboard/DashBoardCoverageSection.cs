@@ -463,14 +463,14 @@ namespace CrossCarrier.Droid
                 if (isCoverageOn && memberPlanResult.Data.medical.message != "Medical Coverages Failed")
                 {
                     memberPlanData = memberPlanResult.Data.medical;
-                    DisplayCoverageType = DashBoardDisplayCoverageTypes.Medical;
+                    DisplayCoverageType = DashBoardDisplayCoverageTypes.MEDICAL;
                     memberPlanData.CoverageType = DisplayCoverageType;
                     setCoverageType();
                 }
                 else if (isDentalOn)
                 {
                     memberPlanData = memberPlanResult.Data.dental;
-                    DisplayCoverageType = DashBoardDisplayCoverageTypes.Dental;
+                    DisplayCoverageType = DashBoardDisplayCoverageTypes.DENTAL;
                     memberPlanData.CoverageType = DisplayCoverageType;
                     setCoverageType();
                 }

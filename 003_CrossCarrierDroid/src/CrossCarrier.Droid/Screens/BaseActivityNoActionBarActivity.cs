@@ -1,11 +1,17 @@
-// Health4Me: written from its callers (missing from the first commit)
+using Android.OS;
 using Android.Support.V7.App;
 
 namespace CrossCarrier.Droid
 {
-    // The base of the app's full-screen activities (no action bar). Missing from the first commit: written with
-    // only what its subclasses use so far (ChatHelpFragment: the AppCompatActivity lifecycle and views).
+    // The base of the app's full-screen activities (no action bar). Missing from the first commit: written from
+    // its subclasses: the screen's frame with the container ids they put their fragment into (those that lay
+    // out their own screen call SetContentView after this).
     public class BaseActivityNoActionBarActivity : AppCompatActivity
     {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.base_no_action_bar_activity);
+        }
     }
 }

@@ -110,7 +110,7 @@ namespace CrossCarrier.Droid
 
             indicatorContainer.Visibility = ViewStates.Gone;
 
-            if (null != healthInfoRecordResponse && healthInfoRecordResponse.Status == ServiceResponseStatus.Successful)
+            if (null != healthInfoRecordResponse && healthInfoRecordResponse.Status == ServiceResponseStatus.Success)
             {
                 List<Model.HealthRecord> healthRecords = healthInfoRecordResponse.Data;
 

@@ -6,5 +6,8 @@ namespace CrossCarrier.Enums
 		MEDICAL,
 		DENTAL,
 		VISION,
+		Medical = MEDICAL,
+		medical = MEDICAL,
+		Dental = DENTAL,
 	}
 }

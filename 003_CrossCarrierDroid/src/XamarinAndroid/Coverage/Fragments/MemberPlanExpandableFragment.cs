@@ -254,7 +254,7 @@ namespace CrossCarrier.Droid.Coverage
                         (response.Data?.medical?.members != null || response.Data?.medical?.family != null))
                     {
                         memberPlan = response.Data.medical;
-                        DisplayCoverageType = DashBoardDisplayCoverageTypes.MEDICAL;
+                        DisplayCoverageType = DashBoardDisplayCoverageTypes.Medical;
                         memberPlan.CoverageType = DisplayCoverageType;
                         listDataHeader.Add("Medical");
                     }
@@ -263,7 +263,7 @@ namespace CrossCarrier.Droid.Coverage
                         (response.Data?.dental?.members != null || response.Data?.dental?.family != null))
                     {
                         dentalPlan = response.Data.dental;
-                        DisplayCoverageType = DashBoardDisplayCoverageTypes.DENTAL;
+                        DisplayCoverageType = DashBoardDisplayCoverageTypes.Dental;
                         dentalPlan.CoverageType = DisplayCoverageType;
                         listDataHeader.Add("Dental");
                     }

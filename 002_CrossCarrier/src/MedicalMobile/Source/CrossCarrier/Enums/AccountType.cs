@@ -11,6 +11,13 @@ namespace CrossCarrier.Enums
 		[EnumMember(Value="FSA DC")] FSADC,
 		HIA,
 		RRA,
-		LPFSA
+		LPFSA,
+		FlexibleSpendingAccount = FSA,
+		HealthReimbursementArrangement = HRA,
+		HealthSavingsAccount = HSA,
+		HraGeneric = HRA,
+		HsaGeneric = HSA,
+		HealthSavingsAccount1,
+		HealthAccount_1_30
 	}
 }

@@ -5,6 +5,9 @@ namespace CrossCarrier.Enums
         Open,
         Later,
         OpenWebLink,
-        donotshow
+        donotshow,
+        OpenApp = Open,
+        Redirect = OpenWebLink,
+        DoNotShow = donotshow
     }
 }

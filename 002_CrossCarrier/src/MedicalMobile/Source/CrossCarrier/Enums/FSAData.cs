@@ -3,6 +3,8 @@ namespace CrossCarrier.Enums
 	public enum FSAData
 	{
 		Previous,
-		Current
+		Current,
+		YearToDateContributionAmount = Current,
+		Electronic = Current
 	}
 }

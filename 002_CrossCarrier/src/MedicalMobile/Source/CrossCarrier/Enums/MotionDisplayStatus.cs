@@ -2,6 +2,7 @@ namespace CrossCarrier.Enums
 {
     public enum MotionDisplayStatus
     {
-        Daily, Monthly
+        Daily, Monthly,
+        daily = Daily, monthly = Monthly
     }
 }

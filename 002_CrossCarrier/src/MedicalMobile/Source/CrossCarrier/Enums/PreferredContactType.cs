@@ -3,6 +3,8 @@ namespace CrossCarrier.Enums
     public enum PreferredContactType
     {
         Paperless,
-        Mail
+        Mail,
+        PaperLess = Paperless,
+        PostalMail = Mail
     }
 }

@@ -4,6 +4,9 @@ namespace CrossCarrier.Model
     {
       fitbit = 1,
 	  appleHealth = 19,
-	  trioMotion = 4
+	  trioMotion = 4,
+	  FitBit = fitbit,
+	  FitbitId = fitbit,
+	  BloodPressureMonitor
     }
 }

@@ -13,19 +13,18 @@ namespace CrossCarrier.Droid
     public class IdCardsFrontBackPagerAdapter : PagerAdapter
     {
         readonly Context context;
-        readonly int cardPosition;
         Bitmap bitmap;
         public IDCardListItem IdCardItem { get; set; }
         int IDCardHeight { get; set; }
         int IDCardWidth { get; set; }
 
+        // cardPosition: the card's place in the list (the pages here are its front and back).
         public IdCardsFrontBackPagerAdapter(Context context, IDCardListItem idCardItem, int idCardsWidth, int idCardsHeight, int cardPosition)
         {
             this.context = context;
             this.IdCardItem = idCardItem;
             this.IDCardWidth = idCardsWidth;
             this.IDCardHeight = idCardsHeight;
-            this.cardPosition = cardPosition;
         }
 
         public override int Count

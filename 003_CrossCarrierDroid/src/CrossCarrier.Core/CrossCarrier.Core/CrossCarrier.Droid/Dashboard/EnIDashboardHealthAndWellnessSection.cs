@@ -150,11 +150,11 @@ namespace CrossCarrier.Droid
 				}
 			}
 
-			if (registeredDeviceResponseId == (int)PersonalHealthDeviceTypeId.FitBit)
+			if (registeredDeviceResponseId == (int)PersonalHealthDeviceTypeId.fitbit)
 			{
 				ServiceResponse<PersonalHealthDeviceDataResponse> callResponse = await personalHealth.GetPersonalHealthDeviceData(
 					CTS.Token,
-					PersonalHealthDeviceTypeId.FitBit,
+					PersonalHealthDeviceTypeId.fitbit,
 					todaysDateS,
 					todaysDatePlueS
 				);

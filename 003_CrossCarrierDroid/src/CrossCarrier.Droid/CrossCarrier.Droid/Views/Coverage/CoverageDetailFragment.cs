@@ -161,7 +161,7 @@ namespace CrossCarrier.Droid
 
             if (selectedPlan != null)
             {
-                if (selectedPlan.CoverageType == Enums.DashBoardDisplayCoverageTypes.MEDICAL)
+                if (selectedPlan.CoverageType == Enums.DashBoardDisplayCoverageTypes.Medical)
                 {
                     if (memberPlanAdapter != null)
                     {
@@ -169,7 +169,7 @@ namespace CrossCarrier.Droid
                         memberPlanAdapter.NotifyDataSetChanged();
                     }
                 }
-                else if (selectedPlan.CoverageType == Enums.DashBoardDisplayCoverageTypes.DENTAL && dentalPlanAdapter != null)
+                else if (selectedPlan.CoverageType == Enums.DashBoardDisplayCoverageTypes.Dental && dentalPlanAdapter != null)
                 {
                     dentalPlanAdapter.Tier = coverageType;
                     dentalPlanAdapter.NotifyDataSetChanged();
@@ -673,7 +673,7 @@ namespace CrossCarrier.Droid
                     {
                         isMedicalOn = true;
                         memberPlan = response.Data.medical;
-                        DisplayCoverageType = Enums.DashBoardDisplayCoverageTypes.MEDICAL;
+                        DisplayCoverageType = Enums.DashBoardDisplayCoverageTypes.Medical;
                         memberPlan.CoverageType = DisplayCoverageType;
                     }
 
@@ -681,7 +681,7 @@ namespace CrossCarrier.Droid
                     {
                         isDentalOn = true;
                         dentalPlan = response.Data.dental;
-                        DisplayCoverageType = Enums.DashBoardDisplayCoverageTypes.DENTAL;
+                        DisplayCoverageType = Enums.DashBoardDisplayCoverageTypes.Dental;
                         dentalPlan.CoverageType = DisplayCoverageType;
                     }
                     if (Model.Configuration.Configuration.SharedConfiguration.IsVisionOn())

@@ -27,7 +27,10 @@ namespace CrossCarrier.Droid
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            return new FSABalanceViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.FinancialBalancesFragmentFsaDetail, parent, false));
+            var vh = new FSABalanceViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.FinancialBalancesFragmentFsaDetail, parent, false));
+            vh.PreviousDetail.Click += (sender, e) => ShowDetails(vh.Account, vh.PreviousYearText);
+            vh.CurrentDetail.Click += (sender, e) => ShowDetails(vh.Account, vh.CurrentYearText);
+            return vh;
         }
 
         public override int ItemCount
@@ -39,33 +42,43 @@ namespace CrossCarrier.Droid
         {
             FSABalanceViewHolder vh = holder as FSABalanceViewHolder;
             FinancialAccount fsa = fsaList[position];
+            vh.Account = fsa;
             vh.Header.Text = fsa.AccountType.ToString();
-            SetUpYearRow(fsa, FSAData.Previous, "previous", vh.PreviousRow, vh.PreviousYear, vh.PreviousAmount, vh.PreviousDetail);
-            SetUpYearRow(fsa, FSAData.Current, "current", vh.CurrentRow, vh.CurrentYear, vh.CurrentAmount, vh.CurrentDetail);
+            vh.PreviousYearText = SetUpYearRow(fsa, FSAData.Previous, "previous", vh.PreviousRow, vh.PreviousYear, vh.PreviousAmount);
+            vh.CurrentYearText = SetUpYearRow(fsa, FSAData.Current, "current", vh.CurrentRow, vh.CurrentYear, vh.CurrentAmount);
         }
 
-        void SetUpYearRow(FinancialAccount fsa, FSAData data, string yearName, LinearLayout row, TextView yearView, TextView amountView, Button detailButton)
+        // Fills one plan year's row; gives the year as the details screen takes it, or null when the account has no such year.
+        string SetUpYearRow(FinancialAccount fsa, FSAData data, string yearName, LinearLayout row, TextView yearView, TextView amountView)
         {
             var period = fsa.accountPeriods != null && fsa.accountPeriods.Count > 0 ? fsa.GetAccountPeriod(data) : null;
             if (period?.periodEffectiveDateRange?.startDate == null)
             {
                 row.Visibility = ViewStates.Gone;
-                return;
+                return null;
             }
             row.Visibility = ViewStates.Visible;
             string planYear = Convert.ToDateTime(period.periodEffectiveDateRange.startDate).Year + " Plan Year";
             yearView.Text = planYear;
             double available = period.availableBalanceAmount != null ? Format.FormatStringToDouble(period.availableBalanceAmount.value) : 0;
             amountView.Text = Format.AsCurrency(available);
-            detailButton.Click += (sender, e) =>
+            return planYear + ";" + yearName;
+        }
+
+        void ShowDetails(FinancialAccount fsa, string year)
+        {
+            if (fsa != null && year != null)
             {
-                var intent = ((FinancialBalancesActivity)_activity).SetFSAData(fsa, planYear + ";" + yearName);
+                var intent = ((FinancialBalancesActivity)_activity).SetFSAData(fsa, year);
                 _activity.StartActivity(intent);
-            };
+            }
         }
 
         public class FSABalanceViewHolder : RecyclerView.ViewHolder
         {
+            public FinancialAccount Account { get; set; }
+            public string PreviousYearText { get; set; }
+            public string CurrentYearText { get; set; }
             public TextView Header { get; private set; }
             public LinearLayout PreviousRow { get; private set; }
             public TextView PreviousYear { get; private set; }

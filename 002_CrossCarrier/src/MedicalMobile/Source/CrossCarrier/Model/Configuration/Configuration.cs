@@ -40,6 +40,9 @@ namespace CrossCarrier.Model.Configuration
 			return User?.UserType ?? UserType.Standard;
 		}
 
+		/// <summary>The user type's name (analytics report it as the business segment).</summary>
+		public string GetUserTypeAsString() { return GetUserType().ToString(); }
+
 		public bool IsStandardUser() { return GetUserType() == UserType.Standard; }
 
 		public bool IsGlobalUser() { return GetUserType() == UserType.Global; }

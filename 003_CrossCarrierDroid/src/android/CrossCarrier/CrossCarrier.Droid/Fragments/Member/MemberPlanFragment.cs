@@ -277,19 +277,19 @@ namespace CrossCarrier.Droid
                 FinancialAccount accountObject = accountsList[0];
                 foreach (FinancialAccount account in accountsList)
                 {
-                    if (account.AccountType == AccountType.HRA && account.accountName != null &&
+                    if (account.AccountType == AccountType.HraGeneric && account.accountName != null &&
                         !account.AccountName.ToLower().Contains("wageworks"))
                     {
                         return account;
                     }
                 }
-                if (accountObject.AccountType == AccountType.HRA)
+                if (accountObject.AccountType == AccountType.HraGeneric)
                 {
                     typeOfUser = "HRA";
                 }
                 else
                 {
-                    if (accountObject.AccountType == AccountType.HSA)
+                    if (accountObject.AccountType == AccountType.HsaGeneric)
                     {
                         typeOfUser = "HSA";
                         whatToDoAtTheDoctors.Visibility = ViewStates.Visible;
@@ -317,20 +317,20 @@ namespace CrossCarrier.Droid
                 FinancialAccount accountObject = accountsList[0];
                 foreach (FinancialAccount account in accountsList)
                 {
-                    if (account.AccountType == AccountType.HSA)
+                    if (account.AccountType == AccountType.HsaGeneric)
                     {
                         accountList.Add(account);
                         typeOfUser = "HSA";
                     }
                 }
-                if (accountObject.AccountType == AccountType.HSA)
+                if (accountObject.AccountType == AccountType.HsaGeneric)
                 {
                     typeOfUser = "HSA";
                     whatToDoAtTheDoctors.Visibility = ViewStates.Visible;
                 }
                 else
                 {
-                    if (accountObject.AccountType == AccountType.HRA)
+                    if (accountObject.AccountType == AccountType.HraGeneric)
                     {
                         typeOfUser = "HRA";
                     }

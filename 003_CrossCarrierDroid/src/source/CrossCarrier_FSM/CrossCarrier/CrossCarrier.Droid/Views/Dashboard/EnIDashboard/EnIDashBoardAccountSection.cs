@@ -198,7 +198,7 @@ namespace CrossCarrier.Droid
                 viewAllAccountsButton.Enabled = true;
 
                 // Synevan Bank
-                if (userAccountsData[i].AccountType == Enums.AccountType.HealthReimbursementArrangement)
+                if (userAccountsData[i].AccountType == Enums.AccountType.HRA)
                 {
 
                     decimal decoptumbank = default;
@@ -217,7 +217,7 @@ namespace CrossCarrier.Droid
                     synevanBackBalanceLabel.Visibility = ViewStates.Visible;
                 }
 
-                if (userAccountsData[i].AccountType == Enums.AccountType.FlexibleSpendingAccount
+                if (userAccountsData[i].AccountType == Enums.AccountType.FSA
                   && !(userAccountsData[i].sourceSystemTypeCode.desc.ToLower().Contains("wageworks")))
                 {
                     decimal decFSA = default;
@@ -247,7 +247,7 @@ namespace CrossCarrier.Droid
                 }
 
 
-                if (userAccountsData[i].AccountType == Enums.AccountType.HealthSavingsAccount)
+                if (userAccountsData[i].AccountType == Enums.AccountType.HSA)
                 {
 
                     decimal decHSA = default;
@@ -301,7 +301,7 @@ namespace CrossCarrier.Droid
                     accountHSANTR.Visibility = ViewStates.Visible;
                 }
 
-                if(userAccountsData[i].AccountType == Enums.AccountType.FlexibleSpendingAccount && (userAccountsData[i].AccountName.ToLower().Contains("wageworks")))
+                if(userAccountsData[i].AccountType == Enums.AccountType.FSA && (userAccountsData[i].AccountName.ToLower().Contains("wageworks")))
                 {
 
                     if (userAccountsData[i].YourBalance == 0)
@@ -325,7 +325,7 @@ namespace CrossCarrier.Droid
                 }
 
                 // HIA
-                if (userAccountsData[i].AccountType == Enums.AccountType.HealthSavingsAccount1)
+                if (userAccountsData[i].AccountType == Enums.AccountType.HIA)
                 {
                     accountHIA_Value.Text = "HIA";
 
@@ -351,7 +351,7 @@ namespace CrossCarrier.Droid
                     HIA_BlanceLabel.Visibility = ViewStates.Gone;
                 }
 
-                if (userAccountsData[i].AccountType == Enums.AccountType.FlexibleSpendingAccount
+                if (userAccountsData[i].AccountType == Enums.AccountType.FSA
                     && (userAccountsData[i].sourceSystemTypeCode.desc.ToLower().Contains("wageworks")))
                 {
                     wageworkValue.Text = userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value;
