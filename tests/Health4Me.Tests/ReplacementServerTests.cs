@@ -15,6 +15,7 @@ using Xunit;
 namespace Health4Me.Tests
 {
     // Needs stubs/Server/env.sh sourced before `dotnet test` (proxy and trust settings that point the app's hosts here).
+    [Collection("App")]
     public class ReplacementServerTests
     {
         static string NewDataFolder()

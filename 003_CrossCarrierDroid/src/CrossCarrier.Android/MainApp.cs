@@ -27,7 +27,6 @@ namespace CrossCarrier.Droid
             Me = this;
             DataHolder.DataHolder.Instance.appEnvironment = AppSetup.BUILD_ENVIRONMENT;
             Hsid.Instance.appEnvironment = AppSetup.BUILD_ENVIRONMENT;
-            Hsid.Instance.appPlatform = "Android";
             Hsid.Instance.appVersionNumber = PackageManager.GetPackageInfo(PackageName, 0).VersionName;
             HealthSafeIdConstants.SetSelectedEnvironment(AppSetup.BUILD_ENVIRONMENT);
             App.Init(new DroidAppSetup());

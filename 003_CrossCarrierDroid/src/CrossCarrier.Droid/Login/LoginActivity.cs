@@ -19,6 +19,7 @@ namespace CrossCarrier.Droid
     public class LoginActivity : AppCompatActivity, HealthSafeIdLogin.IHealthSafeIdLoginListener
     {
         const string LoginFailed = "Unable to Login. Please try again later";
+        const string HealthSafeIdTargetPortal = "GEHUB";
 
         public bool hideDorlezoButton;
         View loginForm;
@@ -52,8 +53,8 @@ namespace CrossCarrier.Droid
             new HealthSafeIdLogin(this, Hsid.Instance.Username, password.Text, Hsid.Instance.appEnvironment, HealthSafeIdTargetPortal).StartLogin();
         }
 
-        const string HealthSafeIdTargetPortal = "GEHUB";
-
+        // Signed in: the HSID session (SiteMinder and J sessions, plan selection, cached id, access token) that the
+        // gateway calls carry (APIUtilities.CreateSecuredHttpMessage); then the member's configuration.
         public void SuccessfulLoginResponse(string p0, string p1, string p2, string p3, string p4)
         {
             Hsid.Instance.SmSession = p0;

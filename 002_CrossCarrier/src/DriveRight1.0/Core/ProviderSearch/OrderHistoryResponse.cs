@@ -12,5 +12,9 @@ namespace CrossCarrier.Model
 
     public class Orders
     {
+        public string orderNumber { get; set; }
+        public string orderDate { get; set; }
+        public string orderStatusDescription { get; set; }
+        public string totalAmount { get; set; }
     }
 }

@@ -9,6 +9,7 @@ namespace CrossCarrier.Model
         public PrescriptionOrderDetails refillOrderDetails { get; set; }
         public PrescriptionOrderDetails renewOrderDetails { get; set; }
         public PrescriptionOrderDetails transferOrderDetails { get; set; }
+        public string status { get; set; }
 
         public bool HasRefillError()
         {
