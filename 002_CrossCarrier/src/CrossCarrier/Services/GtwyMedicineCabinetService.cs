@@ -241,7 +241,8 @@ namespace CrossCarrier.Services
                     ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
                     var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PrescriptionResponse>(JsonConvert.DeserializeObject<PrescriptionResponse>(content));
+                    DataHolder.DataHolder.Instance.prescriptionData = JsonConvert.DeserializeObject<PrescriptionResponse>(content); // the dashboard reads the counts there, as with FakeMedicineCabinetService
+                    return new ServiceResponse<PrescriptionResponse>(DataHolder.DataHolder.Instance.prescriptionData);
                 }
             }
             catch (Exception ex)
