@@ -19,15 +19,16 @@ namespace Health4Me.Tests
             {
                 var host = session.Host;
                 host.Press("Don't Allow");
-                host.WaitFor(() => false, 2000);
-                output.WriteLine(host.Screen().Substring(0, 300));
-                output.WriteLine("tap search: " + host.Tap("tab_title"));
-                var tabs = host.OnUi(() => ((Android.Support.Design.Widget.TabLayout)host.Find("my_care_tablayout")));
-                host.Run(() => tabs.GetTabAt(1).Select());
+                host.WaitFor(() => false, 1000);
+                output.WriteLine("tap search: " + host.Tap("Search"));
+                host.WaitFor(() => false, 1000);
+                output.WriteLine(host.Screen());
+                host.Tap("Pharmacies");
                 host.WaitFor(() => false, 2000);
                 output.WriteLine(host.Screen());
-                host.Tap("search_card");
-                host.WaitFor(() => false, 3000);
+                host.Type("searchEditText", "55401");
+                host.Enter("searchEditText");
+                host.WaitFor(() => false, 2000);
                 output.WriteLine(host.Screen());
             }
         }

@@ -29,7 +29,9 @@ namespace CrossCarrier.Services
                     ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
                     var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<ClaimResponse>(JsonConvert.DeserializeObject<ClaimResponse>(content));
+                    var claims = new ServiceResponse<ClaimResponse>(JsonConvert.DeserializeObject<ClaimResponse>(content));
+                    DataHolder.DataHolder.Instance.ClaimData = claims.Data; // the claims list reads them back when it does not refresh, as with FakeClaimService
+                    return claims;
                 }
             }
             catch (Exception ex)

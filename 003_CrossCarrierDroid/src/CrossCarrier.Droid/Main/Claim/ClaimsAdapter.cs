@@ -116,7 +116,7 @@ namespace CrossCarrier.Droid
 				response.OnSuccess((claimDetails) =>
 				{
 					clickedClaim = claimDetails;
-					var memberName = CrossCarrier.Utilities.ClaimsUtilities.getMemberName(clickedClaim, memberClaimsDictionary);
+					var memberName = CrossCarrier.Utilities.ClaimsUtilities.getMemberName(claimList[position], memberClaimsDictionary);
 					var serializedClaim = JsonConvert.SerializeObject(clickedClaim);
 					Intent intent = new Intent(activity, typeof(ClaimDetailsActivity));
 

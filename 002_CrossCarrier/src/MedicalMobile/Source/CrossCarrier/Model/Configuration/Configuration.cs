@@ -143,13 +143,13 @@ namespace CrossCarrier.Model.Configuration
 
 		public bool IsBabyBlocksOn() { return IsFeatureOn("BabyBlocks"); }
 
-		/// <summary>The features under "Search", as the search screens list them.</summary>
+		/// <summary>The features under "Search", as the search screens list them (a feature's value is its title).</summary>
 		public List<Feature> SearchFeatures
 		{
 			get
 			{
 				var search = Features?.FirstOrDefault(f => f.Name == "Search");
-				return (search?.Features ?? new List<ConfigurationFeature>()).Select(f => new Feature { FeatureCode = f.Name }).ToList();
+				return (search?.Features ?? new List<ConfigurationFeature>()).Select(f => new Feature { FeatureCode = f.Name, Title = f.Value }).ToList();
 			}
 		}
 
