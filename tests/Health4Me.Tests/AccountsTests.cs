@@ -1,44 +1,116 @@
-using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
+using Android.Views;
+using Android.Webkit;
 using Android.Widget;
 using CrossCarrier.Droid;
+using CrossCarrier.Localizations;
 using Xunit;
 
 namespace Health4Me.Tests
 {
+    // Accounts and coverage: the dashboard's accounts card (feature FinancialAccounts; v1/financial/accounts.json: an HSA,
+    // a medical FSA and a closed HSA) -> View Details -> FinancialBalancesActivity; the coverage card -> MemberPlanActivity
+    // (v1/memberplan.json).
     [Collection("App")]
     public class AccountsTests
     {
-        static string Dump(Health4Me.Host.AndroidHost host, string step) =>
-            "\n===== " + step + "\n" + string.Join("\n", host.Screen().Split('\n').Where(l => !System.Text.RegularExpressions.Regex.IsMatch(l, "^    FrameLayout #[A-Za-z_]*\\s*$")));
-
         [Fact]
-        public void Scratch()
+        public void DashboardAccountsCardAndDetailsShowTheMembersOpenAccounts()
         {
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
-                var s = "";
                 host.Press("Don't Allow");
-                host.WaitFor(() => false, 2000);
-                host.Tap("viewAllAccountsButton");
-                host.WaitFor(() => false, 2000);
-                host.Tap("FinancialBalancesFragment_FsaCurrentPlanDetail_ImageView");
-                host.WaitFor(() => false, 2000);
-                s += Dump(host, "fsa detail");
-                host.Back(); host.WaitFor(() => false, 1000);
-                host.Tap("financialBalanceHSALinkTextView");
-                host.WaitFor(() => false, 2000);
-                s += Dump(host, "hsa link");
-                host.Back(); host.WaitFor(() => false, 1000);
-                host.Back(); host.WaitFor(() => false, 1000);
-                host.Tap("dashboard_view_all_cov_btn");
-                host.WaitFor(() => false, 3000);
-                s += Dump(host, "coverage");
-                s += "\n" + string.Join("\n", CrossCarrier.Services.ServicesAnalytics.Instance.ReportedServices.Select(r => r.ServiceUrl + " " + r.HttpResponseCode))
-                  + "\n" + string.Join("\n", host.Crashes.Select(c => c.ToString()));
-                System.IO.File.WriteAllText("/tmp/t2/acc.txt", s);
+                Assert.True(host.WaitFor(() => host.Find("viewAllAccountsButton")?.Enabled == true), host.Screen());
+                var card = host.OnUi(() => Texts(host.Find("accountHSANTR")));
+                Assert.Equal(new[] { "Health Savings Account", "$1,843.27", "HRA", "Available Balance", "$612.50" }, card);
+
+                Assert.True(host.Tap("viewAllAccountsButton"));
+                Assert.True(host.WaitFor(() => host.Top is FinancialBalancesActivity && host.Find("availableBalanceAmountTextView") != null), host.Screen());
+                Assert.Equal("Health Savings Account", ((TextView)host.Find("titleTextView")).Text);
+                Assert.Equal("$2,093.27", ((TextView)host.Find("currentBalanceAmountTextView")).Text);
+                Assert.Equal("$1,843.27", ((TextView)host.Find("availableBalanceAmountTextView")).Text);
+                Assert.Equal("$500.00", ((TextView)host.Find("investmentBalanceAmountTextView")).Text);
+                Assert.Equal("TOTAL $2,593.27", ((TextView)host.Find("totalBalanceAmountTextView")).Text);
+                Assert.DoesNotContain("$9.99", host.Screen());   // the closed account is left out
+                Assert.Empty(host.Crashes);
             }
         }
+
+        [Fact]
+        public void DashboardCoverageButtonShowsTheMembersPlan()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("dashboard_view_all_cov_btn")?.Enabled == true), host.Screen());
+                Assert.True(host.Tap("dashboard_view_all_cov_btn"));
+                Assert.True(host.WaitFor(() => host.Top is MemberPlanActivity && host.Find("nameTextView") != null), host.Screen());
+                Assert.Equal("Avery Quinn", ((TextView)host.Find("nameTextView")).Text);
+                Assert.Equal("$1,150.00 to go", ((TextView)host.Find("deductibleRemainingAmountTextView")).Text);
+                Assert.Equal("$350.00 out of $1,500.00", ((TextView)host.Find("deductibleProgressTextView")).Text);
+                Assert.Equal("$2,400.00 to go", ((TextView)host.Find("outOfPocketRemainingAmountTextView")).Text);
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // The balances screen's branches (an FSA plan year's details, the HSA guide) and a gateway error on the dashboard.
+        [Fact]
+        public void AccountDetailsGuideAndGatewayError()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("viewAllAccountsButton")?.Enabled == true), host.Screen());
+                host.Tap("viewAllAccountsButton");
+                Assert.True(host.WaitFor(() => host.Find("FinancialBalancesFragment_FSA_RecyclerView") != null), host.Screen());
+
+                // the FSA's plan year (the current one, or last year's after it) -> its details
+                var fsa = (ViewGroup)host.Find("FinancialBalancesFragment_FSA_RecyclerView");
+                var year = host.OnUi(() => Descendants(fsa).OfType<LinearLayout>().First(r => r.Visibility == ViewStates.Visible && (r.Id == Resource.Id.FinancialBalancesFragment_FsaCurrentRow_LinearLayout || r.Id == Resource.Id.FinancialBalancesFragment_FsaPreviousRow_LinearLayout)));
+                var planYear = host.OnUi(() => Texts(year).First());
+                Assert.Equal("2026 Plan Year", planYear);
+                host.Run(() => Descendants(year).OfType<Button>().First().PerformClick());
+                Assert.True(host.WaitFor(() => host.Top is FinancialBalancesDetailActivity), host.Screen());
+                Assert.Equal("FSA", ((TextView)host.Find("fragment_financialAccountBalancesDetailFragment_titleTextView")).Text);
+                Assert.Equal(planYear + " Eligible Amount", ((TextView)host.Find("fragment_financialAccountBalancesDetailFragment_availableBalanceLabel_TextView")).Text);
+                host.Back();
+
+                // the HSA's guide opens the plan's page on HSAs
+                Assert.True(host.WaitFor(() => host.Top is FinancialBalancesActivity), host.Screen());
+                host.Tap("How to Use My HSA");
+                Assert.True(host.WaitFor(() => host.Top is FinancialAccountTypeWebViewActivity), host.Screen());
+                Assert.Contains("/HSAUse", ((WebView)host.Find("privacy_webview")).Url);
+                Assert.Empty(host.Crashes);
+            }
+
+            using (var session = MemberSession.Launch())
+            {
+                // the gateway has no accounts document: the card says the app's general error, and its details stay shut
+                using (var http = new HttpClient())
+                    Assert.True(http.DeleteAsync("https://gateway.carrier.example/app/xcm-api-gateway/v1/financial/accounts").Result.IsSuccessStatusCode);
+                var host = session.Host;
+                host.Type("userName", "avery.quinn");
+                host.Type("password", "secret");
+                host.Tap("signInButton");
+                Assert.True(host.WaitFor(() => host.Top is MainActivity), host.Screen());
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => ((TextView)host.Find("errorIndicator"))?.Text == Localization.SharedLocalization.GetString("Common_GeneralError")), host.Screen());
+                Assert.False(host.Find("viewAllAccountsButton").Enabled);
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        static IEnumerable<View> Descendants(View v)
+        {
+            yield return v;
+            if (v is ViewGroup g) foreach (var c in g.Children.ToList()) foreach (var d in Descendants(c)) yield return d;
+        }
+
+        static List<string> Texts(View v) => Descendants(v).Where(d => d.Visibility == ViewStates.Visible).OfType<TextView>().Select(t => t.Text).Where(t => !string.IsNullOrEmpty(t)).ToList();
     }
 }

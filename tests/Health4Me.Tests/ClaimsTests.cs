@@ -1,33 +1,92 @@
-using System;
 using System.Linq;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Droid;
+using Health4Me.Host;
 using Xunit;
+using static CrossCarrier.Localizations.Localization;
 
 namespace Health4Me.Tests
 {
+    // The member's claims as the member reaches them: the dashboard's claims card (the member's own latest claims from the
+    // gateway's claims document) -> "View All Claims" -> every claim of the family -> one claim's detail (claims/claimdetails).
     [Collection("App")]
     public class ClaimsTests
     {
-        [Fact]
-        public void Scratch()
+        static string Text(AndroidHost host, string id) => ((TextView)host.Find(id))?.Text;
+
+        static string[] Column(AndroidHost host, int id) => host.OnUi(() =>
         {
-            using (var session = MemberSession.SignIn())
+            var list = (ViewGroup)host.Top.FindViewById(Resource.Id.rv_claims);
+            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(id).Text).ToArray();
+        });
+
+        // A menu item shown as an action view (the claims "Filter", the filter's "Done"): Android hands the tap to that view.
+        static void TapActionView(AndroidHost host, string title) =>
+            host.Run(() => ((Menu)host.Top.OptionsMenu).Items.First(i => i.TitleFormatted == title).ActionView.PerformClick());
+
+        static MemberSession OpenClaims()
+        {
+            var session = MemberSession.SignIn();
+            var host = session.Host;
+            host.Press("Don't Allow");
+            Assert.True(host.WaitFor(() => Text(host, "itemName") == "NORTHFIELD FAMILY CLINIC"), host.Screen());
+            host.Tap("dashboardClaimsSectionButton");
+            Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("main_provider_name") != null), host.Screen());
+            return session;
+        }
+
+        [Fact]
+        public void DashboardCardOpensTheFamilysClaimsAndAClaimsDetail()
+        {
+            using (var session = OpenClaims())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
-                host.WaitFor(() => false, 2000);
-                host.Tap("dashboardClaimsSectionButton");
-                host.WaitFor(() => false, 2000);
+                Assert.Equal(new[] { "Northfield Family Clinic", "Lakeside Pharmacy", "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
+                Assert.Equal(new[] { "Avery Quinn", "Avery Quinn", "Jordan Quinn" }, Column(host, Resource.Id.patient_name));
+                Assert.Equal(new[] { "$245.00", "$62.30", "$310.00" }, Column(host, Resource.Id.main_claim_amount));
+
                 host.Tap("Northfield Family Clinic");
-                host.WaitFor(() => false, 2000);
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && Text(host, "providerID") == "C2610045"), host.Screen());
+                Assert.Equal("NORTHFIELD FAMILY CLINIC", Text(host, "providerName"));
+                Assert.Equal("Avery Quinn", Text(host, "patientName"));
+                Assert.Equal("Processed 10/28/26", Text(host, "statusValue"));
+                Assert.Equal("$180.00", Text(host, "paidByPlan"));
+                Assert.Equal("$25.00", Text(host, "appliedDeductable"));
+                Assert.Equal(SharedLocalization.GetString("Claims_YOUMAYOWE:") + "$40.00", Text(host, "youMayOwe"));
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // Back from a claim the list is rebuilt from the claims already fetched; the filter keeps one family member's
+        // claims, and "All" brings every claim back.
+        [Fact]
+        public void ListComesBackFromADetailAndFiltersByMemberOrAll()
+        {
+            using (var session = OpenClaims())
+            {
+                var host = session.Host;
+                host.Tap("Northfield Family Clinic");
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity), host.Screen());
                 host.Back();
-                host.WaitFor(() => false, 2000);
-                System.IO.File.WriteAllText("/tmp/t1/s4.txt", host.Screen() + string.Join("\n", host.Crashes));
-                host.Run(() => ((Menu)host.Top.OptionsMenu).Items.First(i => i.TitleFormatted == "Filter").ActionView.PerformClick());
-                host.WaitFor(() => false, 2000);
-                System.IO.File.WriteAllText("/tmp/t1/s5.txt", host.Screen() + string.Join("\n", host.Crashes));
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("main_provider_name") != null), host.Screen());
+                Assert.Equal(3, Column(host, Resource.Id.main_provider_name).Length);
+
+                TapActionView(host, SharedLocalization.GetString("Common_Filter"));
+                Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Jordan Quinn") != null), host.Screen());
+                host.Tap(SharedLocalization.GetString("Common_All"));
+                host.Tap("Jordan Quinn");
+                TapActionView(host, "Done");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
+                Assert.Equal(new[] { "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
+
+                TapActionView(host, SharedLocalization.GetString("Common_Filter"));
+                Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Jordan Quinn") != null), host.Screen());
+                host.Tap(SharedLocalization.GetString("Common_All"));
+                TapActionView(host, "Done");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
+                Assert.Equal(new[] { "Northfield Family Clinic", "Lakeside Pharmacy", "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
+                Assert.Empty(host.Crashes);
             }
         }
     }

@@ -1,35 +1,37 @@
-using System;
 using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Health4Me.Tests
 {
+    // Find care as the member reaches it: the Search tab lists the search features of the member's configuration
+    // (a feature's value is its title) -> the pharmacies card opens the provider search screen (FindCareActivity,
+    // "Pharmacies" shown as "Pharmacy Search") -> a place typed into its search box is looked up; this device has no
+    // location service or geocoder, so the app says the location was not found.
     [Collection("App")]
     public class FindCareTests
     {
-        readonly ITestOutputHelper output;
-        public FindCareTests(ITestOutputHelper output) { this.output = output; }
-
         [Fact]
-        public void Explore()
+        public void SearchTabOpensTheMembersPharmacySearch()
         {
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
                 host.Press("Don't Allow");
-                host.WaitFor(() => false, 1000);
-                output.WriteLine("tap search: " + host.Tap("Search"));
-                host.WaitFor(() => false, 1000);
-                output.WriteLine(host.Screen());
+                host.Tap("Search");
+                Assert.True(host.WaitFor(() => host.Find("Pharmacies") != null), host.Screen());
+
                 host.Tap("Pharmacies");
-                host.WaitFor(() => false, 2000);
-                output.WriteLine(host.Screen());
+                Assert.True(host.WaitFor(() => host.Top is FindCareActivity), host.Screen());
+                var search = (FindCareActivity)host.Top;
+                Assert.Equal("Pharmacy Search", search.SupportActionBar.Title);
+                Assert.Equal(CrossCarrier.Model.ProviderSearchNode.Pharmacy, search.screenType);
+
                 host.Type("searchEditText", "55401");
                 host.Enter("searchEditText");
-                host.WaitFor(() => false, 2000);
-                output.WriteLine(host.Screen());
+                Assert.True(host.WaitFor(() => host.Screen().Contains("-- dialog: Location Not Found")), host.Screen());
+                Assert.Equal("Location Not Found", host.OnUi(() => search.FindViewById<TextView>(Resource.Id.numberMessage).Text));
+                Assert.Empty(host.Crashes);
             }
         }
     }

@@ -1,47 +1,54 @@
-using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using Android.App;
+using Android.Support.V4.View;
+using Android.Views;
 using Android.Widget;
 using CrossCarrier.Droid;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Health4Me.Tests
 {
+    // ID cards: the dashboard's ID card button -> IDCardActivity, listing the cards the gateway holds for the member
+    // (v1/idcards.json, the card images in v1/idcards/image?dependentSequenceNumber=00&cardType=<type>.json).
     [Collection("App")]
     public class IdCardTests
     {
-        static string Dump(Health4Me.Host.AndroidHost host, string step) =>
-            "\n===== " + step + "\n" + string.Join("\n", host.Screen().Split('\n').Where(l => !System.Text.RegularExpressions.Regex.IsMatch(l, "^    FrameLayout #[A-Za-z_]*\\s*$")));
-
         [Fact]
-        public void Scratch()
+        public void DashboardIdCardButtonShowsTheMembersMedicalAndDentalCards()
         {
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
-                var s = "";
                 host.Press("Don't Allow");
-                host.Tap("idcardImageButton");
-                host.WaitFor(() => false, 3000);
-                s += Dump(host, "idcards");
-                host.Press("No"); host.WaitFor(() => false, 1000);
-                s += Dump(host, "after no");
-                host.Tap("idCardFaxButton"); host.WaitFor(() => false, 2000);
-                s += Dump(host, "fax");
-                host.Back(); host.WaitFor(() => false, 1000);
-                host.Tap("idCardEmailButton"); host.WaitFor(() => false, 1000);
-                s += Dump(host, "email");
-                host.Back(); host.WaitFor(() => false, 1000);
-                host.Tap("id_card_need_help"); host.WaitFor(() => false, 1000);
-                s += Dump(host, "need help");
-                host.Back(); host.WaitFor(() => false, 1000);
-                var vp = (Android.Support.V4.View.ViewPager)host.Find("card_viewpager");
-                s += "\nVP children " + vp.ChildCount;
-                host.Run(() => ((Android.Views.View)vp.GetChildAt(0)).PerformClick()); host.WaitFor(() => false, 1000);
-                s += Dump(host, "full view");
-                s += "\n" + string.Join("\n", CrossCarrier.Services.ServicesAnalytics.Instance.ReportedServices.Select(r => r.ServiceUrl + " " + r.HttpResponseCode))
-                  + "\n" + string.Join("\n", host.Crashes.Select(c => c.ToString()));
-                System.IO.File.WriteAllText("/tmp/t2/screen.txt", s);
+                Assert.True(host.Tap("idcardImageButton"));
+                Assert.True(host.WaitFor(() => host.Top is IDCardActivity && (Dialog.Showing.Any(d => d.HostMessage == "Save ID Cards to device?")
+                    || ((TextView)host.Find("id_card_status_title"))?.Text == "All Cards are Current")), host.Screen());
+                host.Press("No");   // the first pull asks whether to keep the cards on the device
+
+                Assert.Equal("All Cards are Current", ((TextView)host.Find("id_card_status_title")).Text);
+                Assert.StartsWith("Last Updated ", ((TextView)host.Find("id_card_last_updated_title")).Text);
+                var list = (ViewGroup)host.Find("cards_recyclerview");
+                var cards = host.OnUi(() => Descendants(list).OfType<ViewPager>().Select(p => ((IdCardsFrontBackPagerAdapter)p.Adapter).IdCardItem.IdCard).ToList());
+                Assert.Equal(new[] { "Medical", "Dental" }, cards.Select(c => c.CardType));
+                foreach (var card in cards)
+                {
+                    var served = JObject.Parse(File.ReadAllText(Path.Combine(MemberSession.DataFolder(), "gateway.carrier.example/app/xcm-api-gateway/v1/idcards",
+                        "image?dependentSequenceNumber=00&cardType=" + card.CardType + ".json")))["idCards"][0]["Images"];
+                    Assert.Equal((string)served.First(i => (bool)i["IsFront"])["Content"], System.Convert.ToBase64String(card.GetFrontCardImageAsByteArray()));
+                    Assert.Equal((string)served.First(i => !(bool)i["IsFront"])["Content"], System.Convert.ToBase64String(card.GetBackCardImageAsByteArray()));
+                }
+                Assert.NotNull(host.Find("idCardAddCardButton"));   // after the cards: add a card of one's own
+                Assert.Empty(host.Crashes);
             }
+        }
+
+        static IEnumerable<View> Descendants(View v)
+        {
+            yield return v;
+            if (v is ViewGroup g) foreach (var c in g.Children.ToList()) foreach (var d in Descendants(c)) yield return d;
         }
     }
 }

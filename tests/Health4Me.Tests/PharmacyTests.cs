@@ -1,45 +1,48 @@
-using System;
-using System.Net.Http;
-using System.Text;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
-using Xunit.Abstractions;
-using static CrossCarrier.Localizations.Localization;
 
 namespace Health4Me.Tests
 {
+    // The medicine cabinet as the member reaches it: the dashboard's prescriptions card (counts from the gateway's
+    // medicinecabinet/prescriptions document) -> "View My Medicine Cabinet" -> the prescriptions, each with the action its
+    // status allows (R refill, N renew, none for a retail fill) -> one prescription's details.
     [Collection("App")]
     public class PharmacyTests
     {
-        readonly ITestOutputHelper output;
-        public PharmacyTests(ITestOutputHelper output) { this.output = output; }
+        static string Text(MemberSession s, string id) => ((TextView)s.Host.Find(id))?.Text;
 
         [Fact]
-        public void Rules()
+        public void DashboardCardOpensTheMembersPrescriptionsAndTheirDetails()
         {
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
                 host.Press("Don't Allow");
-                Assert.True(host.WaitFor(() => ((TextView)host.Find("rowPrescriptionOne"))?.Visibility == ViewStates.Visible), host.Screen());
-                using (var gateway = new HttpClient())
-                    gateway.PutAsync("https://gateway.carrier.example/app/xcm-api-gateway/v1/medicinecabinet/balancedue",
-                        new StringContent("{\"balanceDue\":\"25.00\",\"patientId\":\"PAY-1\"}", Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
-                host.Tap(SharedLocalization.GetString("Dashboard_ViewMyMedicineCabinet"));
-                host.WaitFor(() => false, 2000);
-                host.Tap("Refill");
-                output.WriteLine(host.Screen());
-                host.Back();
-                output.WriteLine(host.Screen());
-                using (var gateway = new HttpClient())
-                    gateway.DeleteAsync("https://gateway.carrier.example/app/xcm-api-gateway/v1/medicinecabinet/prescriptions").Result.EnsureSuccessStatusCode();
-                host.Back();
-                output.WriteLine(host.Screen());
-                host.Tap(SharedLocalization.GetString("Dashboard_ViewMyMedicineCabinet"));
-                host.WaitFor(() => false, 2000);
-                output.WriteLine(host.Screen());
+                Assert.True(host.WaitFor(() => host.Find("rowPrescriptionOne") != null), host.Screen());
+                Assert.Equal("1 Refills Available", Text(session, "rowPrescriptionOne"));
+                Assert.Equal("1 Renewals Available", Text(session, "rowPrescriptionTwo"));
+
+                host.Tap("View My Medicine Cabinet");
+                Assert.True(host.WaitFor(() => host.Top is MedicationDrawerActivity && host.Find("MedicineNameValue") != null), host.Screen());
+                var list = (ViewGroup)host.Find("drawer_list");
+                var rows = host.OnUi(() => list.ChildCount);
+                Assert.Equal(3, rows);
+                string Row(int i, int id) => host.OnUi(() => { var v = list.GetChildAt(i).FindViewById<TextView>(id); return v.Visibility == ViewStates.Visible ? v.Text : null; });
+                Assert.Equal(new[] { "LISINOPRIL 10 MG TABLET", "Ready To Refill", "Refill" },
+                    new[] { Row(0, Resource.Id.MedicineNameValue), Row(0, Resource.Id.MedicationTypeDescription), Row(0, Resource.Id.medicineCheckoutBtn) });
+                Assert.Equal(new[] { "ATORVASTATIN 20 MG TABLET", "Renew" }, new[] { Row(1, Resource.Id.MedicineNameValue), Row(1, Resource.Id.medicineCheckoutBtn) });
+                Assert.Equal(new[] { "AMOXICILLIN 500 MG CAPSULE", null }, new[] { Row(2, Resource.Id.MedicineNameValue), Row(2, Resource.Id.medicineCheckoutBtn) });
+
+                host.Tap("View");
+                Assert.True(host.WaitFor(() => host.Find("med_name") != null), host.Screen());
+                Assert.Equal("LISINOPRIL 10 MG TABLET", Text(session, "med_name"));
+                Assert.Equal("7312204", Text(session, "Rx_value"));
+                Assert.Equal("09/14/2026", Text(session, "MedicineCabinet_FilledDate_Value"));
+                Assert.Equal("3", Text(session, "MedicineCabinet_RefillsLeft_Value"));
+                Assert.Equal("OPTUMRX MAIL SERVICE", Text(session, "phrmcy_name"));
+                Assert.Empty(host.Crashes);
             }
         }
     }

@@ -16,7 +16,7 @@ namespace CrossCarrier.Utilities
 
 		public static ProviderSearchNode GetSearchNodeFromFeatureCode(string featureCode, UserType userType)
 		{
-			var returnValue = ProviderSearchNode.Null;
+			var returnValue = ProviderSearchNode.InvalidSearch; // a feature that is no provider search (its only caller, MainSearchAdapter, checks InvalidSearch)
 			switch (featureCode)
 			{
 				case "QUICK_CARE":

@@ -48,7 +48,7 @@ namespace CrossCarrier.Droid.IHR
         async void LoadHealthRecords()
         {
             var response = await App.Resolve<IHRService>().GetHealthInfoRecord(new CancellationToken(), true);
-            healthRecords = response?.Data ?? new List<HealthRecord>();
+            healthRecords = APIUtilities.BuildSortedList(response?.Data ?? new List<HealthRecord>());
             foreach (var record in healthRecords)
             {
                 if (record.Category != null && !categoryFilter.ContainsKey(record.Category))

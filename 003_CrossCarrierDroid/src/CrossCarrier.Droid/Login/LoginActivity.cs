@@ -7,6 +7,7 @@ using Android.Support.V7.App;
 using Android.Views;
 using Android.Widget;
 using Com.Synevan.Healthsafeid.Tasks;
+using CrossCarrier.Droid.Login;
 using CrossCarrier.HSID;
 using CrossCarrier.Model.Configuration;
 using CrossCarrier.Services;
@@ -24,7 +25,7 @@ namespace CrossCarrier.Droid
         public bool hideDorlezoButton;
         View loginForm;
         EditText userName, password;
-        Button signInButton;
+        Button signInButton, dorlezoButton;
         TextView errorText;
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -36,7 +37,20 @@ namespace CrossCarrier.Droid
             password = FindViewById<EditText>(Resource.Id.password);
             signInButton = FindViewById<Button>(Resource.Id.signInButton);
             errorText = FindViewById<TextView>(Resource.Id.loginErrorText);
+            dorlezoButton = FindViewById<Button>(Resource.Id.dorlezoButton);
             signInButton.Click += SignInButton_Click;
+            dorlezoButton.Click += DorlezoButton_Click;
+            SupportFragmentManager.BackStackChanged += (s, e) => { if (SupportFragmentManager.BackStackEntryCount == 0) ShowHSIDLoginFragment(); };
+        }
+
+        // A Dorlezo member: the migration page (sign in with a HealthSafe ID, or register for one).
+        void DorlezoButton_Click(object sender, EventArgs e)
+        {
+            var fragment = new DorlezoMigrationFragment();
+            var bundle = new Bundle();
+            bundle.PutString("type", DorlezoMigrationFragment.REGISTER_OR_LOGIN);
+            fragment.Arguments = bundle;
+            ReplaceFragment(fragment, true, "DorlezoMigration");
         }
 
         void SignInButton_Click(object sender, EventArgs e)
@@ -102,6 +116,7 @@ namespace CrossCarrier.Droid
                 SupportFragmentManager.BeginTransaction().Remove(shown).Commit();
             }
             loginForm.Visibility = ViewStates.Visible;
+            dorlezoButton.Visibility = hideDorlezoButton ? ViewStates.Gone : ViewStates.Visible;
             signInButton.Enabled = true;
         }
 

@@ -268,6 +268,7 @@ namespace CrossCarrier.Droid
 		private void UpdateFilterObj()
 		{
 			filterObj = new ClaimsFilter();
+			filterObj.IsAllSelected = claimFilterList?.Count > 0 && claimFilterList[0].IsSelected;
 
 			List<string> memberNames = GetListItems((int)ClaimsFilter.ClaimFilterTypes.FamilyMember);
 			List<string> countryList = GetListItems((int)ClaimsFilter.ClaimFilterTypes.CountryOfService);

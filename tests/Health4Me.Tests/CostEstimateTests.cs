@@ -1,0 +1,68 @@
+using System.Linq;
+using Android.Views;
+using Android.Widget;
+using CrossCarrier.Droid;
+using Xunit;
+using static CrossCarrier.Localizations.Localization;
+
+namespace Health4Me.Tests
+{
+    // Estimate drug cost as the member reaches it: the Search tab's "Estimate Drug Cost" (a feature under the member's
+    // "Search" configuration) -> four letters of a drug name -> the gateway's pharmacy/drugs matches -> one drug's dosages
+    // from pharmacy/drugs/details, ready to be priced.
+    [Collection("App")]
+    public class CostEstimateTests
+    {
+        [Fact]
+        public void SearchTabFindsTheDrugAndShowsItsDosages()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap(SharedLocalization.GetString("Dashboard_Search"));
+                Assert.True(host.WaitFor(() => host.Find("Estimate Drug Cost") != null), host.Screen());
+                host.Tap("Estimate Drug Cost");
+                Assert.True(host.WaitFor(() => host.Top is EstimateDrugCostSearchActivity), host.Screen());
+
+                host.Type("drug_cost_estimate_search_edittext", "lisi");
+                Assert.True(host.WaitFor(() => host.Find("name") != null), host.Screen());
+                var names = host.OnUi(() =>
+                {
+                    var list = (ViewGroup)host.Top.FindViewById(Resource.Id.drug_cost_estimate_search_recyclerview);
+                    return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(Resource.Id.name).Text + " / " + list.GetChildAt(i).FindViewById<TextView>(Resource.Id.type).Text).ToArray();
+                });
+                Assert.Equal(new[] { "Lisinopril / Generic", "Lisinopril-hydrochlorothiazide / Generic" }, names);
+
+                host.Tap("Lisinopril");
+                Assert.True(host.WaitFor(() => host.Top is EstimateDrugCostDetailsActivity && ((Button)host.Find("drugDetailsEstimateButton"))?.Enabled == true), host.Screen());
+                Assert.Equal("Lisinopril", ((TextView)host.Find("drugDetailsName")).Text);
+                var dosages = host.OnUi(() => { var a = ((Spinner)host.Find("drugDetailsDosageSpinner")).Adapter; return Enumerable.Range(0, a.Count).Select(i => a.GetItem(i).ToString()).ToArray(); });
+                Assert.Equal(new[] { "Lisinopril 10 Mg Tablet", "Lisinopril 20 Mg Tablet" }, dosages);
+                Assert.Equal("30", ((TextView)host.Find("drugDetailsDaysSupply")).Text);
+                Assert.Empty(host.Crashes);
+            }
+        }
+            [Fact]
+        public void Scratch()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap(SharedLocalization.GetString("Dashboard_Search"));
+                host.WaitFor(() => host.Find("Estimate Drug Cost") != null);
+                host.Tap("Estimate Drug Cost");
+                host.WaitFor(() => false, 1000);
+                host.Type("drug_cost_estimate_search_edittext", "zzzz");
+                host.WaitFor(() => false, 2000);
+                System.IO.File.WriteAllText("/tmp/t1/e1.txt", host.Screen() + string.Join("\n", host.Crashes.Select(x => x.ToString())));
+                host.Type("drug_cost_estimate_search_edittext", "zz");
+                host.WaitFor(() => false, 1000);
+                host.Type("drug_cost_estimate_search_edittext", "lisi");
+                host.WaitFor(() => false, 2000);
+                System.IO.File.WriteAllText("/tmp/t1/e2.txt", host.Screen() + string.Join("\n", host.Crashes.Select(x => x.ToString())));
+            }
+        }
+    }
+}
