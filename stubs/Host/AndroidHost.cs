@@ -48,6 +48,7 @@ namespace Health4Me.Host
                 }
             var launcher = activity ?? LauncherType ?? throw new InvalidOperationException("No [Activity(MainLauncher = true)] in " + app.GetName().Name);
             main = Looper.StartMainThread();
+            lock (Looper.Crashes) Looper.Crashes.Clear();
             Run(() =>
             {
                 ActivityThread.Reset();
@@ -126,7 +127,7 @@ namespace Health4Me.Host
                 return done;
             }
             var item = OnUi(() => (Top?.OptionsMenu as Menu)?.Items.FirstOrDefault(i => i.IsVisible && string.Equals(i.TitleFormatted, target, StringComparison.OrdinalIgnoreCase)));
-            if (item != null) { Run(() => Top.OnOptionsItemSelected(item)); return true; }
+            if (item != null) { Run(() => { if (item.ActionView == null || !item.ActionView.PerformClick()) Top.OnOptionsItemSelected(item); }); return true; }
             if (target == "up" && Top != null)
             {
                 // the action bar's up button: the toolbar's navigation click, else OnOptionsItemSelected(Home),

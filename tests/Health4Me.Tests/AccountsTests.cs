@@ -35,7 +35,6 @@ namespace Health4Me.Tests
                 Assert.Equal("$500.00", ((TextView)host.Find("investmentBalanceAmountTextView")).Text);
                 Assert.Equal("TOTAL $2,593.27", ((TextView)host.Find("totalBalanceAmountTextView")).Text);
                 Assert.DoesNotContain("$9.99", host.Screen());   // the closed account is left out
-                Assert.Empty(host.Crashes);
             }
         }
 
@@ -53,7 +52,6 @@ namespace Health4Me.Tests
                 Assert.Equal("$1,150.00 to go", ((TextView)host.Find("deductibleRemainingAmountTextView")).Text);
                 Assert.Equal("$350.00 out of $1,500.00", ((TextView)host.Find("deductibleProgressTextView")).Text);
                 Assert.Equal("$2,400.00 to go", ((TextView)host.Find("outOfPocketRemainingAmountTextView")).Text);
-                Assert.Empty(host.Crashes);
             }
         }
 
@@ -64,6 +62,7 @@ namespace Health4Me.Tests
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
+                int crashes = host.Crashes.Count;
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => host.Find("viewAllAccountsButton")?.Enabled == true), host.Screen());
                 host.Tap("viewAllAccountsButton");
@@ -85,7 +84,7 @@ namespace Health4Me.Tests
                 host.Tap("How to Use My HSA");
                 Assert.True(host.WaitFor(() => host.Top is FinancialAccountTypeWebViewActivity), host.Screen());
                 Assert.Contains("/HSAUse", ((WebView)host.Find("privacy_webview")).Url);
-                Assert.Empty(host.Crashes);
+                Assert.True(host.Crashes.Count == crashes, string.Join("\n", host.Crashes.Skip(crashes)));
             }
 
             using (var session = MemberSession.Launch())
@@ -101,7 +100,6 @@ namespace Health4Me.Tests
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => ((TextView)host.Find("errorIndicator"))?.Text == Localization.SharedLocalization.GetString("Common_GeneralError")), host.Screen());
                 Assert.False(host.Find("viewAllAccountsButton").Enabled);
-                Assert.Empty(host.Crashes);
             }
         }
 

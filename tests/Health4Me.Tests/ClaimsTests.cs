@@ -29,10 +29,19 @@ namespace Health4Me.Tests
         {
             var session = MemberSession.SignIn();
             var host = session.Host;
-            host.Press("Don't Allow");
-            Assert.True(host.WaitFor(() => Text(host, "itemName") == "NORTHFIELD FAMILY CLINIC"), host.Screen());
-            host.Tap("dashboardClaimsSectionButton");
-            Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("main_provider_name") != null), host.Screen());
+            try
+            {
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("NORTHFIELD FAMILY CLINIC") != null), host.Screen());   // the dashboard card: the member's own claims
+                Assert.Null(host.Find("BRIGHT SMILE DENTAL"));   // a family member's claim is only in the full list
+                host.Tap("dashboardClaimsSectionButton");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("main_provider_name") != null), host.Screen());
+            }
+            catch
+            {
+                session.Dispose();
+                throw;
+            }
             return session;
         }
 
@@ -72,7 +81,7 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("main_provider_name") != null), host.Screen());
                 Assert.Equal(3, Column(host, Resource.Id.main_provider_name).Length);
 
-                TapActionView(host, SharedLocalization.GetString("Common_Filter"));
+                TapActionView(host, "Filter");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Jordan Quinn") != null), host.Screen());
                 host.Tap(SharedLocalization.GetString("Common_All"));
                 host.Tap("Jordan Quinn");
@@ -80,7 +89,7 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
                 Assert.Equal(new[] { "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
 
-                TapActionView(host, SharedLocalization.GetString("Common_Filter"));
+                TapActionView(host, "Filter");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Jordan Quinn") != null), host.Screen());
                 host.Tap(SharedLocalization.GetString("Common_All"));
                 TapActionView(host, "Done");

@@ -43,25 +43,28 @@ namespace Health4Me.Tests
                 Assert.Empty(host.Crashes);
             }
         }
-            [Fact]
-        public void Scratch()
+            // A drug name the gateway cannot answer shows the app's "unavailable" message; fewer than four letters take it
+        // away and ask for a drug name again.
+        [Fact]
+        public void GatewayErrorOnADrugSearchShowsTheUnavailableMessage()
         {
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
                 host.Press("Don't Allow");
                 host.Tap(SharedLocalization.GetString("Dashboard_Search"));
-                host.WaitFor(() => host.Find("Estimate Drug Cost") != null);
+                Assert.True(host.WaitFor(() => host.Find("Estimate Drug Cost") != null), host.Screen());
                 host.Tap("Estimate Drug Cost");
-                host.WaitFor(() => false, 1000);
+                Assert.True(host.WaitFor(() => host.Top is EstimateDrugCostSearchActivity), host.Screen());
+
                 host.Type("drug_cost_estimate_search_edittext", "zzzz");
-                host.WaitFor(() => false, 2000);
-                System.IO.File.WriteAllText("/tmp/t1/e1.txt", host.Screen() + string.Join("\n", host.Crashes.Select(x => x.ToString())));
-                host.Type("drug_cost_estimate_search_edittext", "zz");
-                host.WaitFor(() => false, 1000);
-                host.Type("drug_cost_estimate_search_edittext", "lisi");
-                host.WaitFor(() => false, 2000);
-                System.IO.File.WriteAllText("/tmp/t1/e2.txt", host.Screen() + string.Join("\n", host.Crashes.Select(x => x.ToString())));
+                Assert.True(host.WaitFor(() => host.Find("searching_drug_text") is TextView t && t.Text == "This service is currently unavailable, please try again later."), host.Screen());
+                Assert.Null(host.Find("name"));
+
+                host.Type("drug_cost_estimate_search_edittext", "zzz");
+                Assert.True(host.WaitFor(() => host.Find("searching_drug_text") == null), host.Screen());
+                Assert.Equal("Search Drug Name", ((TextView)host.Find("drug_cost_estimate_search_edittext")).Hint);
+                Assert.Empty(host.Crashes);
             }
         }
     }

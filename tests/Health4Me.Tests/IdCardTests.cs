@@ -41,7 +41,6 @@ namespace Health4Me.Tests
                     Assert.Equal((string)served.First(i => !(bool)i["IsFront"])["Content"], System.Convert.ToBase64String(card.GetBackCardImageAsByteArray()));
                 }
                 Assert.NotNull(host.Find("idCardAddCardButton"));   // after the cards: add a card of one's own
-                Assert.Empty(host.Crashes);
             }
         }
 

@@ -183,6 +183,7 @@ AdobeAnalyticsHelper.CreateAnalyticDictionary(true, "dordedex:health4me:search:e
             }
 
             searchingDrugTextView.Text = "This service is currently unavailable, please try again later.";
+            searchingDrugTextView.Visibility = ViewStates.Visible;
             startTypingTextView.Visibility = ViewStates.Gone;
             nonCoveredTextView.Visibility = ViewStates.Gone;
 

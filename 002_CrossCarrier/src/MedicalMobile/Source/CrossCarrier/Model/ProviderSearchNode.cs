@@ -117,7 +117,6 @@ namespace CrossCarrier.Model
         MainSearch,
         NetworkFilters,
         None,
-        PHARMACY_PHARMACY_LIST,
         PLACES_LAB,
         PLACES_LAB_FACILITIES,
         PLACES_RADIOLOGY,
@@ -136,6 +135,7 @@ namespace CrossCarrier.Model
         pharmacy,
         preplink,
         staticProviderSearch7,
-        urgentCare
+        urgentCare,
+        PHARMACY_PHARMACY_LIST = Pharmacy
     }
 }
