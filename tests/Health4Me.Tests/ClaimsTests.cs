@@ -21,10 +21,6 @@ namespace Health4Me.Tests
             return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(id).Text).ToArray();
         });
 
-        // A menu item shown as an action view (the claims "Filter", the filter's "Done"): Android hands the tap to that view.
-        static void TapActionView(AndroidHost host, string title) =>
-            host.Run(() => ((Menu)host.Top.OptionsMenu).Items.First(i => i.TitleFormatted == title).ActionView.PerformClick());
-
         static MemberSession OpenClaims()
         {
             var session = MemberSession.SignIn();
@@ -81,18 +77,18 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("main_provider_name") != null), host.Screen());
                 Assert.Equal(3, Column(host, Resource.Id.main_provider_name).Length);
 
-                TapActionView(host, "Filter");
+                host.Tap("Filter");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Jordan Quinn") != null), host.Screen());
                 host.Tap(SharedLocalization.GetString("Common_All"));
                 host.Tap("Jordan Quinn");
-                TapActionView(host, "Done");
+                host.Tap("Done");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
                 Assert.Equal(new[] { "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
 
-                TapActionView(host, "Filter");
+                host.Tap("Filter");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Jordan Quinn") != null), host.Screen());
                 host.Tap(SharedLocalization.GetString("Common_All"));
-                TapActionView(host, "Done");
+                host.Tap("Done");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
                 Assert.Equal(new[] { "Northfield Family Clinic", "Lakeside Pharmacy", "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
                 Assert.Empty(host.Crashes);
