@@ -8,16 +8,10 @@ namespace CrossCarrier.Model.Configuration
 {
 	/// <summary>
 	/// The member's configuration as the gateway sends it (user, style, features).
-	/// The last one made is the shared one.
 	/// </summary>
 	public class Configuration
 	{
 		public static Configuration SharedConfiguration { get; set; }
-
-		public Configuration()
-		{
-			SharedConfiguration = this;
-		}
 
 		public ConfigurationUser User { get; set; }
 		public ConfigurationStyle Style { get; set; }
