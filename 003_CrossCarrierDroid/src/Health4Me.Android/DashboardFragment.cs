@@ -828,7 +828,7 @@ namespace CrossCarrier.Droid
                     ServiceResponse<string> response = await _pusNotificationService.RegisterDevice(CTS.Token, deviceUDID, token, "ANDROID_GCM", isOptedIn.ToString());
                     try
                     {
-                        if (response != null && response.Status == ServiceResponseStatus.Ok)
+                        if (response != null && response.Status == ServiceResponseStatus.OK)
                         {
                             //mark that device is successfully saved in backend 
                             SharedPreferencesUtil.SetDeviceInfoSavedInBackend(this.Activity, true);
@@ -857,7 +857,7 @@ namespace CrossCarrier.Droid
                 IMotionService motionService = App.Resolve<IMotionService>();
                 DateTime considerTodayAs = DateTime.Now;
                 ServiceResponse<MotionDailyStepsResponse> dailyStepsServiceResponse = await motionService.GetMotionDailyStepsInfo(considerTodayAs.Day.ToString(), considerTodayAs.Month.ToString(), considerTodayAs.Year.ToString(), CTS.Token);
-                if (dailyStepsServiceResponse != null && dailyStepsServiceResponse.Status == ServiceResponseStatus.Ok)
+                if (dailyStepsServiceResponse != null && dailyStepsServiceResponse.Status == ServiceResponseStatus.OK)
                 {
                     DataHolder.DataHolder.Instance.dailyStepsResponse = dailyStepsServiceResponse.Data;
                     // Update Device UI for daily steps

@@ -463,14 +463,14 @@ namespace CrossCarrier.Droid
                 if (isCoverageOn && memberPlanResult.Data.medical.message != "Medical Coverages Failed")
                 {
                     memberPlanData = memberPlanResult.Data.medical;
-                    DisplayCoverageType = DashBoardDisplayCoverageTypes.MEDICAL;
+                    DisplayCoverageType = DashBoardDisplayCoverageTypes.Medical;
                     memberPlanData.CoverageType = DisplayCoverageType;
                     setCoverageType();
                 }
                 else if (isDentalOn)
                 {
                     memberPlanData = memberPlanResult.Data.dental;
-                    DisplayCoverageType = DashBoardDisplayCoverageTypes.DENTAL;
+                    DisplayCoverageType = DashBoardDisplayCoverageTypes.Dental;
                     memberPlanData.CoverageType = DisplayCoverageType;
                     setCoverageType();
                 }

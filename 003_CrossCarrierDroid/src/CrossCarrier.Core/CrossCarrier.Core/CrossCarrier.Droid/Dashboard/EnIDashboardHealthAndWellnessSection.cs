@@ -150,11 +150,11 @@ namespace CrossCarrier.Droid
 				}
 			}
 
-			if (registeredDeviceResponseId == (int)PersonalHealthDeviceTypeId.fitbit)
+			if (registeredDeviceResponseId == (int)PersonalHealthDeviceTypeId.FitBit)
 			{
 				ServiceResponse<PersonalHealthDeviceDataResponse> callResponse = await personalHealth.GetPersonalHealthDeviceData(
 					CTS.Token,
-					PersonalHealthDeviceTypeId.fitbit,
+					PersonalHealthDeviceTypeId.FitBit,
 					todaysDateS,
 					todaysDatePlueS
 				);

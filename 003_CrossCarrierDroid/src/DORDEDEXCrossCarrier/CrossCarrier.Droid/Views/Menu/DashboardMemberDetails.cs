@@ -76,9 +76,9 @@ namespace CrossCarrier.Droid
                                     , SpanTypes.ExclusiveExclusive);
             memberIDValue.Text = "";
             memberIDValue.Append(membrIDTitle);
-            memberIDValue.Append(Configuration.SharedConfiguration.GetDisplayMemberIDForCoverageType(DashBoardDisplayCoverageTypes.MEDICAL));
+            memberIDValue.Append(Configuration.SharedConfiguration.GetDisplayMemberIDForCoverageType(DashBoardDisplayCoverageTypes.medical));
 
-            string groupNumberString = Configuration.SharedConfiguration.GetDisplayGroupNumberForCoverageType(DashBoardDisplayCoverageTypes.MEDICAL);
+            string groupNumberString = Configuration.SharedConfiguration.GetDisplayGroupNumberForCoverageType(DashBoardDisplayCoverageTypes.medical);
             bool showMembrIDGrpNum = Configuration.SharedConfiguration.ShouldDisplayMemberIdAndGroupNumber();
             if (!string.IsNullOrEmpty(groupNumberString) && showMembrIDGrpNum)
             {
