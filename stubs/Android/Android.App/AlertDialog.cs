@@ -1,4 +1,5 @@
 // Stand-in for Android.App.AlertDialog and its Builder: title, message, buttons, items, custom view.
+// AlertDialogBuilder holds the Builder's logic, shared with Android.Support.V7.App.AlertDialog.Builder (an unrelated type in Xamarin).
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -21,39 +22,47 @@ namespace Android.App
         public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler) => AddButton(text, (int)DialogButtonType.Neutral, handler, null);
         public Button GetButton(int whichButton) => HostButtons.Find(b => b.Which == whichButton)?.View;
 
-        public partial class Builder : Java.Lang.Object
+        public partial class Builder : AlertDialogBuilder<AlertDialog, Builder>
         {
-            readonly AlertDialog dialog;
-            public Builder(Context context) { dialog = new AlertDialog(context); }
+            public Builder(Context context) : base(new AlertDialog(context)) { }
             public Builder(Context context, int themeResId) : this(context) { }
             protected Builder(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-            public Context Context => dialog.Context;
-            public Builder SetTitle(string title) { dialog.SetTitle(title); return this; }
-            public Builder SetTitle(int titleId) { dialog.SetTitle(titleId); return this; }
-            public Builder SetMessage(string message) { dialog.SetMessage(message); return this; }
-            public Builder SetMessage(Java.Lang.ICharSequence message) { dialog.SetMessage(message); return this; }
-            public Builder SetTitle(Java.Lang.ICharSequence title) { dialog.SetTitle(title?.ToString()); return this; }
-            public Builder SetMessage(int messageId) { dialog.SetMessage(dialog.Context.GetString(messageId)); return this; }
-            public Builder SetIcon(int iconId) => this;
-            public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
-            public Builder SetView(View view) { dialog.SetView(view); return this; }
-            public Builder SetView(int layoutResId) { dialog.SetContentView(layoutResId); return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, -1, handler, null); return this; }
-            public Builder SetPositiveButton(string text, IDialogInterfaceOnClickListener listener) { dialog.AddButton(text, -1, null, listener); return this; }
-            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(dialog.Context.GetString(textId), handler);
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, -2, handler, null); return this; }
-            public Builder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) { dialog.AddButton(text, -2, null, listener); return this; }
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(dialog.Context.GetString(textId), handler);
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, -3, handler, null); return this; }
-            public Builder SetNeutralButton(string text, IDialogInterfaceOnClickListener listener) { dialog.AddButton(text, -3, null, listener); return this; }
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
-            {
-                for (int i = 0; i < items.Length; i++) dialog.AddButton(items[i], i, handler, null);
-                return this;
-            }
-            public AlertDialog Create() => dialog;
-            public AlertDialog Show() { dialog.Show(); return dialog; }
         }
+    }
+
+    // Stand-in only: the Builder of Android.App.AlertDialog and of Android.Support.V7.App.AlertDialog, typed by each one's own classes.
+    public abstract class AlertDialogBuilder<TDialog, TBuilder> : Java.Lang.Object where TDialog : Dialog where TBuilder : AlertDialogBuilder<TDialog, TBuilder>
+    {
+        readonly TDialog dialog;
+        private protected AlertDialogBuilder(TDialog dialog) { this.dialog = dialog; }
+        private protected AlertDialogBuilder(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        TBuilder Self => (TBuilder)this;
+
+        public Context Context => dialog.Context;
+        public TBuilder SetTitle(string title) { dialog.SetTitle(title); return Self; }
+        public TBuilder SetTitle(int titleId) { dialog.SetTitle(titleId); return Self; }
+        public TBuilder SetMessage(string message) { dialog.SetMessageText(message); return Self; }
+        public TBuilder SetMessage(Java.Lang.ICharSequence message) { dialog.SetMessageText(message?.ToString()); return Self; }
+        public TBuilder SetTitle(Java.Lang.ICharSequence title) { dialog.SetTitle(title?.ToString()); return Self; }
+        public TBuilder SetMessage(int messageId) { dialog.SetMessageText(dialog.Context.GetString(messageId)); return Self; }
+        public TBuilder SetIcon(int iconId) => Self;
+        public TBuilder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return Self; }
+        public TBuilder SetView(View view) { dialog.SetContentView(view); return Self; }
+        public TBuilder SetView(int layoutResId) { dialog.SetContentView(layoutResId); return Self; }
+        public TBuilder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, -1, handler, null); return Self; }
+        public TBuilder SetPositiveButton(string text, IDialogInterfaceOnClickListener listener) { dialog.AddButton(text, -1, null, listener); return Self; }
+        public TBuilder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(dialog.Context.GetString(textId), handler);
+        public TBuilder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, -2, handler, null); return Self; }
+        public TBuilder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) { dialog.AddButton(text, -2, null, listener); return Self; }
+        public TBuilder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(dialog.Context.GetString(textId), handler);
+        public TBuilder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, -3, handler, null); return Self; }
+        public TBuilder SetNeutralButton(string text, IDialogInterfaceOnClickListener listener) { dialog.AddButton(text, -3, null, listener); return Self; }
+        public TBuilder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
+        {
+            for (int i = 0; i < items.Length; i++) dialog.AddButton(items[i], i, handler, null);
+            return Self;
+        }
+        public TDialog Create() => dialog;
+        public TDialog Show() { dialog.Show(); return dialog; }
     }
 }

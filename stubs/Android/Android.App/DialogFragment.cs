@@ -1,16 +1,16 @@
 // Stand-in for Android.App.DialogFragment: a fragment whose view is shown in its Dialog (the host's dialog list).
+// DialogFragmentCore holds the logic, shared with Android.Support.V4.App.DialogFragment (an unrelated type in Xamarin).
 using System;
-using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
 
 namespace Android.App
 {
-    public partial class DialogFragment : Fragment
+    public partial class DialogFragment : Fragment, IDialogFragment
     {
-        Dialog dialog;
-        bool dismissed;
+        DialogFragmentCore core;
+        DialogFragmentCore Core => core ?? (core = new DialogFragmentCore(this));
 
         public DialogFragment() { }
         protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -24,82 +24,97 @@ namespace Android.App
         public bool ShowsDialog { get; set; } = true;
         public int Theme { get; private set; }
         public void SetStyle(int style, int theme) => Theme = theme;
+        public Dialog Dialog => Core.Dialog;
+
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity, Theme);
+        public virtual void OnCancel(IDialogInterface dialog) { }
+        public virtual void OnDismiss(IDialogInterface dialog) => Core.OnDismiss();
+        public virtual void Show(FragmentManager manager, string tag) { Core.Showing(); manager.BeginTransaction().Add(this, tag).Commit(); }
+        public virtual int Show(FragmentTransaction transaction, string tag) { Core.Showing(); return transaction.Add(this, tag).Commit(); }
+        public void ShowNow(FragmentManager manager, string tag) { Core.Showing(); manager.BeginTransaction().Add(this, tag).CommitNow(); }
+        public virtual void Dismiss() => Core.Dismiss();
+        public virtual void DismissAllowingStateLoss() => Core.Dismiss();
+        void IDialogFragment.Remove() { if (FragmentManager != null && IsAdded) FragmentManager.BeginTransaction().Remove(this).CommitAllowingStateLoss(); }
+
+        public override void OnActivityCreated(Bundle savedInstanceState) { base.OnActivityCreated(savedInstanceState); Core.OnActivityCreated(); }
+        public override void OnStart() { base.OnStart(); Core.OnStart(); }
+        public override void OnStop() { base.OnStop(); Core.OnStop(); }
+        public override void OnDestroyView() { base.OnDestroyView(); Core.OnDestroyView(); }
+    }
+
+    // Stand-in only: what a DialogFragment of Android.App or of Android.Support.V4.App gives DialogFragmentCore.
+    internal interface IDialogFragment
+    {
+        Context Context { get; }
+        Android.Views.View View { get; }
+        bool Cancelable { get; }
+        bool ShowsDialog { get; }
+        Dialog OnCreateDialog(Bundle savedInstanceState);
+        void OnCancel(IDialogInterface dialog);
+        void OnDismiss(IDialogInterface dialog);
+        void Remove(); // from its FragmentManager, if added
+    }
+
+    // Stand-in only: the dialog of a DialogFragment (Android.App or Android.Support.V4.App), shown while the fragment is started.
+    internal sealed class DialogFragmentCore
+    {
+        readonly IDialogFragment owner;
+        Dialog dialog;
+        bool dismissed;
+
+        internal DialogFragmentCore(IDialogFragment owner) { this.owner = owner; }
 
         // made when first asked for (the app reads it in OnCreateView, before Android would have shown it)
-        public Dialog Dialog
+        internal Dialog Dialog
         {
             get
             {
-                if (dialog == null && ShowsDialog && Activity != null)
+                if (dialog == null && owner.ShowsDialog && owner.Context != null)
                 {
-                    dialog = OnCreateDialog(null);
-                    dialog.SetCancelable(Cancelable);
-                    dialog.DismissEvent += (s, e) => OnDismiss(dialog);
-                    dialog.CancelEvent += (s, e) => OnCancel(dialog);
+                    dialog = owner.OnCreateDialog(null);
+                    dialog.SetCancelable(owner.Cancelable);
+                    dialog.DismissEvent += (s, e) => owner.OnDismiss(dialog);
+                    dialog.CancelEvent += (s, e) => owner.OnCancel(dialog);
                 }
                 return dialog;
             }
         }
 
-        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity, Theme);
-        public virtual void OnCancel(IDialogInterface dialog) { }
-        public virtual void OnDismiss(IDialogInterface dialog) { if (!dismissed) DismissInternal(); }
+        internal void OnDismiss() { if (!dismissed) Dismiss(); }
 
-        public virtual void Show(FragmentManager manager, string tag)
-        {
-            dismissed = false;
-            manager.BeginTransaction().Add(this, tag).Commit();
-        }
+        internal void Showing() => dismissed = false;
 
-        public virtual int Show(FragmentTransaction transaction, string tag)
-        {
-            dismissed = false;
-            return transaction.Add(this, tag).Commit();
-        }
-
-        public void ShowNow(FragmentManager manager, string tag)
-        {
-            dismissed = false;
-            manager.BeginTransaction().Add(this, tag).CommitNow();
-        }
-
-        public virtual void Dismiss() => DismissInternal();
-        public virtual void DismissAllowingStateLoss() => DismissInternal();
-
-        void DismissInternal()
+        internal void Dismiss()
         {
             if (dismissed) return;
             dismissed = true;
             dialog?.Dismiss();
-            if (FragmentManager != null && IsAdded) FragmentManager.BeginTransaction().Remove(this).CommitAllowingStateLoss();
+            owner.Remove();
         }
 
-        public override void OnActivityCreated(Bundle savedInstanceState)
+        internal void OnActivityCreated()
         {
-            base.OnActivityCreated(savedInstanceState);
             var d = Dialog;
-            if (d != null && View != null && d.ContentView != View)
+            var view = owner.View;
+            if (d != null && view != null && d.ContentView != view)
             {
-                if (View.Parent is Android.Views.ViewGroup p) p.RemoveView(View);
-                d.SetContentView(View);
+                if (view.Parent is Android.Views.ViewGroup p) p.RemoveView(view);
+                d.SetContentView(view);
             }
         }
 
-        public override void OnStart()
+        internal void OnStart()
         {
-            base.OnStart();
-            if (Dialog != null && !dismissed) { if (View != null && dialog.ContentView == null) dialog.SetContentView(View); dialog.Show(); }
+            if (Dialog != null && !dismissed) { if (owner.View != null && dialog.ContentView == null) dialog.SetContentView(owner.View); dialog.Show(); }
         }
 
-        public override void OnStop()
+        internal void OnStop()
         {
-            base.OnStop();
             if (dialog != null && dialog.IsShowing) { dismissed = true; dialog.Dismiss(); dismissed = false; }
         }
 
-        public override void OnDestroyView()
+        internal void OnDestroyView()
         {
-            base.OnDestroyView();
             if (dialog != null) { dismissed = true; dialog.Dismiss(); dialog = null; }
         }
     }

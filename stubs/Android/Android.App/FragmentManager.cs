@@ -1,5 +1,6 @@
-// Stand-in for Android.App.FragmentManager (the same as Android.Support.V4.App.FragmentManager): the fragments of an activity (or of a parent fragment),
+// Stand-in for Android.App.FragmentManager: the fragments of an activity (or of a parent fragment),
 // their back stack, and the lifecycle moves that follow the host's state. Transactions run on the main Looper.
+// FragmentManagerBase holds all of it, shared with Android.Support.V4.App.FragmentManager (an unrelated type in Xamarin).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,17 +9,30 @@ using Android.Views;
 
 namespace Android.App
 {
-    public partial class FragmentManager : Java.Lang.Object
+    public partial class FragmentManager : FragmentManagerBase<Fragment, FragmentManager, FragmentTransaction, Activity>
     {
-        readonly Activity activity;
-        readonly Fragment parent;
-        readonly List<Fragment> added = new List<Fragment>();
-        readonly List<FragmentTransaction> backStack = new List<FragmentTransaction>();
-        readonly List<FragmentTransaction> pending = new List<FragmentTransaction>();
+        internal FragmentManager(Activity activity, Fragment parent) : base(activity, parent) { }
+        protected FragmentManager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        internal override FragmentTransaction NewTransaction() => new FragmentTransaction(this);
+    }
+
+    // Stand-in only: the FragmentManager of Android.App and of Android.Support.V4.App, typed by each one's own classes.
+    public abstract class FragmentManagerBase<TFragment, TManager, TTransaction, TActivity> : Java.Lang.Object
+        where TFragment : FragmentBase<TFragment, TManager, TTransaction, TActivity>
+        where TManager : FragmentManagerBase<TFragment, TManager, TTransaction, TActivity>
+        where TTransaction : FragmentTransactionBase<TFragment, TManager, TTransaction, TActivity>
+        where TActivity : Activity
+    {
+        readonly TActivity activity;
+        readonly TFragment parent;
+        readonly List<TFragment> added = new List<TFragment>();
+        readonly List<TTransaction> backStack = new List<TTransaction>();
+        readonly List<TTransaction> pending = new List<TTransaction>();
         internal int hostState; // the state the fragments follow (see Fragment.state)
 
-        internal FragmentManager(Activity activity, Fragment parent) { this.activity = activity; this.parent = parent; }
-        protected FragmentManager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        private protected FragmentManagerBase(TActivity activity, TFragment parent) { this.activity = activity; this.parent = parent; }
+        private protected FragmentManagerBase(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        internal abstract TTransaction NewTransaction();
 
         public partial interface IOnBackStackChangedListener : IJavaObject { void OnBackStackChanged(); }
         readonly List<IOnBackStackChangedListener> listeners = new List<IOnBackStackChangedListener>();
@@ -27,15 +41,15 @@ namespace Android.App
         public void RemoveOnBackStackChangedListener(IOnBackStackChangedListener l) => listeners.Remove(l);
         void NotifyBackStack() { BackStackChanged?.Invoke(this, EventArgs.Empty); foreach (var l in listeners.ToArray()) l.OnBackStackChanged(); }
 
-        public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
+        public TTransaction BeginTransaction() => NewTransaction();
         public int BackStackEntryCount => backStack.Count;
-        public IList<Fragment> Fragments => added.ToList();
+        public IList<TFragment> Fragments => added.ToList();
         public bool IsDestroyed => hostState < 0;
-        public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag) ?? backStack.SelectMany(t => t.ops).Select(o => o.Fragment).LastOrDefault(f => f.Tag == tag);
-        public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.containerId == id);
+        public TFragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag) ?? backStack.SelectMany(t => t.ops).Select(o => o.Fragment).LastOrDefault(f => f.Tag == tag);
+        public TFragment FindFragmentById(int id) => added.LastOrDefault(f => f.containerId == id);
         public IBackStackEntry GetBackStackEntryAt(int index) => backStack[index];
 
-        internal void Schedule(FragmentTransaction t)
+        internal void Schedule(TTransaction t)
         {
             pending.Add(t);
             Android.OS.Looper.MainLooper.Post(() => ExecutePendingTransactions());
@@ -48,7 +62,7 @@ namespace Android.App
             return any;
         }
 
-        internal void Run(FragmentTransaction t, bool reverse)
+        internal void Run(TTransaction t, bool reverse)
         {
             var ops = (reverse ? t.ops.AsEnumerable().Reverse() : t.ops).ToList();
             foreach (var op in ops)
@@ -59,7 +73,7 @@ namespace Android.App
                 {
                     case OpKind.Replace:
                         foreach (var old in added.Where(f => f.containerId == op.ContainerId).ToList())
-                        { t.ops.Insert(t.ops.IndexOf(op), new Op { Kind = OpKind.Remove, Fragment = old, ContainerId = old.containerId }); Remove(old, t.addToBackStack); }
+                        { t.ops.Insert(t.ops.IndexOf(op), new FragmentOp<TFragment> { Kind = OpKind.Remove, Fragment = old, ContainerId = old.containerId }); Remove(old, t.addToBackStack); }
                         op.Kind = OpKind.Add;
                         Add(op.Fragment, op.ContainerId, op.Tag);
                         break;
@@ -74,25 +88,25 @@ namespace Android.App
             if (activity != null && activity.State == 3) activity.InvalidateOptionsMenu();
         }
 
-        void Add(Fragment f, int containerId, string tag)
+        void Add(TFragment f, int containerId, string tag)
         {
             f.containerId = containerId;
             f.Tag = tag;
-            f.FragmentManager = this;
+            f.FragmentManager = (TManager)this;
             f.ParentFragment = parent;
             f.IsRemoving = false;
             if (!added.Contains(f)) added.Add(f);
             MoveToState(f, hostState);
         }
 
-        void Remove(Fragment f, bool keep)
+        void Remove(TFragment f, bool keep)
         {
             added.Remove(f);
             f.IsRemoving = true;
             MoveToState(f, keep ? 1 : 0);
         }
 
-        void SetHidden(Fragment f, bool hidden)
+        void SetHidden(TFragment f, bool hidden)
         {
             if (f.IsHidden == hidden) return;
             f.IsHidden = hidden;
@@ -100,14 +114,14 @@ namespace Android.App
             f.OnHiddenChanged(hidden);
         }
 
-        ViewGroup Container(Fragment f)
+        ViewGroup Container(TFragment f)
         {
             if (f.containerId == 0) return null;
             var v = parent != null ? parent.View?.FindViewById(f.containerId) : activity.FindViewById(f.containerId);
             return v as ViewGroup ?? throw new InvalidOperationException("No view found for id 0x" + f.containerId.ToString("x") + " (" + Android.Content.Res.ResourceTable.NameOf(f.containerId) + ") for fragment " + f.GetType().Name);
         }
 
-        internal void MoveToState(Fragment f, int target)
+        internal void MoveToState(TFragment f, int target)
         {
             while (f.state < target)
                 switch (f.state)
@@ -190,8 +204,9 @@ namespace Android.App
         }
 
         public partial interface IBackStackEntry : IJavaObject { string Name { get; } int Id { get; } }
-
-        internal enum OpKind { Add, Replace, Remove, Hide, Show }
-        internal sealed class Op { public OpKind Kind; public Fragment Fragment; public int ContainerId; public string Tag; }
     }
+
+    // Stand-in only: one step of a FragmentTransaction.
+    internal enum OpKind { Add, Replace, Remove, Hide, Show }
+    internal sealed class FragmentOp<TFragment> { public OpKind Kind; public TFragment Fragment; public int ContainerId; public string Tag; }
 }

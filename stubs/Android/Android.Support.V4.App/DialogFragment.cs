@@ -1,4 +1,5 @@
 // Stand-in for Android.Support.V4.App.DialogFragment: a fragment whose view is shown in its Dialog (the host's dialog list).
+// The logic is Android.App.DialogFragmentCore's, shared with Android.App.DialogFragment.
 using System;
 using Android.App;
 using Android.Content;
@@ -7,10 +8,10 @@ using Android.Runtime;
 
 namespace Android.Support.V4.App
 {
-    public partial class DialogFragment : Fragment
+    public partial class DialogFragment : Fragment, IDialogFragment
     {
-        Dialog dialog;
-        bool dismissed;
+        DialogFragmentCore core;
+        DialogFragmentCore Core => core ?? (core = new DialogFragmentCore(this));
 
         public DialogFragment() { }
         protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -24,83 +25,21 @@ namespace Android.Support.V4.App
         public bool ShowsDialog { get; set; } = true;
         public int Theme { get; private set; }
         public void SetStyle(int style, int theme) => Theme = theme;
-
-        // made when first asked for (the app reads it in OnCreateView, before Android would have shown it)
-        public Dialog Dialog
-        {
-            get
-            {
-                if (dialog == null && ShowsDialog && Activity != null)
-                {
-                    dialog = OnCreateDialog(null);
-                    dialog.SetCancelable(Cancelable);
-                    dialog.DismissEvent += (s, e) => OnDismiss(dialog);
-                    dialog.CancelEvent += (s, e) => OnCancel(dialog);
-                }
-                return dialog;
-            }
-        }
+        public Dialog Dialog => Core.Dialog;
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity, Theme);
         public virtual void OnCancel(IDialogInterface dialog) { }
-        public virtual void OnDismiss(IDialogInterface dialog) { if (!dismissed) DismissInternal(); }
+        public virtual void OnDismiss(IDialogInterface dialog) => Core.OnDismiss();
+        public virtual void Show(FragmentManager manager, string tag) { Core.Showing(); manager.BeginTransaction().Add(this, tag).Commit(); }
+        public virtual int Show(FragmentTransaction transaction, string tag) { Core.Showing(); return transaction.Add(this, tag).Commit(); }
+        public void ShowNow(FragmentManager manager, string tag) { Core.Showing(); manager.BeginTransaction().Add(this, tag).CommitNow(); }
+        public virtual void Dismiss() => Core.Dismiss();
+        public virtual void DismissAllowingStateLoss() => Core.Dismiss();
+        void IDialogFragment.Remove() { if (FragmentManager != null && IsAdded) FragmentManager.BeginTransaction().Remove(this).CommitAllowingStateLoss(); }
 
-        public virtual void Show(FragmentManager manager, string tag)
-        {
-            dismissed = false;
-            manager.BeginTransaction().Add(this, tag).Commit();
-        }
-
-        public virtual int Show(FragmentTransaction transaction, string tag)
-        {
-            dismissed = false;
-            return transaction.Add(this, tag).Commit();
-        }
-
-        public void ShowNow(FragmentManager manager, string tag)
-        {
-            dismissed = false;
-            manager.BeginTransaction().Add(this, tag).CommitNow();
-        }
-
-        public virtual void Dismiss() => DismissInternal();
-        public virtual void DismissAllowingStateLoss() => DismissInternal();
-
-        void DismissInternal()
-        {
-            if (dismissed) return;
-            dismissed = true;
-            dialog?.Dismiss();
-            if (FragmentManager != null && IsAdded) FragmentManager.BeginTransaction().Remove(this).CommitAllowingStateLoss();
-        }
-
-        public override void OnActivityCreated(Bundle savedInstanceState)
-        {
-            base.OnActivityCreated(savedInstanceState);
-            var d = Dialog;
-            if (d != null && View != null && d.ContentView != View)
-            {
-                if (View.Parent is Android.Views.ViewGroup p) p.RemoveView(View);
-                d.SetContentView(View);
-            }
-        }
-
-        public override void OnStart()
-        {
-            base.OnStart();
-            if (Dialog != null && !dismissed) { if (View != null && dialog.ContentView == null) dialog.SetContentView(View); dialog.Show(); }
-        }
-
-        public override void OnStop()
-        {
-            base.OnStop();
-            if (dialog != null && dialog.IsShowing) { dismissed = true; dialog.Dismiss(); dismissed = false; }
-        }
-
-        public override void OnDestroyView()
-        {
-            base.OnDestroyView();
-            if (dialog != null) { dismissed = true; dialog.Dismiss(); dialog = null; }
-        }
+        public override void OnActivityCreated(Bundle savedInstanceState) { base.OnActivityCreated(savedInstanceState); Core.OnActivityCreated(); }
+        public override void OnStart() { base.OnStart(); Core.OnStart(); }
+        public override void OnStop() { base.OnStop(); Core.OnStop(); }
+        public override void OnDestroyView() { base.OnDestroyView(); Core.OnDestroyView(); }
     }
 }
