@@ -16,145 +16,34 @@ namespace CrossCarrier.Services
     /// </summary>
     public class GtwyManagedPreferenceService : IManagedPreferenceService
     {
-        public async Task<ServiceResponse<ManagedPreferenceResponse>> GetManagedPreference(CancellationToken cToken)
+        public Task<ServiceResponse<ManagedPreferenceResponse>> GetManagedPreference(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_MANAGED_PREFERENCE;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<ManagedPreferenceResponse>(JsonConvert.DeserializeObject<ManagedPreferenceResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<ManagedPreferenceResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_MANAGED_PREFERENCE, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<ManagedPreferenceResponse>);
         }
 
-        public async Task<ServiceResponse<ContactInfoResponse>> UpdateContactInfo(CancellationToken cToken, UpdateContactDetails updateContactInfo)
+        public Task<ServiceResponse<ContactInfoResponse>> UpdateContactInfo(CancellationToken cToken, UpdateContactDetails updateContactInfo)
         {
-            try
-            {
-                var requestUri = URLConstants.PUT_CONTACT_INFO;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Put, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(updateContactInfo), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<ContactInfoResponse>(JsonConvert.DeserializeObject<ContactInfoResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<ContactInfoResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Put, URLConstants.PUT_CONTACT_INFO, updateContactInfo, cToken, JsonConvert.DeserializeObject<ContactInfoResponse>);
         }
 
-        public async Task<ServiceResponse<PreferenceSuccessResponse>> UpdatePreferences(CancellationToken cToken, UpdatePreferences updatePreferences)
+        public Task<ServiceResponse<PreferenceSuccessResponse>> UpdatePreferences(CancellationToken cToken, UpdatePreferences updatePreferences)
         {
-            try
-            {
-                var requestUri = URLConstants.PUT_PREFERENCES;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Put, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(updatePreferences), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PreferenceSuccessResponse>(JsonConvert.DeserializeObject<PreferenceSuccessResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PreferenceSuccessResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Put, URLConstants.PUT_PREFERENCES, updatePreferences, cToken, JsonConvert.DeserializeObject<PreferenceSuccessResponse>);
         }
 
-        public async Task<ServiceResponse<PreferenceManagementAlertResponse>> GetAlerts(CancellationToken cToken)
+        public Task<ServiceResponse<PreferenceManagementAlertResponse>> GetAlerts(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_ALERTS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PreferenceManagementAlertResponse>(JsonConvert.DeserializeObject<PreferenceManagementAlertResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PreferenceManagementAlertResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_ALERTS, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<PreferenceManagementAlertResponse>);
         }
 
-        public async Task<ServiceResponse<PreferenceManagementSnoozeAlertResponse>> SnoozeAlerts(CancellationToken cToken, List<string> alertTypes)
+        public Task<ServiceResponse<PreferenceManagementSnoozeAlertResponse>> SnoozeAlerts(CancellationToken cToken, List<string> alertTypes)
         {
-            try
-            {
-                var requestUri = URLConstants.POST_SNOOZE_ALERTS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Post, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(alertTypes), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PreferenceManagementSnoozeAlertResponse>(JsonConvert.DeserializeObject<PreferenceManagementSnoozeAlertResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PreferenceManagementSnoozeAlertResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Post, URLConstants.POST_SNOOZE_ALERTS, alertTypes, cToken, JsonConvert.DeserializeObject<PreferenceManagementSnoozeAlertResponse>);
         }
 
-        public async Task<ServiceResponse<PreferenceManagementCountResponse>> GetCounts(CancellationToken cToken)
+        public Task<ServiceResponse<PreferenceManagementCountResponse>> GetCounts(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_COUNTS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PreferenceManagementCountResponse>(JsonConvert.DeserializeObject<PreferenceManagementCountResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PreferenceManagementCountResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_COUNTS, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<PreferenceManagementCountResponse>);
         }
     }
 }

@@ -16,589 +16,129 @@ namespace CrossCarrier.Services
     /// </summary>
     public class GtwyMedicineCabinetService : IMedicineCabinetService
     {
-        public async Task<ServiceResponse<RXPaymentGatewayResponse>> GetAddCreditCardURL(CancellationToken cToken, string returnPageUrl, string cancelPageUrl, bool isOneTimePaymentInd, bool isDefaultPaymentInd, string memberToken)
+        public Task<ServiceResponse<RXPaymentGatewayResponse>> GetAddCreditCardURL(CancellationToken cToken, string returnPageUrl, string cancelPageUrl, bool isOneTimePaymentInd, bool isDefaultPaymentInd, string memberToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_ADD_CREDIT_CARD_URL + "?returnPageUrl=" + Uri.EscapeDataString(returnPageUrl ?? string.Empty) + "&cancelPageUrl=" + Uri.EscapeDataString(cancelPageUrl ?? string.Empty) + "&isOneTimePaymentInd=" + Convert.ToString(isOneTimePaymentInd, System.Globalization.CultureInfo.InvariantCulture) + "&isDefaultPaymentInd=" + Convert.ToString(isDefaultPaymentInd, System.Globalization.CultureInfo.InvariantCulture) + "&memberToken=" + Uri.EscapeDataString(memberToken ?? string.Empty);
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<RXPaymentGatewayResponse>(JsonConvert.DeserializeObject<RXPaymentGatewayResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<RXPaymentGatewayResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_ADD_CREDIT_CARD_URL + "?returnPageUrl=" + Uri.EscapeDataString(returnPageUrl ?? string.Empty) + "&cancelPageUrl=" + Uri.EscapeDataString(cancelPageUrl ?? string.Empty) + "&isOneTimePaymentInd=" + Convert.ToString(isOneTimePaymentInd, System.Globalization.CultureInfo.InvariantCulture) + "&isDefaultPaymentInd=" + Convert.ToString(isDefaultPaymentInd, System.Globalization.CultureInfo.InvariantCulture) + "&memberToken=" + Uri.EscapeDataString(memberToken ?? string.Empty), GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<RXPaymentGatewayResponse>);
         }
 
-        public async Task<ServiceResponse<RXPaymentPostGatewayResponse>> AddCreditCardPost(CancellationToken cToken, string transactionId, string upgResponse)
+        public Task<ServiceResponse<RXPaymentPostGatewayResponse>> AddCreditCardPost(CancellationToken cToken, string transactionId, string upgResponse)
         {
-            try
-            {
-                var requestUri = URLConstants.POST_ADD_CREDIT_CARD_POST;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Post, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(new Dictionary<string, object> { { "transactionId", transactionId }, { "upgResponse", upgResponse } }), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<RXPaymentPostGatewayResponse>(JsonConvert.DeserializeObject<RXPaymentPostGatewayResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<RXPaymentPostGatewayResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Post, URLConstants.POST_ADD_CREDIT_CARD_POST, new Dictionary<string, object> { { "transactionId", transactionId }, { "upgResponse", upgResponse } }, cToken, JsonConvert.DeserializeObject<RXPaymentPostGatewayResponse>);
         }
 
-        public async Task<ServiceResponse<List<RxPaymentMethod>>> GetRxPayments(CancellationToken cToken)
+        public Task<ServiceResponse<List<RxPaymentMethod>>> GetRxPayments(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_RX_PAYMENTS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<List<RxPaymentMethod>>(JsonConvert.DeserializeObject<List<RxPaymentMethod>>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<List<RxPaymentMethod>>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_RX_PAYMENTS, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<List<RxPaymentMethod>>);
         }
 
-        public async Task<ServiceResponse<RxPaymentsSuccessResponse>> UpdateRxPayment(CancellationToken cToken, RxPaymentMethodUpdateRequest rxPaymentMethodUpdateRequest)
+        public Task<ServiceResponse<RxPaymentsSuccessResponse>> UpdateRxPayment(CancellationToken cToken, RxPaymentMethodUpdateRequest rxPaymentMethodUpdateRequest)
         {
-            try
-            {
-                var requestUri = URLConstants.PUT_RX_PAYMENT;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Put, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(rxPaymentMethodUpdateRequest), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<RxPaymentsSuccessResponse>(JsonConvert.DeserializeObject<RxPaymentsSuccessResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<RxPaymentsSuccessResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Put, URLConstants.PUT_RX_PAYMENT, rxPaymentMethodUpdateRequest, cToken, JsonConvert.DeserializeObject<RxPaymentsSuccessResponse>);
         }
 
-        public async Task<ServiceResponse<RxPaymentsSuccessResponse>> DeleteRxPayment(CancellationToken cToken, string instrumentId)
+        public Task<ServiceResponse<RxPaymentsSuccessResponse>> DeleteRxPayment(CancellationToken cToken, string instrumentId)
         {
-            try
-            {
-                var requestUri = URLConstants.DELETE_RX_PAYMENT + "?instrumentId=" + Uri.EscapeDataString(instrumentId ?? string.Empty);
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Delete, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<RxPaymentsSuccessResponse>(JsonConvert.DeserializeObject<RxPaymentsSuccessResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<RxPaymentsSuccessResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Delete, URLConstants.DELETE_RX_PAYMENT + "?instrumentId=" + Uri.EscapeDataString(instrumentId ?? string.Empty), GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<RxPaymentsSuccessResponse>);
         }
 
-        public async Task<ServiceResponse<RxShippingAddressList>> GetRxShippingAddress(CancellationToken cToken)
+        public Task<ServiceResponse<RxShippingAddressList>> GetRxShippingAddress(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_RX_SHIPPING_ADDRESS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<RxShippingAddressList>(JsonConvert.DeserializeObject<RxShippingAddressList>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<RxShippingAddressList>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_RX_SHIPPING_ADDRESS, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<RxShippingAddressList>);
         }
 
-        public async Task<ServiceResponse<AddRxShippingAddressResponse>> UpdateRxShippingAddress(CancellationToken cToken, RxShippingAddressUpdate rxShippingAddressUpdate)
+        public Task<ServiceResponse<AddRxShippingAddressResponse>> UpdateRxShippingAddress(CancellationToken cToken, RxShippingAddressUpdate rxShippingAddressUpdate)
         {
-            try
-            {
-                var requestUri = URLConstants.PUT_RX_SHIPPING_ADDRESS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Put, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(rxShippingAddressUpdate), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<AddRxShippingAddressResponse>(JsonConvert.DeserializeObject<AddRxShippingAddressResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<AddRxShippingAddressResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Put, URLConstants.PUT_RX_SHIPPING_ADDRESS, rxShippingAddressUpdate, cToken, JsonConvert.DeserializeObject<AddRxShippingAddressResponse>);
         }
 
-        public async Task<ServiceResponse<AddRxShippingAddressResponse>> AddRxShippingAddress(CancellationToken cToken, AddRxShippingAddressRequest addRxShippingAddressRequest)
+        public Task<ServiceResponse<AddRxShippingAddressResponse>> AddRxShippingAddress(CancellationToken cToken, AddRxShippingAddressRequest addRxShippingAddressRequest)
         {
-            try
-            {
-                var requestUri = URLConstants.POST_ADD_RX_SHIPPING_ADDRESS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Post, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(addRxShippingAddressRequest), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<AddRxShippingAddressResponse>(JsonConvert.DeserializeObject<AddRxShippingAddressResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<AddRxShippingAddressResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Post, URLConstants.POST_ADD_RX_SHIPPING_ADDRESS, addRxShippingAddressRequest, cToken, JsonConvert.DeserializeObject<AddRxShippingAddressResponse>);
         }
 
-        public async Task<ServiceResponse<RxPaymentsSuccessResponse>> DeleteRxShippingAddress(CancellationToken cToken, string instrumentId, string type)
+        public Task<ServiceResponse<RxPaymentsSuccessResponse>> DeleteRxShippingAddress(CancellationToken cToken, string instrumentId, string type)
         {
-            try
-            {
-                var requestUri = URLConstants.DELETE_RX_SHIPPING_ADDRESS + "?instrumentId=" + Uri.EscapeDataString(instrumentId ?? string.Empty) + "&type=" + Uri.EscapeDataString(type ?? string.Empty);
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Delete, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<RxPaymentsSuccessResponse>(JsonConvert.DeserializeObject<RxPaymentsSuccessResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<RxPaymentsSuccessResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Delete, URLConstants.DELETE_RX_SHIPPING_ADDRESS + "?instrumentId=" + Uri.EscapeDataString(instrumentId ?? string.Empty) + "&type=" + Uri.EscapeDataString(type ?? string.Empty), GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<RxPaymentsSuccessResponse>);
         }
 
-        public async Task<ServiceResponse<PrescriptionResponse>> GetPrescriptions(CancellationToken cToken)
+        public Task<ServiceResponse<PrescriptionResponse>> GetPrescriptions(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_PRESCRIPTIONS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    DataHolder.DataHolder.Instance.prescriptionData = JsonConvert.DeserializeObject<PrescriptionResponse>(content); // the dashboard reads the counts there, as with FakeMedicineCabinetService
-                    return new ServiceResponse<PrescriptionResponse>(DataHolder.DataHolder.Instance.prescriptionData);
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PrescriptionResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_PRESCRIPTIONS, GatewayRequest.NoBody, cToken, content => DataHolder.DataHolder.Instance.prescriptionData = JsonConvert.DeserializeObject<PrescriptionResponse>(content)); // the dashboard reads the counts there, as with FakeMedicineCabinetService
         }
 
-        public async Task<ServiceResponse<PrescriptionResponse>> GetPrescriptionsForPatientID(CancellationToken cToken, string patientID)
+        public Task<ServiceResponse<PrescriptionResponse>> GetPrescriptionsForPatientID(CancellationToken cToken, string patientID)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_PRESCRIPTIONS_FOR_PATIENT_ID + "?patientID=" + Uri.EscapeDataString(patientID ?? string.Empty);
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PrescriptionResponse>(JsonConvert.DeserializeObject<PrescriptionResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PrescriptionResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_PRESCRIPTIONS_FOR_PATIENT_ID + "?patientID=" + Uri.EscapeDataString(patientID ?? string.Empty), GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<PrescriptionResponse>);
         }
 
-        public async Task<ServiceResponse<PrescriptionResponse>> GetPrescriptionsForOrderNumber(CancellationToken cToken, string orderNumber)
+        public Task<ServiceResponse<PrescriptionResponse>> GetPrescriptionsForOrderNumber(CancellationToken cToken, string orderNumber)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_PRESCRIPTIONS_FOR_ORDER_NUMBER + "?orderNumber=" + Uri.EscapeDataString(orderNumber ?? string.Empty);
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PrescriptionResponse>(JsonConvert.DeserializeObject<PrescriptionResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PrescriptionResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_PRESCRIPTIONS_FOR_ORDER_NUMBER + "?orderNumber=" + Uri.EscapeDataString(orderNumber ?? string.Empty), GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<PrescriptionResponse>);
         }
 
-        public async Task<ServiceResponse<OrderHistoryResponse>> GetOrderHistory(CancellationToken cToken)
+        public Task<ServiceResponse<OrderHistoryResponse>> GetOrderHistory(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_ORDER_HISTORY;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<OrderHistoryResponse>(JsonConvert.DeserializeObject<OrderHistoryResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<OrderHistoryResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_ORDER_HISTORY, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<OrderHistoryResponse>);
         }
 
-        public async Task<ServiceResponse<PrescriptionsOrderResponse>> PlaceOrder(CancellationToken cToken, Dictionary<string, List<PrescriptionList>> prescriptionOrder, Address address, ShippingMethod shippingMethod, RxPaymentMethod rxPaymentMethod)
+        public Task<ServiceResponse<PrescriptionsOrderResponse>> PlaceOrder(CancellationToken cToken, Dictionary<string, List<PrescriptionList>> prescriptionOrder, Address address, ShippingMethod shippingMethod, RxPaymentMethod rxPaymentMethod)
         {
-            try
-            {
-                var requestUri = URLConstants.POST_PLACE_ORDER;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Post, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(new Dictionary<string, object> { { "prescriptionOrder", prescriptionOrder }, { "address", address }, { "shippingMethod", shippingMethod }, { "rxPaymentMethod", rxPaymentMethod } }), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PrescriptionsOrderResponse>(JsonConvert.DeserializeObject<PrescriptionsOrderResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PrescriptionsOrderResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Post, URLConstants.POST_PLACE_ORDER, new Dictionary<string, object> { { "prescriptionOrder", prescriptionOrder }, { "address", address }, { "shippingMethod", shippingMethod }, { "rxPaymentMethod", rxPaymentMethod } }, cToken, JsonConvert.DeserializeObject<PrescriptionsOrderResponse>);
         }
 
-        public async Task<ServiceResponse<PrescriptionsOrderResponse>> RxPlaceOrder(CancellationToken cToken, Dictionary<string, List<PrescriptionList>> prescriptionOrder, RxShippingAddress address, ShippingMethod shippingMethod, RxPaymentMethod rxPaymentMethod)
+        public Task<ServiceResponse<PrescriptionsOrderResponse>> RxPlaceOrder(CancellationToken cToken, Dictionary<string, List<PrescriptionList>> prescriptionOrder, RxShippingAddress address, ShippingMethod shippingMethod, RxPaymentMethod rxPaymentMethod)
         {
-            try
-            {
-                var requestUri = URLConstants.POST_RX_PLACE_ORDER;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Post, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(new Dictionary<string, object> { { "prescriptionOrder", prescriptionOrder }, { "address", address }, { "shippingMethod", shippingMethod }, { "rxPaymentMethod", rxPaymentMethod } }), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PrescriptionsOrderResponse>(JsonConvert.DeserializeObject<PrescriptionsOrderResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PrescriptionsOrderResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Post, URLConstants.POST_RX_PLACE_ORDER, new Dictionary<string, object> { { "prescriptionOrder", prescriptionOrder }, { "address", address }, { "shippingMethod", shippingMethod }, { "rxPaymentMethod", rxPaymentMethod } }, cToken, JsonConvert.DeserializeObject<PrescriptionsOrderResponse>);
         }
 
-        public async Task<ServiceResponse<PaymentMethodResponse>> GetPaymentMethod(CancellationToken cToken)
+        public Task<ServiceResponse<PaymentMethodResponse>> GetPaymentMethod(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_PAYMENT_METHOD;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PaymentMethodResponse>(JsonConvert.DeserializeObject<PaymentMethodResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PaymentMethodResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_PAYMENT_METHOD, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<PaymentMethodResponse>);
         }
 
-        public async Task<ServiceResponse<Address>> GetShippingAddress(CancellationToken cToken)
+        public Task<ServiceResponse<Address>> GetShippingAddress(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_SHIPPING_ADDRESS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<Address>(JsonConvert.DeserializeObject<Address>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<Address>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_SHIPPING_ADDRESS, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<Address>);
         }
 
-        public async Task<ServiceResponse<Address>> PostShippingAddress(CancellationToken cToken, Address shippingAddress)
+        public Task<ServiceResponse<Address>> PostShippingAddress(CancellationToken cToken, Address shippingAddress)
         {
-            try
-            {
-                var requestUri = URLConstants.POST_SHIPPING_ADDRESS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Post, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(shippingAddress), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<Address>(JsonConvert.DeserializeObject<Address>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<Address>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Post, URLConstants.POST_SHIPPING_ADDRESS, shippingAddress, cToken, JsonConvert.DeserializeObject<Address>);
         }
 
-        public async Task<ServiceResponse<ShippingMethods>> GetShippingMethods(CancellationToken cToken)
+        public Task<ServiceResponse<ShippingMethods>> GetShippingMethods(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_SHIPPING_METHODS;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<ShippingMethods>(JsonConvert.DeserializeObject<ShippingMethods>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<ShippingMethods>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_SHIPPING_METHODS, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<ShippingMethods>);
         }
 
-        public async Task<ServiceResponse<string>> PostImageForRefill(CancellationToken cToken, string encodedImage, Address shippingAddress, ShippingMethod shippingMethod, string patientId)
+        public Task<ServiceResponse<string>> PostImageForRefill(CancellationToken cToken, string encodedImage, Address shippingAddress, ShippingMethod shippingMethod, string patientId)
         {
-            try
-            {
-                var requestUri = URLConstants.POST_IMAGE_FOR_REFILL;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Post, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(new Dictionary<string, object> { { "encodedImage", encodedImage }, { "patientId", patientId }, { "shippingAddress", shippingAddress }, { "shippingMethod", shippingMethod } }), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<string>(content);
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<string>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Post, URLConstants.POST_IMAGE_FOR_REFILL, new Dictionary<string, object> { { "encodedImage", encodedImage }, { "patientId", patientId }, { "shippingAddress", shippingAddress }, { "shippingMethod", shippingMethod } }, cToken, content => content);
         }
 
-        public async Task<ServiceResponse<CrossCarrier.Model.PillIdentifier.PillColorResponse>> GetPillColorCriteria(CancellationToken cToken)
+        public Task<ServiceResponse<CrossCarrier.Model.PillIdentifier.PillColorResponse>> GetPillColorCriteria(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_PILL_COLORS_REQUEST;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<CrossCarrier.Model.PillIdentifier.PillColorResponse>(JsonConvert.DeserializeObject<CrossCarrier.Model.PillIdentifier.PillColorResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<CrossCarrier.Model.PillIdentifier.PillColorResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_PILL_COLORS_REQUEST, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<CrossCarrier.Model.PillIdentifier.PillColorResponse>);
         }
 
-        public async Task<ServiceResponse<CrossCarrier.Model.PillIdentifier.PillShapeResponse>> GetPillShapeCriteria(CancellationToken cToken)
+        public Task<ServiceResponse<CrossCarrier.Model.PillIdentifier.PillShapeResponse>> GetPillShapeCriteria(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_PILL_SHAPES_REQUEST;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<CrossCarrier.Model.PillIdentifier.PillShapeResponse>(JsonConvert.DeserializeObject<CrossCarrier.Model.PillIdentifier.PillShapeResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<CrossCarrier.Model.PillIdentifier.PillShapeResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_PILL_SHAPES_REQUEST, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<CrossCarrier.Model.PillIdentifier.PillShapeResponse>);
         }
 
-        public async Task<ServiceResponse<CrossCarrier.Model.PillIdentifier.PillProductResponse>> GetPillSearchResults(CancellationToken cToken, string pillColorId, string pillShapeId, string pillImprint)
+        public Task<ServiceResponse<CrossCarrier.Model.PillIdentifier.PillProductResponse>> GetPillSearchResults(CancellationToken cToken, string pillColorId, string pillShapeId, string pillImprint)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_PILL_SEARCH_RESULTS + "?pillColorId=" + Uri.EscapeDataString(pillColorId ?? string.Empty) + "&pillShapeId=" + Uri.EscapeDataString(pillShapeId ?? string.Empty) + "&pillImprint=" + Uri.EscapeDataString(pillImprint ?? string.Empty);
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<CrossCarrier.Model.PillIdentifier.PillProductResponse>(JsonConvert.DeserializeObject<CrossCarrier.Model.PillIdentifier.PillProductResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<CrossCarrier.Model.PillIdentifier.PillProductResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_PILL_SEARCH_RESULTS + "?pillColorId=" + Uri.EscapeDataString(pillColorId ?? string.Empty) + "&pillShapeId=" + Uri.EscapeDataString(pillShapeId ?? string.Empty) + "&pillImprint=" + Uri.EscapeDataString(pillImprint ?? string.Empty), GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<CrossCarrier.Model.PillIdentifier.PillProductResponse>);
         }
 
-        public async Task<ServiceResponse<DueBalanceMedCab>> GetBalanceDue(CancellationToken cToken)
+        public Task<ServiceResponse<DueBalanceMedCab>> GetBalanceDue(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_BALANCE_DUE;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<DueBalanceMedCab>(JsonConvert.DeserializeObject<DueBalanceMedCab>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<DueBalanceMedCab>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_BALANCE_DUE, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<DueBalanceMedCab>);
         }
 
-        public async Task<ServiceResponse<DueBalanceMedCab>> PlaceBalanceDueOrder(CancellationToken cToken, string paymentId, string dueBalance, RxPaymentMethod rxPaymentMethod)
+        public Task<ServiceResponse<DueBalanceMedCab>> PlaceBalanceDueOrder(CancellationToken cToken, string paymentId, string dueBalance, RxPaymentMethod rxPaymentMethod)
         {
-            try
-            {
-                var requestUri = URLConstants.POST_PLACE_BALANCE_DUE_ORDER;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Post, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(new Dictionary<string, object> { { "paymentId", paymentId }, { "dueBalance", dueBalance }, { "rxPaymentMethod", rxPaymentMethod } }), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<DueBalanceMedCab>(JsonConvert.DeserializeObject<DueBalanceMedCab>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<DueBalanceMedCab>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Post, URLConstants.POST_PLACE_BALANCE_DUE_ORDER, new Dictionary<string, object> { { "paymentId", paymentId }, { "dueBalance", dueBalance }, { "rxPaymentMethod", rxPaymentMethod } }, cToken, JsonConvert.DeserializeObject<DueBalanceMedCab>);
         }
     }
 }

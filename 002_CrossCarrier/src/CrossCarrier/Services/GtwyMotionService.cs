@@ -15,50 +15,14 @@ namespace CrossCarrier.Services
     /// </summary>
     public class GtwyMotionService : IMotionService
     {
-        public async Task<ServiceResponse<MotionDailyStepsResponse>> GetMotionDailyStepsInfo(string day, string month, string year, CancellationToken cToken)
+        public Task<ServiceResponse<MotionDailyStepsResponse>> GetMotionDailyStepsInfo(string day, string month, string year, CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_MOTION_DAILY_STEPS_INFO + "?day=" + Uri.EscapeDataString(day ?? string.Empty) + "&month=" + Uri.EscapeDataString(month ?? string.Empty) + "&year=" + Uri.EscapeDataString(year ?? string.Empty);
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<MotionDailyStepsResponse>(JsonConvert.DeserializeObject<MotionDailyStepsResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<MotionDailyStepsResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_MOTION_DAILY_STEPS_INFO + "?day=" + Uri.EscapeDataString(day ?? string.Empty) + "&month=" + Uri.EscapeDataString(month ?? string.Empty) + "&year=" + Uri.EscapeDataString(year ?? string.Empty), GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<MotionDailyStepsResponse>);
         }
 
-        public async Task<ServiceResponse<MotionMonthlyStepsResponse>> GetMotionMonthlyStepsInfo(string month, string year, CancellationToken cToken)
+        public Task<ServiceResponse<MotionMonthlyStepsResponse>> GetMotionMonthlyStepsInfo(string month, string year, CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_MOTION_MONTHLY_STEPS_INFO + "?month=" + Uri.EscapeDataString(month ?? string.Empty) + "&year=" + Uri.EscapeDataString(year ?? string.Empty);
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<MotionMonthlyStepsResponse>(JsonConvert.DeserializeObject<MotionMonthlyStepsResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<MotionMonthlyStepsResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_MOTION_MONTHLY_STEPS_INFO + "?month=" + Uri.EscapeDataString(month ?? string.Empty) + "&year=" + Uri.EscapeDataString(year ?? string.Empty), GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<MotionMonthlyStepsResponse>);
         }
     }
 }

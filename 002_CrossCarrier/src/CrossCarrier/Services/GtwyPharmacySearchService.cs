@@ -15,51 +15,14 @@ namespace CrossCarrier.Services
     /// </summary>
     public class GtwyPharmacySearchService : IPharmacySearchService
     {
-        public async Task<ServiceResponse<ProviderSearchResponse>> GetFilteredPharmaciesNearLocationAPI(double latitude, double longitude, int searchRadius, ProviderSearchFilter filterObj, CancellationToken cToken)
+        public Task<ServiceResponse<ProviderSearchResponse>> GetFilteredPharmaciesNearLocationAPI(double latitude, double longitude, int searchRadius, ProviderSearchFilter filterObj, CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.POST_FILTERED_PHARMACIES_NEAR_LOCATION;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Post, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    request.Content = new StringContent(JsonConvert.SerializeObject(new Dictionary<string, object> { { "latitude", latitude }, { "longitude", longitude }, { "searchRadius", searchRadius }, { "filterObj", filterObj } }), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<ProviderSearchResponse>(JsonConvert.DeserializeObject<ProviderSearchResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<ProviderSearchResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Post, URLConstants.POST_FILTERED_PHARMACIES_NEAR_LOCATION, new Dictionary<string, object> { { "latitude", latitude }, { "longitude", longitude }, { "searchRadius", searchRadius }, { "filterObj", filterObj } }, cToken, JsonConvert.DeserializeObject<ProviderSearchResponse>);
         }
 
-        public async Task<ServiceResponse<PharmacyDefault>> GetDefaultPharmacyAPI(double latitude, double longitude, CancellationToken cToken)
+        public Task<ServiceResponse<PharmacyDefault>> GetDefaultPharmacyAPI(double latitude, double longitude, CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_DEFAULT_PHARMACY + "?latitude=" + Convert.ToString(latitude, System.Globalization.CultureInfo.InvariantCulture) + "&longitude=" + Convert.ToString(longitude, System.Globalization.CultureInfo.InvariantCulture);
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<PharmacyDefault>(JsonConvert.DeserializeObject<PharmacyDefault>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<PharmacyDefault>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_DEFAULT_PHARMACY + "?latitude=" + Convert.ToString(latitude, System.Globalization.CultureInfo.InvariantCulture) + "&longitude=" + Convert.ToString(longitude, System.Globalization.CultureInfo.InvariantCulture), GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<PharmacyDefault>);
         }
     }
 }
