@@ -1,11 +1,7 @@
-using System.Collections.Generic;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using System.Threading;
-using System;
 using CrossCarrier.Model;
-using ModernHttpClient;
 using Newtonsoft.Json;
 
 namespace CrossCarrier.Services
@@ -15,27 +11,9 @@ namespace CrossCarrier.Services
     /// </summary>
     public class GtwyNewAppMessageService : INewAppMessageService
     {
-        public async Task<ServiceResponse<NewAppMessageResponse>> GetNewAppMessage(CancellationToken cToken)
+        public Task<ServiceResponse<NewAppMessageResponse>> GetNewAppMessage(CancellationToken cToken)
         {
-            try
-            {
-                var requestUri = URLConstants.GET_NEW_APP_MESSAGE;
-                var gatewayUrl = EnvManager.Instance.GetGatewayUrlForPath(requestUri);
-                using (var client = new HttpClient(new NativeMessageHandler()))
-                using (var request = new HttpRequestMessage(HttpMethod.Get, gatewayUrl))
-                {
-                    APIUtilities.CreateSecuredHttpMessage(request);
-                    var response = await client.SendAsync(request, cToken).ConfigureAwait(false);
-                    ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), gatewayUrl, (int)response.StatusCode));
-                    var content = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    await response.EnsureGatewaySuccess().ConfigureAwait(false);
-                    return new ServiceResponse<NewAppMessageResponse>(JsonConvert.DeserializeObject<NewAppMessageResponse>(content));
-                }
-            }
-            catch (Exception ex)
-            {
-                return new ServiceResponse<NewAppMessageResponse>(ex);
-            }
+            return GatewayRequest.Send(HttpMethod.Get, URLConstants.GET_NEW_APP_MESSAGE, GatewayRequest.NoBody, cToken, JsonConvert.DeserializeObject<NewAppMessageResponse>);
         }
     }
 }
