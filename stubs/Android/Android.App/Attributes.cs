@@ -15,9 +15,6 @@ namespace Android.App
         public string Theme { get; set; }
         public bool MainLauncher { get; set; }
         public bool NoHistory { get; set; }
-        public bool Exported { get; set; }
-        public bool ExcludeFromRecents { get; set; }
-        public string TaskAffinity { get; set; }
         public Type ParentActivity { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
         public ConfigChanges ConfigurationChanges { get; set; }
@@ -32,12 +29,6 @@ namespace Android.App
         public string Label { get; set; }
         public string Icon { get; set; }
         public string Theme { get; set; }
-        public bool AllowBackup { get; set; }
-        public bool Debuggable { get; set; }
-        public bool LargeHeap { get; set; }
-        public bool UsesCleartextTraffic { get; set; }
-        public bool HardwareAccelerated { get; set; }
-        public string NetworkSecurityConfig { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
@@ -48,9 +39,6 @@ namespace Android.App
         public string Icon { get; set; }
         public bool Enabled { get; set; }
         public bool Exported { get; set; }
-        public string Permission { get; set; }
-        public string Process { get; set; }
-        public bool IsolatedProcess { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
@@ -58,19 +46,8 @@ namespace Android.App
     {
         public IntentFilterAttribute(string[] actions) { Actions = actions; }
         public string[] Actions { get; }
-        public string[] Categories { get; set; }
-        public string DataScheme { get; set; }
-        public string DataHost { get; set; }
-        public string DataPath { get; set; }
-        public string DataPathPrefix { get; set; }
-        public string DataMimeType { get; set; }
-        public string[] DataSchemes { get; set; }
-        public string[] DataHosts { get; set; }
-        public string[] DataPathPrefixes { get; set; }
         public string Label { get; set; }
         public string Icon { get; set; }
-        public int Priority { get; set; }
-        public bool AutoVerify { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = true, Inherited = false)]
@@ -93,8 +70,6 @@ namespace Android.Content
         public string Icon { get; set; }
         public bool Enabled { get; set; }
         public bool Exported { get; set; }
-        public string Permission { get; set; }
-        public string Process { get; set; }
     }
 }
 
