@@ -5,9 +5,12 @@
 //   <data>/<host>/<path>.json        e.g. <data>/gateway-stage.carrier.example/app/stage/xcm-api-gateway/v1/contactus.json
 //   <data>/<host>/<path>?<query>.json for a request with a query (one without its own document gets the path's document)
 //   <data>/<host>/<path>/index.json  for a path that ends in '/'
+//   <data>/<host>/<path>.post.json   the reply document of a POST to that path (.put.json, .delete.json likewise; with a
+//                                    query: <path>?<query>.post.json, else the path's reply document is used)
 // Host in lower case, without port. The folder is read once at start; after that the server holds the documents in memory:
-// GET/HEAD answer the document (200, application/json) or 404; PUT/POST hold the request body at that path and answer it;
-// DELETE drops the document (204, or 404).
+// GET/HEAD answer the document (200, application/json) or 404; a POST/PUT/DELETE with a reply document is answered with it
+// (200) and changes nothing; without one, PUT/POST hold the request body at that path and answer it, DELETE drops the
+// document (204, or 404). One line per request on standard output: method, host and path with query, status.
 //
 // It is also an HTTP proxy, so the app's host names stay as they are (env.sh sets HTTPS_PROXY/HTTP_PROXY to it):
 // "GET http://host/path" is served for that host; "CONNECT host:port" is answered with TLS for that host, with a
@@ -32,7 +35,9 @@ namespace Health4Me.Server
 {
     public sealed class ReplacementServer : IDisposable
     {
+        static readonly string[] ReplyMethods = { "POST", "PUT", "DELETE" };
         readonly ConcurrentDictionary<string, byte[]> documents = new ConcurrentDictionary<string, byte[]>();
+        readonly Dictionary<string, byte[]> replies = new Dictionary<string, byte[]>();
         readonly ConcurrentDictionary<string, X509Certificate2> certificates = new ConcurrentDictionary<string, X509Certificate2>();
         readonly TcpListener listener;
         X509Certificate2 ca;
@@ -47,11 +52,24 @@ namespace Health4Me.Server
                 {
                     var key = Path.GetRelativePath(dataFolder, file).Replace(Path.DirectorySeparatorChar, '/');
                     key = key.Substring(0, key.Length - ".json".Length);
+                    string replyMethod = null;
+                    foreach (var method in ReplyMethods)
+                    {
+                        if (key.EndsWith("." + method, StringComparison.OrdinalIgnoreCase))
+                        {
+                            replyMethod = method;
+                            key = key.Substring(0, key.Length - method.Length - 1);
+                            break;
+                        }
+                    }
                     if (key == "index" || key.EndsWith("/index"))
                         key = key.Substring(0, key.Length - "index".Length);
                     var slash = key.IndexOf('/');
                     key = slash < 0 ? key.ToLowerInvariant() + "/" : key.Substring(0, slash).ToLowerInvariant() + key.Substring(slash);
-                    documents[key] = File.ReadAllBytes(file);
+                    if (replyMethod == null)
+                        documents[key] = File.ReadAllBytes(file);
+                    else
+                        replies[replyMethod + " " + key] = File.ReadAllBytes(file);
                 }
             }
             listener = new TcpListener(IPAddress.Loopback, port);
@@ -85,7 +103,8 @@ namespace Health4Me.Server
                 Environment.Exit(2);
             }
             var server = Start(args[0], args.Length > 1 ? int.Parse(args[1]) : DefaultPort());
-            Console.WriteLine("replacement server on 127.0.0.1:" + server.Port + ", " + server.documents.Count + " documents from " + args[0]);
+            Console.WriteLine("replacement server on 127.0.0.1:" + server.Port + ", " + server.documents.Count + " documents and "
+                + server.replies.Count + " reply documents from " + args[0]);
             Thread.Sleep(Timeout.Infinite);
         }
 
@@ -153,6 +172,7 @@ namespace Health4Me.Server
                         }
 
                         var answer = Answer(method, host + pathAndQuery, body);
+                        Console.WriteLine(method + " " + host + pathAndQuery + " " + answer.Key);
                         var close = headers.TryGetValue("Connection", out value) && value.Equals("close", StringComparison.OrdinalIgnoreCase);
                         await Write(stream, "HTTP/1.1 " + answer.Key + " " + (HttpStatusCode)answer.Key + "\r\nContent-Type: application/json\r\nContent-Length: "
                             + (answer.Value == null ? 0 : answer.Value.Length) + (close ? "\r\nConnection: close" : "") + "\r\n\r\n",
@@ -172,11 +192,13 @@ namespace Health4Me.Server
         KeyValuePair<int, byte[]> Answer(string method, string key, byte[] body)
         {
             byte[] document;
+            if (TryFind(replies, method + " " + key, out document))
+                return new KeyValuePair<int, byte[]>(200, document);
             switch (method)
             {
                 case "GET":
                 case "HEAD":
-                    if (documents.TryGetValue(key, out document) || (key.IndexOf('?') > 0 && documents.TryGetValue(key.Substring(0, key.IndexOf('?')), out document)))
+                    if (TryFind(documents, key, out document))
                         return new KeyValuePair<int, byte[]>(200, document);
                     return new KeyValuePair<int, byte[]>(404, null);
                 case "PUT":
@@ -188,6 +210,13 @@ namespace Health4Me.Server
                 default:
                     return new KeyValuePair<int, byte[]>(405, null);
             }
+        }
+
+        // the document of the path and query, else the path's
+        static bool TryFind(IDictionary<string, byte[]> held, string key, out byte[] document)
+        {
+            var query = key.IndexOf('?');
+            return held.TryGetValue(key, out document) || (query > 0 && held.TryGetValue(key.Substring(0, query), out document));
         }
 
         X509Certificate2 CertificateFor(string host)
