@@ -458,6 +458,27 @@ namespace CrossCarrier.Droid
                 sections.Add(eniHealthRecordView.GetTitle());
             }
 
+            if (Configuration.SharedConfiguration.IsHealthAndWellnessOn())
+            {
+                if (Configuration.SharedConfiguration.IsMotionOn())
+                {
+                    fitSectionView = new DashboardMotionSection(this.Activity);
+                    listOfCardViews.Add(fitSectionView);
+                    sections.Add(fitSectionView.GetTitle());
+                }
+
+                eniHealthAndWellnessSection = new EnIDashboardHealthAndWellnessSection(this.Activity);
+                listOfCardViews.Add(eniHealthAndWellnessSection);
+                sections.Add(eniHealthAndWellnessSection.GetTitle());
+            }
+
+            if (Configuration.SharedConfiguration.IsEstimateHealthCostOn())
+            {
+                dashBoardEstimateCareCostSection = new DashBoardEstimateCareCostSection(this.Activity);
+                listOfCardViews.Add(dashBoardEstimateCareCostSection);
+                sections.Add(Localization.SharedLocalization.GetString("Dashboard_EstimateCareCost"));
+            }
+
             if (Configuration.SharedConfiguration.IsGEUser())
             {
                 if (Configuration.SharedConfiguration.IsConvenienceCareAdvantageOn())
@@ -542,6 +563,13 @@ namespace CrossCarrier.Droid
                 globalClaimsReimbursementSection = new GlobalDashBoardClaimsReimbursementSection(this.Activity);
                 listOfCardViews.Add(globalClaimsReimbursementSection);
                 sections.Add(globalClaimsReimbursementSection.GetTitle());
+            }
+
+            if (Configuration.SharedConfiguration.IsVisionOn())
+            {
+                visionInfoSection = new VisionMemberInformationSection(this.Activity);
+                listOfCardViews.Add(visionInfoSection);
+                sections.Add(Localization.SharedLocalization.GetString("Coverages_VisionMemberInformation"));
             }
 
         }

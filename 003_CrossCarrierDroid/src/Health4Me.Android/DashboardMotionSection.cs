@@ -3,19 +3,30 @@ using System;
 using System.Threading;
 using Android.Content;
 using Android.Widget;
+using CrossCarrier.Localizations;
 using CrossCarrier.Services;
 
 namespace CrossCarrier.Droid
 {
-    // The dashboard's Motion (fitness device) card: today's steps from the Motion service, kept in the DataHolder.
-    public class DashboardMotionSection : FrameLayout
+    // The dashboard's Motion (fitness device) card: today's steps from the Motion service, kept in the DataHolder;
+    // its action opens the Motion details (MotionDetailsActivity).
+    public class DashboardMotionSection : LinearLayout
     {
         readonly TextView lastSyncTextView;
 
         public DashboardMotionSection(Context context) : base(context)
         {
+            Orientation = Orientation.Vertical;
             lastSyncTextView = new TextView(context);
             AddView(lastSyncTextView);
+            var detailsButton = new Button(context) { Text = Localization.SharedLocalization.GetString("Dashboard_Motion_Action_Message") };
+            detailsButton.Click += (sender, e) => context.StartActivity(new Intent(context, typeof(MotionDetailsActivity)));
+            AddView(detailsButton);
+        }
+
+        public string GetTitle()
+        {
+            return "Motion";
         }
 
         public async void UpdateMotionSectionWithDailySteps(CancellationToken token)

@@ -1,5 +1,8 @@
 // Health4Me: written from its callers (missing from the first commit)
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -10,7 +13,10 @@ using Com.Synevan.Healthsafeid.Tasks;
 using CrossCarrier.Droid.Login;
 using CrossCarrier.HSID;
 using CrossCarrier.Model.Configuration;
+using CrossCarrier.Model;
 using CrossCarrier.Services;
+using CrossCarrier.Services.Dorlezo;
+using Newtonsoft.Json;
 
 namespace CrossCarrier.Droid
 {
@@ -21,11 +27,13 @@ namespace CrossCarrier.Droid
     {
         const string LoginFailed = "Unable to Login. Please try again later";
         const string HealthSafeIdTargetPortal = "GEHUB";
+        const int NewAppMessageRequest = 1;
+        const string DontShowMessageIds = "KeyDontShowMessageIdsFromAppMessageService";
 
         public bool hideDorlezoButton;
         View loginForm;
         EditText userName, password;
-        Button signInButton, dorlezoButton;
+        Button signInButton, dorlezoButton, findCareButton;
         TextView errorText;
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -40,17 +48,55 @@ namespace CrossCarrier.Droid
             dorlezoButton = FindViewById<Button>(Resource.Id.dorlezoButton);
             signInButton.Click += SignInButton_Click;
             dorlezoButton.Click += DorlezoButton_Click;
+            findCareButton = FindViewById<Button>(Resource.Id.findCareButton);
+            findCareButton.Click += FindCareButton_Click;
             SupportFragmentManager.BackStackChanged += (s, e) => { if (SupportFragmentManager.BackStackEntryCount == 0) ShowHSIDLoginFragment(); };
         }
 
-        // A Dorlezo member: the migration page (sign in with a HealthSafe ID, or register for one).
+        // A Dorlezo member: with the Dorlezo site's user name and password typed, that site's session and the choice of the
+        // prior policy (kept on that session) or the new one; else the migration page (sign in with a HealthSafe ID, or
+        // register for one).
         void DorlezoButton_Click(object sender, EventArgs e)
+        {
+            if (!string.IsNullOrWhiteSpace(userName.Text) && !string.IsNullOrEmpty(password.Text))
+            {
+                DorlezoLogin(userName.Text.Trim(), password.Text);
+                return;
+            }
+            ShowDorlezoMigration(DorlezoMigrationFragment.REGISTER_OR_LOGIN);
+        }
+
+        void ShowDorlezoMigration(string type)
         {
             var fragment = new DorlezoMigrationFragment();
             var bundle = new Bundle();
-            bundle.PutString("type", DorlezoMigrationFragment.REGISTER_OR_LOGIN);
+            bundle.PutString("type", type);
             fragment.Arguments = bundle;
             ReplaceFragment(fragment, true, "DorlezoMigration");
+        }
+
+        // The Dorlezo site's session (DorlezoConfigurationUser) and its configuration, branded as a DORDEDEX plan.
+        async void DorlezoLogin(string user, string pwd)
+        {
+            ShowLoginTransition(true);
+            var response = await App.Resolve<IDorlezoLoginService>().Login(user, pwd);
+            response.OnSuccess(dorlezoUser =>
+            {
+                Configuration.SharedConfiguration = App.Resolve<IDorlezoConfigurationService>().GetConfiguration(dorlezoUser);
+                ShowDorlezoMigration(DorlezoMigrationFragment.OLD_OR_NEW_POLICY);
+            })
+            .OnError(ex => ShowError(LoginFailed));
+        }
+
+        // Find care before sign-in: the plan's provider search for a visitor, whose configuration has that search only.
+        void FindCareButton_Click(object sender, EventArgs e)
+        {
+            var search = new ConfigurationFeature { Name = "Search", Features = new List<ConfigurationFeature>() };
+            search.Features.Add(new ConfigurationFeature { Name = "PEOPLE", Value = GetString(Resource.String.login_find_care_people) });
+            search.Features.Add(new ConfigurationFeature { Name = "PLACES", Value = GetString(Resource.String.login_find_care_places) });
+            Configuration.SharedConfiguration = new Configuration { Features = new List<ConfigurationFeature> { search } };
+            SharedPreferencesUtil.SetUserAsUnauthenticated(this, true);
+            StartActivity(new Intent(this, typeof(UnauthenticatedProviderSearchActivity)));
         }
 
         void SignInButton_Click(object sender, EventArgs e)
@@ -76,8 +122,17 @@ namespace CrossCarrier.Droid
             Hsid.Instance.PlanSelection = p2;
             Hsid.Instance.CachedId = p3;
             Hsid.Instance.accessToken = p4;
-            ReplaceFragment(new LoginTransitionFragment(), false, "LoginTransition");
+            ShowLoginTransition(false);
             LoadConfiguration();
+        }
+
+        void ShowLoginTransition(bool hasDordedexPlan)
+        {
+            var fragment = new LoginTransitionFragment();
+            var bundle = new Bundle();
+            bundle.PutBoolean("hasDordedexPlan", hasDordedexPlan);
+            fragment.Arguments = bundle;
+            ReplaceFragment(fragment, false, "LoginTransition");
         }
 
         async void LoadConfiguration()
@@ -86,10 +141,36 @@ namespace CrossCarrier.Droid
             response.OnSuccess(configuration =>
             {
                 Configuration.SharedConfiguration = configuration;
-                LoginSuccessfulSetup();
+                App.Resolve<IConfigurationSave>().SaveIsGEUser(configuration.IsGEBabies() || configuration.IsGEBabiesApp());
+                ShowNewAppMessages();
             })
             .OnInvalidSession(() => ShowError(LoginFailed))
             .OnError(ex => ShowError(LoginFailed));
+        }
+
+        // The member's new app messages (less those the member asked not to see again) come before the dashboard.
+        async void ShowNewAppMessages()
+        {
+            var response = await App.Resolve<INewAppMessageService>().GetNewAppMessage(CancellationToken.None);
+            var hidden = JsonConvert.DeserializeObject<List<string>>(GetSharedPreferences(DontShowMessageIds, FileCreationMode.Private).GetString(DontShowMessageIds, null) ?? "[]");
+            var messages = response.Status == ServiceResponseStatus.Success ? response.Data?.messages?.Where(m => !hidden.Contains(m.messageid)).ToList() : null;
+            if (messages == null || messages.Count == 0)
+            {
+                LoginSuccessfulSetup();
+                return;
+            }
+            response.Data.messages = messages;
+            DataHolder.DataHolder.Instance.AppMessageResponseData = response.Data;
+            StartActivityForResult(new Intent(this, typeof(NewAppMessageActivity)), NewAppMessageRequest);
+        }
+
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            if (requestCode == NewAppMessageRequest && resultCode == Result.Ok)
+            {
+                LoginSuccessfulSetup();
+            }
         }
 
         public void LoginSuccessfulSetup()
@@ -97,7 +178,8 @@ namespace CrossCarrier.Droid
             SharedPreferencesUtil.SetUserLoggedInFlag(this, true);
             SharedPreferencesUtil.SetUserAsUnauthenticated(this, false);
             SessionUtils.StartSessionService(this);
-            var intent = new Intent(this, typeof(MainActivity));
+            // The help pages once, on the first sign-in (InstructionalActivity goes on to the dashboard).
+            var intent = new Intent(this, SharedPreferencesUtil.getInstructionPreference(this) ? typeof(MainActivity) : typeof(InstructionalActivity));
             intent.PutExtra("fromNotificationIntent", Intent.GetBooleanExtra("fromNotificationIntent", false));
             StartActivity(intent);
             Finish();

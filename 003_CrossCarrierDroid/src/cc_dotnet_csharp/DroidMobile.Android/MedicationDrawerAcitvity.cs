@@ -73,6 +73,10 @@ namespace CrossCarrier.Droid
             selectedShippingMethod = new ShippingMethod();
             SetToolbarTitleAndContentDescription(Localization.SharedLocalization.GetString("MedicineCabinet_Title"));
             ReplaceFragment(new MedicineCabinetFragment());
+            if (!SharedPreferencesUtil.getMedCabInstructionPreference(this))
+            {
+                StartActivity(new Intent(this, typeof(MedCabInstructionsActivity)));
+            }
         }
 
         public override bool OnCreateOptionsMenu(IMenu menu)

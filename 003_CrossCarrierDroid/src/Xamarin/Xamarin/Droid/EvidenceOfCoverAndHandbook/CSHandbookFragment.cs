@@ -76,6 +76,11 @@ namespace CrossCarrier.Droid
                 // show loading indicator
                 loadingIndicatorDialog = AlertUtils.DisplayLoadingDialog(Activity, "loading..");
                 loadingIndicatorDialog.Show();
+                if (Configuration.SharedConfiguration.IsEvidenceOfCoverageOn() && await GetEvidenceOfCoverageService())
+                {
+                    loadingIndicatorDialog.Dismiss();
+                    return;
+                }
                 GetEvidenceOfCoverageAndHandbook("CSMHEOC");
             }
             catch (Exception ex)

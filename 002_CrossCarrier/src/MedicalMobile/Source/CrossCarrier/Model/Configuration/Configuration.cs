@@ -137,6 +137,9 @@ namespace CrossCarrier.Model.Configuration
 
 		public bool IsBabyBlocksOn() { return IsFeatureOn("BabyBlocks"); }
 
+		/// <summary>The HCCE care cost estimate (the Search feature EST_HEALTH_COST) also has a dashboard card.</summary>
+		public bool IsEstimateHealthCostOn() { return IsFeatureOn("Search", "EST_HEALTH_COST"); }
+
 		/// <summary>The features under "Search", as the search screens list them (a feature's value is its title).</summary>
 		public List<Feature> SearchFeatures
 		{
