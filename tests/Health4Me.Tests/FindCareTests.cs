@@ -34,5 +34,29 @@ namespace Health4Me.Tests
                 Assert.Empty(host.Crashes);
             }
         }
+
+        // A search feature's own features (People -> its kinds of doctor) and its filter flag come from the member's
+        // configuration (tests/data/search): People lists the doctors' kinds, and a kind with a filter offers it.
+        [Fact]
+        public void PeopleSearchListsTheConfiguredKindsAndOffersTheirFilter()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("search")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Search");
+                Assert.True(host.WaitFor(() => host.Find("People") != null), host.Screen());
+
+                host.Tap("People");
+                Assert.True(host.WaitFor(() => host.Top is MainSearchActivity && host.Find("OB/GYN") != null), host.Screen());
+                host.Tap("Primary Care Doctors");
+                Assert.True(host.WaitFor(() => host.Top is FindCareActivity), host.Screen());
+                Assert.Equal(CrossCarrier.Model.ProviderSearchNode.Primary_Care_Physicians, ((FindCareActivity)host.Top).screenType);
+
+                Assert.True(host.Tap("Filter"), host.Screen());
+                Assert.True(host.WaitFor(() => host.Top is FindCareFilterActivity), host.Screen());
+                Assert.Empty(host.Crashes);
+            }
+        }
     }
 }

@@ -267,6 +267,7 @@ namespace CrossCarrier.Droid
 					memberClaimsDictionary.Add(claim.PatientFullName(), claimsCategoryList);
 				}
 			}
+			getLocationsFromClaimsList();
             //if someone goes to this page, hit back, goes back to this page and sort, but doesn't select apply, the data in the list will be sorted/filtered cause they went back, put all claims here, then reapply filter
 			if (filterObj != null)
 			{

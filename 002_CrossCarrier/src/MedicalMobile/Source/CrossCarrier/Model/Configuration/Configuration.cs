@@ -137,15 +137,18 @@ namespace CrossCarrier.Model.Configuration
 
 		public bool IsBabyBlocksOn() { return IsFeatureOn("BabyBlocks"); }
 
-		/// <summary>The features under "Search", as the search screens list them (a feature's value is its title).</summary>
+		/// <summary>The features under "Search", as the search screens list them (a feature's value is its title), each with its own.</summary>
 		public List<Feature> SearchFeatures
 		{
-			get
-			{
-				var search = Features?.FirstOrDefault(f => f.Name == "Search");
-				return (search?.Features ?? new List<ConfigurationFeature>()).Select(f => new Feature { FeatureCode = f.Name, Title = f.Value }).ToList();
-			}
+			get { return SearchFeaturesOf(Features?.FirstOrDefault(f => f.Name == "Search")?.Features) ?? new List<Feature>(); }
 		}
+
+		static List<Feature> SearchFeaturesOf(List<ConfigurationFeature> features)
+		{
+			return features?.Select(f => new Feature(f.Name, f.Value, f.Description, hasFilter: f.HasFilter, searchKey: f.SearchKey) { Features = SearchFeaturesOf(f.Features) }).ToList();
+		}
+
+		public bool IsPillIdOn() { return IsFeatureOn("PillId"); }
 
 		public bool IsDORDEDEXWest() { return GetUserType() == UserType.DORDEDEXWest; }
 

@@ -6,6 +6,9 @@ namespace CrossCarrier.Model.Configuration
 	{
 		public string Name { get; set; }
 		public string Value { get; set; }
+		public string Description { get; set; }
+		public bool HasFilter { get; set; }
+		public string SearchKey { get; set; }
 		public List<ConfigurationFeature> Features { get; set; }
 	}
 }
