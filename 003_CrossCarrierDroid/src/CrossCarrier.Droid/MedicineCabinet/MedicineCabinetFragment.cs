@@ -1,20 +1,24 @@
 // Health4Me: written from its callers (missing from the first commit)
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
+using Android.Content;
 using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
+using CrossCarrier.Model.Configuration;
 using CrossCarrier.Services;
 
 namespace CrossCarrier.Droid
 {
     // First screen of MedicationDrawerActivity: the member's prescriptions (MedicationListAdapter), each with its
     // refill / renew / enroll button, and the checkout button for the ones put in the cart. A balance due from earlier
-    // orders is asked for first (PreviousBalanceDialogFragment).
+    // orders is asked for first (PreviousBalanceDialogFragment). Below them the member's orders and requests
+    // (RxMedicineOrdersListAdapter), each opening its detail; the pill identifier where the PillId feature is on.
     public class MedicineCabinetFragment : Android.App.Fragment
     {
         public static Button checkoutButton;
@@ -23,6 +27,7 @@ namespace CrossCarrier.Droid
         RecyclerView medicationRecyclerView;
         TextView noMedicationData;
         ProgressBar loadingBar;
+        ListView ordersListView;
         IMedicineCabinetService medicineCabinetSvc;
         CancellationTokenSource CTS;
 
@@ -45,6 +50,12 @@ namespace CrossCarrier.Droid
             checkoutButton = view.FindViewById<Button>(Resource.Id.checkoutButton);
             checkoutButton.Click += CheckoutButton_Click;
             UpdateCheckoutButton();
+            var pillIdentifierButton = view.FindViewById<Button>(Resource.Id.pillIdentifierButton);
+            pillIdentifierButton.Text = Localization.SharedLocalization.GetString("MedicineCabinet_PillIdentifier");
+            pillIdentifierButton.Visibility = Configuration.SharedConfiguration.IsPillIdOn() ? ViewStates.Visible : ViewStates.Gone;
+            pillIdentifierButton.Click += (sender, e) => StartActivity(new Intent(Activity, typeof(PillIdentifierActivity)));
+            ordersListView = view.FindViewById<ListView>(Resource.Id.rxOrdersListView);
+            ordersListView.ItemClick += OrdersListView_ItemClick;
             return view;
         }
 
@@ -83,6 +94,28 @@ namespace CrossCarrier.Droid
             medicationRecyclerView.Visibility = medicationList.Count > 0 ? ViewStates.Visible : ViewStates.Gone;
             noMedicationData.Visibility = medicationList.Count > 0 ? ViewStates.Gone : ViewStates.Visible;
             UpdateCheckoutButton();
+
+            var orders = await medicineCabinetSvc.GetOrderHistory(CTS.Token);
+            if (CTS.IsCancellationRequested || orders?.Status != ServiceResponseStatus.Success || orders.Data == null)
+                return;
+            var ordersAdapter = new RxMedicineOrdersListAdapter(Activity, Activity);
+            AddOrdersSection(ordersAdapter, "MedicineCabinet_Orders", orders.Data.orders?.Select(o => new ReCreateRxOrderList { DisplayValue = o.orderNumber, UniqueIndexValue = o.orderDate, rxOrderItem = o }));
+            AddOrdersSection(ordersAdapter, "MedicineCabinet_Requests", orders.Data.requests?.Select(r => new ReCreateRxOrderList { DisplayValue = r.requestNumber, UniqueIndexValue = r.requestDate, rxRequestItem = r }));
+            ordersListView.Adapter = ordersAdapter;
+        }
+
+        void AddOrdersSection(RxMedicineOrdersListAdapter ordersAdapter, string titleKey, IEnumerable<ReCreateRxOrderList> items)
+        {
+            var values = items?.Select(i => new RxOrderListIteamValue(i)).ToList();
+            if (values != null && values.Count > 0)
+                ordersAdapter.AddSection(Localization.SharedLocalization.GetString(titleKey), new ArrayAdapter<RxOrderListIteamValue>(Activity, Resource.Layout.OrderListItemView, values));
+        }
+
+        void OrdersListView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        {
+            var item = ordersListView.Adapter.GetItem(e.Position) as RxOrderListIteamValue;
+            if (item != null)
+                activity.ReplaceFragment(new RxOrderDetailFragment(item.OrderItem));
         }
 
         public override void OnStop()

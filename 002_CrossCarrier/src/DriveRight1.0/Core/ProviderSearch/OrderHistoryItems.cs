@@ -11,6 +11,7 @@ namespace CrossCarrier.Model
         public string requestNumber { get; set; }
         public string requestDate { get; set; }
         public string totalAmount { get; set; }
+        public List<RequestItems> requestItems { get; set; }
     }
 
     /// <summary>

@@ -8,6 +8,7 @@ namespace CrossCarrier.Model
     public class OrderHistoryResponse
     {
         public List<Orders> orders { get; set; }
+        public List<Requests> requests { get; set; }
     }
 
     public class Orders
@@ -16,5 +17,6 @@ namespace CrossCarrier.Model
         public string orderDate { get; set; }
         public string orderStatusDescription { get; set; }
         public string totalAmount { get; set; }
+        public List<OrderItems> orderItems { get; set; }
     }
 }

@@ -1,0 +1,36 @@
+// Health4Me: written from its callers (missing from the first commit)
+using Android.OS;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+using CrossCarrier.Localizations;
+
+namespace CrossCarrier.Droid
+{
+    // One order or request of the medicine cabinet's order history: its number and its medications with their
+    // amounts (RxOrderDetailListAdapter).
+    public class RxOrderDetailFragment : Android.App.Fragment
+    {
+        readonly ReCreateRxOrderList order;
+
+        public RxOrderDetailFragment(ReCreateRxOrderList order)
+        {
+            this.order = order;
+        }
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            var view = inflater.Inflate(Resource.Layout.RxOrderDetailFragmentLayout, container, false);
+            var activity = (MedicationDrawerActivity)Activity;
+            activity.SetToolbarTitleAndContentDescription(Localization.SharedLocalization.GetString("MedicineCabinet_Detail"));
+            view.FindViewById<TextView>(Resource.Id.orderDetailNumber).Text = order.rxOrderItem != null
+                ? Localization.SharedLocalization.GetString("MedicineCabinet_OrderNumber") + order.rxOrderItem.orderNumber
+                : Localization.SharedLocalization.GetString("MedicineCabinet_RequestNumber") + order.rxRequestItem.requestNumber;
+            var list = view.FindViewById<RecyclerView>(Resource.Id.orderDetailList);
+            list.SetLayoutManager(new LinearLayoutManager(Activity));
+            list.SetAdapter(new RxOrderDetailListAdapter(order.rxOrderItem != null ? order.rxOrderItem.orderItems ?? new System.Collections.Generic.List<Model.OrderItems>() : null,
+                order.rxRequestItem?.requestItems ?? new System.Collections.Generic.List<Model.RequestItems>(), activity));
+            return view;
+        }
+    }
+}
