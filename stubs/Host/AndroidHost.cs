@@ -19,7 +19,7 @@ using Android.Widget;
 
 namespace Health4Me.Host
 {
-    public sealed class AndroidHost
+    public sealed partial class AndroidHost
     {
         readonly Assembly app;
         Looper main;
@@ -210,6 +210,7 @@ namespace Health4Me.Host
                     if (d.HostButtons.Count > 0) sb.AppendLine("   " + string.Join(" ", d.HostButtons.Select(b => "[" + b.Text + "]")));
                 }
             lock (Toast.Shown) { foreach (var t in Toast.Shown) sb.AppendLine("-- toast: " + t); Toast.Shown.Clear(); }
+            PrintNotifications(sb);
             lock (Looper.Crashes)
                 for (; crashesShown < Looper.Crashes.Count; crashesShown++)
                     sb.AppendLine("!! crash: " + Looper.Crashes[crashesShown].GetType().Name + ": " + Looper.Crashes[crashesShown].Message);

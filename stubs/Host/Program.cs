@@ -6,6 +6,7 @@ namespace Health4Me.Host
 {
     static class Program
     {
+        const string DeviceHelp = "push <key=value ...> (body=<text>: a push message), notification [words] (taps a posted notification)";
         const string Help = "commands: tap <id-name|text>, type <id-name> <text>, enter <id-name>, press <dialog button text>, back, screen, quit";
 
         static int Main(string[] args)
@@ -24,7 +25,7 @@ namespace Health4Me.Host
             if (start == null && host.LauncherType == null) { Console.Error.WriteLine("no [Activity(MainLauncher = true)] in " + assembly + " yet: give an activity class name"); return 1; }
             host.Launch(start);
             Console.WriteLine(host.Screen());
-            Console.WriteLine(Help);
+            Console.WriteLine(Help + "\n" + DeviceHelp);
             string line;
             while ((line = Console.ReadLine()) != null)
             {
@@ -45,8 +46,10 @@ namespace Health4Me.Host
                     case "enter": ok = host.Enter(arg); break;
                     case "press": ok = host.Press(arg); break;
                     case "back": host.Back(); break;
+                    case "push": ok = host.Push(arg); break;
+                    case "notification": ok = host.OpenNotification(arg); break;
                     case "screen": break;
-                    default: Console.WriteLine(Help); continue;
+                    default: Console.WriteLine(Help + "\n" + DeviceHelp); continue;
                 }
                 if (!ok) Console.WriteLine("?? nothing to " + cmd + ": " + arg);
                 Console.WriteLine(host.Screen());

@@ -6,6 +6,8 @@
 // Which listener method: the only one, else the one named *success* / *finished*. Its arguments: a new Java
 // object of each model type (its getters answer defaults), true for flags, an empty list, and for the
 // strings of a success answer a session value "<parameter name>-<session id>" (null for other answers).
+// The SDK's registration screen (Activities/HSIDRegisterActivity) is not here: once made, it ends as a completed
+// registration does, with RESULT_OK.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,10 +21,15 @@ namespace Java.Interop
     public static class HsidSdk
     {
         const string Tasks = "com/synevan/healthsafeid/Tasks/";
+        const string RegisterActivity = "com/synevan/healthsafeid/Activities/HSIDRegisterActivity";
         static readonly ConditionalWeakTable<object, List<KeyValuePair<object, Type>>> given = new ConditionalWeakTable<object, List<KeyValuePair<object, Type>>> ();
 
         internal static unsafe void Constructed (string jniType, string signature, object self, JniArgumentValue* args)
         {
+            if (self != null && jniType == RegisterActivity) {
+                OnUiLoop (() => EndRegistration (self));
+                return;
+            }
             if (self == null || jniType == null || !jniType.StartsWith (Tasks) || args == null)
                 return;
             var listeners = new List<KeyValuePair<object, Type>> ();
@@ -77,13 +84,26 @@ namespace Java.Interop
                     continue;
                 var target = l.Key;
                 var args = Arguments (method, method == success);
-                var ctx = SynchronizationContext.Current;
-                if (ctx != null)
-                    ctx.Post (_ => Call (method, target, args), null);
-                else
-                    Call (method, target, args);
+                OnUiLoop (() => Call (method, target, args));
                 return;
             }
+        }
+
+        static void OnUiLoop (Action action)
+        {
+            var ctx = SynchronizationContext.Current;
+            if (ctx != null)
+                ctx.Post (_ => action (), null);
+            else
+                action ();
+        }
+
+        // The SDK's registration screen ends as a completed registration does: setResult(RESULT_OK), finish().
+        static void EndRegistration (object activity)
+        {
+            var setResult = activity.GetType ().GetMethods ().First (m => m.Name == "SetResult" && m.GetParameters ().Length == 1);
+            setResult.Invoke (activity, new [] { Enum.ToObject (setResult.GetParameters () [0].ParameterType, -1) });
+            activity.GetType ().GetMethod ("Finish", Type.EmptyTypes).Invoke (activity, null);
         }
 
         static void Call (MethodInfo method, object target, object [] args)

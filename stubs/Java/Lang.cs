@@ -61,9 +61,12 @@ namespace Java.Lang
             get { return Type.Name; }
         }
 
+        static readonly System.Collections.Concurrent.ConcurrentDictionary<Type, Class> classes = new System.Collections.Concurrent.ConcurrentDictionary<Type, Class> ();
+
+        // one Class per class, as the JVM has
         public static Class FromType (Type type)
         {
-            return new Class (type);
+            return classes.GetOrAdd (type, t => new Class (t));
         }
     }
 

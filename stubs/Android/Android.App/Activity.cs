@@ -2,6 +2,7 @@
 // inflates into the content frame; StartActivity / Finish / SetResult go through the host.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
@@ -38,7 +39,16 @@ namespace Android.App
         public Application Application { get; internal set; }
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed => state == 6;
-        public string Title { get; set; }
+        string title;
+        bool titleSet;
+        // the [Activity] Label (else the [Application] one) until the app sets a title
+        public string Title
+        {
+            get => titleSet ? title : Android.Content.Res.ResourceTable.Resolve(Label(GetType()) ?? Label(Application?.GetType()));
+            set { title = value; titleSet = true; }
+        }
+        static string Label(Type t) => t == null ? null : t.GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().FirstOrDefault()?.Label
+            ?? t.GetCustomAttributes(typeof(ApplicationAttribute), false).Cast<ApplicationAttribute>().FirstOrDefault()?.Label;
         public void SetTitle(int titleId) => Title = GetString(titleId);
         public Activity Parent => null;
         public ComponentName CallingActivity => caller == null || requestCode < 0 ? null : new ComponentName(this, caller.GetType());
@@ -83,12 +93,12 @@ namespace Android.App
         public virtual void OnUserInteraction() { }
 
         internal virtual void PerformCreate(Bundle b) { state = 1; OnCreate(b); OnPostCreate(b); fragments?.SetHostState(2); }
-        internal virtual void PerformStart() { state = 2; OnStart(); fragments?.SetHostState(3); }
+        internal virtual void PerformStart() { state = 2; fragments?.ExecutePendingTransactions(); OnStart(); fragments?.SetHostState(3); }
         internal void PerformRestart() { OnRestart(); }
         internal virtual void PerformResume() { state = 3; OnResume(); OnPostResume(); fragments?.ExecutePendingTransactions(); fragments?.SetHostState(4); InvalidateOptionsMenu(); }
         internal virtual void PerformPause() { fragments?.SetHostState(3); state = 4; OnPause(); }
         internal virtual void PerformStop() { fragments?.SetHostState(2); state = 5; OnStop(); }
-        internal virtual void PerformDestroy() { fragments?.SetHostState(0); state = 6; OnDestroy(); }
+        internal virtual void PerformDestroy() { fragments?.SetHostState(0); state = 6; OnDestroy(); Dialog.RemoveWindowsOf(this); }
         internal void PerformNewIntent(Intent i) => OnNewIntent(i);
         internal void PerformActivityResult(int code, Result result, Intent data)
         {

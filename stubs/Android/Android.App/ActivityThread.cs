@@ -31,6 +31,10 @@ namespace Android.App
         public static Application CreateApplication(Type applicationType)
         {
             // Xamarin's [Application] classes are made through their (IntPtr, JniHandleOwnership) constructor
+            // the device's locale (a phone set to English, United States), whatever the machine's own
+            var locale = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = locale;
+            System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture = locale;
             var type = applicationType ?? typeof(Application);
             var jni = type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
                 null, new[] { typeof(IntPtr), typeof(Android.Runtime.JniHandleOwnership) }, null);
@@ -61,6 +65,12 @@ namespace Android.App
             }
             var flags = intent.Flags;
             var existing = Activities.LastOrDefault(x => x.GetType() == intent.Component && !x.IsFinishing);
+            if (existing != null && (flags & (ActivityFlags.ClearTop | ActivityFlags.SingleTop)) == ActivityFlags.ClearTop && LaunchModeOf(existing) == Android.Content.PM.LaunchMode.Standard)
+            {
+                // a standard activity cleared to the top is finished with those above it and created anew
+                foreach (var old in Activities.Skip(Activities.IndexOf(existing)).Reverse().ToList()) Destroy(old, false);
+                existing = null;
+            }
             if (existing != null && ((flags & ActivityFlags.ClearTop) != 0 || ((flags & ActivityFlags.SingleTop) != 0 && existing == Top)))
             {
                 foreach (var above in Activities.Skip(Activities.IndexOf(existing) + 1).Reverse().ToList()) Destroy(above, false);
@@ -83,7 +93,7 @@ namespace Android.App
             if (activity.IsFinishing) { Activities.Remove(activity); activity.PerformDestroy(); if (prev != null && prev.State != 3) prev.PerformResume(); return activity; }
             activity.PerformStart();
             activity.PerformResume();
-            if (prev != null) prev.PerformStop();
+            if (prev != null && prev.State < 5) prev.PerformStop();
             if ((flags & ActivityFlags.ClearTask) != 0)
                 foreach (var b in below.AsEnumerable().Reverse()) { Activities.Remove(b); b.PerformDestroy(); }
             else if (prev != null && NoHistory(prev))
@@ -106,6 +116,8 @@ namespace Android.App
             lock (NotificationManager.Posted) NotificationManager.Posted.Clear();
             lock (DownloadManager.Downloads) DownloadManager.Downloads.Clear();
         }
+
+        static Android.Content.PM.LaunchMode LaunchModeOf(Activity a) => a.GetType().GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().FirstOrDefault()?.LaunchMode ?? Android.Content.PM.LaunchMode.Standard;
 
         static bool NoHistory(Activity a) => a.GetType().GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(x => x.NoHistory);
 

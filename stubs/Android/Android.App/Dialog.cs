@@ -66,6 +66,19 @@ namespace Android.App
             DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
+        // Stand-in only: the window goes with its destroyed activity, without the dialog's dismiss (Android logs a leaked window).
+        internal static void RemoveWindowsOf(Activity activity)
+        {
+            lock (Showing)
+                foreach (var d in Showing.Where(d => Owner(d.Context) == activity).ToList()) { d.IsShowing = false; Showing.Remove(d); }
+        }
+
+        static Activity Owner(Context c)
+        {
+            while (!(c is Activity) && c is ContextWrapper w && w.BaseContext != c) c = w.BaseContext;
+            return c as Activity;
+        }
+
         public virtual void Cancel() { if (IsShowing) CancelEvent?.Invoke(this, EventArgs.Empty); Dismiss(); }
         public void Hide() => Dismiss();
         public void Create() { if (!created) { created = true; OnCreate(null); } }

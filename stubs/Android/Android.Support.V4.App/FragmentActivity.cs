@@ -21,7 +21,7 @@ namespace Android.Support.V4.App
         public FragmentManager SupportFragmentManager => manager ?? (manager = new FragmentManager(this, null));
 
         internal override void PerformCreate(Bundle b) { base.PerformCreate(b); SupportFragmentManager.SetHostState(2); }
-        internal override void PerformStart() { base.PerformStart(); SupportFragmentManager.SetHostState(3); }
+        internal override void PerformStart() { SupportFragmentManager.ExecutePendingTransactions(); base.PerformStart(); SupportFragmentManager.SetHostState(3); }
         internal override void PerformResume() { base.PerformResume(); SupportFragmentManager.ExecutePendingTransactions(); SupportFragmentManager.SetHostState(4); }
         internal override void PerformPause() { SupportFragmentManager.SetHostState(3); base.PerformPause(); }
         internal override void PerformStop() { SupportFragmentManager.SetHostState(2); base.PerformStop(); }

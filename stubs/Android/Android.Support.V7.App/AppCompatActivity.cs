@@ -1,7 +1,6 @@
 // Stand-in for Android.Support.V7.App.AppCompatActivity and ActionBar: the action bar is the Toolbar
 // given to SetSupportActionBar (or a plain title holder); its title starts as the [Activity] Label.
 using System;
-using System.Linq;
 using Android.Runtime;
 using Android.Support.V4.App;
 using Android.Views;
@@ -15,12 +14,11 @@ namespace Android.Support.V7.App
         public AppCompatActivity() { }
         protected AppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        string Label => GetType().GetCustomAttributes(typeof(Android.App.ActivityAttribute), false).Cast<Android.App.ActivityAttribute>().FirstOrDefault()?.Label;
-        public ActionBar SupportActionBar => actionBar ?? (actionBar = new ActionBar(null) { Title = Title ?? Label });
+        public ActionBar SupportActionBar => actionBar ?? (actionBar = new ActionBar(null) { Title = Title });
         public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar)
         {
             actionBar = new ActionBar(toolbar);
-            if (toolbar != null && string.IsNullOrEmpty(toolbar.Title)) toolbar.Title = Title ?? Label;
+            if (toolbar != null && string.IsNullOrEmpty(toolbar.Title)) toolbar.Title = Title;
             if (toolbar != null) toolbar.NavigationClick += (s, e) => { if (!OnSupportNavigateUp()) OnOptionsItemSelected(new MenuItem(Android.Resource.Id.Home, "Up")); };
         }
         public virtual bool OnSupportNavigateUp() => false;

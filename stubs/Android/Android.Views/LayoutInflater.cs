@@ -1,6 +1,7 @@
-// Stand-in for Android.Views.LayoutInflater: builds views from the app's res/layout XML. Element name = Android
-// widget short name (Android.Widget/Android.Views/Android.Webkit), a Java class name (android.support.v7.widget.Toolbar)
-// or the app's own view class by full name; views are made with their (Context, IAttributeSet) constructor.
+// Stand-in for Android.Views.LayoutInflater: builds views from the app's res/layout XML and Android's item layouts
+// (Android.Resource.Layout). Element name = Android widget short name (Android.Widget/Android.Views/Android.Webkit), a Java
+// class name (android.support.v7.widget.Toolbar) or the app's own view class by full name; views are made with their
+// (Context, IAttributeSet) constructor.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,6 +35,7 @@ namespace Android.Views
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
             var doc = ResourceTable.Xml(resource)
+                ?? (Android.Resource.Layout.Framework.TryGetValue(resource, out var framework) ? XDocument.Parse(framework, LoadOptions.SetLineInfo) : null)
                 ?? throw new InflateException("Resource ID #0x" + resource.ToString("x") + " (" + (ResourceTable.NameOf(resource) ?? "unknown") + ") is not a layout the host has");
             var el = doc.Root;
             if (el.Name.LocalName == "merge")

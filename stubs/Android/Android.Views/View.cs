@@ -118,7 +118,7 @@ namespace Android.Views
         public bool IsAttachedToWindow => Parent != null;
 
         public virtual void SetBackgroundColor(Color color) { BackgroundColor = color.ToArgb(); }
-        public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; }
+        public virtual void SetBackgroundResource(int resid) { BackgroundResource = resid; Background = resid == 0 ? null : Drawable.FromResource(resid); }
         public void SetBackgroundDrawable(Drawable d) { Background = d; }
         public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
         public void SetMinimumHeight(int h) { }

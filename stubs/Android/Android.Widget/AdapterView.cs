@@ -59,7 +59,7 @@ namespace Android.Widget
         public int Count => RawAdapter?.Count ?? 0;
         public Java.Lang.Object GetItemAtPosition(int position) => RawAdapter?.GetItem(position);
         public long GetItemIdAtPosition(int position) => RawAdapter?.GetItemId(position) ?? -1;
-        public int SelectedItemPosition { get; private set; } = InvalidPosition;
+        public int SelectedItemPosition { get; internal set; } = InvalidPosition;
         public Java.Lang.Object SelectedItem => SelectedItemPosition < 0 ? null : GetItemAtPosition(SelectedItemPosition);
         public long SelectedItemId => SelectedItemPosition < 0 ? long.MinValue : GetItemIdAtPosition(SelectedItemPosition);
 

@@ -1,6 +1,6 @@
 // Stand-in for Android.Widget.IAdapter / IListAdapter / ISpinnerAdapter, BaseAdapter, BaseAdapter<T> and
 // ArrayAdapter<T>: the adapters of ListView and Spinner. ArrayAdapter inflates its item layout and shows
-// each item's text (Android's framework item layouts are a plain TextView here).
+// each item's text in it (the item view's own TextView, or the first TextView in it).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -75,8 +75,7 @@ namespace Android.Widget
 
         View ItemView(int layout, int position, View convertView, ViewGroup parent)
         {
-            var view = convertView ?? (Android.Content.Res.ResourceTable.NameOf(layout) != null
-                ? LayoutInflater.From(context).Inflate(layout, parent, false) : new TextView(context));
+            var view = convertView ?? LayoutInflater.From(context).Inflate(layout, parent, false);
             var text = view as TextView ?? Find(view);
             if (text != null) text.Text = items[position]?.ToString();
             return view;
@@ -102,22 +101,5 @@ namespace Android.Widget
         public void AddAll(ICollection<T> collection) { items.AddRange(collection.Cast<object>()); NotifyDataSetChanged(); }
         public new T GetItem(int position) => (T)items[position];
         public int GetPosition(T item) => items.IndexOf(item);
-    }
-}
-
-namespace Android
-{
-    public partial class Resource
-    {
-        // Android's framework item layouts (made as a plain TextView by ArrayAdapter).
-        public partial class Layout
-        {
-            public const int SimpleListItem1 = 0x01090003;
-            public const int SimpleListItem2 = 0x01090004;
-            public const int SimpleSpinnerItem = 0x01090008;
-            public const int SimpleSpinnerDropDownItem = 0x01090009;
-            public const int SimpleDropDownItem1Line = 0x0109000a;
-            public const int SelectDialogSingleChoice = 0x01090012;
-        }
     }
 }

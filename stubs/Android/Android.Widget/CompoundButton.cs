@@ -1,4 +1,5 @@
-// Stand-in for Android.Widget.CompoundButton and CheckBox: a checked state that a tap toggles, firing CheckedChange.
+// Stand-in for Android.Widget.CompoundButton and CheckBox: a checked state that a tap toggles, firing CheckedChange;
+// CheckedTextView: the item view of Android's single-choice and drop-down item layouts.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -56,5 +57,13 @@ namespace Android.Widget
         public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public CheckBox(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected CheckBox(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+
+    public partial class CheckedTextView : TextView
+    {
+        public CheckedTextView(Context context) : base(context) { }
+        public CheckedTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public CheckedTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected CheckedTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 }

@@ -1,6 +1,7 @@
-// Stand-in for Android.Widget.EditText and Button: text views the host types into / taps.
+// Stand-in for Android.Widget.EditText and Button: text views the host types into / taps; a field has the theme's background.
 using System;
 using Android.Content;
+using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Text;
 using Android.Util;
@@ -9,9 +10,10 @@ namespace Android.Widget
 {
     public partial class EditText : TextView
     {
-        public EditText(Context context) : base(context) { }
-        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        // the theme's editTextBackground (a selector of the field's states) until the app or the layout sets another
+        public EditText(Context context) : base(context) { Background = new StateListDrawable(); }
+        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { Background = new StateListDrawable(); }
+        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Background = new StateListDrawable(); }
         protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public InputTypes InputType { get; set; }

@@ -53,7 +53,12 @@ namespace Android.Widget
         public ISpinnerAdapter Adapter
         {
             get => adapter;
-            set { (adapter as BaseAdapter)?.attached.Remove(this); adapter = value; (value as BaseAdapter)?.attached.Add(this); dirty = true; laidOut = false; }
+            set
+            {
+                (adapter as BaseAdapter)?.attached.Remove(this); adapter = value; (value as BaseAdapter)?.attached.Add(this); dirty = true; laidOut = false;
+                // Android's AbsSpinner selects the first item at once; the listener hears of it at the next layout
+                SelectedItemPosition = value != null && value.Count > 0 ? 0 : InvalidPosition;
+            }
         }
         internal override IAdapter RawAdapter => adapter;
         public string Prompt { get; set; }

@@ -79,12 +79,18 @@ namespace Com.Synevan.Securemessaging.UI.Fragments
 
         public static Button Button(ViewGroup parent, string text, Action tap, string idName = null)
         {
-            var button = new Button(parent.Context) { Text = text };
-            var id = idName == null ? 0 : ResourceTable.IdOf("id", idName);
-            if (id != 0) button.Id = id;
+            var button = Named(new Button(parent.Context) { Text = text }, idName);
             button.Click += (s, e) => tap();
             parent.AddView(button);
             return button;
+        }
+
+        // the SDK's id of that name (merged into the app's resources), if the app has it
+        public static T Named<T>(T view, string idName) where T : View
+        {
+            var id = idName == null ? 0 : ResourceTable.IdOf("id", idName);
+            if (id != 0) view.Id = id;
+            return view;
         }
 
         public static string Row(AppMessage m) =>
@@ -242,8 +248,8 @@ namespace Com.Synevan.Securemessaging.UI.Fragments.Compose
             var to = Client?.Configuration?.RecipientMailbox?.Name;
             if (to != null) Fragments.Views.Text(root, "To: " + to);
             if (MessageDetails?.MemberName != null) Fragments.Views.Text(root, MessageDetails.MemberName);
-            subject = new EditText(Activity) { Hint = "Subject", Text = ReplyTo == null ? null : "RE: " + ReplyTo.Subject };
-            body = new EditText(Activity) { Hint = "Message" };
+            subject = Fragments.Views.Named(new EditText(Activity) { Hint = "Subject", Text = ReplyTo == null ? null : "RE: " + ReplyTo.Subject }, "sm_message_compose_subject");
+            body = Fragments.Views.Named(new EditText(Activity) { Hint = "Message" }, "sm_message_compose_message");
             root.AddView(subject);
             root.AddView(body);
             Fragments.Views.Button(root, "Send", Send);

@@ -10,6 +10,7 @@ using Newtonsoft.Json;
 using Java.Lang;
 namespace CrossCarrier.Droid
 {
+    [JsonObject(MemberSerialization.OptIn)]
     public class NotificationListItemValue : Java.Lang.Object, IHasLabel, System.IComparable<NotificationListItemValue>
     {
         [JsonProperty(PropertyName = "errorType")]
