@@ -7,6 +7,8 @@ namespace Health4Me.Tests
     // Ask Mayo symptom checker: the Search tab's "Symptom Search" card opens AMActivity, whose first template lists the
     // common symptoms of the gateway's jaltevex/symptoms document; a symptom leads to the member selection
     // (Myself, the member's dependents of member/dependents, Other/Anonymous); Other/Anonymous asks age and gender.
+    // Then the gateway's workbox (POST jaltevex/workbox, workbox/next, workbox/previous: reply documents) asks the
+    // questions and ends in recommendations.
     [Collection("App")]
     public class AskMayoTests
     {
@@ -46,6 +48,39 @@ namespace Health4Me.Tests
                 Assert.False(next.Enabled);
                 host.Type("amtemplateAgeEditText", "34");
                 Assert.True(next.Enabled);
+                Assert.Equal(crashes, host.Crashes.Count);
+            }
+        }
+
+        [Fact]
+        public void TheMembersAnswersLeadToARecommendationAndBack()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                var crashes = host.Crashes.Count;
+                host.Tap("Search");
+                Assert.True(host.WaitFor(() => host.Find("Symptom Search") != null), host.Screen());
+                host.Tap("Symptom Search");
+                Assert.True(host.WaitFor(() => host.Find("Headache") != null), host.Screen());
+                host.Tap("Headache");
+                Assert.True(host.WaitFor(() => host.Find("Myself") != null), host.Screen());
+                host.Tap("Myself");
+                host.Tap("askmayo_container_next_button");
+
+                Assert.True(host.WaitFor(() => host.Find("How long have you had this headache?") != null), host.Screen());
+                var next = (Button)host.Find("askmayo_container_next_button");
+                Assert.False(next.Enabled);
+                host.Tap("1 to 7 days");
+                Assert.True(next.Enabled);
+                host.Tap("askmayo_container_next_button");
+                Assert.True(host.WaitFor(() => host.Find("headerText") != null), host.Screen());
+                Assert.Equal("See a doctor within 1 to 2 days", ((TextView)host.Find("headerText")).Text);
+                Assert.Equal("Start Over", next.Text);    // the last recommendation
+
+                host.Tap("askmayo_container_previous_button");
+                Assert.True(host.WaitFor(() => host.Find("How long have you had this headache?") != null), host.Screen());
                 Assert.Equal(crashes, host.Crashes.Count);
             }
         }
