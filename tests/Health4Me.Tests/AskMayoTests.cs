@@ -12,19 +12,24 @@ namespace Health4Me.Tests
     [Collection("App")]
     public class AskMayoTests
     {
+        // Signed in, the Search tab's Symptom Search: the common symptoms on screen
+        static void OpenSymptomSearch(Health4Me.Host.AndroidHost host)
+        {
+            host.Press("Don't Allow");
+            Assert.True(host.Tap("Search"));
+            Assert.True(host.WaitFor(() => host.Find("Symptom Search") != null), host.Screen());
+            Assert.True(host.Tap("Symptom Search"));
+            Assert.True(host.WaitFor(() => host.Top is AMActivity && host.Find("Headache") != null), host.Screen());
+        }
+
         [Fact]
         public void SymptomSearchListsTheCommonSymptomsAndAsksWhoItIsFor()
         {
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
                 var crashes = host.Crashes.Count;
-
-                Assert.True(host.Tap("Search"));
-                Assert.True(host.WaitFor(() => host.Find("Symptom Search") != null), host.Screen());
-                Assert.True(host.Tap("Symptom Search"));
-                Assert.True(host.WaitFor(() => host.Top is AMActivity && host.Find("Headache") != null), host.Screen());
+                OpenSymptomSearch(host);
                 var symptoms = host.Screen();
                 Assert.True(symptoms.IndexOf("\"Cough\"") < symptoms.IndexOf("\"Headache\""), symptoms);
                 Assert.Null(host.Find("Ankle pain"));          // a search-only symptom is not among the common ones
@@ -58,12 +63,8 @@ namespace Health4Me.Tests
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
                 var crashes = host.Crashes.Count;
-                host.Tap("Search");
-                Assert.True(host.WaitFor(() => host.Find("Symptom Search") != null), host.Screen());
-                host.Tap("Symptom Search");
-                Assert.True(host.WaitFor(() => host.Find("Headache") != null), host.Screen());
+                OpenSymptomSearch(host);
                 host.Tap("Headache");
                 Assert.True(host.WaitFor(() => host.Find("Myself") != null), host.Screen());
                 host.Tap("Myself");
