@@ -7,7 +7,8 @@ namespace Health4Me.Tests
 {
     // The medicine cabinet as the member reaches it: the dashboard's prescriptions card (counts from the gateway's
     // medicinecabinet/prescriptions document) -> "View My Medicine Cabinet" -> the prescriptions, each with the action its
-    // status allows (R refill, N renew, none for a retail fill) -> one prescription's details.
+    // status allows (R refill, N renew, none for a retail fill) -> one prescription's details; a refill goes through the
+    // checkout (cards, addresses, shipping methods) to the order (POST medicinecabinet/rxplaceorder: a reply document).
     [Collection("App")]
     public class PharmacyTests
     {
@@ -42,6 +43,33 @@ namespace Health4Me.Tests
                 Assert.Equal("09/14/2026", Text(session, "MedicineCabinet_FilledDate_Value"));
                 Assert.Equal("3", Text(session, "MedicineCabinet_RefillsLeft_Value"));
                 Assert.Equal("OPTUMRX MAIL SERVICE", Text(session, "phrmcy_name"));
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        [Fact]
+        public void ARefillIsOrderedAndTheConfirmationShowsTheOrderNumber()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("View My Medicine Cabinet") != null), host.Screen());
+                host.Tap("View My Medicine Cabinet");
+                Assert.True(host.WaitFor(() => host.Find("Refill") != null), host.Screen());
+                host.Tap("Refill");
+                Assert.Equal("Checkout (1)", Text(session, "checkoutButton"));
+
+                host.Tap("checkoutButton");
+                Assert.True(host.WaitFor(() => Text(session, "reorderTotalValue") == " $4.50"), host.Screen());
+                host.Tap("medicationCheckoutPlaceOrderButton");
+                Assert.True(host.WaitFor(() => Text(session, "checkoutPaymentMethodDigitsCardTextView") == "####-####-####-4242"), host.Screen());
+                Assert.Equal("418 Hennepin Ave\nMinneapolis, MN 55401", Text(session, "checkoutShippingAddressValueTextView"));
+                host.Tap("medicineCabinetPlaceOrderButton");
+
+                Assert.True(host.WaitFor(() => host.Find("order_number_text_view") != null), host.Screen());
+                Assert.EndsWith("#RX-4471209", Text(session, "order_number_text_view"));
+                Assert.NotNull(host.Find("LISINOPRIL 10 MG TABLET"));
                 Assert.Empty(host.Crashes);
             }
         }
