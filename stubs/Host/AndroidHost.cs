@@ -23,7 +23,7 @@ namespace Health4Me.Host
     {
         readonly Assembly app;
         Looper main;
-        int crashesShown;
+        int crashesShown, intentsShown;
 
         public AndroidHost(Assembly app) { this.app = app; }
 
@@ -210,6 +210,8 @@ namespace Health4Me.Host
                     if (d.HostButtons.Count > 0) sb.AppendLine("   " + string.Join(" ", d.HostButtons.Select(b => "[" + b.Text + "]")));
                 }
             lock (Toast.Shown) { foreach (var t in Toast.Shown) sb.AppendLine("-- toast: " + t); Toast.Shown.Clear(); }
+            for (intentsShown = Math.Min(intentsShown, ActivityThread.ExternalIntents.Count); intentsShown < ActivityThread.ExternalIntents.Count; intentsShown++)
+                sb.AppendLine("-- to " + DeviceApps.Describe(ActivityThread.ExternalIntents[intentsShown]));
             lock (Looper.Crashes)
                 for (; crashesShown < Looper.Crashes.Count; crashesShown++)
                     sb.AppendLine("!! crash: " + Looper.Crashes[crashesShown].GetType().Name + ": " + Looper.Crashes[crashesShown].Message);

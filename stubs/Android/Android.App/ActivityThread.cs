@@ -18,7 +18,7 @@ namespace Android.App
         // The activity stack, bottom first.
         public static readonly List<Activity> Activities = new List<Activity>();
         public static Activity Top => Activities.Count == 0 ? null : Activities[Activities.Count - 1];
-        // Intents that no activity of the app handles (browser, dialer, mail …), recorded for the host.
+        // Intents that no activity of the app handles, handed to the phone's other apps (DeviceApps), recorded for the host.
         public static readonly List<Intent> ExternalIntents = new List<Intent>();
 
         static void OnMain(Action a)
@@ -56,7 +56,7 @@ namespace Android.App
             if (intent.Component == null || !typeof(Activity).IsAssignableFrom(intent.Component))
             {
                 ExternalIntents.Add(intent);
-                if (caller != null && requestCode >= 0) caller.PerformActivityResult(requestCode, Result.Canceled, null);
+                DeviceApps.Take(caller, intent, requestCode);
                 return null;
             }
             var flags = intent.Flags;

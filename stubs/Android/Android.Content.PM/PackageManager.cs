@@ -1,5 +1,5 @@
 // Stand-in for Android.Content.PM.PackageManager / PackageInfo: the app's own package (name and version from
-// its manifest, as the host read it); no other package is installed.
+// its manifest, as the host read it); the phone's other apps (Android.App.DeviceApps) answer the intents they take.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
@@ -27,7 +27,7 @@ namespace Android.Content.PM
         public PackageInfo GetPackageInfo(string packageName, int flags) => GetPackageInfo(packageName, (PackageInfoFlags)flags);
         public Intent GetLaunchIntentForPackage(string packageName) => null;
 
-        // Only the app's own activities answer an intent.
+        // The app's own activity the intent names, else the phone's app that takes it.
         public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags)
         {
             var list = new List<ResolveInfo>();
@@ -35,6 +35,8 @@ namespace Android.Content.PM
             if (type != null && typeof(Android.App.Activity).IsAssignableFrom(type))
                 list.Add(new ResolveInfo { ActivityInfo = new ActivityInfo { Name = type.FullName, PackageName = Android.App.ActivityThread.PackageName,
                     ApplicationInfo = new ApplicationInfo { PackageName = Android.App.ActivityThread.PackageName } } });
+            else if (intent != null && Android.App.DeviceApps.Resolve(intent) is ResolveInfo other)
+                list.Add(other);
             return list;
         }
         public ResolveInfo ResolveActivity(Intent intent, PackageInfoFlags flags) { var l = QueryIntentActivities(intent, flags); return l.Count == 0 ? null : l[0]; }

@@ -1,5 +1,5 @@
-// Stand-in for Android.Content.ContentResolver: opens file:// URIs and the content:// URIs a provider of the
-// app registered (ContentResolver.Files); there are no other content providers on the host.
+// Stand-in for Android.Content.ContentResolver: opens file:// URIs and the content:// URIs registered in
+// ContentResolver.Files by the app's FileProvider and the gallery's media (DeviceApps); there are no other providers.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,6 @@
-// Stand-in for Google Play services' base (Android.Gms.Common, Android.Gms.Common.Apis) on a device without
-// Google Play services: availability says ServiceMissing, a GoogleApiClient never connects (its listeners hear
-// OnConnectionFailed), and calls made through it answer with a "not connected" status.
+// Stand-in for Google Play services' base (Android.Gms.Common, Android.Gms.Common.Apis) on a device that has
+// Google Play services: availability says Success, a GoogleApiClient connects (its callbacks hear OnConnected on the
+// UI thread) and calls made through it answer (Android.Gms.Location).
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -29,7 +29,7 @@ namespace Android.Gms.Common
         protected GoogleApiAvailability(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability();
-        public virtual int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.ServiceMissing;
+        public virtual int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.Success;
     }
 }
 
@@ -110,41 +110,46 @@ namespace Android.Gms.Common.Apis
 
         public partial class Builder : Java.Lang.Object
         {
-            readonly List<IOnConnectionFailedListener> failedListeners = new List<IOnConnectionFailedListener>();
+            readonly List<IConnectionCallbacks> connectedListeners = new List<IConnectionCallbacks>();
 
             public Builder(Context context) { }
             public Builder(Context context, IConnectionCallbacks connectedListener, IOnConnectionFailedListener connectionFailedListener)
             {
-                AddOnConnectionFailedListener(connectionFailedListener);
+                AddConnectionCallbacks(connectedListener);
             }
             protected Builder(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
             public Builder AddApi(Api api) => this;
-            public Builder AddConnectionCallbacks(IConnectionCallbacks listener) => this;
-            public Builder AddOnConnectionFailedListener(IOnConnectionFailedListener listener)
+            public Builder AddConnectionCallbacks(IConnectionCallbacks listener)
             {
-                if (listener != null && !failedListeners.Contains(listener)) failedListeners.Add(listener);
+                if (listener != null && !connectedListeners.Contains(listener)) connectedListeners.Add(listener);
                 return this;
             }
-            public GoogleApiClient Build() => new NoServicesClient(failedListeners.ToArray());
+            public Builder AddOnConnectionFailedListener(IOnConnectionFailedListener listener) => this;
+            public GoogleApiClient Build() => new ServicesClient(connectedListeners.ToArray());
         }
 
-        // Without Google Play services a connection attempt fails with ServiceMissing.
-        sealed class NoServicesClient : GoogleApiClient
+        // Connect() connects at the next turn of the UI thread and calls OnConnected; Disconnect() ends it.
+        sealed class ServicesClient : GoogleApiClient
         {
-            readonly IOnConnectionFailedListener[] failedListeners;
-            public NoServicesClient(IOnConnectionFailedListener[] failedListeners) { this.failedListeners = failedListeners; }
+            readonly IConnectionCallbacks[] connectedListeners;
+            bool connecting, connected;
+            public ServicesClient(IConnectionCallbacks[] connectedListeners) { this.connectedListeners = connectedListeners; }
 
-            public override bool IsConnected => false;
-            public override void Disconnect() { }
+            public override bool IsConnected => connected;
+            public override void Disconnect() { connecting = connected = false; }
             public override void Connect()
             {
-                var result = new ConnectionResult(ConnectionResult.ServiceMissing);
-                foreach (var l in failedListeners)
+                if (connecting || connected) return;
+                connecting = true;
+                Action done = () =>
                 {
-                    var looper = Looper.MainLooper;
-                    if (looper != null) looper.Post(() => l.OnConnectionFailed(result)); else l.OnConnectionFailed(result);
-                }
+                    if (!connecting) return;
+                    connecting = false;
+                    connected = true;
+                    foreach (var l in connectedListeners) if (connected) l.OnConnected(null);
+                };
+                if (Looper.MainLooper != null) Looper.MainLooper.Post(done); else done();
             }
         }
     }

@@ -1,5 +1,7 @@
-// Stand-in for Android.Gms.Location (fused location provider, location settings) without Google Play services:
-// no last location, no updates, settings checks answer "API not connected".
+// Stand-in for Android.Gms.Location (fused location provider, location settings) of Google Play services on a device
+// whose location is mocked: the device's location (LocationManager.DeviceLocation, from $ANDROID_MOCK_LOCATION) is the
+// last location of a connected client and is delivered once to each listener that asks for updates; the settings
+// check answers Success while location is on, ResolutionRequired while it is off.
 using System;
 using Android.Gms.Common.Apis;
 using Android.Runtime;
@@ -74,16 +76,29 @@ namespace Android.Gms.Location
     public static partial class LocationServices
     {
         public static readonly Api API = new Api("LocationServices.API");
-        public static readonly IFusedLocationProviderApi FusedLocationApi = new NoServices();
-        public static readonly ISettingsApi SettingsApi = new NoServices();
+        public static readonly IFusedLocationProviderApi FusedLocationApi = new FusedServices();
+        public static readonly ISettingsApi SettingsApi = new FusedServices();
 
-        sealed class NoServices : Java.Lang.Object, IFusedLocationProviderApi, ISettingsApi
+        sealed class FusedServices : Java.Lang.Object, IFusedLocationProviderApi, ISettingsApi
         {
-            public Android.Locations.Location GetLastLocation(GoogleApiClient client) => null;
+            static Android.Locations.Location Fused() => Android.Locations.LocationManager.DeviceLocation("fused");
+
+            public Android.Locations.Location GetLastLocation(GoogleApiClient client) => client.IsConnected ? Fused() : null;
+
             public PendingResult RequestLocationUpdates(GoogleApiClient client, LocationRequest request, ILocationListener listener)
-                => new PendingResult(new Statuses(CommonStatusCodes.ApiNotConnected));
+            {
+                if (!client.IsConnected) throw new Java.Lang.IllegalStateException("GoogleApiClient is not connected yet.");
+                Android.OS.Looper.MainLooper.Post(() =>
+                {
+                    var location = Fused();
+                    if (client.IsConnected && location != null) listener.OnLocationChanged(location);
+                });
+                return new PendingResult(new Statuses(CommonStatusCodes.Success));
+            }
+
             public PendingResult CheckLocationSettings(GoogleApiClient client, LocationSettingsRequest locationSettingsRequest)
-                => new PendingResult(new LocationSettingsResult(new Statuses(CommonStatusCodes.ApiNotConnected), null));
+                => new PendingResult(new LocationSettingsResult(new Statuses(Fused() != null ? LocationSettingsStatusCodes.Success : LocationSettingsStatusCodes.ResolutionRequired),
+                    new LocationSettingsStates()));
         }
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for Android.Hardware.Camera (the old camera API) on a device without a camera: Open() returns null,
-// as Android's does when there is no back-facing camera. Also one type each of the namespaces the app imports:
+// Stand-in for Android.Hardware.Camera (the old camera API) on a device with one back-facing camera (id 0, mounted at
+// 90 degrees): Open() gives it, and a picture it takes is blank (Android.Graphics.BlankPicture, 640 x 480). Also one type each of the namespaces the app imports:
 // Android.Hardware.Camera2, Android.Hardware.Camera2.Params, Android.Hardware.Fingerprints.
 using System;
 using System.Collections.Generic;
@@ -11,9 +11,14 @@ namespace Android.Hardware
     {
         protected Camera(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public static Camera Open() => null;
+        Camera() { }
+
+        public static Camera Open() => new Camera();
         public static void GetCameraInfo(int cameraId, CameraInfo cameraInfo)
-            => throw new Java.Lang.RuntimeException("Unknown camera ID");
+        {
+            if (cameraId != 0) throw new Java.Lang.RuntimeException("Unknown camera ID");
+            cameraInfo.Orientation = 90;
+        }
 
         public virtual Parameters GetParameters() => new Parameters();
         public virtual void SetParameters(Parameters @params) { }
@@ -24,7 +29,16 @@ namespace Android.Hardware
         public void Release() { }
         public void AutoFocus(IAutoFocusCallback cb) { }
         public void CancelAutoFocus() { }
-        public void TakePicture(IShutterCallback shutter, IPictureCallback raw, IPictureCallback jpeg) { }
+        // The callbacks run on the UI thread, in Android's order; a raw picture is not kept (null data).
+        public void TakePicture(IShutterCallback shutter, IPictureCallback raw, IPictureCallback jpeg)
+        {
+            Android.OS.Looper.MainLooper.Post(() =>
+            {
+                shutter?.OnShutter();
+                raw?.OnPictureTaken(null, this);
+                jpeg?.OnPictureTaken(Android.Graphics.BlankPicture.Jpeg(640, 480), this);
+            });
+        }
 
         public partial interface IAutoFocusCallback : IJavaObject { void OnAutoFocus(bool success, Camera camera); }
         public partial interface IShutterCallback : IJavaObject { void OnShutter(); }

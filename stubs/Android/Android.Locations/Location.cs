@@ -1,5 +1,6 @@
-// Stand-in for Android.Locations.Location, Address, Geocoder and LocationManager as seen on a device with no
-// location provider and no geocoder backend: providers are off, there is no last location, geocoding finds nothing.
+// Stand-in for Android.Locations.Location, Address, Geocoder and LocationManager as seen on a device whose location
+// is mocked (as on an emulator) and that has no geocoder backend: the providers are on when $ANDROID_MOCK_LOCATION
+// ("latitude,longitude") gives the device's location, off when it does not; geocoding finds nothing.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -57,6 +58,17 @@ namespace Android.Locations
         internal LocationManager() { }
         protected LocationManager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public bool IsProviderEnabled(string provider) => false;
+        public bool IsProviderEnabled(string provider) => DeviceLocation(provider) != null;
+
+        // Stand-in only: the device's location, from $ANDROID_MOCK_LOCATION ("latitude,longitude", read at each call),
+        // or null when it is unset or not two numbers.
+        public static Location DeviceLocation(string provider)
+        {
+            var parts = (System.Environment.GetEnvironmentVariable("ANDROID_MOCK_LOCATION") ?? "").Split(',');
+            var c = System.Globalization.CultureInfo.InvariantCulture;
+            if (parts.Length != 2 || !double.TryParse(parts[0], System.Globalization.NumberStyles.Float, c, out var lat)
+                || !double.TryParse(parts[1], System.Globalization.NumberStyles.Float, c, out var lon)) return null;
+            return new Location(provider) { Latitude = lat, Longitude = lon };
+        }
     }
 }

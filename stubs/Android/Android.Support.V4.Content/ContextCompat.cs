@@ -21,9 +21,13 @@ namespace Android.Support.V4.Content
     {
         public FileProvider() { }
         protected FileProvider(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        // content://<authority>/root/<absolute path> (the "root-path" form of Android's FileProvider)
+        // content://<authority>/root/<absolute path> (the "root-path" form of Android's FileProvider), which ContentResolver opens
         public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
-            => Android.Net.Uri.Parse("content://" + authority + "/root" + file.AbsolutePath);
+        {
+            var uri = Android.Net.Uri.Parse("content://" + authority + "/root" + file.AbsolutePath);
+            lock (ContentResolver.Files) ContentResolver.Files[uri.ToString()] = file.AbsolutePath;
+            return uri;
+        }
     }
 }
 
