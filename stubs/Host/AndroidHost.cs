@@ -45,6 +45,7 @@ namespace Health4Me.Host
                     ActivityThread.PackageName = (string)root.Attribute("package");
                     ActivityThread.VersionName = (string)root.Attribute(a + "versionName") ?? "1.0";
                     ActivityThread.VersionCode = (int?)root.Attribute(a + "versionCode") ?? 1;
+                    ActivityThread.Label = (string)root.Element("application")?.Attribute(a + "label");
                 }
             var launcher = activity ?? LauncherType ?? throw new InvalidOperationException("No [Activity(MainLauncher = true)] in " + app.GetName().Name);
             main = Looper.StartMainThread();

@@ -4,7 +4,9 @@
 # - SSL_CERT_FILE: the system's roots plus that CA (OpenSSL reads it when a process starts: source before starting it);
 # - HTTPS_PROXY / HTTP_PROXY: the server on 127.0.0.1:$H4M_SERVER_PORT (default 18080);
 # - NO_PROXY: loopback and the hosts of the configured NuGet sources, so restore still reaches its feeds.
+# - ANDROID_MOCK_LOCATION: the device's location ("latitude,longitude", like an emulator's mock location; empty: location off).
 export H4M_SERVER_PORT="${H4M_SERVER_PORT:-18080}"
+export ANDROID_MOCK_LOCATION="${ANDROID_MOCK_LOCATION-44.9778,-93.2650}"
 export H4M_CA_DIR="${H4M_CA_DIR:-${TMPDIR:-/tmp}/health4me-ca}"
 if [ ! -s "$H4M_CA_DIR/ca.crt" ] || [ ! -s "$H4M_CA_DIR/ca.key" ]; then
   mkdir -p "$H4M_CA_DIR"

@@ -2,6 +2,7 @@
 // inflates into the content frame; StartActivity / Finish / SetResult go through the host.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
@@ -38,7 +39,13 @@ namespace Android.App
         public Application Application { get; internal set; }
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed => state == 6;
-        public string Title { get; set; }
+        string title;
+        // as on Android, the activity's [Activity(Label)] else the application's label until it is set
+        public string Title
+        {
+            get => title ?? GetType().GetCustomAttributes(typeof(ActivityAttribute), true).Cast<ActivityAttribute>().FirstOrDefault()?.Label ?? ActivityThread.Label;
+            set => title = value;
+        }
         public void SetTitle(int titleId) => Title = GetString(titleId);
         public Activity Parent => null;
         public ComponentName CallingActivity => caller == null || requestCode < 0 ? null : new ComponentName(this, caller.GetType());

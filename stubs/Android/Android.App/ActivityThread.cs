@@ -14,6 +14,8 @@ namespace Android.App
         public static string PackageName { get; set; }
         public static string VersionName { get; set; } = "1.0";
         public static int VersionCode { get; set; } = 1;
+        // The application's label from the manifest (set by the host).
+        public static string Label { get; set; }
         public static Application Application { get; private set; }
         // The activity stack, bottom first.
         public static readonly List<Activity> Activities = new List<Activity>();
