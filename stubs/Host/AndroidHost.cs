@@ -19,11 +19,11 @@ using Android.Widget;
 
 namespace Health4Me.Host
 {
-    public sealed class AndroidHost
+    public sealed partial class AndroidHost
     {
         readonly Assembly app;
         Looper main;
-        int crashesShown;
+        int crashesShown, intentsShown;
 
         public AndroidHost(Assembly app) { this.app = app; }
 
@@ -45,6 +45,7 @@ namespace Health4Me.Host
                     ActivityThread.PackageName = (string)root.Attribute("package");
                     ActivityThread.VersionName = (string)root.Attribute(a + "versionName") ?? "1.0";
                     ActivityThread.VersionCode = (int?)root.Attribute(a + "versionCode") ?? 1;
+                    ActivityThread.Label = (string)root.Element("application")?.Attribute(a + "label");
                 }
             var launcher = activity ?? LauncherType ?? throw new InvalidOperationException("No [Activity(MainLauncher = true)] in " + app.GetName().Name);
             main = Looper.StartMainThread();
@@ -210,6 +211,9 @@ namespace Health4Me.Host
                     if (d.HostButtons.Count > 0) sb.AppendLine("   " + string.Join(" ", d.HostButtons.Select(b => "[" + b.Text + "]")));
                 }
             lock (Toast.Shown) { foreach (var t in Toast.Shown) sb.AppendLine("-- toast: " + t); Toast.Shown.Clear(); }
+            PrintNotifications(sb);
+            for (intentsShown = Math.Min(intentsShown, ActivityThread.ExternalIntents.Count); intentsShown < ActivityThread.ExternalIntents.Count; intentsShown++)
+                sb.AppendLine("-- to " + DeviceApps.Describe(ActivityThread.ExternalIntents[intentsShown]));
             lock (Looper.Crashes)
                 for (; crashesShown < Looper.Crashes.Count; crashesShown++)
                     sb.AppendLine("!! crash: " + Looper.Crashes[crashesShown].GetType().Name + ": " + Looper.Crashes[crashesShown].Message);
