@@ -11,6 +11,7 @@
 // GET/HEAD answer the document (200, application/json) or 404; a POST/PUT/DELETE with a reply document is answered with it
 // (200) and changes nothing; without one, PUT/POST hold the request body at that path and answer it, DELETE drops the
 // document (204, or 404). One line per request on standard output: method, host and path with query, status.
+// As a web site does, a client that sends no cookie is given a session cookie ("session", a new random id).
 //
 // It is also an HTTP proxy, so the app's host names stay as they are (env.sh sets HTTPS_PROXY/HTTP_PROXY to it):
 // "GET http://host/path" is served for that host; "CONNECT host:port" is answered with TLS for that host, with a
@@ -175,7 +176,8 @@ namespace Health4Me.Server
                         Console.WriteLine(method + " " + host + pathAndQuery + " " + answer.Key);
                         var close = headers.TryGetValue("Connection", out value) && value.Equals("close", StringComparison.OrdinalIgnoreCase);
                         await Write(stream, "HTTP/1.1 " + answer.Key + " " + (HttpStatusCode)answer.Key + "\r\nContent-Type: application/json\r\nContent-Length: "
-                            + (answer.Value == null ? 0 : answer.Value.Length) + (close ? "\r\nConnection: close" : "") + "\r\n\r\n",
+                            + (answer.Value == null ? 0 : answer.Value.Length) + (close ? "\r\nConnection: close" : "")
+                            + (headers.ContainsKey("Cookie") ? "" : "\r\nSet-Cookie: session=" + Guid.NewGuid().ToString("N") + "; Path=/") + "\r\n\r\n",
                             method == "HEAD" ? null : answer.Value);
                         if (close)
                             return;

@@ -96,7 +96,7 @@ namespace Health4Me.Tests
                 host.Type("userName", "avery.quinn");
                 host.Type("password", "secret");
                 host.Tap("signInButton");
-                Assert.True(host.WaitFor(() => host.Top is MainActivity), host.Screen());
+                session.PassFirstSignInHelp();
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => ((TextView)host.Find("errorIndicator"))?.Text == Localization.SharedLocalization.GetString("Common_GeneralError")), host.Screen());
                 Assert.False(host.Find("viewAllAccountsButton").Enabled);

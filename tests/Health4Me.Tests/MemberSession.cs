@@ -47,8 +47,25 @@ namespace Health4Me.Tests
             session.Host.Type("userName", "avery.quinn");
             session.Host.Type("password", "secret");
             session.Host.Tap("signInButton");
-            Assert.True(session.Host.WaitFor(() => session.Host.Top is MainActivity), session.Host.Screen());
+            session.PassFirstSignInHelp();
             return session;
+        }
+
+        // The first sign-in on the device shows the help pages (InstructionalActivity) before the dashboard: skipped.
+        public void PassFirstSignInHelp()
+        {
+            Assert.True(Host.WaitFor(() => Host.Top is MainActivity || Host.Top is InstructionalActivity, 20000), Host.Screen());
+            if (Host.OnUi(() => Host.Top is InstructionalActivity))
+                Host.Tap("skip_button");
+            Assert.True(Host.WaitFor(() => Host.Top is MainActivity), Host.Screen());
+        }
+
+        // The dashboard's prescriptions card; the first visit shows the cabinet's instructions over it, closed by a tap.
+        public void OpenMedicineCabinet()
+        {
+            Host.Tap("View My Medicine Cabinet");
+            if (Host.OnUi(() => Host.Top is MedCabInstructionsActivity))
+                Host.Tap("imageViewInstructions");
         }
 
         public void Dispose()

@@ -25,7 +25,7 @@ namespace Health4Me.Tests
                 Assert.Equal("1 Refills Available", Text(session, "rowPrescriptionOne"));
                 Assert.Equal("1 Renewals Available", Text(session, "rowPrescriptionTwo"));
 
-                host.Tap("View My Medicine Cabinet");
+                session.OpenMedicineCabinet();
                 Assert.True(host.WaitFor(() => host.Top is MedicationDrawerActivity && host.Find("MedicineNameValue") != null), host.Screen());
                 var list = (ViewGroup)host.Find("drawer_list");
                 var rows = host.OnUi(() => list.ChildCount);
@@ -55,7 +55,7 @@ namespace Health4Me.Tests
                 var host = session.Host;
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => host.Find("View My Medicine Cabinet") != null), host.Screen());
-                host.Tap("View My Medicine Cabinet");
+                session.OpenMedicineCabinet();
                 Assert.True(host.WaitFor(() => host.Find("Refill") != null), host.Screen());
                 host.Tap("Refill");
                 Assert.Equal("Checkout (1)", Text(session, "checkoutButton"));

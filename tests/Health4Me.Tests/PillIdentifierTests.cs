@@ -20,7 +20,7 @@ namespace Health4Me.Tests
                 var host = session.Host;
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => host.Find("View My Medicine Cabinet") != null), host.Screen());
-                host.Tap("View My Medicine Cabinet");
+                session.OpenMedicineCabinet();
                 Assert.True(host.WaitFor(() => host.Find("pillIdentifierButton") != null), host.Screen());
                 host.Tap("pillIdentifierButton");
                 Assert.True(host.WaitFor(() => host.Top is PillIdentifierActivity && host.Find("PillColorTextView") != null), host.Screen());

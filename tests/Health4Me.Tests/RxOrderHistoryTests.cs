@@ -26,7 +26,7 @@ namespace Health4Me.Tests
                 var host = session.Host;
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => host.Find("View My Medicine Cabinet") != null), host.Screen());
-                host.Tap("View My Medicine Cabinet");
+                session.OpenMedicineCabinet();
                 Assert.True(host.WaitFor(() => host.Top is MedicationDrawerActivity && host.Find("orderNumber") != null), host.Screen());
                 Assert.Equal(new[] { "", "Order NumberRX-88377", "Order NumberRX-88121", "", "Request NumberRQ-5120" }, Texts(session, "rxOrdersListView", Resource.Id.orderNumber));
                 Assert.Equal(new[] { "", "In Process", "Shipped", "", "Request Is In Process" }, Texts(session, "rxOrdersListView", Resource.Id.orderStatus));

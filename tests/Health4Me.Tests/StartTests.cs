@@ -24,7 +24,7 @@ namespace Health4Me.Tests
 
                 host.Type("password", "Secret-123");
                 host.Tap("signInButton");
-                Assert.True(host.WaitFor(() => host.Top is MainActivity, 20000), host.Screen());
+                session.PassFirstSignInHelp();
                 host.Press("Don't Allow");   // a first sign-in asks about push notifications
                 Assert.True(host.WaitFor(() => ((TextView)host.Find("deductableValue"))?.Text.StartsWith("$1,150.00") == true), host.Screen());
                 Assert.Equal("Avery Quinn", ((TextView)host.Find("dashboard_user_name")).Text);

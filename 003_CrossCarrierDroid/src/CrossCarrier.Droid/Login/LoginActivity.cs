@@ -13,6 +13,7 @@ using Com.Synevan.Healthsafeid.Tasks;
 using CrossCarrier.Droid.Login;
 using CrossCarrier.HSID;
 using CrossCarrier.Model.Configuration;
+using CrossCarrier.Enums;
 using CrossCarrier.Model;
 using CrossCarrier.Services;
 using CrossCarrier.Services.Dorlezo;
@@ -88,15 +89,23 @@ namespace CrossCarrier.Droid
             .OnError(ex => ShowError(LoginFailed));
         }
 
-        // Find care before sign-in: the plan's provider search for a visitor, whose configuration has that search only.
+        // Find care before sign-in: a visitor (a standard user without a plan) has the plan's provider search only.
         void FindCareButton_Click(object sender, EventArgs e)
         {
-            var search = new ConfigurationFeature { Name = "Search", Features = new List<ConfigurationFeature>() };
-            search.Features.Add(new ConfigurationFeature { Name = "PEOPLE", Value = GetString(Resource.String.login_find_care_people) });
-            search.Features.Add(new ConfigurationFeature { Name = "PLACES", Value = GetString(Resource.String.login_find_care_places) });
-            Configuration.SharedConfiguration = new Configuration { Features = new List<ConfigurationFeature> { search } };
+            Configuration.SharedConfiguration = new Configuration
+            {
+                User = new ConfigurationUser { UserType = UserType.Standard },
+                Features = new List<ConfigurationFeature> { VisitorFeature("Search", 0,
+                    VisitorFeature("PEOPLE", Resource.String.login_find_care_people, VisitorFeature("PEOPLE_PRIMARY_CARE", Resource.String.login_find_care_primary_care)),
+                    VisitorFeature("PLACES", Resource.String.login_find_care_places, VisitorFeature("PLACES_HOSPITALS", Resource.String.login_find_care_hospitals))) }
+            };
             SharedPreferencesUtil.SetUserAsUnauthenticated(this, true);
             StartActivity(new Intent(this, typeof(UnauthenticatedProviderSearchActivity)));
+        }
+
+        ConfigurationFeature VisitorFeature(string name, int title, params ConfigurationFeature[] features)
+        {
+            return new ConfigurationFeature { Name = name, Value = title == 0 ? null : GetString(title), Features = features.ToList() };
         }
 
         void SignInButton_Click(object sender, EventArgs e)

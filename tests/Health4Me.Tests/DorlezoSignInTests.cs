@@ -1,0 +1,32 @@
+using CrossCarrier.Droid;
+using CrossCarrier.Model.Configuration;
+using Xunit;
+
+namespace Health4Me.Tests
+{
+    // A Dorlezo member signs in with the Dorlezo site's user name and password (the site's login reply, tests/data/dorlezo)
+    // and keeps the prior policy: the dashboard opens on the site's session.
+    [Collection("App")]
+    public class DorlezoSignInTests
+    {
+        [Fact]
+        public void APriorPolicyMemberGetsTheDorlezoSession()
+        {
+            using (var session = MemberSession.Launch(MemberSession.DataFolder("dorlezo")))
+            {
+                var host = session.Host;
+                host.Type("userName", "riley.moreno");
+                host.Type("password", "secret");
+                host.Tap("Continue as Dorlezo user");
+                Assert.True(host.WaitFor(() => host.Find("Prior Policy") != null), host.Screen());
+                Assert.NotNull(host.Find("New Policy"));
+
+                host.Tap("Prior Policy");
+                session.PassFirstSignInHelp();
+                var user = Assert.IsType<DorlezoConfigurationUser>(Configuration.SharedConfiguration.User);
+                Assert.Equal("DZ4471820", user.MemberId);
+                Assert.NotEmpty(user.SessionCookie);
+            }
+        }
+    }
+}

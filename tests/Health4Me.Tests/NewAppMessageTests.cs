@@ -1,0 +1,32 @@
+using Android.Widget;
+using CrossCarrier.Droid;
+using Xunit;
+
+namespace Health4Me.Tests
+{
+    // After sign-in, the member's new app message (member/newappmessage, tests/data/new-app-message) comes before the
+    // dashboard; its "open the app" button goes on to the dashboard.
+    [Collection("App")]
+    public class NewAppMessageTests
+    {
+        [Fact]
+        public void TheNewAppMessageComesBeforeTheDashboard()
+        {
+            using (var session = MemberSession.Launch(MemberSession.DataFolder("new-app-message")))
+            {
+                var host = session.Host;
+                host.Type("userName", "jordan.ellis");
+                host.Type("password", "secret");
+                host.Tap("signInButton");
+                Assert.True(host.WaitFor(() => host.Top is NewAppMessageActivity && host.Find("MessageHeader") != null), host.Screen());
+                Assert.Equal("Refill on the go", ((TextView)host.Find("MessageHeader")).Text);
+                Assert.Equal("Get Health4Me Rx", ((TextView)host.Find("DownloadButton")).Text);
+
+                host.Tap("Continue to Health4Me");
+                session.PassFirstSignInHelp();
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => ((TextView)host.Find("dashboard_user_name"))?.Text == "Jordan Ellis"), host.Screen());
+            }
+        }
+    }
+}
