@@ -15,8 +15,7 @@ namespace Health4Me.Tests
             using (var session = MemberSession.Launch(MemberSession.DataFolder("dorlezo")))
             {
                 var host = session.Host;
-                host.Type("userName", "riley.moreno");
-                host.Type("password", "secret");
+                session.EnterCredentials("riley.moreno");
                 host.Tap("Continue as Dorlezo user");
                 Assert.True(host.WaitFor(() => host.Find("Prior Policy") != null), host.Screen());
                 Assert.NotNull(host.Find("New Policy"));

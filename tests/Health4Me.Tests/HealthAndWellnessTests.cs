@@ -1,3 +1,7 @@
+using System.Linq;
+using System.Net.Http;
+using Android.App;
+using Android.Content;
 using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
@@ -23,6 +27,29 @@ namespace Health4Me.Tests
                 host.Tap("phdViewStepsButton");
                 Assert.True(host.WaitFor(() => host.Top is PHDStepsActivity && Text(session, "bigNumber") == "8412"), host.Screen());
                 Assert.NotNull(host.Find("Wed 12/09   10233 steps"));
+            }
+        }
+
+        // With no registered device the section offers to add one: the device's sign-up page opens in the browser.
+        [Fact]
+        public void WithoutADeviceTheSectionAddsOneOnTheDevicesSite()
+        {
+            using (var session = MemberSession.Launch(MemberSession.DataFolder("health-wellness")))
+            {
+                using (var http = new HttpClient())
+                    Assert.True(http.DeleteAsync("https://gateway.carrier.example/app/xcm-api-gateway/v1/phd/devices").Result.IsSuccessStatusCode);
+                var host = session.Host;
+                session.EnterCredentials();
+                host.Tap("signInButton");
+                session.PassFirstSignInHelp();
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("phdAddDeviceButton")?.Enabled == true), host.Screen());
+
+                host.Tap("phdAddDeviceButton");
+                Assert.True(host.WaitFor(() => host.Top is PHDAddDeviceActivity && host.Find("addFitBit") != null), host.Screen());
+                host.Tap("addFitBit");
+                Assert.True(host.WaitFor(() => ActivityThread.ExternalIntents.Any(i => i.Action == Intent.ActionView)), host.Screen());
+                Assert.Equal("https://www.fitbit.example/oauth2/authorize?client_id=H4M&state=904512877", ActivityThread.ExternalIntents.Last().Data.ToString());
             }
         }
 

@@ -44,11 +44,17 @@ namespace Health4Me.Tests
         public static MemberSession SignIn(string dataFolder = null)
         {
             var session = Launch(dataFolder);
-            session.Host.Type("userName", "avery.quinn");
-            session.Host.Type("password", "secret");
+            session.EnterCredentials();
             session.Host.Tap("signInButton");
             session.PassFirstSignInHelp();
             return session;
+        }
+
+        // The sign-in form filled in (the HSID stand-in signs any member in).
+        public void EnterCredentials(string userName = "avery.quinn")
+        {
+            Host.Type("userName", userName);
+            Host.Type("password", "secret");
         }
 
         // The first sign-in on the device shows the help pages (InstructionalActivity) before the dashboard: skipped.

@@ -15,8 +15,7 @@ namespace Health4Me.Tests
             using (var session = MemberSession.Launch(MemberSession.DataFolder("new-app-message")))
             {
                 var host = session.Host;
-                host.Type("userName", "jordan.ellis");
-                host.Type("password", "secret");
+                session.EnterCredentials("jordan.ellis");
                 host.Tap("signInButton");
                 Assert.True(host.WaitFor(() => host.Top is NewAppMessageActivity && host.Find("MessageHeader") != null), host.Screen());
                 Assert.Equal("Refill on the go", ((TextView)host.Find("MessageHeader")).Text);
