@@ -9,14 +9,14 @@ using Xunit;
 namespace Health4Me.Tests
 {
     // The dashboard's Health & Wellness and Motion sections (a member with both features, tests/data/health-wellness):
-    // the connected device's steps (phd documents) and the Motion details (motion documents).
+    // the connected device's steps and its change (phd documents, the disconnect's reply) and the Motion details.
     [Collection("App")]
     public class HealthAndWellnessTests
     {
         static string Text(MemberSession s, string id) => ((TextView)s.Host.Find(id))?.Text;
 
         [Fact]
-        public void TheConnectedDevicesStepsOpenFromTheHealthAndWellnessSection()
+        public void TheConnectedDevicesStepsOpenFromTheSectionAndTheDeviceCanBeChanged()
         {
             using (var session = MemberSession.SignIn(MemberSession.DataFolder("health-wellness")))
             {
@@ -27,6 +27,12 @@ namespace Health4Me.Tests
                 host.Tap("phdViewStepsButton");
                 Assert.True(host.WaitFor(() => host.Top is PHDStepsActivity && Text(session, "bigNumber") == "8412"), host.Screen());
                 Assert.NotNull(host.Find("Wed 12/09   10233 steps"));
+
+                // changing the device disconnects the current one (a PUT) and opens the new device's sign-up page
+                host.Tap("Change Device");
+                Assert.True(host.WaitFor(() => host.Top is PHDChangeDeviceActivity && host.Find("changeFitbit") != null), host.Screen());
+                host.Tap("changeFitbit");
+                Assert.True(host.WaitFor(() => host.Top is PHDConnectDeviceActivity && ActivityThread.ExternalIntents.Any(i => i.Action == Intent.ActionView)), host.Screen());
             }
         }
 
