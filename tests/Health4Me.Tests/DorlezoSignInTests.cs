@@ -27,5 +27,19 @@ namespace Health4Me.Tests
                 Assert.NotEmpty(user.SessionCookie);
             }
         }
+
+        // A site that answers the login without a member (here: no login reply at all) leaves the sign-in form with its error.
+        [Fact]
+        public void ASignInTheSiteRefusesStaysOnTheForm()
+        {
+            using (var session = MemberSession.Launch())
+            {
+                var host = session.Host;
+                session.EnterCredentials("riley.moreno");
+                host.Tap("Continue as Dorlezo user");
+                Assert.True(host.WaitFor(() => host.Find("Unable to Login. Please try again later") != null), host.Screen());
+                Assert.NotNull(host.Find("signInButton"));
+            }
+        }
     }
 }

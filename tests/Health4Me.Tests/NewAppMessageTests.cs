@@ -27,5 +27,23 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => ((TextView)host.Find("dashboard_user_name"))?.Text == "Jordan Ellis"), host.Screen());
             }
         }
+
+        // A message the member asked not to see again is not shown at the next sign-in.
+        [Fact]
+        public void AMessageNotToBeShownAgainIsLeftOutNextTime()
+        {
+            var data = MemberSession.DataFolder("new-app-message-once");
+            using (var session = MemberSession.Launch(data))
+            {
+                var host = session.Host;
+                session.EnterCredentials("jordan.ellis");
+                host.Tap("signInButton");
+                Assert.True(host.WaitFor(() => host.Top is NewAppMessageActivity && host.Find("Don't show this again") != null), host.Screen());
+                host.Tap("Don't show this again");
+                session.PassFirstSignInHelp();
+            }
+            using (var session = MemberSession.SignIn(data))
+                Assert.IsType<MainActivity>(session.Host.Top);
+        }
     }
 }
