@@ -83,7 +83,7 @@ namespace CrossCarrier.Droid
             var response = await App.Resolve<IDorlezoLoginService>().Login(user, pwd);
             response.OnSuccess(dorlezoUser =>
             {
-                Configuration.SharedConfiguration = App.Resolve<IDorlezoConfigurationService>().GetConfiguration(dorlezoUser);
+                UseConfiguration(App.Resolve<IDorlezoConfigurationService>().GetConfiguration(dorlezoUser));
                 ShowDorlezoMigration(DorlezoMigrationFragment.OLD_OR_NEW_POLICY);
             })
             .OnError(ex => ShowError(LoginFailed));
@@ -149,12 +149,18 @@ namespace CrossCarrier.Droid
             var response = await App.Resolve<IConfigurationService>().GetConfiguration();
             response.OnSuccess(configuration =>
             {
-                Configuration.SharedConfiguration = configuration;
-                App.Resolve<IConfigurationSave>().SaveIsGEUser(configuration.IsGEBabies() || configuration.IsGEBabiesApp());
+                UseConfiguration(configuration);
                 ShowNewAppMessages();
             })
             .OnInvalidSession(() => ShowError(LoginFailed))
             .OnError(ex => ShowError(LoginFailed));
+        }
+
+        // The member's configuration; a GE member is one whose configuration has the GE features.
+        void UseConfiguration(Configuration configuration)
+        {
+            Configuration.SharedConfiguration = configuration;
+            App.Resolve<IConfigurationSave>().SaveIsGEUser(configuration.IsGEBabies() || configuration.IsGEBabiesApp());
         }
 
         // The member's new app messages (less those the member asked not to see again) come before the dashboard.
