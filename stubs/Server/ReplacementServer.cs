@@ -90,9 +90,14 @@ namespace Health4Me.Server
             return server;
         }
 
+        // the connections open now: a server that stops closes them, so no kept-alive connection reaches a stopped server
+        readonly ConcurrentDictionary<TcpClient, bool> open = new ConcurrentDictionary<TcpClient, bool>();
+
         public void Dispose()
         {
             listener.Stop();
+            foreach (var client in open.Keys)
+                client.Close();
         }
 
         static void Main(string[] args)
@@ -115,7 +120,8 @@ namespace Health4Me.Server
                 TcpClient client;
                 try { client = await listener.AcceptTcpClientAsync(); }
                 catch (Exception) { return; }
-                _ = Task.Run(() => Serve(client));
+                open[client] = true;
+                _ = Task.Run(async () => { try { await Serve(client); } finally { open.TryRemove(client, out _); } });
             }
         }
 

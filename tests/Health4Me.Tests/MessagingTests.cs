@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net.Http;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Droid;
@@ -36,6 +37,32 @@ namespace Health4Me.Tests
 
                 host.Back();
                 Assert.True(host.WaitFor(() => host.Top is MainActivity && host.Find("Inbox (0)") != null), host.Screen());
+            }
+        }
+
+        // Compose: the typed subject and message go to the secure-messaging host, and the app goes back to the mailbox.
+        [Fact]
+        public void ComposeSendsTheTypedSubjectAndMessage()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                Assert.True(host.Tap("Messages"));
+                Assert.True(host.WaitFor(() => host.Find("Compose") != null), host.Screen());
+                host.Tap("Compose");
+                Assert.True(host.WaitFor(() => host.Top is CCSecureMessagingComposeActivity), host.Screen());
+
+                Assert.True(host.Type("sm_message_compose_subject", "Question about my claim"));
+                Assert.True(host.Type("sm_message_compose_message", "Was claim C2610045 paid in full?"));
+                host.Tap("Send");
+                Assert.True(host.WaitFor(() => host.Top is MainActivity), host.Screen());
+                using (var http = new HttpClient())
+                {
+                    var sent = http.GetStringAsync("https://secure-messaging.carrier.example/v2/mailbox/messages").Result;
+                    Assert.Contains("\"subject\":\"Question about my claim\"", sent);
+                    Assert.Contains("\"body\":\"Was claim C2610045 paid in full?\"", sent);
+                }
             }
         }
     }

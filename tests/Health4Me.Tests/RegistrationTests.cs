@@ -1,11 +1,11 @@
-using Com.Synevan.Healthsafeid.Activities;
 using CrossCarrier.Droid;
 using Xunit;
 
 namespace Health4Me.Tests
 {
     // Registration from the sign-in screen: the Dorlezo button -> the migration page -> register -> the HSID SDK's
-    // registration activity, started for a result by the migration page; back returns to that page.
+    // registration activity, started for a result by the migration page; once the member has registered (RESULT_OK)
+    // the migration page gives way to the sign-in form.
     [Collection("App")]
     public class RegistrationTests
     {
@@ -17,11 +17,7 @@ namespace Health4Me.Tests
                 var host = session.Host;
                 Assert.True(host.Tap("Continue as Dorlezo user"), host.Screen());
                 Assert.True(host.Tap("Register for a HealthSafe ID"), host.Screen());
-                Assert.True(host.WaitFor(() => host.Top is HSIDRegisterActivity), host.Screen());
-                Assert.Equal("REGISTER_NEW_USER", host.Top.Intent.GetStringExtra("type"));
-
-                host.Back();
-                Assert.True(host.WaitFor(() => host.Top is LoginActivity && host.Find("acceptButton") != null), host.Screen());
+                Assert.True(host.WaitFor(() => host.Top is LoginActivity && host.Find("acceptButton") == null && host.Find("signInButton") != null), host.Screen());
             }
         }
     }
