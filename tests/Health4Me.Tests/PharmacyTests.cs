@@ -1,3 +1,4 @@
+using System.Linq;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Droid;
@@ -8,7 +9,8 @@ namespace Health4Me.Tests
     // The medicine cabinet as the member reaches it: the dashboard's prescriptions card (counts from the gateway's
     // medicinecabinet/prescriptions document) -> "View My Medicine Cabinet" -> the prescriptions, each with the action its
     // status allows (R refill, N renew, none for a retail fill) -> one prescription's details; a refill goes through the
-    // checkout (cards, addresses, shipping methods) to the order (POST medicinecabinet/rxplaceorder: a reply document).
+    // checkout (cards, addresses, shipping methods) to the order (POST medicinecabinet/rxplaceorder: a reply document) and
+    // back to the cabinet.
     [Collection("App")]
     public class PharmacyTests
     {
@@ -70,6 +72,11 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Find("order_number_text_view") != null), host.Screen());
                 Assert.EndsWith("#RX-4471209", Text(session, "order_number_text_view"));
                 Assert.NotNull(host.Find("LISINOPRIL 10 MG TABLET"));
+
+                // "Back to Medicine Cabinet" clears the checkout screens: the cabinet is made anew, once on the stack
+                host.Tap("btn_medicine_cabinet_back_to_cabinet");
+                Assert.True(host.WaitFor(() => host.Find("Refill") != null && host.Find("order_number_text_view") == null), host.Screen());
+                Assert.Single(host.OnUi(() => Android.App.ActivityThread.Activities.OfType<MedicationDrawerActivity>().ToList()));
                 Assert.Empty(host.Crashes);
             }
         }
