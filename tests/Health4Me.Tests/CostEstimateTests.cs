@@ -9,12 +9,12 @@ namespace Health4Me.Tests
 {
     // Estimate drug cost as the member reaches it: the Search tab's "Estimate Drug Cost" (a feature under the member's
     // "Search" configuration) -> four letters of a drug name -> the gateway's pharmacy/drugs matches -> one drug's dosages
-    // from pharmacy/drugs/details, ready to be priced.
+    // from pharmacy/drugs/details -> "Estimate" prices the dosage at the device's location (pharmacy/drugs/cost).
     [Collection("App")]
     public class CostEstimateTests
     {
         [Fact]
-        public void SearchTabFindsTheDrugAndShowsItsDosages()
+        public void SearchTabFindsTheDrugAndPricesItsDosage()
         {
             using (var session = MemberSession.SignIn())
             {
@@ -40,6 +40,12 @@ namespace Health4Me.Tests
                 var dosages = host.OnUi(() => { var a = ((Spinner)host.Find("drugDetailsDosageSpinner")).Adapter; return Enumerable.Range(0, a.Count).Select(i => a.GetItem(i).ToString()).ToArray(); });
                 Assert.Equal(new[] { "Lisinopril 10 Mg Tablet", "Lisinopril 20 Mg Tablet" }, dosages);
                 Assert.Equal("30", ((TextView)host.Find("drugDetailsDaysSupply")).Text);
+
+                host.Tap("drugDetailsEstimateButton");
+                Assert.True(host.WaitFor(() => host.Top is EstimateDrugCostFinalActivity && host.Find("Lakeside Pharmacy") != null), host.Screen());
+                Assert.Equal("Lisinopril 10 Mg Tablet x 1 a Day", ((TextView)host.Find("finalOrderLabelTextView")).Text);
+                foreach (var price in new[] { "Retail", "30 Day Supply", "$13.40", "$5.00", "$8.40", "Home Delivery", "$35.20", "$10.00" })
+                    Assert.True(host.Find(price) != null, price + " not shown:\n" + host.Screen());
                 Assert.Empty(host.Crashes);
             }
         }

@@ -1,36 +1,68 @@
+using System.Linq;
+using Android.Views;
 using Android.Widget;
 using CrossCarrier.Droid;
+using Health4Me.Host;
 using Xunit;
 
 namespace Health4Me.Tests
 {
     // Find care as the member reaches it: the Search tab lists the search features of the member's configuration
     // (a feature's value is its title) -> the pharmacies card opens the provider search screen (FindCareActivity,
-    // "Pharmacies" shown as "Pharmacy Search") -> a place typed into its search box is looked up; this device has no
-    // location service or geocoder, so the app says the location was not found.
+    // "Pharmacies" shown as "Pharmacy Search") -> the device's location (ANDROID_MOCK_LOCATION, env.sh) is searched at
+    // once: the gateway's pharmacysearch/filteredpharmaciesnearlocation answer (a POST reply document) is listed.
     [Collection("App")]
     public class FindCareTests
     {
+        static FindCareActivity OpenPharmacySearch(AndroidHost host)
+        {
+            host.Press("Don't Allow");
+            host.Tap("Search");
+            Assert.True(host.WaitFor(() => host.Find("Pharmacies") != null), host.Screen());
+            host.Tap("Pharmacies");
+            Assert.True(host.WaitFor(() => host.Top is FindCareActivity && host.Find("nameTextView") != null), host.Screen());
+            return (FindCareActivity)host.Top;
+        }
+
         [Fact]
-        public void SearchTabOpensTheMembersPharmacySearch()
+        public void SearchTabListsThePharmaciesNearTheDevice()
         {
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
-                host.Tap("Search");
-                Assert.True(host.WaitFor(() => host.Find("Pharmacies") != null), host.Screen());
-
-                host.Tap("Pharmacies");
-                Assert.True(host.WaitFor(() => host.Top is FindCareActivity), host.Screen());
-                var search = (FindCareActivity)host.Top;
+                var search = OpenPharmacySearch(host);
                 Assert.Equal("Pharmacy Search", search.SupportActionBar.Title);
                 Assert.Equal(CrossCarrier.Model.ProviderSearchNode.Pharmacy, search.screenType);
+
+                var rows = host.OnUi(() =>
+                {
+                    var list = (ViewGroup)search.FindViewById(Resource.Id.findcare_recyclerview);
+                    return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(Resource.Id.nameTextView))
+                        .Where(t => !string.IsNullOrEmpty(t?.Text)).Select(t => t.Text + " / " + ((View)t.Parent).FindViewById<TextView>(Resource.Id.addressTextView).Text).ToArray();
+                });
+                Assert.Equal(new[] { "Lakeside Pharmacy / 1120 Lake St W Minneapolis, MN 55408", "Northloop Drug / 301 Washington Ave N Minneapolis, MN 55401" }, rows);
+                Assert.Equal("2 Pharmacies Found Near Your Location", host.OnUi(() => search.FindViewById<TextView>(Resource.Id.numberMessage).Text));
+                Assert.Equal("My Location", ((TextView)host.Find("searchEditText")).Hint);
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // A place typed into the search box is looked up by the device's geocoder, which has no backend here: the app says
+        // the location was not found and keeps the results of the device's location.
+        [Fact]
+        public void APlaceTheDeviceCannotLookUpIsNotFound()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                var search = OpenPharmacySearch(host);
 
                 host.Type("searchEditText", "55401");
                 host.Enter("searchEditText");
                 Assert.True(host.WaitFor(() => host.Screen().Contains("-- dialog: Location Not Found")), host.Screen());
                 Assert.Equal("Location Not Found", host.OnUi(() => search.FindViewById<TextView>(Resource.Id.numberMessage).Text));
+                host.Press("Okay");
+                Assert.NotNull(host.Find("Lakeside Pharmacy"));
                 Assert.Empty(host.Crashes);
             }
         }

@@ -75,8 +75,9 @@ namespace Android.App
         {
             var b = HostButtons.FirstOrDefault(x => string.Equals(x.Text, text, StringComparison.OrdinalIgnoreCase));
             if (b == null) return false;
-            Dismiss();
+            // as Android's AlertController: the button's listener hears the click while the dialog shows, then it is dismissed
             b.OnPress?.Invoke(this, b.Which);
+            Dismiss();
             return true;
         }
 

@@ -48,11 +48,13 @@ namespace Android.Graphics
             return new Bitmap { Width = turned ? height : width, Height = turned ? width : height, Encoded = source.Encoded, BitmapConfig = source.BitmapConfig };
         }
 
-        // writes the encoded image it came from (the host has no encoder), or nothing for a bitmap made in memory
+        // writes the encoded image it came from; a bitmap made in memory (no pixels are kept) as a blank JPEG of its
+        // size (BlankPicture), or nothing in another format
         public bool Compress(CompressFormat format, int quality, Stream stream)
         {
             if (IsRecycled) throw new InvalidOperationException("Can't compress a recycled bitmap");
-            if (Encoded != null) stream.Write(Encoded, 0, Encoded.Length);
+            var bytes = Encoded ?? (format == CompressFormat.Jpeg ? BlankPicture.Jpeg(Width, Height) : null);
+            if (bytes != null) stream.Write(bytes, 0, bytes.Length);
             return true;
         }
 
