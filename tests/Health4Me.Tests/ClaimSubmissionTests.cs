@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
 using System.Net.Http;
 using Android.Widget;
 using CrossCarrier.Droid;
@@ -10,6 +13,9 @@ namespace Health4Me.Tests
     // Claim submission as an E&I member (tests/data/eni: feature SubmitMedicalClaim) reaches it: the dashboard's
     // "Submit a Claim" card -> take a photo with the device's camera (ClaimPictureActivity) -> review the photo -> the
     // patient, date of service and provider -> review -> submit, which posts the claim with its photo to claims/neweniclaim.
+    // As a global member (tests/data/global-claim): Claims -> "Submit New Claim" -> the form (currencies, countries and
+    // types of service from the gateway) -> "Add Photos": one from the device's gallery, one from its camera app -> submit,
+    // which posts the claim with both photos zipped to claims/newclaim.
     [Collection("App")]
     public class ClaimSubmissionTests
     {
@@ -53,6 +59,58 @@ namespace Health4Me.Tests
                 }
                 host.Press("OK");
                 Assert.True(host.WaitFor(() => host.Top is MainActivity), host.Screen());
+                Assert.Empty(host.Crashes);
+            }
+        }
+    
+
+        [Fact]
+        public void GlobalMemberSubmitsANewClaimWithAGalleryAndACameraPhoto()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("global-claim")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("viewAllClaimsButton") != null), host.Screen());
+                host.Tap("viewAllClaimsButton");
+                Assert.True(host.WaitFor(() => host.Find("Submit New Claim") != null), host.Screen());
+                host.Tap("Submit New Claim");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSubmitNewActivity && !host.Screen().Contains("-- dialog")), host.Screen());
+
+                host.Tap("addPhotos");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSubmitAddPhotosGlobalActivity), host.Screen());
+                host.Tap("firstImageLinearLayout");
+                host.Tap("Photo Gallery");
+                Assert.True(host.WaitFor(() => host.Find("firstImageCheckboxImageView") != null), host.Screen());
+                host.Tap("secondImageLinearLayout");
+                host.Tap("takePictureTextView");
+                Assert.True(host.WaitFor(() => host.Find("secondImageCheckboxImageView") != null), host.Screen());
+                host.Tap("addPhotosButton");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSubmitNewActivity), host.Screen());
+
+                Assert.True(host.Type("patientNameSpinner", "Avery Quinn"), host.Screen());
+                host.Type("claims_nickName", "Paris visit");
+                host.Type("bilingCurrencyEditTxt", "Euro");
+                host.Type("claim_Amount", "120.50");
+                host.Tap("dateOfServiceEditTxt");
+                host.Press("OK");
+                Assert.True(host.Type("typeofserviceSpinner", "Doctor Visit"), host.Screen());
+                host.Type("diagnosisEditText", "Sprained ankle");
+                host.Type("servicesEditText", "Examination");
+                host.Type("healthcareEditTxt", "Clinique Du Parc");
+                host.Type("providerCountryEditTxt", "France");
+                host.Type("providerCityEditText", "Paris");
+                host.Tap("submit");
+                Assert.True(host.WaitFor(() => host.Screen().Contains("-- dialog: Success")), host.Screen());
+
+                using (var http = new HttpClient())
+                {
+                    var claim = JObject.Parse(http.GetStringAsync("https://gateway.carrier.example/app/xcm-api-gateway/v1/claims/newclaim").Result);
+                    Assert.Equal(new[] { "Avery Quinn", "EUR", "120.50", "Doctor Visit", "France" },
+                        new[] { (string)claim["patientName"], (string)claim["currencyBilled"], (string)claim["totalBilledAmount"], (string)claim["typeOfService"]["typeOfServiceName"], (string)claim["providerCountry"] });
+                    using (var zip = new ZipArchive(new MemoryStream(Convert.FromBase64String((string)claim["image"]))))
+                        Assert.Equal(new[] { 0xFF, 0xFF }, zip.Entries.Select(e => { using (var s = e.Open()) return s.ReadByte(); }).ToArray());
+                }
                 Assert.Empty(host.Crashes);
             }
         }
