@@ -8,7 +8,8 @@ namespace CrossCarrier
     {
         #region Hosts
 
-        public const string GLOBAL_HOST = "https://globalme.globalcare.example";
+        // WebViewConstants.Global paths start with it; EnvManager.GetGlobalUrlForPath puts the global host in front.
+        public const string GLOBAL_HOST = "";
         public const string HCCE_URL = "https://m.costestimator.example";
 
         // HealthSafe ID two-factor sign-in pages, one per brand (EnvManager.GetHSID2FactorAuthUrl appends "&HTTP_SITEURL=...").

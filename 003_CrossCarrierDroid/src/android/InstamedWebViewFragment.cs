@@ -12,15 +12,6 @@ using System.Threading.Tasks;
 
 namespace CrossCarrier.Droid
 {
-	public enum InstamedViewType
-	{
-		InstamedViewTypeText,
-		InstamedViewTypeHelp,
-		InstamedViewTypeHistory,
-		InstamedViewTypeAccounts,
-		InstamedViewTypePayClaim
-	}
-
 	public class InstamedWebViewFragment : Android.Support.V4.App.Fragment
 	{
 		public InstamedViewType ViewType { get; set; }

@@ -19,7 +19,7 @@ namespace CrossCarrier.Droid
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.base_action_bar_activity);
             toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
-            colorBarUnderActionBarview = FindViewById(Resource.Id.colorBarUnderActionBar);
+            colorBarUnderActionBarview = FindViewById(Resource.Id.actionBarColorBar);
             SetSupportActionBar(toolbar);
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
         }

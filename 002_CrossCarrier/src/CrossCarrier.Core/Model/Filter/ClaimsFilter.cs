@@ -7,13 +7,14 @@ namespace CrossCarrier.Model
 {
 	public class ClaimsFilter
 	{
+		// numbered as ClaimFilterItem's GROUP_ constants (0 is the "All" row)
 		public enum ClaimFilterTypes
 		{
-			ServiceType,
-			FamilyMember,
-			FlaggedOptions,
-			DateRange,
-			CountryOfService
+			FamilyMember = 1,
+			CountryOfService = 2,
+			ServiceType = 3,
+			FlaggedOptions = 4,
+			DateRange = 5
 		}
 
 		private List<string> typesOfClaims = new List<string>();
