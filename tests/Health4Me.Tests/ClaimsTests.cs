@@ -21,6 +21,13 @@ namespace Health4Me.Tests
             return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(id).Text).ToArray();
         });
 
+        // The filter keeps its rows for the app's life: "All" unchecks every row (tapped twice when it was not checked).
+        static void UncheckAll(AndroidHost host)
+        {
+            host.Tap(SharedLocalization.GetString("Common_All"));
+            if (host.Screen().Contains("[x]")) host.Tap(SharedLocalization.GetString("Common_All"));
+        }
+
         static MemberSession OpenClaims()
         {
             var session = MemberSession.SignIn();
@@ -79,7 +86,7 @@ namespace Health4Me.Tests
 
                 host.Tap("Filter");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Jordan Quinn") != null), host.Screen());
-                host.Tap(SharedLocalization.GetString("Common_All"));
+                UncheckAll(host);
                 host.Tap("Jordan Quinn");
                 host.Tap("Done");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
@@ -87,10 +94,93 @@ namespace Health4Me.Tests
 
                 host.Tap("Filter");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Jordan Quinn") != null), host.Screen());
+                UncheckAll(host);
                 host.Tap(SharedLocalization.GetString("Common_All"));
                 host.Tap("Done");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
                 Assert.Equal(new[] { "Northfield Family Clinic", "Lakeside Pharmacy", "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
+                Assert.Empty(host.Crashes);
+            }
+        }
+        // A pharmacy claim opens the Rx detail (claimdetails?claimNumber=R2609117): the medicine, its Rx number and who paid what.
+        [Fact]
+        public void RxClaimShowsItsPrescriptionDetail()
+        {
+            using (var session = OpenClaims())
+            {
+                var host = session.Host;
+                host.Tap("Lakeside Pharmacy");
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && Text(host, "medicationValue") == "Lisinopril 10 MG Tablet"), host.Screen());
+                Assert.Equal("RX-4410027", Text(host, "RxIDValue"));
+                Assert.Equal("Dr. Lena Ortiz", Text(host, "prescriberbyValue"));
+                Assert.Equal("$52.30", Text(host, "dordedexPlanpaid"));
+                Assert.Equal("$10.00", Text(host, "youpaidValue"));
+                Assert.Equal(SharedLocalization.GetString("Claims_ClaimDetail"), Text(host, "dordedexReferenceNumber"));
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // A dental claim opens the dental detail (claims/global/detail?claimKey=...&coverageType=dental) with the member's
+        // managed-claim note (claims/managedclaim?claimNumber=...&draftNumber=...).
+        [Fact]
+        public void DentalClaimShowsItsDentalDetailAndNote()
+        {
+            using (var session = OpenClaims())
+            {
+                var host = session.Host;
+                host.Tap("Bright Smile Dental");
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && Text(host, "claimNoteValueTextView") == "Asked about the second tooth"), host.Screen());
+                Assert.Equal("D2608033", Text(host, "claimNumberValue"));
+                Assert.Equal("$240.00", Text(host, "allowedAmountValue"));
+                Assert.Equal("$192.00", Text(host, "planPaidValue"));
+                Assert.Equal(SharedLocalization.GetString("Claims_YOUMAYOWE:") + "$48.00", Text(host, "youMayOweValue"));
+                Assert.Equal(SharedLocalization.GetString("Claims_ClaimDetail"), Text(host, "titletext"));
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // A claim type checked alone in the filter keeps that type's claims and leaves the other rows unchecked.
+        [Fact]
+        public void FilterKeepsOneClaimType()
+        {
+            using (var session = OpenClaims())
+            {
+                var host = session.Host;
+                host.Tap("Filter");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Dental") != null), host.Screen());
+                UncheckAll(host);
+                host.Tap("Dental");
+                Assert.Equal(1, host.Screen().Split('\n').Count(l => l.Contains("[x]")));
+                host.Tap("Done");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
+                Assert.Equal(new[] { "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // A C&S member's claims come in cards by time since the service (tests/data/claims-cns), and a claim opens its
+        // detail with its service lines (claims/global/detail?claimKey=...).
+        [Fact]
+        public void CandSMemberSeesClaimsByPeriodAndAClaimsServices()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("claims-cns")))
+            {
+                var host = session.Host;
+                Assert.True(host.WaitFor(() => host.Press("Don't Allow") | host.Find("viewAllClaims") != null), host.Screen());
+                host.Tap("viewAllClaims");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("ST. LUKE HOSPITAL") != null), host.Screen());
+                var providers = host.OnUi(() =>
+                {
+                    var card = (ViewGroup)host.Top.FindViewById(Resource.Id.claimsOverLastOveraYearCardLL);
+                    return Enumerable.Range(0, card.ChildCount).Select(i => card.GetChildAt(i).FindViewById<TextView>(Resource.Id.claimProvider)?.Text).Where(t => t != null).ToArray();
+                });
+                Assert.Equal(new[] { "ST. LUKE HOSPITAL" }, providers);   // served 03/2026: over six months ago
+                Assert.NotNull(host.Find("NORTH STAR DENTAL"));
+
+                host.Tap("RIVERBEND COMMUNITY HEALTH");
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && Text(host, "claimDetailItemClaimNumValue") == "S5512001"), host.Screen());
+                Assert.NotNull(host.Find("99213"));
+                Assert.NotNull(host.Find("87880"));
                 Assert.Empty(host.Crashes);
             }
         }
