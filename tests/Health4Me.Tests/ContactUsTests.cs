@@ -1,8 +1,12 @@
 using System.Linq;
 using Android.App;
 using Android.Content;
+using Android.Text;
+using Android.Text.Style;
 using Android.Widget;
+using CrossCarrier.Droid;
 using Xunit;
+using static CrossCarrier.Localizations.Localization;
 
 namespace Health4Me.Tests
 {
@@ -33,6 +37,30 @@ namespace Health4Me.Tests
                 var dial = ActivityThread.ExternalIntents.Last();
                 Assert.Equal(Intent.ActionDial, dial.Action);
                 Assert.Equal("tel:1-866-555-0142", dial.Data.ToString());
+            }
+        }
+        // Talk With Us (tests/data/talk-with-us: the member's EasyConnect option is a call-me-now line): the screen opens
+        // with the line's hours, and its "Click Here" link explains how the call works.
+        [Fact]
+        public void TalkWithUsOpensWithItsHoursAndExplainsTheCall()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("talk-with-us")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                Assert.True(host.Tap("Contact"));
+                Assert.True(host.WaitFor(() => host.Find("Talk With Us Now") != null), host.Screen());
+                host.Tap("Talk With Us Now");
+                Assert.True(host.WaitFor(() => host.Top is TalkWithUsActivity && host.Find("availabilityTextView") != null), host.Screen());
+                Assert.Equal("7:00AM - 7:30PM CST, Monday - Friday.", ((TextView)host.Find("availabilityTextView")).Text);
+
+                var line2 = (TextView)host.Find("talk_with_us_title_text_line_2");
+                var link = ((SpannableString)line2.TextFormatted).Spans.Single();
+                var clickHere = SharedLocalization.GetString("Common_ClickHere");
+                Assert.Equal(clickHere, line2.Text.Substring(link.Start, link.End - link.Start));
+                host.OnUi(() => { ((ClickableSpan)link.What).OnClick(line2); return 0; });
+                Assert.True(host.WaitFor(() => host.Screen().Contains(SharedLocalization.GetString("ContactUs_HowTalkWithUsWorksTitle"))), host.Screen());
+                Assert.Empty(host.Crashes);
             }
         }
     }

@@ -36,6 +36,8 @@ namespace Health4Me.Tests
         public static MemberSession Launch(string dataFolder = null)
         {
             var session = new MemberSession(dataFolder ?? DataFolder());
+            // On a phone a launch is a new process: the member documents the app kept in memory (DataHolder) are gone.
+            CrossCarrier.DataHolder.DataHolder.Instance.logout();
             session.Host.Launch();
             return session;
         }

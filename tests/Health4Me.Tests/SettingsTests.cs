@@ -1,3 +1,4 @@
+using Android.Webkit;
 using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
@@ -33,6 +34,58 @@ namespace Health4Me.Tests
                 host.Tap("Settings");
                 Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
                 Assert.True(((Switch)host.Find("pushNotificationSwitch")).Checked);
+            }
+        }
+        // About: Privacy Policy and Terms of Use open the policies screen on the plan's page for a domestic member.
+        [Fact]
+        public void PrivacyPolicyAndTermsOfUseOpenTheirPages()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Settings");
+                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
+
+                host.Tap("termsofUseBtn");
+                Assert.True(host.WaitFor(() => host.Top is PoliciesWebviewActivity && host.Find("privacy_webview") != null), host.Screen());
+                Assert.Equal("Terms Of Use", ((TextView)host.Find("title")).Text);
+                Assert.EndsWith("/hub/GooLicenseDomestic?HTTP_LANGUAGE=EN", ((WebView)host.Find("privacy_webview")).Url);
+
+                host.Back();
+                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
+                host.Tap("privacyPolicyBtn");
+                Assert.True(host.WaitFor(() => host.Top is PoliciesWebviewActivity && host.Find("privacy_webview") != null), host.Screen());
+                Assert.Equal("Privacy Policy", ((TextView)host.Find("title")).Text);
+                Assert.EndsWith("/hub/PrivacyDomestic?HTTP_LANGUAGE=EN", ((WebView)host.Find("privacy_webview")).Url);
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // View Help: the instructional pictures of a standard member, one a step, the last step's button says Done.
+        [Fact]
+        public void ViewHelpStepsThroughTheInstructionalPictures()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Settings");
+                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
+                host.Tap("helpBtn");
+                Assert.True(host.WaitFor(() => host.Top is InstructionalActivity), host.Screen());
+
+                int Picture() => ((ImageView)host.Find("help_screen_image_view")).ImageResource;
+                Assert.Equal(Resource.Drawable.android_common_dashboard, Picture());
+                host.Tap("next_button");
+                Assert.Equal(Resource.Drawable.android_common_idcard, Picture());
+                host.Tap("next_button");
+                Assert.Equal(Resource.Drawable.android_common_medicine_cabinet, Picture());
+                host.Tap("next_button");
+                Assert.Equal(Resource.Drawable.android_common_search, Picture());
+                Assert.Equal("Done", ((Button)host.Find("next_button")).Text);
+                Assert.Null(host.Find("skip_button"));
+                Assert.Empty(host.Crashes);
             }
         }
     }
