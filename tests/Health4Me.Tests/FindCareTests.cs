@@ -90,5 +90,26 @@ namespace Health4Me.Tests
                 Assert.Empty(host.Crashes);
             }
         }
+
+        // A pharmacy of the results opens its details (FindCareDetailActivity, the screen PharmacySearchDetailActivity
+        // repeats without its data): phone, address, hours and services of the gateway's answer.
+        [Fact]
+        public void APharmacyOfTheResultsOpensItsDetails()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                OpenPharmacySearch(host);
+                host.Tap("Lakeside Pharmacy");
+                Assert.True(host.WaitFor(() => host.Top is FindCareDetailActivity && host.Find("providerName") != null), host.Screen());
+                string Text(string id) => ((TextView)host.Find(id))?.Text;
+                Assert.Equal("Lakeside Pharmacy", Text("providerName"));
+                Assert.Equal("612-555-0190", Text("phoneValueLabel"));
+                Assert.Equal("1120 Lake St W\nMinneapolis, MN 55408", Text("addressValue"));
+                Assert.Equal("8AM - 8PM Sun-Mon", Text("providerSearchDetails_hours_value"));
+                Assert.Equal("24 Hour\nDrive-Thru\n90 Day Supply\n", Text("providerSearchDetails_services_value"));
+                Assert.Empty(host.Crashes);
+            }
+        }
     }
 }

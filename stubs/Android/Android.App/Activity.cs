@@ -41,10 +41,10 @@ namespace Android.App
         public bool IsDestroyed => state == 6;
         string title;
         bool titleSet;
-        // the [Activity] Label (else the [Application] one) until the app sets a title
+        // the [Activity] Label (else the [Application] one, else the manifest's) until the app sets a title
         public string Title
         {
-            get => titleSet ? title : Android.Content.Res.ResourceTable.Resolve(Label(GetType()) ?? Label(Application?.GetType()));
+            get => titleSet ? title : Android.Content.Res.ResourceTable.Resolve(Label(GetType()) ?? Label(Application?.GetType()) ?? ActivityThread.Label);
             set { title = value; titleSet = true; }
         }
         static string Label(Type t) => t == null ? null : t.GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().FirstOrDefault()?.Label
