@@ -41,14 +41,12 @@ namespace Android.App
         public bool IsDestroyed => state == 6;
         string title;
         bool titleSet;
-        // the [Activity] Label (else the [Application] one) until the app sets a title
+        // the [Activity] Label (else the application's label) until the app sets a title
         public string Title
         {
-            get => titleSet ? title : Android.Content.Res.ResourceTable.Resolve(Label(GetType()) ?? Label(Application?.GetType()));
+            get => titleSet ? title : Android.Content.Res.ResourceTable.Resolve(GetType().GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().FirstOrDefault()?.Label ?? ActivityThread.Label);
             set { title = value; titleSet = true; }
         }
-        static string Label(Type t) => t == null ? null : t.GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().FirstOrDefault()?.Label
-            ?? t.GetCustomAttributes(typeof(ApplicationAttribute), false).Cast<ApplicationAttribute>().FirstOrDefault()?.Label;
         public void SetTitle(int titleId) => Title = GetString(titleId);
         public Activity Parent => null;
         public ComponentName CallingActivity => caller == null || requestCode < 0 ? null : new ComponentName(this, caller.GetType());
