@@ -102,14 +102,36 @@ namespace Health4Me.Host
             return new View[] { Top?.ContentFrame };
         }
 
-        // The visible view with that id name, else with that text or content description.
+        // The visible view with that id name, else with that text, content description, hint or view type (its class or a
+        // base class: "EditText"); "<target> #n" is the n-th of the views that match (1-based, in screen order).
         public View Find(string target) => OnUi(() =>
         {
+            int n = Nth(ref target);
             var views = Roots().SelectMany(Visible).ToList();
-            return views.FirstOrDefault(v => IdName(v) == target)
-                ?? views.FirstOrDefault(v => string.Equals(TextOf(v)?.Trim(), target, StringComparison.OrdinalIgnoreCase))
-                ?? views.FirstOrDefault(v => string.Equals(v.ContentDescription, target, StringComparison.OrdinalIgnoreCase));
+            Func<View, bool>[] ways =
+            {
+                v => IdName(v) == target,
+                v => string.Equals(TextOf(v)?.Trim(), target, StringComparison.OrdinalIgnoreCase),
+                v => string.Equals(v.ContentDescription, target, StringComparison.OrdinalIgnoreCase),
+                v => v is TextView t && string.Equals(t.Hint?.Trim(), target, StringComparison.OrdinalIgnoreCase),
+                v => { for (var t = v.GetType(); t != typeof(View); t = t.BaseType) if (t.Name == target) return true; return false; },
+            };
+            foreach (var way in ways)
+            {
+                var matches = views.Where(way).ToList();
+                if (matches.Count > 0) return n <= matches.Count ? matches[n - 1] : null;
+            }
+            return null;
         });
+
+        // "<target> #n": n, and the target without it; else 1.
+        static int Nth(ref string target)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(target ?? "", @"^(.*\S)\s+#(\d+)$");
+            if (!m.Success || int.Parse(m.Groups[2].Value) < 1) return 1;
+            target = m.Groups[1].Value;
+            return int.Parse(m.Groups[2].Value);
+        }
 
         // Taps a view (by id name or text), an options-menu item (by title) or "up" (the toolbar's navigation button).
         public bool Tap(string target)
@@ -145,13 +167,13 @@ namespace Health4Me.Host
             return false;
         }
 
-        // Types text into a text field (by id name), replacing what it held; on a Spinner, selects the item with that text.
+        // Types text into a text field (a target as for Find), replacing what it held; on a Spinner, selects the item with that text.
         public bool Type(string target, string text)
         {
             var view = Find(target);
             if (view is Spinner spinner) { bool found = false; Run(() => found = spinner.SelectText(text)); return found; }
             if (!(view is TextView field)) return false;
-            Run(() => { field.RequestFocus(); field.Text = text; });
+            Run(() => { field.RequestFocus(); field.HostType(text); });
             return true;
         }
 
@@ -184,6 +206,70 @@ namespace Health4Me.Host
                 else Top?.OnBackPressed();
             });
         }
+
+        // Pulls a list down to refresh it (SwipeRefreshLayout): the one around the view named, else the first on screen; its
+        // Refresh listener runs as after a pull. False when there is none or it does not take the pull (disabled, refreshing).
+        public bool Pull(string target = null)
+        {
+            var named = string.IsNullOrEmpty(target) ? null : Find(target);
+            if (named == null && !string.IsNullOrEmpty(target)) return false;
+            var layout = OnUi(() => (named != null ? Ancestors(named) : Roots().SelectMany(Visible)).OfType<Android.Support.V4.Widget.SwipeRefreshLayout>().FirstOrDefault());
+            bool pulled = false;
+            if (layout != null) Run(() => pulled = layout.HostPullDown());
+            return pulled;
+        }
+
+        // Drags the row of a list (RecyclerView with an ItemTouchHelper) that holds the view named to the place of the row
+        // that holds the view named by `to`, as a long press and a move would.
+        public bool Drag(string target, string to)
+        {
+            View from = Find(target), onto = Find(to);
+            bool moved = false;
+            if (from != null && onto != null)
+                Run(() =>
+                {
+                    var list = Ancestors(from).OfType<Android.Support.V7.Widget.RecyclerView>().FirstOrDefault();
+                    var helper = list == null ? null : Enumerable.Range(0, list.ItemDecorationCount).Select(list.GetItemDecorationAt).OfType<Android.Support.V7.Widget.Helper.ItemTouchHelper>().FirstOrDefault();
+                    var row = Ancestors(onto).FirstOrDefault(v => v.Parent == list);
+                    if (helper != null && row != null)
+                        moved = helper.HostDrag(list.GetChildAdapterPosition(Ancestors(from).First(v => v.Parent == list)), list.GetChildAdapterPosition(row));
+                });
+            return moved;
+        }
+
+        // The web page on screen (or the WebView named) goes to an address as its own link or redirect would: through its
+        // WebViewClient (ShouldOverrideUrlLoading, then OnPageStarted/OnPageFinished).
+        public bool Go(string url, string target = null)
+        {
+            var page = string.IsNullOrEmpty(target) ? OnUi(() => WebViews().FirstOrDefault()) : Find(target) as Android.Webkit.WebView;
+            if (page != null) Run(() => page.HostNavigate(url));
+            return page != null;
+        }
+
+        // The page calls a method of the object the app gave it by WebView.AddJavascriptInterface ("name.method"), with the
+        // values JavaScript passes (strings, numbers, booleans); on a thread of its own, as Android's JavaBridge does.
+        public bool CallJavascriptInterface(string call, params object[] args)
+        {
+            int dot = call.LastIndexOf('.');
+            var obj = OnUi(() => WebViews().Select(w => w.JavascriptInterfaces.TryGetValue(call.Substring(0, Math.Max(dot, 0)), out var o) ? o : null).FirstOrDefault(o => o != null));
+            var method = obj?.GetType().GetMethods().FirstOrDefault(m => m.Name == call.Substring(dot + 1) && m.GetParameters().Length == args.Length
+                && m.GetCustomAttribute<Android.Webkit.JavascriptInterfaceAttribute>() != null);
+            if (method == null) return false;
+            var values = method.GetParameters().Select((p, i) => args[i] == null ? null : Convert.ChangeType(args[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            System.Threading.Tasks.Task.Run(() => method.Invoke(obj, values)).Wait();
+            Run(null);
+            return true;
+        }
+
+        // The WebViews of the top activity, shown ones first (a page may hide its view while it loads).
+        IEnumerable<Android.Webkit.WebView> WebViews()
+        {
+            var all = (Top == null ? Enumerable.Empty<View>() : Descendants(Top.ContentFrame)).OfType<Android.Webkit.WebView>().ToList();
+            return all.Where(w => w.IsShown).Concat(all.Where(w => !w.IsShown));
+        }
+
+        static IEnumerable<View> Ancestors(View v) { for (; v != null; v = v.Parent as View) yield return v; }
+        static IEnumerable<View> Descendants(View v) => new[] { v }.Concat(v is ViewGroup g ? g.Children.ToList().SelectMany(Descendants) : Enumerable.Empty<View>());
 
         // The screen as text: the top activity, its visible views with id names and texts, the options menu,
         // open dialogs, toasts shown since the last call and crashes.
@@ -221,7 +307,7 @@ namespace Health4Me.Host
             if (v == null || v.Visibility != ViewStates.Visible) return;
             var id = IdName(v);
             var text = TextOf(v);
-            bool show = id != null || !string.IsNullOrEmpty(text) || (v is TextView && v is EditText);
+            bool show = id != null || !string.IsNullOrEmpty(text) || (v is TextView && v is EditText) || v is Android.Webkit.WebView;
             if (show)
             {
                 sb.Append(new string(' ', depth * 2)).Append(v.GetType().Name);
@@ -230,10 +316,20 @@ namespace Health4Me.Host
                 if (text != null) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
                 if (v is TextView tv && string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(tv.Hint)) sb.Append(" (hint: ").Append(tv.Hint).Append(')');
                 if (!v.Enabled) sb.Append(" (disabled)");
+                sb.Append(Shown(v));
                 sb.AppendLine();
             }
             if (v is Android.Support.V7.Widget.Toolbar tb && !string.IsNullOrEmpty(tb.Title)) sb.Append(new string(' ', depth * 2 + 2)).AppendLine("title \"" + tb.Title + "\"");
             if (v is ViewGroup g) foreach (var c in g.Children) Print(sb, c, show ? depth + 1 : depth);
+        }
+
+        // What a user sees of a view besides its text: a text field's error, a web page's address.
+        static string Shown(View v)
+        {
+            if (v is TextView t && !string.IsNullOrEmpty(t.Error)) return " (error: " + t.Error + ")";
+            if (!(v is Android.Webkit.WebView w)) return "";
+            var url = w.Url ?? "about:blank";
+            return " (page: " + (url.StartsWith("data:") ? url.Substring(0, Math.Max(url.IndexOf(','), 5)) + ",…" : url) + ")";
         }
     }
 }

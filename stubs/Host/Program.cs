@@ -6,7 +6,8 @@ namespace Health4Me.Host
 {
     static class Program
     {
-        const string Help = "commands: tap <id-name|text>, type <id-name> <text>, enter <id-name>, press <dialog button text>, back, screen, quit";
+        const string Help = "commands: tap <view>, type <view> <text>, enter <view>, press <dialog button text>, back, pull [<view>], drag <view> to <view>, "
+            + "go <address>, js <name>.<method>(<arguments>), screen, quit (<view>: id name, text, hint or type; \"<view>\" if it has spaces; <view> #n the n-th)";
 
         static int Main(string[] args)
         {
@@ -39,12 +40,19 @@ namespace Health4Me.Host
                     case "quit": case "exit": return 0;
                     case "tap": ok = host.Tap(arg); break;
                     case "type":
-                        int s2 = arg.IndexOf(' ');
-                        ok = host.Type(s2 < 0 ? arg : arg.Substring(0, s2), s2 < 0 ? "" : arg.Substring(s2 + 1));
+                        var typed = System.Text.RegularExpressions.Regex.Match(arg, @"^(""[^""]*""|\S+)(\s+#\d+)?(?:\s(.*))?$");
+                        ok = host.Type(typed.Groups[1].Value.Trim('"') + typed.Groups[2].Value, typed.Groups[3].Value);
                         break;
                     case "enter": ok = host.Enter(arg); break;
                     case "press": ok = host.Press(arg); break;
                     case "back": host.Back(); break;
+                    case "pull": ok = host.Pull(arg); break;
+                    case "drag":
+                        int to = arg.IndexOf(" to ");
+                        ok = to > 0 && host.Drag(arg.Substring(0, to).Trim('"'), arg.Substring(to + 4).Trim().Trim('"'));
+                        break;
+                    case "go": ok = host.Go(arg); break;
+                    case "js": ok = CallJavascript(host, arg); break;
                     case "screen": break;
                     default: Console.WriteLine(Help); continue;
                 }
@@ -53,6 +61,25 @@ namespace Health4Me.Host
                 if (host.Top == null) return 0;
             }
             return 0;
+        }
+
+        // "name.method(arguments)", the arguments as JSON values ("text", numbers, true/false, null).
+        static bool CallJavascript(AndroidHost host, string call)
+        {
+            int open = call.IndexOf('(');
+            if (open < 0 || !call.EndsWith(")")) return false;
+            System.Text.Json.JsonDocument args;
+            try { args = System.Text.Json.JsonDocument.Parse("[" + call.Substring(open + 1, call.Length - open - 2) + "]"); }
+            catch (System.Text.Json.JsonException) { return false; }
+            using (args)
+            {
+                var values = new System.Collections.Generic.List<object>();
+                foreach (var a in args.RootElement.EnumerateArray())
+                    values.Add(a.ValueKind == System.Text.Json.JsonValueKind.String ? a.GetString()
+                        : a.ValueKind == System.Text.Json.JsonValueKind.True || a.ValueKind == System.Text.Json.JsonValueKind.False ? a.GetBoolean()
+                        : a.ValueKind == System.Text.Json.JsonValueKind.Number ? a.GetDouble() : (object)null);
+                return host.CallJavascriptInterface(call.Substring(0, open).Trim(), values.ToArray());
+            }
         }
     }
 }

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using Android.App;
 using Android.Support.V4.View;
 using Android.Views;
@@ -23,10 +25,7 @@ namespace Health4Me.Tests
             {
                 var host = session.Host;
                 host.Press("Don't Allow");
-                Assert.True(host.Tap("idcardImageButton"));
-                Assert.True(host.WaitFor(() => host.Top is IDCardActivity && (Dialog.Showing.Any(d => d.HostMessage == "Save ID Cards to device?")
-                    || ((TextView)host.Find("id_card_status_title"))?.Text == "All Cards are Current")), host.Screen());
-                host.Press("No");   // the first pull asks whether to keep the cards on the device
+                OpenIdCards(host);
 
                 Assert.Equal("All Cards are Current", ((TextView)host.Find("id_card_status_title")).Text);
                 Assert.StartsWith("Last Updated ", ((TextView)host.Find("id_card_last_updated_title")).Text);
@@ -42,6 +41,48 @@ namespace Health4Me.Tests
                 }
                 Assert.NotNull(host.Find("idCardAddCardButton"));   // after the cards: add a card of one's own
             }
+        }
+
+        // Fax: a card's fax button -> the fax terms (Yes) -> the fax number, typed twice into the dialogs' one field each ->
+        // a POST of v1/idcards/fax with the number, the card type and the member's sequence number.
+        [Fact]
+        public void FaxButtonSendsTheDentalCardToTheNumberTypedTwice()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                const string fax = "https://gateway.carrier.example/app/xcm-api-gateway/v1/idcards/fax?faxNo=2125550147&cardType=Dental&depSeqNo=00";
+                using (var http = new HttpClient())
+                    Assert.Equal(HttpStatusCode.NotFound, http.GetAsync(fax).Result.StatusCode);
+                OpenIdCards(host);
+
+                Assert.True(host.Tap("idCardFaxButton #2"));   // the second card: Dental
+                Assert.Contains("-- dialog: Do you agree to the Fax Terms of Use?", host.Screen());
+                Assert.True(host.Press("Yes"));
+                Assert.Contains("-- dialog: Enter Fax Number", host.Screen());
+                Assert.True(host.Type("EditText", "(212) 555-0147"));
+                Assert.True(host.Press("Send"));
+                Assert.Contains("Confirm Fax Number", host.Screen());
+                Assert.True(host.Type("EditText", "2125550147"));
+                Assert.True(host.Press("Send"));
+
+                Assert.True(host.WaitFor(() => Toast.Shown.Contains("Fax Succefully Sent")), host.Screen());
+                using (var http = new HttpClient())
+                    Assert.Equal(HttpStatusCode.OK, http.GetAsync(fax).Result.StatusCode);
+                Assert.Empty(Dialog.Showing);
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // the dashboard's ID card button; the cards once they are on screen
+        static void OpenIdCards(Health4Me.Host.AndroidHost host)
+        {
+            Assert.True(host.Tap("idcardImageButton"));
+            Assert.True(host.WaitFor(() => host.Top is IDCardActivity && (Dialog.Showing.Any(d => d.HostMessage == "Save ID Cards to device?")
+                || ((TextView)host.Find("id_card_status_title"))?.Text == "All Cards are Current" && host.Find("card_viewpager") != null)), host.Screen());
+            host.Press("No");   // the first pull asks whether to keep the cards on the device
+            Assert.True(host.WaitFor(() => host.Find("card_viewpager") != null), host.Screen());
         }
 
         static IEnumerable<View> Descendants(View v)

@@ -1,3 +1,5 @@
+using System.Text;
+using Android.Webkit;
 using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
@@ -37,6 +39,48 @@ namespace Health4Me.Tests
                 Assert.NotNull(host.Find("Denver , CO 80202"));
                 Assert.Null(host.Find("orderLoadingErrorTextView"));
                 Assert.Equal(crashes, host.Crashes.Count);
+            }
+        }
+
+        // A new order: the mother's details (each field required), her address, the baby's, the number of kits -> the order
+        // POSTed (the gateway's reply gives its number) -> the payment page; when the page has gone to its "approved"
+        // address, leaving it opens the thank-you page with the order.
+        [Fact]
+        public void NewOrderPaidOnThePaymentPageEndsOnTheThankYouPage()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("viewMomsButton") != null), host.Screen());
+                host.Tap("viewMomsButton");
+                Assert.True(host.WaitFor(() => host.Top is MomsOnTheMoveOrdersActivity), host.Screen());
+                host.Tap("createOrderButton");
+                host.Tap("create_MomsButton");
+                host.Tap("nextMomsButton");
+                Assert.Contains("#FirstNameEditText \"\" (hint: Moms On Move First Name Example) (error: Required field.)", host.Screen());
+                foreach (var field in new[] { "FirstNameEditText Avery", "LastNameEditText Quinn", "PhoneNumberEditText 6125550123", "EmailEditText avery.quinn@example.com",
+                    "nextMomsButton", "address1 210 Nicollet Mall", "city Minneapolis", "state MN", "zip 55401", "nextMomsButton",
+                    "address1 1600 Glenarm Place", "city Denver", "state CO", "zip 80202", "nextBabyButton", "quantity 2", "nextButton" })
+                {
+                    int sp = field.IndexOf(' ');
+                    Assert.True(sp < 0 ? host.Tap(field) : host.Type(field.Substring(0, sp), field.Substring(sp + 1)), field + "\n" + host.Screen());
+                }
+
+                Assert.True(host.WaitFor(() => host.Top is MomsECommerceWebViewActivity), host.Screen());
+                var page = (WebView)host.Find("webView");
+                Assert.Equal("https://mom.trustcommerce.com/trustcommerce_payment/index.php", page.Url);
+                Assert.StartsWith("amount=25&ticketno=MOM-21055&", Encoding.UTF8.GetString(page.PostData));
+                Assert.True(host.Go("https://mom.trustcommerce.com/trustcommerce_payment/approved.php?ticketno=MOM-21055"));
+                Assert.Contains("(page: https://mom.trustcommerce.com/trustcommerce_payment/approved.php?ticketno=MOM-21055)", host.Screen());
+
+                host.Back();
+                Assert.True(host.WaitFor(() => host.Top is MomsOnTheMoveThankYouActivity), host.Screen());
+                Assert.Equal("Order #MOM-21055", ((TextView)host.Find("order_number_text_view")).Text);
+                Assert.StartsWith("2 Breast Milk Kits @ ", ((TextView)host.Find("order_quantity_text_view")).Text);
+                Assert.Equal("Minneapolis, MN 55401", ((TextView)host.Find("mothers_city_state_zip")).Text);
+                Assert.Equal("1600 Glenarm Place", ((TextView)host.Find("babys_address_line_1_text_view")).Text);
+                Assert.Empty(host.Crashes);
             }
         }
     }

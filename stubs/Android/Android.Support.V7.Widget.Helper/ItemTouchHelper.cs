@@ -1,5 +1,6 @@
 // Stand-in for Android.Support.V7.Widget.Helper.ItemTouchHelper and its Callback/SimpleCallback: the host swipes an item
-// of the attached RecyclerView (HostSwipe), which runs the callback's select / draw / swiped / clear steps.
+// of the attached RecyclerView (HostSwipe), which runs the callback's select / draw / swiped / clear steps, or drags one
+// to another place (HostDrag): select, a move past each item between, clear.
 using System;
 using Android.Graphics;
 using Android.Runtime;
@@ -27,7 +28,11 @@ namespace Android.Support.V7.Widget.Helper
         public ItemTouchHelper(Callback callback) { this.callback = callback; }
         protected ItemTouchHelper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public void AttachToRecyclerView(RecyclerView recyclerView) => this.recyclerView = recyclerView;
+        public void AttachToRecyclerView(RecyclerView recyclerView)
+        {
+            this.recyclerView = recyclerView;
+            recyclerView?.AddItemDecoration(this);
+        }
         // a drag the app starts: the host has no pointer to move it, so it only selects the item
         public void StartDrag(RecyclerView.ViewHolder viewHolder) { if (viewHolder != null) callback.OnSelectedChanged(viewHolder, ActionStateDrag); }
 
@@ -47,6 +52,25 @@ namespace Android.Support.V7.Widget.Helper
                 callback.OnSwiped(holder, direction);
                 callback.ClearView(recyclerView, holder);
             }
+            return true;
+        }
+
+        // Stand-in only: the host long-presses the item at a position and drags it to position `to`: as the item passes each
+        // neighbour the callback's OnMove is asked to move it there (the drag stops where it says no), then the item is let go.
+        // Returns false when the callback does not allow dragging that way.
+        public bool HostDrag(int position, int to)
+        {
+            var holder = recyclerView?.FindViewHolderForAdapterPosition(position);
+            int step = to < position ? -1 : 1, direction = to < position ? Up : Down;
+            if (holder == null || to == position || (callback.GetMovementFlags(recyclerView, holder) >> 16 & direction) == 0) return false;
+            callback.OnSelectedChanged(holder, ActionStateDrag);
+            for (int p = position; p != to; p += step)
+            {
+                var target = recyclerView.FindViewHolderForAdapterPosition(holder.AdapterPosition + step);
+                if (target == null || !callback.OnMove(recyclerView, holder, target)) break;
+            }
+            callback.OnSelectedChanged(null, ActionStateIdle);
+            callback.ClearView(recyclerView, holder);
             return true;
         }
 

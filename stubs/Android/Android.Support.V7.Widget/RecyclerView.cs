@@ -37,13 +37,27 @@ namespace Android.Support.V7.Widget
         public void SetHasFixedSize(bool hasFixedSize) => HasFixedSize = hasFixedSize;
         public bool NestedScrollingEnabled { get; set; } = true;
         public void SetItemAnimator(ItemAnimator animator) { }
-        public void AddItemDecoration(ItemDecoration decor) { }
+        readonly List<ItemDecoration> decorations = new List<ItemDecoration>();
+        public void AddItemDecoration(ItemDecoration decor) => decorations.Add(decor);
+        public int ItemDecorationCount => decorations.Count;
+        public ItemDecoration GetItemDecorationAt(int index) => decorations[index];
         public void AddOnScrollListener(OnScrollListener listener) { }
         public void ClearOnScrollListeners() { }
         public void ScrollToPosition(int position) { }
         public void SmoothScrollToPosition(int position) { }
         public ViewHolder FindViewHolderForAdapterPosition(int position) => position >= 0 && position < holders.Count ? holders[position] : null;
         public int GetChildAdapterPosition(View child) => holders.FindIndex(h => h.ItemView == child);
+
+        void Moved(int from, int to)
+        {
+            if (dirty || from < 0 || to < 0 || from >= holders.Count || to >= holders.Count) { dirty = true; return; }
+            var holder = holders[from];
+            holders.RemoveAt(from);
+            holders.Insert(to, holder);
+            for (int i = 0; i < holders.Count; i++) holders[i].position = i;
+            RemoveView(holder.ItemView);
+            AddView(holder.ItemView, to);
+        }
 
         public override void HostLayout()
         {
@@ -92,7 +106,8 @@ namespace Android.Support.V7.Widget
             public void NotifyItemChanged(int position, Java.Lang.Object payload) => Changed();
             public void NotifyItemInserted(int position) => Changed();
             public void NotifyItemRemoved(int position) => Changed();
-            public void NotifyItemMoved(int fromPosition, int toPosition) => Changed();
+            // a moved item keeps its view holder (no new binding), which takes its new adapter position at once
+            public void NotifyItemMoved(int fromPosition, int toPosition) { foreach (var r in attached) r.Moved(fromPosition, toPosition); }
             public void NotifyItemRangeChanged(int positionStart, int itemCount) => Changed();
             public void NotifyItemRangeInserted(int positionStart, int itemCount) => Changed();
             public void NotifyItemRangeRemoved(int positionStart, int itemCount) => Changed();

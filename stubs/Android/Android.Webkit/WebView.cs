@@ -1,6 +1,6 @@
 // Stand-in for Android.Webkit.WebView: no renderer. LoadUrl/PostUrl/LoadData record the address and, on the UI
 // thread, call the WebViewClient's OnPageStarted and OnPageFinished; a navigation started by the page (HostNavigate)
-// asks ShouldOverrideUrlLoading first. Keeps the back history.
+// asks ShouldOverrideUrlLoading first. Keeps the back history and the scripts the app runs in the page (javascript: URLs).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -27,6 +27,9 @@ namespace Android.Webkit
         public byte[] PostData { get; private set; }
         public string Data { get; private set; }
         public IReadOnlyDictionary<string, Java.Lang.Object> JavascriptInterfaces => jsInterfaces;
+        // Stand-in only: the scripts the app ran in the page (LoadUrl("javascript:...")), in order; no page runs them.
+        public IReadOnlyList<string> Scripts => scripts;
+        readonly List<string> scripts = new List<string>();
 
         public virtual void SetWebViewClient(WebViewClient client) => WebViewClient = client;
         public virtual void AddJavascriptInterface(Java.Lang.Object @object, string name) => jsInterfaces[name] = @object;
@@ -38,7 +41,7 @@ namespace Android.Webkit
 
         void Load(string url, byte[] postData, string data)
         {
-            if (url != null && url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase)) return;
+            if (url != null && url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase)) { scripts.Add(url.Substring("javascript:".Length)); return; }
             Url = url;
             PostData = postData;
             Data = data;
@@ -51,9 +54,12 @@ namespace Android.Webkit
             });
         }
 
-        // Stand-in only: the page itself goes to url (a link, a form or a redirect): the client may take it over.
+        // Stand-in only: the page itself goes to url (a link, a form or a redirect): the client may take it over. The
+        // client sees the URL with its scheme in lower case, as the browser engine writes it.
         public void HostNavigate(string url)
         {
+            int colon = url.IndexOf(':');
+            if (colon > 0) url = url.Substring(0, colon).ToLowerInvariant() + url.Substring(colon);
             if (WebViewClient != null && WebViewClient.ShouldOverrideUrlLoading(this, url)) return;
             Load(url, null, null);
         }

@@ -75,9 +75,11 @@ namespace Android.Widget
         public IInputFilter[] Filters { get; private set; } = new IInputFilter[0];
         public void SetFilters(IInputFilter[] filters) => Filters = filters ?? new IInputFilter[0];
 
-        // Stand-in only: the host types text that replaces the field's text; the input filters may change it first, as on Android.
+        // Stand-in only: the host types text that replaces the field's text; the input filters may change it first, and
+        // an error the text-change listeners did not set again goes away, as on Android.
         public void HostType(string typed)
         {
+            errorChanged = false;
             var text = typed ?? "";
             var old = Text ?? "";
             foreach (var f in Filters)
@@ -86,11 +88,14 @@ namespace Android.Widget
                 if (r != null) text = r.ToString();
             }
             Text = text;
+            if (!errorChanged) Error = null;
         }
         public Android.Text.Method.IKeyListener KeyListener { get; set; }
         public Android.Text.Util.MatchOptions AutoLinkMask { get; set; }
         public void SetRawInputType(InputTypes type) { }
-        public string Error { get; set; }
+        string error;
+        bool errorChanged;
+        public string Error { get => error; set { error = value; errorChanged = true; } }
         public void SetError(string error, Android.Graphics.Drawables.Drawable icon) => Error = error;
     }
 }
