@@ -241,7 +241,7 @@ namespace Health4Me.Host
         // WebViewClient (ShouldOverrideUrlLoading, then OnPageStarted/OnPageFinished).
         public bool Go(string url, string target = null)
         {
-            var page = string.IsNullOrEmpty(target) ? OnUi(() => WebViews().FirstOrDefault()) : Find(target) as Android.Webkit.WebView;
+            var page = string.IsNullOrEmpty(target) ? Page : Find(target) as Android.Webkit.WebView;
             if (page != null) Run(() => page.HostNavigate(url));
             return page != null;
         }
@@ -261,7 +261,10 @@ namespace Health4Me.Host
             return true;
         }
 
-        // The WebViews of the top activity, shown ones first (a page may hide its view while it loads).
+        // The web page of the top activity: its WebView, a shown one first (a page may be hidden while it loads).
+        public Android.Webkit.WebView Page => OnUi(() => WebViews().FirstOrDefault());
+
+        // The WebViews of the top activity, shown ones first.
         IEnumerable<Android.Webkit.WebView> WebViews()
         {
             var all = (Top == null ? Enumerable.Empty<View>() : Descendants(Top.ContentFrame)).OfType<Android.Webkit.WebView>().ToList();

@@ -67,5 +67,42 @@ namespace Health4Me.Tests
                 Assert.Empty(host.Crashes);
             }
         }
+
+        // Estimate care cost (tests/data/care-cost: a member with the feature CARECOSTESTIMATORIOWA and a zip code): the
+        // Search tab's card -> the HCCE page signed in (m.sso) -> accept -> the treatments of the HCCE host -> a treatment,
+        // whose care paths the page is asked for; then the page drives the screens by its hcce: addresses: the care paths
+        // found, the one chosen (its estimate), the final estimate.
+        [Fact]
+        public void TreatmentThenThePagesCarePathAndFinalEstimate()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("care-cost")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap(SharedLocalization.GetString("Dashboard_Search"));
+                Assert.True(host.WaitFor(() => host.Find("Estimate Care Cost") != null), host.Screen());
+                host.Tap("Estimate Care Cost");
+                Assert.True(host.WaitFor(() => host.Top is TermsofUseActivity && host.Page?.Url == "https://m.costestimator.example/ctmobile/secure/m.sso"), host.Screen());
+                host.Tap("accept");
+                Assert.True(host.WaitFor(() => host.Find("Colonoscopy") != null), host.Screen());
+
+                host.Tap("Knee Arthroscopy");
+                Assert.True(host.WaitFor(() => host.Find("textViewforheader") is TextView t && t.Text == "Knee Arthroscopy"), host.Screen());
+                Assert.Contains("getCarePathList('T101');", host.Page.Scripts);
+                Assert.True(host.Go("hcceViewChange://{\"webViewName\":\"carepathlist\",\"viewid\":\"carepathlist\",\"count\":\"2\",\"zipcode\":\"55401-2210\"}"));
+                Assert.Equal("2 Care Paths Found", ((TextView)host.Find("txtview_count")).Text);
+                Assert.Equal("Zip Code: 554012210", ((TextView)host.Find("txtview_zipcode")).Text);
+
+                Assert.True(host.Go("hcceNotificationReceived://CHOOSE_CAREPATH_CLICK//{\"carePathCode\":\"KNEEARTH\"}"));
+                Assert.Contains("startPersonalize('KNEEARTH')", host.Page.Scripts);
+                Assert.True(host.Go("hcceViewChange://{\"webViewName\":\"Knee Arthroscopy - Outpatient\",\"viewid\":\"carepathhome\",\"personalized\":\"false\"}"));
+                Assert.True(host.WaitFor(() => ((TextView)host.Find("tvName"))?.Text == "Avery Quinn"), host.Screen());   // whose estimate
+                host.Tap("finalEstimate");
+                Assert.Contains("goToFinalEstimate()", host.Page.Scripts);
+                Assert.True(host.Go("hcceViewChange://{\"webViewName\":\"finalestimate\",\"viewid\":\"finalestimate\"}"));
+                Assert.NotNull(host.Find("btn_save_this_estimate"));
+                Assert.Empty(host.Crashes);
+            }
+        }
     }
 }

@@ -227,7 +227,7 @@ namespace CrossCarrier.Droid
             bundle.PutString("treatmentName", e.messageText);
             termsofUseActivity.selectedTreatment = e;
             secondFrag.Arguments = bundle;
-            transaction.Replace(Resource.Id.fragment, secondFrag);
+            transaction.Replace(Resource.Id.fragment_container, secondFrag);
             transaction.Commit();
 
         }
