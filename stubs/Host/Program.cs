@@ -6,8 +6,9 @@ namespace Health4Me.Host
 {
     static class Program
     {
-        const string Help = "commands: tap <view>, type <view> <text>, enter <view>, press <dialog button text>, back, pull [<view>], drag <view> to <view>, "
-            + "go <address>, js <name>.<method>(<arguments>), screen, quit (<view>: id name, text, hint or type; \"<view>\" if it has spaces; <view> #n the n-th)";
+        const string Help = "commands: tap <id-name|text>, type <id-name> <text>, enter <id-name>, press <dialog button text>, back, screen, quit";
+        const string ViewHelp = "<id-name|text> may also be a hint or a view type (EditText), \"in quotes\" for type; <view> #n is the n-th of them; "
+            + "pull [<view>] (pull to refresh), drag <view> to <view> (a list row), go <address> (the web page goes there), js <name>.<method>(<JSON values>)";
 
         static int Main(string[] args)
         {
@@ -27,6 +28,7 @@ namespace Health4Me.Host
             Console.WriteLine(host.Screen());
             Console.WriteLine(Help);
             string line;
+            Console.WriteLine(ViewHelp);
             while ((line = Console.ReadLine()) != null)
             {
                 line = line.Trim();
@@ -45,7 +47,6 @@ namespace Health4Me.Host
                         break;
                     case "enter": ok = host.Enter(arg); break;
                     case "press": ok = host.Press(arg); break;
-                    case "back": host.Back(); break;
                     case "pull": ok = host.Pull(arg); break;
                     case "drag":
                         int to = arg.IndexOf(" to ");
@@ -53,6 +54,7 @@ namespace Health4Me.Host
                         break;
                     case "go": ok = host.Go(arg); break;
                     case "js": ok = CallJavascript(host, arg); break;
+                    case "back": host.Back(); break;
                     case "screen": break;
                     default: Console.WriteLine(Help); continue;
                 }
