@@ -127,7 +127,7 @@ namespace Health4Me.Host
         // "<target> #n": n, and the target without it; else 1.
         static int Nth(ref string target)
         {
-            var m = System.Text.RegularExpressions.Regex.Match(target ?? "", @"^(.*\S)\s+#(\d+)$");
+            var m = System.Text.RegularExpressions.Regex.Match(target ?? "", @"^(.*\S)\s+#(\d{1,4})$");
             if (!m.Success || int.Parse(m.Groups[2].Value) < 1) return 1;
             target = m.Groups[1].Value;
             return int.Parse(m.Groups[2].Value);
@@ -256,7 +256,8 @@ namespace Health4Me.Host
                 && m.GetCustomAttribute<Android.Webkit.JavascriptInterfaceAttribute>() != null);
             if (method == null) return false;
             var values = method.GetParameters().Select((p, i) => args[i] == null ? null : Convert.ChangeType(args[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-            System.Threading.Tasks.Task.Run(() => method.Invoke(obj, values)).Wait();
+            try { System.Threading.Tasks.Task.Run(() => method.Invoke(obj, values)).Wait(); }
+            catch (AggregateException) { }   // as on Android, the method's exception goes back to the page's script
             Run(null);
             return true;
         }
