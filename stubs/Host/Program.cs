@@ -8,6 +8,8 @@ namespace Health4Me.Host
     {
         const string DeviceHelp = "push <key=value ...> (body=<text>: a push message), notification [words] (taps a posted notification)";
         const string Help = "commands: tap <id-name|text>, type <id-name> <text>, enter <id-name>, press <dialog button text>, back, screen, quit";
+        const string ViewHelp = "<id-name|text> may also be a hint or a view type (EditText), \"in quotes\" for type; <view> #n is the n-th of them; "
+            + "pull [<view>] (pull to refresh), drag <view> to <view> (a list row), go <address> (the web page goes there), js <name>.<method>(<JSON values>)";
 
         static int Main(string[] args)
         {
@@ -27,6 +29,7 @@ namespace Health4Me.Host
             Console.WriteLine(host.Screen());
             Console.WriteLine(Help + "\n" + DeviceHelp);
             string line;
+            Console.WriteLine(ViewHelp);
             while ((line = Console.ReadLine()) != null)
             {
                 line = line.Trim();
@@ -40,11 +43,18 @@ namespace Health4Me.Host
                     case "quit": case "exit": return 0;
                     case "tap": ok = host.Tap(arg); break;
                     case "type":
-                        int s2 = arg.IndexOf(' ');
-                        ok = host.Type(s2 < 0 ? arg : arg.Substring(0, s2), s2 < 0 ? "" : arg.Substring(s2 + 1));
+                        var typed = System.Text.RegularExpressions.Regex.Match(arg, @"^(""[^""]*""|\S+)(\s+#\d+)?(?:\s(.*))?$");
+                        ok = host.Type(typed.Groups[1].Value.Trim('"') + typed.Groups[2].Value, typed.Groups[3].Value);
                         break;
                     case "enter": ok = host.Enter(arg); break;
                     case "press": ok = host.Press(arg); break;
+                    case "pull": ok = host.Pull(arg); break;
+                    case "drag":
+                        int to = arg.IndexOf(" to ");
+                        ok = to > 0 && host.Drag(arg.Substring(0, to).Trim('"'), arg.Substring(to + 4).Trim().Trim('"'));
+                        break;
+                    case "go": ok = host.Go(arg); break;
+                    case "js": ok = CallJavascript(host, arg); break;
                     case "back": host.Back(); break;
                     case "push": ok = host.Push(arg); break;
                     case "notification": ok = host.OpenNotification(arg); break;
@@ -56,6 +66,25 @@ namespace Health4Me.Host
                 if (host.Top == null) return 0;
             }
             return 0;
+        }
+
+        // "name.method(arguments)", the arguments as JSON values ("text", numbers, true/false, null).
+        static bool CallJavascript(AndroidHost host, string call)
+        {
+            int open = call.IndexOf('(');
+            if (open < 0 || !call.EndsWith(")")) return false;
+            System.Text.Json.JsonDocument args;
+            try { args = System.Text.Json.JsonDocument.Parse("[" + call.Substring(open + 1, call.Length - open - 2) + "]"); }
+            catch (System.Text.Json.JsonException) { return false; }
+            using (args)
+            {
+                var values = new System.Collections.Generic.List<object>();
+                foreach (var a in args.RootElement.EnumerateArray())
+                    values.Add(a.ValueKind == System.Text.Json.JsonValueKind.String ? a.GetString()
+                        : a.ValueKind == System.Text.Json.JsonValueKind.True || a.ValueKind == System.Text.Json.JsonValueKind.False ? a.GetBoolean()
+                        : a.ValueKind == System.Text.Json.JsonValueKind.Number ? a.GetDouble() : (object)null);
+                return host.CallJavascriptInterface(call.Substring(0, open).Trim(), values.ToArray());
+            }
         }
     }
 }
