@@ -9,12 +9,12 @@ namespace Health4Me.Tests
 {
     // Estimate drug cost as the member reaches it: the Search tab's "Estimate Drug Cost" (a feature under the member's
     // "Search" configuration) -> four letters of a drug name -> the gateway's pharmacy/drugs matches -> one drug's dosages
-    // from pharmacy/drugs/details, ready to be priced.
+    // from pharmacy/drugs/details -> "Estimate" prices the dosage at the device's location (pharmacy/drugs/cost).
     [Collection("App")]
     public class CostEstimateTests
     {
         [Fact]
-        public void SearchTabFindsTheDrugAndShowsItsDosages()
+        public void SearchTabFindsTheDrugAndPricesItsDosage()
         {
             using (var session = MemberSession.SignIn())
             {
@@ -40,6 +40,12 @@ namespace Health4Me.Tests
                 var dosages = host.OnUi(() => { var a = ((Spinner)host.Find("drugDetailsDosageSpinner")).Adapter; return Enumerable.Range(0, a.Count).Select(i => a.GetItem(i).ToString()).ToArray(); });
                 Assert.Equal(new[] { "Lisinopril 10 Mg Tablet", "Lisinopril 20 Mg Tablet" }, dosages);
                 Assert.Equal("30", ((TextView)host.Find("drugDetailsDaysSupply")).Text);
+
+                host.Tap("drugDetailsEstimateButton");
+                Assert.True(host.WaitFor(() => host.Top is EstimateDrugCostFinalActivity && host.Find("Lakeside Pharmacy") != null), host.Screen());
+                Assert.Equal("Lisinopril 10 Mg Tablet x 1 a Day", ((TextView)host.Find("finalOrderLabelTextView")).Text);
+                foreach (var price in new[] { "Retail", "30 Day Supply", "$13.40", "$5.00", "$8.40", "Home Delivery", "$35.20", "$10.00" })
+                    Assert.True(host.Find(price) != null, price + " not shown:\n" + host.Screen());
                 Assert.Empty(host.Crashes);
             }
         }
@@ -64,6 +70,43 @@ namespace Health4Me.Tests
                 host.Type("drug_cost_estimate_search_edittext", "zzz");
                 Assert.True(host.WaitFor(() => host.Find("searching_drug_text") == null), host.Screen());
                 Assert.Equal("Search Drug Name", ((TextView)host.Find("drug_cost_estimate_search_edittext")).Hint);
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // Estimate care cost (tests/data/care-cost: a member with the feature CARECOSTESTIMATORIOWA and a zip code): the
+        // Search tab's card -> the HCCE page signed in (m.sso) -> accept -> the treatments of the HCCE host -> a treatment,
+        // whose care paths the page is asked for; then the page drives the screens by its hcce: addresses: the care paths
+        // found, the one chosen (its estimate), the final estimate.
+        [Fact]
+        public void TreatmentThenThePagesCarePathAndFinalEstimate()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("care-cost")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap(SharedLocalization.GetString("Dashboard_Search"));
+                Assert.True(host.WaitFor(() => host.Find("Estimate Care Cost") != null), host.Screen());
+                host.Tap("Estimate Care Cost");
+                Assert.True(host.WaitFor(() => host.Top is TermsofUseActivity && host.Page?.Url == "https://m.costestimator.example/ctmobile/secure/m.sso"), host.Screen());
+                host.Tap("accept");
+                Assert.True(host.WaitFor(() => host.Find("Colonoscopy") != null), host.Screen());
+
+                host.Tap("Knee Arthroscopy");
+                Assert.True(host.WaitFor(() => host.Find("textViewforheader") is TextView t && t.Text == "Knee Arthroscopy"), host.Screen());
+                Assert.Contains("getCarePathList('T101');", host.Page.Scripts);
+                Assert.True(host.Go("hcceViewChange://{\"webViewName\":\"carepathlist\",\"viewid\":\"carepathlist\",\"count\":\"2\",\"zipcode\":\"55401-2210\"}"));
+                Assert.Equal("2 Care Paths Found", ((TextView)host.Find("txtview_count")).Text);
+                Assert.Equal("Zip Code: 554012210", ((TextView)host.Find("txtview_zipcode")).Text);
+
+                Assert.True(host.Go("hcceNotificationReceived://CHOOSE_CAREPATH_CLICK//{\"carePathCode\":\"KNEEARTH\"}"));
+                Assert.Contains("startPersonalize('KNEEARTH')", host.Page.Scripts);
+                Assert.True(host.Go("hcceViewChange://{\"webViewName\":\"Knee Arthroscopy - Outpatient\",\"viewid\":\"carepathhome\",\"personalized\":\"false\"}"));
+                Assert.True(host.WaitFor(() => ((TextView)host.Find("tvName"))?.Text == "Avery Quinn"), host.Screen());   // whose estimate
+                host.Tap("finalEstimate");
+                Assert.Contains("goToFinalEstimate()", host.Page.Scripts);
+                Assert.True(host.Go("hcceViewChange://{\"webViewName\":\"finalestimate\",\"viewid\":\"finalestimate\"}"));
+                Assert.NotNull(host.Find("btn_save_this_estimate"));
                 Assert.Empty(host.Crashes);
             }
         }
