@@ -63,7 +63,10 @@ namespace Android.Widget
         public Java.Lang.Object SelectedItem => SelectedItemPosition < 0 ? null : GetItemAtPosition(SelectedItemPosition);
         public long SelectedItemId => SelectedItemPosition < 0 ? long.MinValue : GetItemIdAtPosition(SelectedItemPosition);
 
-        public virtual void SetSelection(int position)
+        public virtual void SetSelection(int position) => Select(position);
+
+        // Android selects internally (not through the overridable setSelection) when a spinner is first laid out
+        internal void Select(int position)
         {
             if (position < 0 || position >= Count) return;
             SelectedItemPosition = position;

@@ -87,7 +87,7 @@ namespace Android.Widget
                 dirty = false;
                 int pos = SelectedItemPosition >= 0 && SelectedItemPosition < adapter.Count ? SelectedItemPosition : 0;
                 if (adapter.Count > 0) MakeItemViews(pos, 1); else RemoveAllViews();
-                if (!laidOut && adapter.Count > 0) { laidOut = true; SetSelection(pos); }
+                if (!laidOut && adapter.Count > 0) { laidOut = true; Select(pos); }
             }
             base.HostLayout();
         }
