@@ -10,7 +10,8 @@ namespace Health4Me.Tests
     // Find care as the member reaches it: the Search tab lists the search features of the member's configuration
     // (a feature's value is its title) -> the pharmacies card opens the provider search screen (FindCareActivity,
     // "Pharmacies" shown as "Pharmacy Search") -> the device's location (ANDROID_MOCK_LOCATION, env.sh) is searched at
-    // once: the gateway's pharmacysearch/filteredpharmaciesnearlocation answer (a POST reply document) is listed.
+    // once: the gateway's pharmacysearch/filteredpharmaciesnearlocation answer (a POST reply document) is listed. A member
+    // whose Search features hold "Primary Care Doctors" (tests/data/findcare) gets the doctors of providersearch near it.
     [Collection("App")]
     public class FindCareTests
     {
@@ -43,6 +44,24 @@ namespace Health4Me.Tests
                 Assert.Equal(new[] { "Lakeside Pharmacy / 1120 Lake St W Minneapolis, MN 55408", "Northloop Drug / 301 Washington Ave N Minneapolis, MN 55401" }, rows);
                 Assert.Equal("2 Pharmacies Found Near Your Location", host.OnUi(() => search.FindViewById<TextView>(Resource.Id.numberMessage).Text));
                 Assert.Equal("My Location", ((TextView)host.Find("searchEditText")).Hint);
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        [Fact]
+        public void SearchTabFindsPrimaryCareDoctorsNearTheDevice()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("findcare")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Search");
+                Assert.True(host.WaitFor(() => host.Find("Primary Care Doctors") != null), host.Screen());
+                host.Tap("Primary Care Doctors");
+                Assert.True(host.WaitFor(() => host.Top is FindCareActivity && host.Find("nameTextView") != null), host.Screen());
+                foreach (var shown in new[] { "Lindqvist, Maya MD", "800 Washington Ave S Minneapolis, MN 55415", "1.2 miles", "Haddad, Omar DO", "2.8 miles" })
+                    Assert.True(host.Find(shown) != null, shown + " not shown:\n" + host.Screen());
+                Assert.StartsWith("2 ", ((TextView)host.Find("numberMessage")).Text);
                 Assert.Empty(host.Crashes);
             }
         }
