@@ -49,7 +49,40 @@ namespace Health4Me.Tests
                 Assert.Empty(host.Crashes);
             }
         }
-            // A drug name the gateway cannot answer shows the app's "unavailable" message; fewer than four letters take it
+
+        // With the device's location off (ANDROID_MOCK_LOCATION empty) the dosage is not priced: the app asks for a location.
+        [Fact]
+        public void WithoutTheDevicesLocationTheDosageIsNotPriced()
+        {
+            var location = System.Environment.GetEnvironmentVariable("ANDROID_MOCK_LOCATION");
+            System.Environment.SetEnvironmentVariable("ANDROID_MOCK_LOCATION", "");
+            try
+            {
+                using (var session = MemberSession.SignIn())
+                {
+                    var host = session.Host;
+                    host.Press("Don't Allow");
+                    host.Tap(SharedLocalization.GetString("Dashboard_Search"));
+                    Assert.True(host.WaitFor(() => host.Find("Estimate Drug Cost") != null), host.Screen());
+                    host.Tap("Estimate Drug Cost");
+                    host.Type("drug_cost_estimate_search_edittext", "lisi");
+                    Assert.True(host.WaitFor(() => host.Find("Lisinopril") != null), host.Screen());
+                    host.Tap("Lisinopril");
+                    Assert.True(host.WaitFor(() => ((Button)host.Find("drugDetailsEstimateButton"))?.Enabled == true), host.Screen());
+
+                    host.Tap("drugDetailsEstimateButton");
+                    Assert.Equal("Location Details is invalid", ((TextView)host.Find("drugDetailsStatus")).Text);
+                    Assert.IsType<EstimateDrugCostDetailsActivity>(host.Top);
+                    Assert.Empty(host.Crashes);
+                }
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("ANDROID_MOCK_LOCATION", location);
+            }
+        }
+
+        // A drug name the gateway cannot answer shows the app's "unavailable" message; fewer than four letters take it
         // away and ask for a drug name again.
         [Fact]
         public void GatewayErrorOnADrugSearchShowsTheUnavailableMessage()
