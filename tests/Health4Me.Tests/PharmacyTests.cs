@@ -1,6 +1,9 @@
+using System.Linq;
+using Android.App;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Droid;
+using CrossCarrier.Localizations;
 using Xunit;
 
 namespace Health4Me.Tests
@@ -9,10 +12,13 @@ namespace Health4Me.Tests
     // medicinecabinet/prescriptions document) -> "View My Medicine Cabinet" -> the prescriptions, each with the action its
     // status allows (R refill, N renew, none for a retail fill) -> one prescription's details; a refill goes through the
     // checkout (cards, addresses, shipping methods) to the order (POST medicinecabinet/rxplaceorder: a reply document).
+    // Settings -> Billing and Shipping edits the member's cards and addresses (PUT rxpayment, rxshippingaddress: replies).
     [Collection("App")]
     public class PharmacyTests
     {
         static string Text(MemberSession s, string id) => ((TextView)s.Host.Find(id))?.Text;
+
+        static bool Says(string key) => Dialog.Showing.Any(d => d.HostMessage == Localization.SharedLocalization.GetString(key));
 
         [Fact]
         public void DashboardCardOpensTheMembersPrescriptionsAndTheirDetails()
@@ -70,6 +76,45 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Find("order_number_text_view") != null), host.Screen());
                 Assert.EndsWith("#RX-4471209", Text(session, "order_number_text_view"));
                 Assert.NotNull(host.Find("LISINOPRIL 10 MG TABLET"));
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        [Fact]
+        public void AnEditedAddressAndCardAreSavedAndTheListsComeBack()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Settings");
+                Assert.True(host.WaitFor(() => host.Find("settingspageBillingAndShippingLabel") != null), host.Screen());
+                host.Tap("settingspageBillingAndShippingLabel");
+                Assert.True(host.WaitFor(() => host.Find("####-####-####-4242") != null), host.Screen());
+
+                host.Tap("418 Hennepin Ave\nMinneapolis, MN 55401");
+                var second = "77 Lake St\nUnit 4\nSaint Paul, MN 55102";
+                Assert.True(host.WaitFor(() => host.Find(second) != null), host.Screen());
+                host.Tap(second);
+                Assert.True(host.WaitFor(() => Text(session, "city_text") == "Saint Paul"), host.Screen());
+                host.Type("second_add_shipping_method_label_hint", "Unit 5");
+                host.Tap("SaveAddressButton");
+                Assert.True(host.WaitFor(() => Says("Settings_BillingAndShippingCreditCards_Update_RxShipping_Address_Success_Message")), host.Screen());
+                host.Press("OK");
+                Assert.True(host.WaitFor(() => host.Top is BillingActivity && host.Find(second) != null), host.Screen());
+
+                host.Back();
+                Assert.True(host.WaitFor(() => host.Find("####-####-####-4242") != null), host.Screen());
+                host.Tap("####-####-####-4242");
+                Assert.True(host.WaitFor(() => host.Find("MASTERCARD ending in 5151") != null), host.Screen());
+                host.Tap("VISA ending in 4242");
+                Assert.True(host.WaitFor(() => Text(session, "cardExpiryValue") == "08/28"), host.Screen());
+                host.Type("cardExpiryValue", "09/29");
+                host.Type("cardSecurituCodeValue", "123");
+                host.Tap("Save_Button");
+                Assert.True(host.WaitFor(() => Says("Settings_BillingAndShippingCreditCards_Credit_Card_Updated_Text")), host.Screen());
+                host.Press("OK");
+                Assert.True(host.WaitFor(() => host.Top is BillingActivity && host.Find("VISA ending in 4242") != null), host.Screen());
                 Assert.Empty(host.Crashes);
             }
         }
