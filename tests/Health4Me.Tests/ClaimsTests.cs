@@ -166,7 +166,8 @@ namespace Health4Me.Tests
             using (var session = MemberSession.SignIn(MemberSession.DataFolder("claims-cns")))
             {
                 var host = session.Host;
-                Assert.True(host.WaitFor(() => host.Press("Don't Allow") | host.Find("viewAllClaims") != null), host.Screen());
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("viewAllClaims") != null), host.Screen());
                 host.Tap("viewAllClaims");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("ST. LUKE HOSPITAL") != null), host.Screen());
                 var providers = host.OnUi(() =>
