@@ -13,7 +13,7 @@ namespace Health4Me.Tests
     // Claim submission as an E&I member (tests/data/eni: feature SubmitMedicalClaim) reaches it: the dashboard's
     // "Submit a Claim" card -> take a photo with the device's camera (ClaimPictureActivity) -> review the photo -> the
     // patient, date of service and provider -> review -> submit, which posts the claim with its photo to claims/neweniclaim.
-    // As a global member (tests/data/global-claim): Claims -> "Submit New Claim" -> the form (currencies, countries and
+    // As a global member (tests/data/claims-global): Claims -> "Submit New Claim" -> the form (currencies, countries and
     // types of service from the gateway) -> "Add Photos": one from the device's gallery, one from its camera app -> submit,
     // which posts the claim with both photos zipped to claims/newclaim.
     [Collection("App")]
@@ -67,7 +67,7 @@ namespace Health4Me.Tests
         [Fact]
         public void GlobalMemberSubmitsANewClaimWithAGalleryAndACameraPhoto()
         {
-            using (var session = MemberSession.SignIn(MemberSession.DataFolder("global-claim")))
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("claims-global")))
             {
                 var host = session.Host;
                 host.Press("Don't Allow");
