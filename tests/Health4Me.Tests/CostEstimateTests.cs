@@ -2,6 +2,7 @@ using System.Linq;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Droid;
+using Health4Me.Host;
 using Xunit;
 using static CrossCarrier.Localizations.Localization;
 
@@ -13,17 +14,22 @@ namespace Health4Me.Tests
     [Collection("App")]
     public class CostEstimateTests
     {
+        static void OpenDrugSearch(AndroidHost host)
+        {
+            host.Press("Don't Allow");
+            host.Tap(SharedLocalization.GetString("Dashboard_Search"));
+            Assert.True(host.WaitFor(() => host.Find("Estimate Drug Cost") != null), host.Screen());
+            host.Tap("Estimate Drug Cost");
+            Assert.True(host.WaitFor(() => host.Top is EstimateDrugCostSearchActivity), host.Screen());
+        }
+
         [Fact]
         public void SearchTabFindsTheDrugAndPricesItsDosage()
         {
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
-                host.Tap(SharedLocalization.GetString("Dashboard_Search"));
-                Assert.True(host.WaitFor(() => host.Find("Estimate Drug Cost") != null), host.Screen());
-                host.Tap("Estimate Drug Cost");
-                Assert.True(host.WaitFor(() => host.Top is EstimateDrugCostSearchActivity), host.Screen());
+                OpenDrugSearch(host);
 
                 host.Type("drug_cost_estimate_search_edittext", "lisi");
                 Assert.True(host.WaitFor(() => host.Find("name") != null), host.Screen());
@@ -61,10 +67,7 @@ namespace Health4Me.Tests
                 using (var session = MemberSession.SignIn())
                 {
                     var host = session.Host;
-                    host.Press("Don't Allow");
-                    host.Tap(SharedLocalization.GetString("Dashboard_Search"));
-                    Assert.True(host.WaitFor(() => host.Find("Estimate Drug Cost") != null), host.Screen());
-                    host.Tap("Estimate Drug Cost");
+                    OpenDrugSearch(host);
                     host.Type("drug_cost_estimate_search_edittext", "lisi");
                     Assert.True(host.WaitFor(() => host.Find("Lisinopril") != null), host.Screen());
                     host.Tap("Lisinopril");
@@ -90,11 +93,7 @@ namespace Health4Me.Tests
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
-                host.Tap(SharedLocalization.GetString("Dashboard_Search"));
-                Assert.True(host.WaitFor(() => host.Find("Estimate Drug Cost") != null), host.Screen());
-                host.Tap("Estimate Drug Cost");
-                Assert.True(host.WaitFor(() => host.Top is EstimateDrugCostSearchActivity), host.Screen());
+                OpenDrugSearch(host);
 
                 host.Type("drug_cost_estimate_search_edittext", "zzzz");
                 Assert.True(host.WaitFor(() => host.Find("searching_drug_text") is TextView t && t.Text == "This service is currently unavailable, please try again later."), host.Screen());
