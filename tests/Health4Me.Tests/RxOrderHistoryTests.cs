@@ -15,7 +15,7 @@ namespace Health4Me.Tests
         static string[] Texts(MemberSession s, string listId, int id) => s.Host.OnUi(() =>
         {
             var list = (ViewGroup)s.Host.Find(listId);
-            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(id)).Where(t => t.Visibility == ViewStates.Visible).Select(t => t.Text).ToArray();
+            return Enumerable.Range(0, list.ChildCount).Select(i => list.GetChildAt(i).FindViewById<TextView>(id)).Where(t => t != null && t.Visibility == ViewStates.Visible).Select(t => t.Text).ToArray();
         });
 
         [Fact]
@@ -28,8 +28,8 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Find("View My Medicine Cabinet") != null), host.Screen());
                 host.Tap("View My Medicine Cabinet");
                 Assert.True(host.WaitFor(() => host.Top is MedicationDrawerActivity && host.Find("orderNumber") != null), host.Screen());
-                Assert.Equal(new[] { "", "Order NumberRX-88377", "Order NumberRX-88121", "", "Request NumberRQ-5120" }, Texts(session, "rxOrdersListView", Resource.Id.orderNumber));
-                Assert.Equal(new[] { "", "In Process", "Shipped", "", "Request Is In Process" }, Texts(session, "rxOrdersListView", Resource.Id.orderStatus));
+                Assert.Equal(new[] { "Order NumberRX-88377", "Order NumberRX-88121", "Request NumberRQ-5120" }, Texts(session, "rxOrdersListView", Resource.Id.orderNumber));
+                Assert.Equal(new[] { "In Process", "Shipped", "Request Is In Process" }, Texts(session, "rxOrdersListView", Resource.Id.orderStatus));
 
                 host.Tap("Order NumberRX-88377");
                 Assert.True(host.WaitFor(() => host.Find("orderDetailNumber") != null), host.Screen());
