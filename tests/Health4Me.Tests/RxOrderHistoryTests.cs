@@ -28,12 +28,12 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Find("View My Medicine Cabinet") != null), host.Screen());
                 host.Tap("View My Medicine Cabinet");
                 Assert.True(host.WaitFor(() => host.Top is MedicationDrawerActivity && host.Find("orderNumber") != null), host.Screen());
-                Assert.Equal(new[] { "Order NumberRX-88377", "Order NumberRX-88121", "Request NumberRQ-5120" }, Texts(session, "rxOrdersListView", Resource.Id.orderNumber));
+                Assert.Equal(new[] { "Order Number: RX-88377", "Order Number: RX-88121", "Request Number: RQ-5120" }, Texts(session, "rxOrdersListView", Resource.Id.orderNumber));
                 Assert.Equal(new[] { "In Process", "Shipped", "Request Is In Process" }, Texts(session, "rxOrdersListView", Resource.Id.orderStatus));
 
-                host.Tap("Order NumberRX-88377");
+                host.Tap("Order Number: RX-88377");
                 Assert.True(host.WaitFor(() => host.Find("orderDetailNumber") != null), host.Screen());
-                Assert.Equal("Order NumberRX-88377", ((TextView)host.Find("orderDetailNumber")).Text);
+                Assert.Equal("Order Number: RX-88377", ((TextView)host.Find("orderDetailNumber")).Text);
                 Assert.Equal(new[] { "LISINOPRIL 10 MG TABLET", "METFORMIN 500 MG TABLET" }, Texts(session, "orderDetailList", Resource.Id.medNameValue));
                 Assert.Equal(new[] { "$4.50", "$10.00" }, Texts(session, "orderDetailList", Resource.Id.medAmountValue));
 
