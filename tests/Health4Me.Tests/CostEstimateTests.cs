@@ -9,12 +9,12 @@ namespace Health4Me.Tests
 {
     // Estimate drug cost as the member reaches it: the Search tab's "Estimate Drug Cost" (a feature under the member's
     // "Search" configuration) -> four letters of a drug name -> the gateway's pharmacy/drugs matches -> one drug's dosages
-    // from pharmacy/drugs/details, ready to be priced.
+    // from pharmacy/drugs/details -> "Estimate" prices the dosage at the device's location (pharmacy/drugs/cost).
     [Collection("App")]
     public class CostEstimateTests
     {
         [Fact]
-        public void SearchTabFindsTheDrugAndShowsItsDosages()
+        public void SearchTabFindsTheDrugAndPricesItsDosage()
         {
             using (var session = MemberSession.SignIn())
             {
@@ -40,10 +40,49 @@ namespace Health4Me.Tests
                 var dosages = host.OnUi(() => { var a = ((Spinner)host.Find("drugDetailsDosageSpinner")).Adapter; return Enumerable.Range(0, a.Count).Select(i => a.GetItem(i).ToString()).ToArray(); });
                 Assert.Equal(new[] { "Lisinopril 10 Mg Tablet", "Lisinopril 20 Mg Tablet" }, dosages);
                 Assert.Equal("30", ((TextView)host.Find("drugDetailsDaysSupply")).Text);
+
+                host.Tap("drugDetailsEstimateButton");
+                Assert.True(host.WaitFor(() => host.Top is EstimateDrugCostFinalActivity && host.Find("Lakeside Pharmacy") != null), host.Screen());
+                Assert.Equal("Lisinopril 10 Mg Tablet x 1 a Day", ((TextView)host.Find("finalOrderLabelTextView")).Text);
+                foreach (var price in new[] { "Retail", "30 Day Supply", "$13.40", "$5.00", "$8.40", "Home Delivery", "$35.20", "$10.00" })
+                    Assert.True(host.Find(price) != null, price + " not shown:\n" + host.Screen());
                 Assert.Empty(host.Crashes);
             }
         }
-            // A drug name the gateway cannot answer shows the app's "unavailable" message; fewer than four letters take it
+
+        // With the device's location off (ANDROID_MOCK_LOCATION empty) the dosage is not priced: the app asks for a location.
+        [Fact]
+        public void WithoutTheDevicesLocationTheDosageIsNotPriced()
+        {
+            var location = System.Environment.GetEnvironmentVariable("ANDROID_MOCK_LOCATION");
+            System.Environment.SetEnvironmentVariable("ANDROID_MOCK_LOCATION", "");
+            try
+            {
+                using (var session = MemberSession.SignIn())
+                {
+                    var host = session.Host;
+                    host.Press("Don't Allow");
+                    host.Tap(SharedLocalization.GetString("Dashboard_Search"));
+                    Assert.True(host.WaitFor(() => host.Find("Estimate Drug Cost") != null), host.Screen());
+                    host.Tap("Estimate Drug Cost");
+                    host.Type("drug_cost_estimate_search_edittext", "lisi");
+                    Assert.True(host.WaitFor(() => host.Find("Lisinopril") != null), host.Screen());
+                    host.Tap("Lisinopril");
+                    Assert.True(host.WaitFor(() => ((Button)host.Find("drugDetailsEstimateButton"))?.Enabled == true), host.Screen());
+
+                    host.Tap("drugDetailsEstimateButton");
+                    Assert.Equal("Location Details is invalid", ((TextView)host.Find("drugDetailsStatus")).Text);
+                    Assert.IsType<EstimateDrugCostDetailsActivity>(host.Top);
+                    Assert.Empty(host.Crashes);
+                }
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("ANDROID_MOCK_LOCATION", location);
+            }
+        }
+
+        // A drug name the gateway cannot answer shows the app's "unavailable" message; fewer than four letters take it
         // away and ask for a drug name again.
         [Fact]
         public void GatewayErrorOnADrugSearchShowsTheUnavailableMessage()
