@@ -3,6 +3,7 @@
 // One app and one server port per process: every test that uses them is in the "App" collection.
 using System;
 using System.IO;
+using System.Reflection;
 using CrossCarrier.Droid;
 using Health4Me.Host;
 using Health4Me.Server;
@@ -36,8 +37,10 @@ namespace Health4Me.Tests
         public static MemberSession Launch(string dataFolder = null)
         {
             var session = new MemberSession(dataFolder ?? DataFolder());
-            // On a phone a launch is a new process: the member documents the app kept in memory (DataHolder) are gone.
-            CrossCarrier.DataHolder.DataHolder.Instance.logout();
+            // On a phone a launch is a new process: the member documents the app kept in memory (DataHolder) are gone, as the
+            // process's DataHolder is a new one (the app's own logout() leaves some emptied, not unloaded: an edited address
+            // would then open blank).
+            typeof(CrossCarrier.DataHolder.DataHolder).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             session.Host.Launch();
             return session;
         }
