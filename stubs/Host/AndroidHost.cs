@@ -19,7 +19,7 @@ using Android.Widget;
 
 namespace Health4Me.Host
 {
-    public sealed class AndroidHost
+    public sealed partial class AndroidHost
     {
         readonly Assembly app;
         Looper main;
@@ -211,6 +211,7 @@ namespace Health4Me.Host
                     if (d.HostButtons.Count > 0) sb.AppendLine("   " + string.Join(" ", d.HostButtons.Select(b => "[" + b.Text + "]")));
                 }
             lock (Toast.Shown) { foreach (var t in Toast.Shown) sb.AppendLine("-- toast: " + t); Toast.Shown.Clear(); }
+            PrintNotifications(sb);
             for (intentsShown = Math.Min(intentsShown, ActivityThread.ExternalIntents.Count); intentsShown < ActivityThread.ExternalIntents.Count; intentsShown++)
                 sb.AppendLine("-- to " + DeviceApps.Describe(ActivityThread.ExternalIntents[intentsShown]));
             lock (Looper.Crashes)

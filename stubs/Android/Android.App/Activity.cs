@@ -40,11 +40,12 @@ namespace Android.App
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed => state == 6;
         string title;
-        // as on Android, the activity's [Activity(Label)] else the application's label until it is set
+        bool titleSet;
+        // the [Activity] Label (else the application's label) until the app sets a title
         public string Title
         {
-            get => title ?? GetType().GetCustomAttributes(typeof(ActivityAttribute), true).Cast<ActivityAttribute>().FirstOrDefault()?.Label ?? ActivityThread.Label;
-            set => title = value;
+            get => titleSet ? title : Android.Content.Res.ResourceTable.Resolve(GetType().GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().FirstOrDefault()?.Label ?? ActivityThread.Label);
+            set { title = value; titleSet = true; }
         }
         public void SetTitle(int titleId) => Title = GetString(titleId);
         public Activity Parent => null;
@@ -90,12 +91,12 @@ namespace Android.App
         public virtual void OnUserInteraction() { }
 
         internal virtual void PerformCreate(Bundle b) { state = 1; OnCreate(b); OnPostCreate(b); fragments?.SetHostState(2); }
-        internal virtual void PerformStart() { state = 2; OnStart(); fragments?.SetHostState(3); }
+        internal virtual void PerformStart() { state = 2; fragments?.ExecutePendingTransactions(); OnStart(); fragments?.SetHostState(3); }
         internal void PerformRestart() { OnRestart(); }
         internal virtual void PerformResume() { state = 3; OnResume(); OnPostResume(); fragments?.ExecutePendingTransactions(); fragments?.SetHostState(4); InvalidateOptionsMenu(); }
         internal virtual void PerformPause() { fragments?.SetHostState(3); state = 4; OnPause(); }
         internal virtual void PerformStop() { fragments?.SetHostState(2); state = 5; OnStop(); }
-        internal virtual void PerformDestroy() { fragments?.SetHostState(0); state = 6; OnDestroy(); }
+        internal virtual void PerformDestroy() { fragments?.SetHostState(0); state = 6; OnDestroy(); Dialog.RemoveWindowsOf(this); }
         internal void PerformNewIntent(Intent i) => OnNewIntent(i);
         internal void PerformActivityResult(int code, Result result, Intent data)
         {
