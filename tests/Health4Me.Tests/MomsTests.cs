@@ -1,3 +1,5 @@
+using System.Text;
+using Android.Webkit;
 using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
@@ -6,6 +8,8 @@ namespace Health4Me.Tests
 {
     // Moms on the Move: the dashboard's Moms on the Move card (feature MomsOnTheMove) opens the order history of the
     // gateway's pharmacy/momsonthemove/orderhistory document, in month sections, newest first; an order opens its details.
+    // A new order (mom, her address, the baby's address, the kits) is posted (momsonthemove/order: a reply document) and
+    // its confirmation number goes to the payment page as the ticket number.
     [Collection("App")]
     public class MomsTests
     {
@@ -37,6 +41,48 @@ namespace Health4Me.Tests
                 Assert.NotNull(host.Find("Denver , CO 80202"));
                 Assert.Null(host.Find("orderLoadingErrorTextView"));
                 Assert.Equal(crashes, host.Crashes.Count);
+            }
+        }
+
+        [Fact]
+        public void ANewOrderGoesToPaymentWithItsConfirmationNumber()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("viewMomsButton") != null), host.Screen());
+                host.Tap("viewMomsButton");
+                Assert.True(host.WaitFor(() => host.Find("createOrderButton") != null), host.Screen());
+                host.Tap("createOrderButton");
+                host.Tap("create_MomsButton");
+                Assert.True(host.WaitFor(() => host.Find("FirstNameEditText") != null), host.Screen());
+                host.Type("FirstNameEditText", "Avery");
+                host.Type("LastNameEditText", "Quinn");
+                host.Type("PhoneNumberEditText", "6125550188");
+                host.Type("EmailEditText", "avery.quinn@example.com");
+                host.Tap("nextMomsButton");
+                Assert.True(host.WaitFor(() => host.Top is MomsOntheMoveCreateMomActivity), host.Screen());
+                void Address(string line1, string city, string state, string zip)
+                {
+                    host.Type("address1", line1);
+                    host.Type("city", city);
+                    host.Type("state", state);
+                    host.Type("zip", zip);
+                }
+                Address("418 Hennepin Ave", "Minneapolis", "MN", "55401");
+                host.Tap("nextMomsButton");
+                Assert.True(host.WaitFor(() => host.Top is MomsOnTheMoveCreateBabyActivity), host.Screen());
+                Address("1200 17th St", "Denver", "CO", "80202");
+                host.Tap("nextBabyButton");
+                Assert.True(host.WaitFor(() => host.Find("quantity") != null), host.Screen());
+                host.Type("quantity", "2");
+                host.Tap("nextButton");
+
+                Assert.True(host.WaitFor(() => host.Top is MomsECommerceWebViewActivity && ((WebView)host.Find("webView"))?.PostData != null), host.Screen());
+                var posted = Encoding.UTF8.GetString(((WebView)host.Find("webView")).PostData);
+                Assert.StartsWith("amount=25&ticketno=MOM-21102&", posted);
+                Assert.Empty(host.Crashes);
             }
         }
     }
