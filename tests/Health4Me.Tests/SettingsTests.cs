@@ -1,3 +1,5 @@
+using System.Linq;
+using Android.App;
 using Android.Webkit;
 using Android.Widget;
 using CrossCarrier.Droid;
@@ -85,6 +87,31 @@ namespace Health4Me.Tests
                 Assert.Equal(Resource.Drawable.android_common_search, Picture());
                 Assert.Equal("Done", ((Button)host.Find("next_button")).Text);
                 Assert.Null(host.Find("skip_button"));
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // Contact Information (ManagedPreferenceEnabled): the member's managed preference contacts; a changed e-mail is saved
+        // (PUT preferences/contactinfo: a reply document with statusCode OK) and thanked for.
+        [Fact]
+        public void AChangedEmailAddressIsSaved()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("notifications")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Settings");
+                Assert.True(host.WaitFor(() => host.Find("settingspageContactInfoLabel") != null), host.Screen());
+                host.Tap("settingspageContactInfoLabel");
+                Assert.True(host.WaitFor(() => ((TextView)host.Find("Contact_Info_Email_Value"))?.Text == "avery.quinn@example.com"), host.Screen());
+                Assert.Equal("(612)-555-0199", ((TextView)host.Find("Contact_Info_Mobile_Phone_Value")).Text);
+                var save = (Button)host.Find("ContactInfoSaveButton");
+                Assert.False(save.Enabled);
+
+                host.Type("Contact_Info_Email_Value", "avery.q@example.com");
+                Assert.True(save.Enabled);
+                host.Tap("ContactInfoSaveButton");
+                Assert.True(host.WaitFor(() => Dialog.Showing.Any(d => d.HostMessage == CrossCarrier.Localizations.Localization.SharedLocalization.GetString("Settings_InformationUpdate"))), host.Screen());
                 Assert.Empty(host.Crashes);
             }
         }
