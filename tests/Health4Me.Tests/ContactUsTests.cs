@@ -63,5 +63,37 @@ namespace Health4Me.Tests
                 Assert.Empty(host.Crashes);
             }
         }
+
+        // The Contact tab's option asks for a call back to the typed number (POST easyconnect/callback: a reply document),
+        // answered with the wait before the call.
+        static void AskForACallBack(MemberSession session, string option, string phoneField, string button)
+        {
+            var host = session.Host;
+            host.Press("Don't Allow");
+            host.Tap("Contact");
+            Assert.True(host.WaitFor(() => host.Find(option) != null), host.Screen());
+            host.Tap(option);
+            Assert.True(host.WaitFor(() => host.Find(phoneField) != null), host.Screen());
+            host.Type(phoneField, "6125550188");
+            host.Tap(button);
+            Assert.True(host.WaitFor(() => Dialog.Showing.Any(d => d.HostTitle == SharedLocalization.GetString("ContactUs_CallPlacedTitle")
+                && d.HostMessage == "You will receive a call in about 5 minutes.")), host.Screen());
+            Assert.Empty(host.Crashes);
+        }
+
+        [Fact]
+        public void TheNurseLineCallsTheMemberBack()
+        {
+            using (var session = MemberSession.SignIn())
+                AskForACallBack(session, "Nurse Line", "contact_us_nurse_line_phone_number_edit_text", "contact_us_nurse_line_call_me_button");
+        }
+
+        // Schedule a call back (tests/data/talk-with-us): sent from the device's location (ANDROID_MOCK_LOCATION) for now.
+        [Fact]
+        public void AScheduledCallBackIsPlaced()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("talk-with-us")))
+                AskForACallBack(session, "Schedule a Call Back", "scheduleCallBack_phoneNumberEditText", "schedule_call_back");
+        }
     }
 }
