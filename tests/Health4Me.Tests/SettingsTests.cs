@@ -36,28 +36,35 @@ namespace Health4Me.Tests
                 Assert.True(((Switch)host.Find("pushNotificationSwitch")).Checked);
             }
         }
+
+        // Signed in, the menu's Settings screen.
+        static MemberSession OpenSettings()
+        {
+            var session = MemberSession.SignIn();
+            session.Host.Press("Don't Allow");
+            session.Host.Tap("Settings");
+            Assert.True(session.Host.WaitFor(() => session.Host.Top is SettingsActivity), session.Host.Screen());
+            return session;
+        }
+
         // About: Privacy Policy and Terms of Use open the policies screen on the plan's page for a domestic member.
         [Fact]
         public void PrivacyPolicyAndTermsOfUseOpenTheirPages()
         {
-            using (var session = MemberSession.SignIn())
+            using (var session = OpenSettings())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
-                host.Tap("Settings");
-                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
-
-                host.Tap("termsofUseBtn");
-                Assert.True(host.WaitFor(() => host.Top is PoliciesWebviewActivity && host.Find("privacy_webview") != null), host.Screen());
-                Assert.Equal("Terms Of Use", ((TextView)host.Find("title")).Text);
-                Assert.EndsWith("/hub/GooLicenseDomestic?HTTP_LANGUAGE=EN", ((WebView)host.Find("privacy_webview")).Url);
-
+                void Opens(string button, string title, string page)
+                {
+                    Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
+                    host.Tap(button);
+                    Assert.True(host.WaitFor(() => host.Top is PoliciesWebviewActivity && host.Find("privacy_webview") != null), host.Screen());
+                    Assert.Equal(title, ((TextView)host.Find("title")).Text);
+                    Assert.EndsWith(page, ((WebView)host.Find("privacy_webview")).Url);
+                }
+                Opens("termsofUseBtn", "Terms Of Use", "/hub/GooLicenseDomestic?HTTP_LANGUAGE=EN");
                 host.Back();
-                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
-                host.Tap("privacyPolicyBtn");
-                Assert.True(host.WaitFor(() => host.Top is PoliciesWebviewActivity && host.Find("privacy_webview") != null), host.Screen());
-                Assert.Equal("Privacy Policy", ((TextView)host.Find("title")).Text);
-                Assert.EndsWith("/hub/PrivacyDomestic?HTTP_LANGUAGE=EN", ((WebView)host.Find("privacy_webview")).Url);
+                Opens("privacyPolicyBtn", "Privacy Policy", "/hub/PrivacyDomestic?HTTP_LANGUAGE=EN");
                 Assert.Empty(host.Crashes);
             }
         }
@@ -66,12 +73,9 @@ namespace Health4Me.Tests
         [Fact]
         public void ViewHelpStepsThroughTheInstructionalPictures()
         {
-            using (var session = MemberSession.SignIn())
+            using (var session = OpenSettings())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
-                host.Tap("Settings");
-                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
                 host.Tap("helpBtn");
                 Assert.True(host.WaitFor(() => host.Top is InstructionalActivity), host.Screen());
 
