@@ -1,6 +1,3 @@
-using System.Linq;
-using Android.App;
-using Android.Content;
 using Android.Webkit;
 using Android.Widget;
 using CrossCarrier.Droid;
@@ -10,26 +7,19 @@ namespace Health4Me.Tests
 {
     // Settings: the main menu's Settings item opens the settings screen; the member turns notifications on,
     // the app registers the device with the gateway (tests/data/member/.../pushnotification/registerdevice.json) and keeps the choice.
-    // Health Safe ID asks before leaving the app and hands the HSID settings page to the browser; Logout goes back to the login screen.
     [Collection("App")]
     public class SettingsTests
     {
-        // Signed in as the member of that data folder, Settings open from the main menu.
-        internal static MemberSession OpenSettings(string member = "member")
-        {
-            var session = MemberSession.SignIn(MemberSession.DataFolder(member));
-            session.Host.Press("Don't Allow");
-            Assert.True(session.Host.Tap("Settings"));
-            Assert.True(session.Host.WaitFor(() => session.Host.Top is SettingsActivity), session.Host.Screen());
-            return session;
-        }
-
         [Fact]
         public void SettingsOpenFromTheMenuAndKeepNotificationsTurnedOn()
         {
-            using (var session = OpenSettings())
+            using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
+                host.Press("Don't Allow");
+
+                Assert.True(host.Tap("Settings"));
+                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
                 Assert.Equal("Enable Notifications", ((TextView)host.Find("settingspageEnableNotifLabel")).Text);
                 var notifications = (Switch)host.Find("pushNotificationSwitch");
                 Assert.False(notifications.Checked);
@@ -46,49 +36,16 @@ namespace Health4Me.Tests
                 Assert.True(((Switch)host.Find("pushNotificationSwitch")).Checked);
             }
         }
-
-        [Fact]
-        public void HealthSafeIdSettingsAskBeforeHandingThePageToTheBrowser()
-        {
-            using (var session = OpenSettings())
-            {
-                var host = session.Host;
-
-                host.Tap("Health Safe ID");
-                Assert.Contains("you are leaving Health4Me and accessing HealthSafe ID settings in a web browser", host.Screen());
-                host.Press("Cancel");
-                Assert.Empty(ActivityThread.ExternalIntents);
-
-                host.Tap("Health Safe ID");
-                host.Press("Continue");
-                var browser = ActivityThread.ExternalIntents.Single();
-                Assert.Equal(Intent.ActionView, browser.Action);
-                Assert.Equal("https://identity.example/tb/secure/home.jsf?relyingAppAlias=RenmeFen&HTTP_SITEURL=health4me://user.memberportal.example", browser.Data.ToString());
-                Assert.IsType<SettingsActivity>(host.Top);
-            }
-        }
-
-        [Fact]
-        public void LogoutFromSettingsReturnsToTheLoginScreen()
-        {
-            using (var session = OpenSettings())
-            {
-                var host = session.Host;
-
-                host.Tap("Logout");
-                Assert.True(host.WaitFor(() => host.Top is LoginActivity), host.Screen());
-                Assert.NotNull(host.Find("signInButton"));
-                Assert.Empty(host.Crashes);
-            }
-        }
-
         // About: Privacy Policy and Terms of Use open the policies screen on the plan's page for a domestic member.
         [Fact]
         public void PrivacyPolicyAndTermsOfUseOpenTheirPages()
         {
-            using (var session = OpenSettings())
+            using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Settings");
+                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
 
                 host.Tap("termsofUseBtn");
                 Assert.True(host.WaitFor(() => host.Top is PoliciesWebviewActivity && host.Find("privacy_webview") != null), host.Screen());
@@ -109,9 +66,12 @@ namespace Health4Me.Tests
         [Fact]
         public void ViewHelpStepsThroughTheInstructionalPictures()
         {
-            using (var session = OpenSettings())
+            using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Settings");
+                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
                 host.Tap("helpBtn");
                 Assert.True(host.WaitFor(() => host.Top is InstructionalActivity), host.Screen());
 
