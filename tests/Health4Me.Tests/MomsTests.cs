@@ -8,6 +8,8 @@ namespace Health4Me.Tests
 {
     // Moms on the Move: the dashboard's Moms on the Move card (feature MomsOnTheMove) opens the order history of the
     // gateway's pharmacy/momsonthemove/orderhistory document, in month sections, newest first; an order opens its details.
+    // A new order (mom, her address, the baby's address, the kits) is posted (momsonthemove/order: a reply document) and
+    // its confirmation number goes to the payment page as the ticket number.
     [Collection("App")]
     public class MomsTests
     {
