@@ -40,6 +40,7 @@ namespace Health4Me.Server
         readonly Dictionary<string, byte[]> replies = new Dictionary<string, byte[]>();
         readonly ConcurrentDictionary<string, X509Certificate2> certificates = new ConcurrentDictionary<string, X509Certificate2>();
         readonly TcpListener listener;
+        readonly ConcurrentDictionary<TcpClient, bool> connections = new ConcurrentDictionary<TcpClient, bool>();
         X509Certificate2 ca;
 
         public int Port { get; }
@@ -90,9 +91,11 @@ namespace Health4Me.Server
             return server;
         }
 
+        // A stopped server closes its open connections too, so a client that keeps them (a shared HttpClient) reconnects.
         public void Dispose()
         {
             listener.Stop();
+            foreach (var connection in connections.Keys) connection.Close();
         }
 
         static void Main(string[] args)
@@ -121,6 +124,7 @@ namespace Health4Me.Server
 
         async Task Serve(TcpClient client)
         {
+            connections[client] = true;
             using (client)
             {
                 Stream stream = client.GetStream();
@@ -185,6 +189,10 @@ namespace Health4Me.Server
                 {
                     if (!(e is IOException || e is SocketException || e is ObjectDisposedException))
                         Console.Error.WriteLine("replacement server: " + e.Message);
+                }
+                finally
+                {
+                    connections.TryRemove(client, out _);
                 }
             }
         }

@@ -1,0 +1,62 @@
+using System.Linq;
+using Android.Widget;
+using CrossCarrier.Droid;
+using Xunit;
+
+namespace Health4Me.Tests
+{
+    // Notifications: the Messages tab's notifications folder lists the member's alerts of each kind (tests/data/features:
+    // preference alerts, health information, important benefits information); a C&S member's Messages tab is gaps in care
+    // (tests/data/cns), and a gap the member keeps up with shows the member's PCP from the configuration.
+    [Collection("App")]
+    public class NotificationsTests
+    {
+        static string Text(Health4Me.Host.AndroidHost host, string id) => ((TextView)host.Find(id))?.Text;
+
+        [Fact]
+        public void NotificationsFolderListsTheAlertsOfEachKind()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("features")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Messages");
+                Assert.True(host.WaitFor(() => host.Find("Notifications (1)") != null), host.Screen());
+                host.Tap("Notifications (1)");
+                Assert.True(host.WaitFor(() => host.Top is NonSecureNotificationActivity && host.Find("Go paperless") != null), host.Screen());
+
+                Assert.Equal(new[] { "View EPMP Section Title", "View Health Information Section Title", "View Important Benefits Information Section Title" },
+                    host.Texts(Resource.Id.NotifySectionHeaderTextview).Where(t => t != "").ToArray());
+                Assert.Equal(new[] { "Verify your email address", "Go paperless", "Schedule your annual wellness visit", "Flu season", "You saw an out-of-network provider" },
+                    host.Texts(Resource.Id.NotifyCellTitleTextView).Where(t => t != "").ToArray());
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        [Fact]
+        public void GapsInCareOfACandSMemberShowThePcpWhereTheMemberKeepsUp()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("cns")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Messages");
+                Assert.True(host.WaitFor(() => host.Find("Diabetes eye exam") != null), host.Screen());
+                Assert.Equal(new[] { "Your mammogram is due", "Yearly diabetic eye exam" }, host.Texts(Resource.Id.row_notification_subject));
+
+                host.Tap("Diabetes eye exam");
+                Assert.True(host.WaitFor(() => host.Top is GapsInCareNotificationDetailActivity), host.Screen());
+                Assert.Equal("People with diabetes should have a dilated eye exam every year.", Text(host, "fragment_gaps_in_care_detail_description"));
+                Assert.Equal("Maria Delgado", Text(host, "gaps_in_care_detail_fragment_pcp_name"));
+                Assert.Equal("(612) 555-0123", Text(host, "gaps_in_care_detail_fragment_pcp_phone"));
+                Assert.StartsWith("2500 Chicago Ave", Text(host, "gaps_in_care_detail_fragment_pcp_address_1"));
+
+                host.Back();
+                host.Tap("Breast cancer screening");
+                Assert.True(host.WaitFor(() => host.Top is GapsInCareNotificationDetailActivity && Text(host, "fragment_gaps_in_care_detail_title") == "Breast cancer screening"), host.Screen());
+                Assert.Null(host.Find("gaps_in_care_detail_fragment_pcp_name"));
+                Assert.Empty(host.Crashes);
+            }
+        }
+    }
+}
