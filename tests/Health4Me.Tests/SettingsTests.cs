@@ -1,3 +1,6 @@
+using System.Linq;
+using Android.App;
+using Android.Content;
 using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
@@ -6,6 +9,7 @@ namespace Health4Me.Tests
 {
     // Settings: the main menu's Settings item opens the settings screen; the member turns notifications on,
     // the app registers the device with the gateway (tests/data/member/.../pushnotification/registerdevice.json) and keeps the choice.
+    // Health Safe ID asks before leaving the app and hands the HSID settings page to the browser; Logout goes back to the login screen.
     [Collection("App")]
     public class SettingsTests
     {
@@ -33,6 +37,47 @@ namespace Health4Me.Tests
                 host.Tap("Settings");
                 Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
                 Assert.True(((Switch)host.Find("pushNotificationSwitch")).Checked);
+            }
+        }
+
+        [Fact]
+        public void HealthSafeIdSettingsAskBeforeHandingThePageToTheBrowser()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Settings");
+                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
+
+                host.Tap("Health Safe ID");
+                Assert.Contains("you are leaving Health4Me and accessing HealthSafe ID settings in a web browser", host.Screen());
+                host.Press("Cancel");
+                Assert.Empty(ActivityThread.ExternalIntents);
+
+                host.Tap("Health Safe ID");
+                host.Press("Continue");
+                var browser = ActivityThread.ExternalIntents.Single();
+                Assert.Equal(Intent.ActionView, browser.Action);
+                Assert.Equal("https://identity.example/tb/secure/home.jsf?relyingAppAlias=RenmeFen&HTTP_SITEURL=health4me://user.memberportal.example", browser.Data.ToString());
+                Assert.IsType<SettingsActivity>(host.Top);
+            }
+        }
+
+        [Fact]
+        public void LogoutFromSettingsReturnsToTheLoginScreen()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Settings");
+                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
+
+                host.Tap("Logout");
+                Assert.True(host.WaitFor(() => host.Top is LoginActivity), host.Screen());
+                Assert.NotNull(host.Find("signInButton"));
+                Assert.Empty(host.Crashes);
             }
         }
     }

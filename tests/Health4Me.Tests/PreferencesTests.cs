@@ -1,0 +1,76 @@
+using System.Linq;
+using Android.App;
+using Android.Widget;
+using CrossCarrier.Droid;
+using Health4Me.Host;
+using Xunit;
+
+namespace Health4Me.Tests
+{
+    // Settings' preferences of a member with managed preferences (tests/data/features, preferences/managedpreference):
+    // a paperless choice and the offers and programs switch are sent (PUT preferences, answered by preferences.put.json)
+    // and thanked for; contact information refuses an empty email and puts the old one back.
+    [Collection("App")]
+    public class PreferencesTests
+    {
+        static string Dialog(AndroidHost host) => host.OnUi(() => { var d = Android.App.Dialog.Showing.LastOrDefault(); return d == null ? null : d.HostTitle + ": " + d.HostMessage; });
+
+        static MemberSession OpenSettings()
+        {
+            var session = MemberSession.SignIn(MemberSession.DataFolder("features"));
+            session.Host.Press("Don't Allow");
+            session.Host.Tap("Settings");
+            Assert.True(session.Host.WaitFor(() => session.Host.Top is SettingsActivity), session.Host.Screen());
+            return session;
+        }
+
+        [Fact]
+        public void PaperlessChoiceAndOffersSwitchAreSentAndThankedFor()
+        {
+            using (var session = OpenSettings())
+            {
+                var host = session.Host;
+                host.Tap("Communication Preferences");
+                Assert.True(host.WaitFor(() => host.Find("Claims And Billing") != null), host.Screen());
+                host.Tap("Claims And Billing");
+                Assert.True(host.WaitFor(() => host.Top is CommunicationPrefsActivity && ((TextView)host.Find("paperLessLabel"))?.Text == "Mail"), host.Screen());
+                host.Tap("prefferedContactLayout");
+                host.Tap("Paperless");
+                Assert.Equal("avery.quinn@example.com", ((TextView)host.Find("userEmailLabel")).Text);
+                host.Tap("saveBtn");
+                Assert.True(host.WaitFor(() => Dialog(host) == "Thank You: Information Update"), host.Screen());
+                host.Press("OK");
+                Assert.True(host.WaitFor(() => host.Top is CommunicationPreferencesActivity), host.Screen());
+
+                Assert.True(host.WaitFor(() => host.Find("communication_offersandPrograms") != null), host.Screen());
+                host.Tap("communication_offersandPrograms");
+                Assert.True(host.WaitFor(() => host.Top is OffersandProgramsActivity && ((Switch)host.Find("communication_OffersProgramsAlert"))?.Checked == true), host.Screen());
+                host.Tap("communication_OffersProgramsAlert");
+                host.Tap("offersPrograms_saveBtn");
+                Assert.True(host.WaitFor(() => Dialog(host) == "Thank You: Information Update"), host.Screen());
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        [Fact]
+        public void ContactInformationRefusesAnEmptyEmailAndKeepsTheOldOne()
+        {
+            using (var session = OpenSettings())
+            {
+                var host = session.Host;
+                host.Tap("Contact Information");
+                Assert.True(host.WaitFor(() => host.Top is ContactInfoActivity && ((TextView)host.Find("Contact_Info_Email_Value"))?.Text == "avery.quinn@example.com"), host.Screen());
+                Assert.Equal("Home Phone", host.OnUi(() => ((Spinner)host.Find("Contact_Info_Primary_Contact_Value")).SelectedItem?.ToString()));
+
+                host.Type("Contact_Info_Email_Value", "");
+                Assert.True(host.Find("ContactInfoSaveButton").Enabled);
+                host.Tap("ContactInfoSaveButton");
+                Assert.True(host.WaitFor(() => Dialog(host) == "Information: Required Email"), host.Screen());
+                host.Press("OK");
+                Assert.Equal("avery.quinn@example.com", ((TextView)host.Find("Contact_Info_Email_Value")).Text);
+                Assert.IsType<ContactInfoActivity>(host.Top);
+                Assert.Empty(host.Crashes);
+            }
+        }
+    }
+}
