@@ -1,4 +1,3 @@
-using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
 
@@ -10,8 +9,6 @@ namespace Health4Me.Tests
     [Collection("App")]
     public class GlobalClaimsTests
     {
-        static string Text(Health4Me.Host.AndroidHost host, string id) => ((TextView)host.Find(id))?.Text;
-
         [Fact]
         public void ReimbursementCardListsNewestFirstAndOpensOneWithItsClaimsAndTotal()
         {
@@ -27,8 +24,8 @@ namespace Health4Me.Tests
 
                 host.Tap("C-55877");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsReimbursementDetailActivity), host.Screen());
-                Assert.Equal("Check", Text(host, "paymentTypeValue"));
-                Assert.Equal("Check # ", Text(host, "checkNumberLabel"));
+                Assert.Equal("Check", host.Text("paymentTypeValue"));
+                Assert.Equal("Check # ", host.Text("checkNumberLabel"));
                 Assert.Equal(new[] { "G7708090", "G7707031", "" }, host.Texts(Resource.Id.claimIdValue));
                 Assert.Equal("USD 165.5", host.Texts(Resource.Id.totalValue)[2]);
                 Assert.Empty(host.Crashes);
@@ -43,15 +40,15 @@ namespace Health4Me.Tests
                 var host = session.Host;
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => host.Find("CLINIQUE DU PARC") != null), host.Screen());
-                Assert.Equal("France", Text(host, "country1Text"));
+                Assert.Equal("France", host.Text("country1Text"));
                 host.Tap("viewAllClaimsButton");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("Clinique Du Parc") != null), host.Screen());
 
                 host.Tap("Clinique Du Parc");
-                Assert.True(host.WaitFor(() => Text(host, "claim_fragment_global_detail_value_claim_number") == "G7710021"), host.Screen());
-                Assert.Equal("Paris, France", Text(host, "claim_fragment_global_detail_value_location_detail"));
-                Assert.Equal("EUR 380.00*", Text(host, "claim_fragment_global_detail_value_billed_amount_1"));
-                Assert.Equal("USD 412.75", Text(host, "claim_fragment_global_detail_value_billed_amount_2"));
+                Assert.True(host.WaitFor(() => host.Text("claim_fragment_global_detail_value_claim_number") == "G7710021"), host.Screen());
+                Assert.Equal("Paris, France", host.Text("claim_fragment_global_detail_value_location_detail"));
+                Assert.Equal("EUR 380.00*", host.Text("claim_fragment_global_detail_value_billed_amount_1"));
+                Assert.Equal("USD 412.75", host.Text("claim_fragment_global_detail_value_billed_amount_2"));
                 Assert.Empty(host.Crashes);
             }
         }

@@ -1,5 +1,4 @@
 using System.Linq;
-using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
 
@@ -11,8 +10,6 @@ namespace Health4Me.Tests
     [Collection("App")]
     public class NotificationsTests
     {
-        static string Text(Health4Me.Host.AndroidHost host, string id) => ((TextView)host.Find(id))?.Text;
-
         [Fact]
         public void NotificationsFolderListsTheAlertsOfEachKind()
         {
@@ -46,14 +43,15 @@ namespace Health4Me.Tests
 
                 host.Tap("Diabetes eye exam");
                 Assert.True(host.WaitFor(() => host.Top is GapsInCareNotificationDetailActivity), host.Screen());
-                Assert.Equal("People with diabetes should have a dilated eye exam every year.", Text(host, "fragment_gaps_in_care_detail_description"));
-                Assert.Equal("Maria Delgado", Text(host, "gaps_in_care_detail_fragment_pcp_name"));
-                Assert.Equal("(612) 555-0123", Text(host, "gaps_in_care_detail_fragment_pcp_phone"));
-                Assert.StartsWith("2500 Chicago Ave", Text(host, "gaps_in_care_detail_fragment_pcp_address_1"));
+                Assert.Equal("People with diabetes should have a dilated eye exam every year.", host.Text("fragment_gaps_in_care_detail_description"));
+                Assert.Equal("Maria Delgado", host.Text("gaps_in_care_detail_fragment_pcp_name"));
+                Assert.Equal("(612) 555-0123", host.Text("gaps_in_care_detail_fragment_pcp_phone"));
+                Assert.StartsWith("2500 Chicago Ave", host.Text("gaps_in_care_detail_fragment_pcp_address_1"));
 
-                host.Back();
+                host.Back();   // the list loads again (behind a loading dialog)
+                Assert.True(host.WaitFor(() => host.Top is MainActivity && host.Find("Breast cancer screening") != null), host.Screen());
                 host.Tap("Breast cancer screening");
-                Assert.True(host.WaitFor(() => host.Top is GapsInCareNotificationDetailActivity && Text(host, "fragment_gaps_in_care_detail_title") == "Breast cancer screening"), host.Screen());
+                Assert.True(host.WaitFor(() => host.Top is GapsInCareNotificationDetailActivity && host.Text("fragment_gaps_in_care_detail_title") == "Breast cancer screening"), host.Screen());
                 Assert.Null(host.Find("gaps_in_care_detail_fragment_pcp_name"));
                 Assert.Empty(host.Crashes);
             }

@@ -1,5 +1,4 @@
 using System.Linq;
-using Android.App;
 using Android.Widget;
 using CrossCarrier.Droid;
 using Health4Me.Host;
@@ -15,28 +14,19 @@ namespace Health4Me.Tests
     {
         static string Dialog(AndroidHost host) => host.OnUi(() => { var d = Android.App.Dialog.Showing.LastOrDefault(); return d == null ? null : d.HostTitle + ": " + d.HostMessage; });
 
-        static MemberSession OpenSettings()
-        {
-            var session = MemberSession.SignIn(MemberSession.DataFolder("features"));
-            session.Host.Press("Don't Allow");
-            session.Host.Tap("Settings");
-            Assert.True(session.Host.WaitFor(() => session.Host.Top is SettingsActivity), session.Host.Screen());
-            return session;
-        }
-
         [Fact]
         public void PaperlessChoiceAndOffersSwitchAreSentAndThankedFor()
         {
-            using (var session = OpenSettings())
+            using (var session = SettingsTests.OpenSettings("features"))
             {
                 var host = session.Host;
                 host.Tap("Communication Preferences");
                 Assert.True(host.WaitFor(() => host.Find("Claims And Billing") != null), host.Screen());
                 host.Tap("Claims And Billing");
-                Assert.True(host.WaitFor(() => host.Top is CommunicationPrefsActivity && ((TextView)host.Find("paperLessLabel"))?.Text == "Mail"), host.Screen());
+                Assert.True(host.WaitFor(() => host.Top is CommunicationPrefsActivity && host.Text("paperLessLabel") == "Mail"), host.Screen());
                 host.Tap("prefferedContactLayout");
                 host.Tap("Paperless");
-                Assert.Equal("avery.quinn@example.com", ((TextView)host.Find("userEmailLabel")).Text);
+                Assert.Equal("avery.quinn@example.com", host.Text("userEmailLabel"));
                 host.Tap("saveBtn");
                 Assert.True(host.WaitFor(() => Dialog(host) == "Thank You: Information Update"), host.Screen());
                 host.Press("OK");
@@ -55,11 +45,11 @@ namespace Health4Me.Tests
         [Fact]
         public void ContactInformationRefusesAnEmptyEmailAndKeepsTheOldOne()
         {
-            using (var session = OpenSettings())
+            using (var session = SettingsTests.OpenSettings("features"))
             {
                 var host = session.Host;
                 host.Tap("Contact Information");
-                Assert.True(host.WaitFor(() => host.Top is ContactInfoActivity && ((TextView)host.Find("Contact_Info_Email_Value"))?.Text == "avery.quinn@example.com"), host.Screen());
+                Assert.True(host.WaitFor(() => host.Top is ContactInfoActivity && host.Text("Contact_Info_Email_Value") == "avery.quinn@example.com"), host.Screen());
                 Assert.Equal("Home Phone", host.OnUi(() => ((Spinner)host.Find("Contact_Info_Primary_Contact_Value")).SelectedItem?.ToString()));
 
                 host.Type("Contact_Info_Email_Value", "");
@@ -67,7 +57,7 @@ namespace Health4Me.Tests
                 host.Tap("ContactInfoSaveButton");
                 Assert.True(host.WaitFor(() => Dialog(host) == "Information: Required Email"), host.Screen());
                 host.Press("OK");
-                Assert.Equal("avery.quinn@example.com", ((TextView)host.Find("Contact_Info_Email_Value")).Text);
+                Assert.Equal("avery.quinn@example.com", host.Text("Contact_Info_Email_Value"));
                 Assert.IsType<ContactInfoActivity>(host.Top);
                 Assert.Empty(host.Crashes);
             }

@@ -1,4 +1,4 @@
-// The texts a member reads in a list: every visible text view with one id on the top screen, in screen order.
+// What a member reads: one text view's text, or in a list every visible text view with one id on the top screen, in screen order.
 using System.Collections.Generic;
 using System.Linq;
 using Android.Views;
@@ -9,6 +9,9 @@ namespace Health4Me.Tests
 {
     static class ScreenTexts
     {
+        // The text of the visible text view with that id name (or text), null where there is none.
+        public static string Text(this AndroidHost host, string target) => (host.Find(target) as TextView)?.Text;
+
         public static string[] Texts(this AndroidHost host, int id) =>
             host.OnUi(() => Visible(host.Top.ContentFrame).OfType<TextView>().Where(t => t.Id == id).Select(t => t.Text).ToArray());
 

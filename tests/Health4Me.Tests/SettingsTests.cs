@@ -13,16 +13,22 @@ namespace Health4Me.Tests
     [Collection("App")]
     public class SettingsTests
     {
+        // Signed in as the member of that data folder, Settings open from the main menu.
+        internal static MemberSession OpenSettings(string member = "member")
+        {
+            var session = MemberSession.SignIn(MemberSession.DataFolder(member));
+            session.Host.Press("Don't Allow");
+            Assert.True(session.Host.Tap("Settings"));
+            Assert.True(session.Host.WaitFor(() => session.Host.Top is SettingsActivity), session.Host.Screen());
+            return session;
+        }
+
         [Fact]
         public void SettingsOpenFromTheMenuAndKeepNotificationsTurnedOn()
         {
-            using (var session = MemberSession.SignIn())
+            using (var session = OpenSettings())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
-
-                Assert.True(host.Tap("Settings"));
-                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
                 Assert.Equal("Enable Notifications", ((TextView)host.Find("settingspageEnableNotifLabel")).Text);
                 var notifications = (Switch)host.Find("pushNotificationSwitch");
                 Assert.False(notifications.Checked);
@@ -43,12 +49,9 @@ namespace Health4Me.Tests
         [Fact]
         public void HealthSafeIdSettingsAskBeforeHandingThePageToTheBrowser()
         {
-            using (var session = MemberSession.SignIn())
+            using (var session = OpenSettings())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
-                host.Tap("Settings");
-                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
 
                 host.Tap("Health Safe ID");
                 Assert.Contains("you are leaving Health4Me and accessing HealthSafe ID settings in a web browser", host.Screen());
@@ -67,12 +70,9 @@ namespace Health4Me.Tests
         [Fact]
         public void LogoutFromSettingsReturnsToTheLoginScreen()
         {
-            using (var session = MemberSession.SignIn())
+            using (var session = OpenSettings())
             {
                 var host = session.Host;
-                host.Press("Don't Allow");
-                host.Tap("Settings");
-                Assert.True(host.WaitFor(() => host.Top is SettingsActivity), host.Screen());
 
                 host.Tap("Logout");
                 Assert.True(host.WaitFor(() => host.Top is LoginActivity), host.Screen());

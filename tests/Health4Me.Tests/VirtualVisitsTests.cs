@@ -1,7 +1,6 @@
 using System.Linq;
 using Android.App;
 using Android.Content;
-using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
 
@@ -25,7 +24,7 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is VirtualVisitsActivity && host.Find("btn_Amwell") != null), host.Screen());
 
                 host.Tap("btn_Amwell");
-                Assert.Equal("Click here to see if AmWell virtual visits are covered by your plan.", ((TextView)host.Find("ondemandText")).Text);
+                Assert.Equal("Click here to see if AmWell virtual visits are covered by your plan.", host.Text("ondemandText"));
                 host.Tap("amwellBtn");
                 var store = ActivityThread.ExternalIntents.Last();
                 Assert.Equal(Intent.ActionView, store.Action);
@@ -33,7 +32,7 @@ namespace Health4Me.Tests
 
                 host.Back();
                 host.Tap("btn_DoctorOnDemand");
-                Assert.Equal("Click here to see if Doctor On Demand virtual visits are covered by your plan.", ((TextView)host.Find("ondemandText")).Text);
+                Assert.Equal("Click here to see if Doctor On Demand virtual visits are covered by your plan.", host.Text("ondemandText"));
                 host.Tap("doctudeDemandBtn");
                 Assert.Equal(2, ActivityThread.ExternalIntents.Count);
                 Assert.Equal("https://play.google.com/store/apps/details?id=com.doctorondemand.android.patient&hl=en", ActivityThread.ExternalIntents.Last().Data.ToString());
