@@ -1,3 +1,4 @@
+using System.Linq;
 using CrossCarrier.Droid;
 using Xunit;
 
@@ -26,8 +27,10 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is ClaimsReimbursementDetailActivity), host.Screen());
                 Assert.Equal("Check", host.Text("paymentTypeValue"));
                 Assert.Equal("Check # ", host.Text("checkNumberLabel"));
-                Assert.Equal(new[] { "G7708090", "G7707031", "" }, host.Texts(Resource.Id.claimIdValue));
-                Assert.Equal("USD 165.5", host.Texts(Resource.Id.totalValue)[2]);
+                Assert.Equal(new[] { "G7708090", "G7707031" }, host.Texts(Resource.Id.claimIdValue).Where(t => t != "").ToArray());
+                Assert.Contains("USD 120", host.Texts(Resource.Id.paidAmountValue));
+                Assert.Contains("USD 45.5", host.Texts(Resource.Id.paidAmountValue));
+                Assert.Equal(new[] { "USD 165.5" }, host.Texts(Resource.Id.totalValue).Where(t => t != "").ToArray());
                 Assert.Empty(host.Crashes);
             }
         }

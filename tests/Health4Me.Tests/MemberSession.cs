@@ -36,6 +36,9 @@ namespace Health4Me.Tests
         public static MemberSession Launch(string dataFolder = null)
         {
             var session = new MemberSession(dataFolder ?? DataFolder());
+            // On a phone a launch is a new process: the member documents the app kept in memory (DataHolder) are gone, the
+            // holder made anew (its logout() leaves empty documents that the app takes as loaded).
+            typeof(CrossCarrier.DataHolder.DataHolder).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             session.Host.Launch();
             return session;
         }
