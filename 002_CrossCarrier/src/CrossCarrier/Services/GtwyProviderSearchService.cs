@@ -310,9 +310,12 @@ namespace CrossCarrier.Services
 
         public void Add(ReportService ReportedService)
         {
-            ReportedServices.Add(ReportedService);
+            lock (syncRoot) // services report from the thread pool at once
+            {
+                ReportedServices.Add(ReportedService);
 
-            ToString();
+                ToString();
+            }
         }
     }
 
