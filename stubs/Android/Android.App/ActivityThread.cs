@@ -34,7 +34,9 @@ namespace Android.App
         {
             // Xamarin's [Application] classes are made through their (IntPtr, JniHandleOwnership) constructor
             // the device's locale (a phone set to English, United States), whatever the machine's own
-            var locale = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+            // (Mono's en-US number format on a phone has two decimals; ICU's here has three)
+            var locale = new System.Globalization.CultureInfo("en-US");
+            locale.NumberFormat.NumberDecimalDigits = 2;
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = locale;
             System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture = locale;
             var type = applicationType ?? typeof(Application);
