@@ -1,0 +1,74 @@
+using System.Net.Http;
+using Android.Webkit;
+using CrossCarrier.Droid;
+using Health4Me.Host;
+using Xunit;
+
+namespace Health4Me.Tests
+{
+    // Paying the plan's share through Instamed (tests/data/instamed: a SelroRel subscriber, sequence number 00): the dashboard's
+    // claims card -> "Payment History" / "Payment Accounts" -> InstamedWebViewActivity, which asks the gateway for the claim
+    // provider's Instamed keys (v1/claims/claimprovider), posts the encrypted relay state (v1/claims/instamedrelaystatecall)
+    // and opens the Instamed page that call answers.
+    [Collection("App")]
+    public class InstamedTests
+    {
+        const string Gateway = "https://gateway.carrier.example/app/xcm-api-gateway/v1";
+
+        [Fact]
+        public void PaymentHistoryOpensTheMembersInstamedPageAndItsCancelReturns()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("instamed")))
+            {
+                var host = session.Host;
+                OpenClaims(host);
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("Payment History") != null), host.Screen());
+
+                host.Tap("Payment History");
+                Assert.True(host.WaitFor(() => host.Top is InstamedWebViewActivity && ((WebView)host.Find("web_view"))?.Url != null), host.Screen());
+                Assert.Equal("https://pay.instamed.com/Form/Click2Pay/ViewHistory?PORTAL=renmefen&session=S-5120", host.OnUi(() => ((WebView)host.Find("web_view")).Url));
+
+                // the page's Cancel goes to the cancelURL the relay state gave: the member is back on the claims
+                host.Go("http://cancel.org");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // Without the provider's Instamed keys the page is not opened: "Service Not Available", and OK closes it.
+        // A member who is not a SelroRel subscriber has no payment buttons.
+        [Fact]
+        public void PaymentAccountsWithoutProviderKeysSaysServiceNotAvailableAndOtherMembersHaveNoPaymentButtons()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("instamed")))
+            {
+                using (var http = new HttpClient())
+                    Assert.True(http.DeleteAsync(Gateway + "/claims/claimprovider").Result.IsSuccessStatusCode);
+                var host = session.Host;
+                OpenClaims(host);
+                Assert.True(host.WaitFor(() => host.Find("Payment Accounts") != null), host.Screen());
+                host.Tap("Payment Accounts");
+                Assert.True(host.WaitFor(() => host.Screen().Contains("Service Not Available")), host.Screen());
+                Assert.Null(host.OnUi(() => ((WebView)host.Find("web_view"))?.Url));
+                host.Press("OK");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
+            }
+
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                OpenClaims(host);
+                Assert.True(host.WaitFor(() => host.Find("Northfield Family Clinic") != null), host.Screen());
+                Assert.Null(host.Find("Payment History"));
+                Assert.Null(host.Find("Payment Accounts"));
+            }
+        }
+
+        static void OpenClaims(AndroidHost host)
+        {
+            host.Press("Don't Allow");
+            Assert.True(host.WaitFor(() => host.Find("dashboardClaimsSectionButton") != null), host.Screen());
+            host.Tap("dashboardClaimsSectionButton");
+        }
+    }
+}
