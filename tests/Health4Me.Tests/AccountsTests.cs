@@ -103,6 +103,34 @@ namespace Health4Me.Tests
             }
         }
 
+        // A member with an HRA and an FSA of two plan years (tests/data/accounts): the HRA's how-to link opens the plan's HRA
+        // page (its X closes it), and last year's FSA row is tapped for its details.
+        [Fact]
+        public void HraHowToPageAndLastYearsFsaDetails()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("accounts")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("viewAllAccountsButton")?.Enabled == true), host.Screen());
+                host.Tap("viewAllAccountsButton");
+                Assert.True(host.WaitFor(() => host.Find("How to Use My HRA") != null), host.Screen());
+                Assert.Equal("$415.00", ((TextView)host.Find("FinancialBalancesFragment_HraRemaingAmount_TextView")).Text);
+
+                host.Tap("How to Use My HRA");
+                Assert.True(host.WaitFor(() => host.Top is FinancialAccountTypeWebViewActivity), host.Screen());
+                Assert.Contains("/hub/HRAUseFirst", host.OnUi(() => ((WebView)host.Find("privacy_webview")).Url));
+                host.Tap("xButton");
+                Assert.True(host.WaitFor(() => host.Top is FinancialBalancesActivity), host.Screen());
+
+                Assert.True(host.Tap("FinancialBalancesFragment_FsaPreviousPlanDetail_ImageView"));
+                Assert.True(host.WaitFor(() => host.Top is FinancialBalancesDetailActivity), host.Screen());
+                Assert.Equal("2025 Plan Year Eligible Amount", ((TextView)host.Find("fragment_financialAccountBalancesDetailFragment_availableBalanceLabel_TextView")).Text);
+                Assert.Equal("$96.15", ((TextView)host.Find("fragment_financialAccountBalancesDetailFragment_totalAvailableBalanceAmount_TextView")).Text);
+                Assert.Empty(host.Crashes);
+            }
+        }
+
         static IEnumerable<View> Descendants(View v)
         {
             yield return v;
