@@ -22,7 +22,6 @@ namespace Health4Me.Tests
                         new StringContent("{ \"balanceDue\": \"12.40\", \"patientId\": \"PT-558210\", \"result\": \"SUCCESS\" }", Encoding.UTF8, "application/json")).Result.IsSuccessStatusCode);
                 var host = session.Host;
                 host.Press("Don't Allow");
-                Assert.True(host.WaitFor(() => host.Find("View My Medicine Cabinet") != null), host.Screen());
                 session.OpenMedicineCabinet();
                 Assert.True(host.WaitFor(() => host.Find("Refill") != null), host.Screen());
                 host.Tap("Refill");

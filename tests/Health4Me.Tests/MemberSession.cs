@@ -74,6 +74,7 @@ namespace Health4Me.Tests
         // The dashboard's prescriptions card; the first visit shows the cabinet's instructions over it, closed by a tap.
         public void OpenMedicineCabinet()
         {
+            Assert.True(Host.WaitFor(() => Host.Find("View My Medicine Cabinet") != null), Host.Screen());
             Host.Tap("View My Medicine Cabinet");
             if (Host.OnUi(() => Host.Top is MedCabInstructionsActivity))
                 Host.Tap("imageViewInstructions");
