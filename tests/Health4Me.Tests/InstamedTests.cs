@@ -1,3 +1,4 @@
+using System.IO;
 using System.Net.Http;
 using Android.Webkit;
 using CrossCarrier.Droid;
@@ -61,6 +62,35 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Find("Northfield Family Clinic") != null), host.Screen());
                 Assert.Null(host.Find("Payment History"));
                 Assert.Null(host.Find("Payment Accounts"));
+            }
+        }
+
+        // Paying what the member may owe on one claim (tests/data/instamed-claim: a subscriber of the Dorlezo brand, a paid
+        // claim with its billing provider's TIN and check's draft number): the claim's details -> "Make A Payment" -> Instamed's
+        // new payment page; its confirmURL closes it and the claim's details are loaded again.
+        [Fact]
+        public void AClaimIsPaidOnInstamedAndItsDetailsReload()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("instamed-claim")))
+            {
+                var host = session.Host;
+                OpenClaims(host);
+                Assert.True(host.WaitFor(() => host.Find("Northfield Family Clinic") != null), host.Screen());
+                host.Tap("Northfield Family Clinic");
+                Assert.True(host.WaitFor(() => host.Find("buttonMakePayment") != null), host.Screen());
+                Assert.Equal("You May Owe: $40.00", host.OnUi(() => ((Android.Widget.TextView)host.Find("youMayOwe")).Text));
+
+                host.Tap("buttonMakePayment");
+                Assert.True(host.WaitFor(() => host.Top is InstamedWebViewActivity && ((WebView)host.Find("web_view"))?.Url != null), host.Screen());
+                Assert.Equal("https://pay.instamed.com/Form/Click2Pay/NewPayment?PORTAL=renmefen&session=S-7702", host.OnUi(() => ((WebView)host.Find("web_view")).Url));
+                // paid: the gateway's claim now owes nothing, and the reloaded details offer no payment
+                var paid = File.ReadAllText(Path.Combine(MemberSession.DataFolder("instamed-claim"), "gateway.carrier.example/app/xcm-api-gateway/v1/claims/claimdetails?claimNumber=C2610045.json")).Replace("\"youMayOwe\": 40.0", "\"youMayOwe\": 0.0");
+                using (var http = new HttpClient())
+                    Assert.True(http.PutAsync(Gateway + "/claims/claimdetails?claimNumber=C2610045", new StringContent(paid)).Result.IsSuccessStatusCode);
+                host.Go("http://confirm.org");
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && host.OnUi(() => ((Android.Widget.TextView)host.Find("youMayOwe"))?.Text) == "You May Owe: $0.00"), host.Screen());
+                Assert.Null(host.Find("buttonMakePayment"));
+                Assert.True(host.Crashes.Count == 0, string.Join("\n", host.Crashes));
             }
         }
 
