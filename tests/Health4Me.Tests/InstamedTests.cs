@@ -67,7 +67,7 @@ namespace Health4Me.Tests
 
         // Paying what the member may owe on one claim (tests/data/instamed-claim: a subscriber of the Dorlezo brand, a paid
         // claim with its billing provider's TIN and check's draft number): the claim's details -> "Make A Payment" -> Instamed's
-        // new payment page; its confirmURL closes it and the claim's details are loaded again.
+        // new payment page; its confirmURL closes it and the claim's details are loaded again. "Payment Help" opens Instamed's help.
         [Fact]
         public void AClaimIsPaidOnInstamedAndItsDetailsReload()
         {
@@ -79,6 +79,13 @@ namespace Health4Me.Tests
                 host.Tap("Northfield Family Clinic");
                 Assert.True(host.WaitFor(() => host.Find("buttonMakePayment") != null), host.Screen());
                 Assert.Equal("You May Owe: $40.00", host.OnUi(() => ((Android.Widget.TextView)host.Find("youMayOwe")).Text));
+
+                // Payment Help is Instamed's own help page, under the title "Help"
+                host.Tap("buttonPaymentHelp");
+                Assert.True(host.WaitFor(() => host.Top is InstamedWebViewActivity && host.Top.Title == "Help"), host.Screen());
+                Assert.Equal("https://www.instamed.com/Click2Pay/help.html", host.OnUi(() => ((WebView)host.Find("web_view")).Url));
+                host.Back();
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity), host.Screen());
 
                 host.Tap("buttonMakePayment");
                 Assert.True(host.WaitFor(() => host.Top is InstamedWebViewActivity && ((WebView)host.Find("web_view"))?.Url != null), host.Screen());

@@ -45,8 +45,10 @@ namespace Android.App
         public string Title
         {
             get => titleSet ? title : Android.Content.Res.ResourceTable.Resolve(Label(GetType()) ?? Label(Application?.GetType()) ?? ActivityThread.Label);
-            set { title = value; titleSet = true; }
+            set { title = value; titleSet = true; OnTitleChanged(value); }
         }
+        // an AppCompat activity shows its title in its action bar
+        internal virtual void OnTitleChanged(string title) { }
         static string Label(Type t) => t == null ? null : t.GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().FirstOrDefault()?.Label
             ?? t.GetCustomAttributes(typeof(ApplicationAttribute), false).Cast<ApplicationAttribute>().FirstOrDefault()?.Label;
         public void SetTitle(int titleId) => Title = GetString(titleId);

@@ -1,5 +1,5 @@
 // Stand-in for Android.Support.V7.App.AppCompatActivity and ActionBar: the action bar is the Toolbar
-// given to SetSupportActionBar (or a plain title holder); its title starts as the [Activity] Label.
+// given to SetSupportActionBar (or a plain title holder); its title is the activity's (first the [Activity] Label) until the app sets its own.
 using System;
 using Android.Runtime;
 using Android.Support.V4.App;
@@ -14,7 +14,7 @@ namespace Android.Support.V7.App
         public AppCompatActivity() { }
         protected AppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public ActionBar SupportActionBar => actionBar ?? (actionBar = new ActionBar(null) { Title = Title });
+        public ActionBar SupportActionBar { get { if (actionBar == null) { actionBar = new ActionBar(null); actionBar.SetWindowTitle(Title); } return actionBar; } }
         public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar)
         {
             actionBar = new ActionBar(toolbar);
@@ -22,6 +22,7 @@ namespace Android.Support.V7.App
             if (toolbar != null) toolbar.NavigationClick += (s, e) => { if (!OnSupportNavigateUp()) OnOptionsItemSelected(new MenuItem(Android.Resource.Id.Home, "Up")); };
         }
         public virtual bool OnSupportNavigateUp() => false;
+        internal override void OnTitleChanged(string title) => actionBar?.SetWindowTitle(title);
         public AppCompatDelegate Delegate => new AppCompatDelegate(this);
     }
 
@@ -43,7 +44,10 @@ namespace Android.Support.V7.App
         internal ActionBar(Android.Support.V7.Widget.Toolbar toolbar) { this.toolbar = toolbar; }
         protected ActionBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public string Title { get => toolbar != null ? toolbar.Title : title; set { if (toolbar != null) toolbar.Title = value; else title = value; } }
+        bool titleSet;
+        public string Title { get => toolbar != null ? toolbar.Title : title; set { titleSet = true; if (toolbar != null) toolbar.Title = value; else title = value; } }
+        // the activity's title, until the app gives the bar one of its own (as the Toolbar's wrapper does)
+        internal void SetWindowTitle(string windowTitle) { if (!titleSet) { Title = windowTitle; titleSet = false; } }
         public string Subtitle { get; set; }
         public bool IsShowing { get; private set; } = true;
         public View CustomView { get; private set; }
