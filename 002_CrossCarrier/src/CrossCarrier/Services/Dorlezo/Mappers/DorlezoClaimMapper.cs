@@ -21,6 +21,7 @@ namespace CrossCarrier.Services.Dorlezo.Mappers
                 claims = claims.Select(c => new Claim
                 {
                     ID = c.ClaimId,
+                    ClaimType = "Medical", // the site lists its medical claims only (no type until the detail; its filter has no claim types)
                     Provider = c.ProviderName,
                     DateOfService = ToDate(c.DateVisited),
                     AmountBilled = ToAmount(c.AmountBilled),

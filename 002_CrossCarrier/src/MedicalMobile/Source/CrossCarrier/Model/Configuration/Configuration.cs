@@ -37,7 +37,8 @@ namespace CrossCarrier.Model.Configuration
 		/// <summary>The user type's name (analytics report it as the business segment).</summary>
 		public string GetUserTypeAsString() { return GetUserType().ToString(); }
 
-		public bool IsStandardUser() { return GetUserType() == UserType.Standard; }
+		/// <summary>A Dorlezo member is a standard member too (the claims screens, shown to standard members, have their Dorlezo branches).</summary>
+		public bool IsStandardUser() { return GetUserType() == UserType.Standard || IsAnyDorlezoUser(); }
 
 		public bool IsGlobalUser() { return GetUserType() == UserType.Global; }
 
