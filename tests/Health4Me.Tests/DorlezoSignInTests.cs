@@ -5,12 +5,13 @@ using Xunit;
 namespace Health4Me.Tests
 {
     // A Dorlezo member signs in with the Dorlezo site's user name and password (the site's login reply, tests/data/dorlezo)
-    // and keeps the prior policy: the dashboard opens on the site's session.
+    // and keeps the prior policy: the dashboard opens on the site's session, with the site's benefit amounts and claims
+    // (claims/summary, then a claim's claims/detail).
     [Collection("App")]
     public class DorlezoSignInTests
     {
         [Fact]
-        public void APriorPolicyMemberGetsTheDorlezoSession()
+        public void APriorPolicyMemberGetsTheDorlezoSessionAndItsClaims()
         {
             using (var session = MemberSession.Launch(MemberSession.DataFolder("dorlezo")))
             {
@@ -25,6 +26,13 @@ namespace Health4Me.Tests
                 var user = Assert.IsType<DorlezoConfigurationUser>(Configuration.SharedConfiguration.User);
                 Assert.Equal("DZ4471820", user.MemberId);
                 Assert.NotEmpty(user.SessionCookie);
+
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("North Valley Imaging") != null && host.Find("$600.00 Coverage To Go") != null), host.Screen());
+                host.Tap("dashboardClaimsSectionButton");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("$1,180.50") != null), host.Screen());
+                host.Tap("Lakeside Family Clinic");
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && host.Find("$145.00") != null), host.Screen());   // paid by the plan: the claim's detail
             }
         }
 
