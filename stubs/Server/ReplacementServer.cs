@@ -5,6 +5,7 @@
 //   <data>/<host>/<path>.json        e.g. <data>/gateway-stage.carrier.example/app/stage/xcm-api-gateway/v1/contactus.json
 //   <data>/<host>/<path>?<query>.json for a request with a query (one without its own document gets the path's document)
 //   <data>/<host>/<path>/index.json  for a path that ends in '/'
+//   <data>/<host>/<path>.pdf         a PDF at its own path (as a site serves a file), application/pdf
 //   <data>/<host>/<path>.post.json   the reply document of a POST to that path (.put.json, .delete.json likewise; with a
 //                                    query: <path>?<query>.post.json, else the path's reply document is used)
 // Host in lower case, without port. The folder is read once at start; after that the server holds the documents in memory:
@@ -49,10 +50,13 @@ namespace Health4Me.Server
         {
             if (Directory.Exists(dataFolder))
             {
-                foreach (var file in Directory.EnumerateFiles(dataFolder, "*.json", SearchOption.AllDirectories))
+                foreach (var file in Directory.EnumerateFiles(dataFolder, "*.*", SearchOption.AllDirectories))
                 {
                     var key = Path.GetRelativePath(dataFolder, file).Replace(Path.DirectorySeparatorChar, '/');
-                    key = key.Substring(0, key.Length - ".json".Length);
+                    if (!key.EndsWith(".json") && !key.EndsWith(".pdf"))
+                        continue;
+                    if (key.EndsWith(".json"))
+                        key = key.Substring(0, key.Length - ".json".Length);
                     string replyMethod = null;
                     foreach (var method in ReplyMethods)
                     {
@@ -181,7 +185,7 @@ namespace Health4Me.Server
                         var answer = Answer(method, host + pathAndQuery, body);
                         Console.WriteLine(method + " " + host + pathAndQuery + " " + answer.Key);
                         var close = headers.TryGetValue("Connection", out value) && value.Equals("close", StringComparison.OrdinalIgnoreCase);
-                        await Write(stream, "HTTP/1.1 " + answer.Key + " " + (HttpStatusCode)answer.Key + "\r\nContent-Type: application/json\r\nContent-Length: "
+                        await Write(stream, "HTTP/1.1 " + answer.Key + " " + (HttpStatusCode)answer.Key + "\r\nContent-Type: application/" + (pathAndQuery.EndsWith(".pdf") ? "pdf" : "json") + "\r\nContent-Length: "
                             + (answer.Value == null ? 0 : answer.Value.Length) + (close ? "\r\nConnection: close" : "")
                             + (headers.ContainsKey("Cookie") ? "" : "\r\nSet-Cookie: session=" + Guid.NewGuid().ToString("N") + "; Path=/") + "\r\n\r\n",
                             method == "HEAD" ? null : answer.Value);

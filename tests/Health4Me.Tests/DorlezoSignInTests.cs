@@ -36,6 +36,23 @@ namespace Health4Me.Tests
             }
         }
 
+        // The dashboard's ID card button shows the site's temporary ID card: the PDF of the login reply's card, its first page.
+        [Fact]
+        public void APriorPolicyMembersIdCardIsTheSitesTemporaryCard()
+        {
+            using (var session = MemberSession.Launch(MemberSession.DataFolder("dorlezo")))
+            {
+                var host = session.Host;
+                session.EnterCredentials("riley.moreno");
+                host.Tap("Continue as Dorlezo user");
+                host.Tap("Prior Policy");
+                session.PassFirstSignInHelp();
+                host.Press("Don't Allow");
+                host.Tap("idcardImageButton");
+                Assert.True(host.WaitFor(() => host.Top is IDCardActivity && host.Find("pageview") != null), host.Screen());
+            }
+        }
+
         // A site that answers the login without a member (here: no login reply at all) leaves the sign-in form with its error.
         [Fact]
         public void ASignInTheSiteRefusesStaysOnTheForm()
