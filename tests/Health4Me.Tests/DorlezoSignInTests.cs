@@ -10,19 +10,36 @@ namespace Health4Me.Tests
     [Collection("App")]
     public class DorlezoSignInTests
     {
+        // Signed in at the Dorlezo site: the page of the prior or the new policy (with priorPolicy: the prior one kept).
+        static MemberSession AtThePolicyChoice(bool priorPolicy = false)
+        {
+            var session = MemberSession.Launch(MemberSession.DataFolder("dorlezo"));
+            var host = session.Host;
+            try
+            {
+                session.EnterCredentials("riley.moreno");
+                host.Tap("Continue as Dorlezo user");
+                Assert.True(host.WaitFor(() => host.Find("Prior Policy") != null && host.Find("New Policy") != null), host.Screen());
+                if (priorPolicy)
+                {
+                    host.Tap("Prior Policy");
+                    session.PassFirstSignInHelp();
+                }
+            }
+            catch
+            {
+                session.Dispose();
+                throw;
+            }
+            return session;
+        }
+
         [Fact]
         public void APriorPolicyMemberGetsTheDorlezoSessionAndItsClaims()
         {
-            using (var session = MemberSession.Launch(MemberSession.DataFolder("dorlezo")))
+            using (var session = AtThePolicyChoice(priorPolicy: true))
             {
                 var host = session.Host;
-                session.EnterCredentials("riley.moreno");
-                host.Tap("Continue as Dorlezo user");
-                Assert.True(host.WaitFor(() => host.Find("Prior Policy") != null), host.Screen());
-                Assert.NotNull(host.Find("New Policy"));
-
-                host.Tap("Prior Policy");
-                session.PassFirstSignInHelp();
                 var user = Assert.IsType<DorlezoConfigurationUser>(Configuration.SharedConfiguration.User);
                 Assert.Equal("DZ4471820", user.MemberId);
                 Assert.NotEmpty(user.SessionCookie);
@@ -40,16 +57,27 @@ namespace Health4Me.Tests
         [Fact]
         public void APriorPolicyMembersIdCardIsTheSitesTemporaryCard()
         {
-            using (var session = MemberSession.Launch(MemberSession.DataFolder("dorlezo")))
+            using (var session = AtThePolicyChoice(priorPolicy: true))
             {
                 var host = session.Host;
-                session.EnterCredentials("riley.moreno");
-                host.Tap("Continue as Dorlezo user");
-                host.Tap("Prior Policy");
-                session.PassFirstSignInHelp();
                 host.Press("Don't Allow");
                 host.Tap("idcardImageButton");
                 Assert.True(host.WaitFor(() => host.Top is IDCardActivity && host.Find("pageview") != null), host.Screen());
+            }
+        }
+
+        // The new policy is an HSID account's: register for one, or sign in with it on the form, now without the Dorlezo button.
+        [Fact]
+        public void ANewPolicyMemberSignsInWithHealthSafeId()
+        {
+            using (var session = AtThePolicyChoice())
+            {
+                var host = session.Host;
+                host.Tap("New Policy");
+                Assert.NotNull(host.Find("Register for a HealthSafe ID"));
+                host.Tap("Sign in with your HealthSafe ID");
+                Assert.True(host.WaitFor(() => host.Find("signInButton") != null), host.Screen());
+                Assert.Null(host.Find("dorlezoButton"));
             }
         }
 
