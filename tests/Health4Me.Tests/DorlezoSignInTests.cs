@@ -5,26 +5,79 @@ using Xunit;
 namespace Health4Me.Tests
 {
     // A Dorlezo member signs in with the Dorlezo site's user name and password (the site's login reply, tests/data/dorlezo)
-    // and keeps the prior policy: the dashboard opens on the site's session.
+    // and keeps the prior policy: the dashboard opens on the site's session, with the site's benefit amounts and claims
+    // (claims/summary, then a claim's claims/detail).
     [Collection("App")]
     public class DorlezoSignInTests
     {
-        [Fact]
-        public void APriorPolicyMemberGetsTheDorlezoSession()
+        // Signed in at the Dorlezo site: the page of the prior or the new policy (with priorPolicy: the prior one kept).
+        static MemberSession AtThePolicyChoice(bool priorPolicy = false)
         {
-            using (var session = MemberSession.Launch(MemberSession.DataFolder("dorlezo")))
+            var session = MemberSession.Launch(MemberSession.DataFolder("dorlezo"));
+            var host = session.Host;
+            try
             {
-                var host = session.Host;
                 session.EnterCredentials("riley.moreno");
                 host.Tap("Continue as Dorlezo user");
-                Assert.True(host.WaitFor(() => host.Find("Prior Policy") != null), host.Screen());
-                Assert.NotNull(host.Find("New Policy"));
+                Assert.True(host.WaitFor(() => host.Find("Prior Policy") != null && host.Find("New Policy") != null), host.Screen());
+                if (priorPolicy)
+                {
+                    host.Tap("Prior Policy");
+                    session.PassFirstSignInHelp();
+                }
+            }
+            catch
+            {
+                session.Dispose();
+                throw;
+            }
+            return session;
+        }
 
-                host.Tap("Prior Policy");
-                session.PassFirstSignInHelp();
+        [Fact]
+        public void APriorPolicyMemberGetsTheDorlezoSessionAndItsClaims()
+        {
+            using (var session = AtThePolicyChoice(priorPolicy: true))
+            {
+                var host = session.Host;
                 var user = Assert.IsType<DorlezoConfigurationUser>(Configuration.SharedConfiguration.User);
                 Assert.Equal("DZ4471820", user.MemberId);
                 Assert.NotEmpty(user.SessionCookie);
+
+                host.Press("Don't Allow");
+                Assert.True(host.WaitFor(() => host.Find("North Valley Imaging") != null && host.Find("$600.00 Coverage To Go") != null), host.Screen());
+                host.Tap("dashboardClaimsSectionButton");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("$1,180.50") != null), host.Screen());
+                host.Tap("Lakeside Family Clinic");
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && host.Find("$145.00") != null), host.Screen());   // paid by the plan: the claim's detail
+            }
+        }
+
+        // The dashboard's ID card button shows the site's temporary ID card: the PDF of the login reply's card, its first page.
+        [Fact]
+        public void APriorPolicyMembersIdCardIsTheSitesTemporaryCard()
+        {
+            using (var session = AtThePolicyChoice(priorPolicy: true))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("idcardImageButton");
+                Assert.True(host.WaitFor(() => host.Top is IDCardActivity && host.Find("pageview") != null), host.Screen());
+            }
+        }
+
+        // The new policy is an HSID account's: register for one, or sign in with it on the form, now without the Dorlezo button.
+        [Fact]
+        public void ANewPolicyMemberSignsInWithHealthSafeId()
+        {
+            using (var session = AtThePolicyChoice())
+            {
+                var host = session.Host;
+                host.Tap("New Policy");
+                Assert.NotNull(host.Find("Register for a HealthSafe ID"));
+                host.Tap("Sign in with your HealthSafe ID");
+                Assert.True(host.WaitFor(() => host.Find("signInButton") != null), host.Screen());
+                Assert.Null(host.Find("dorlezoButton"));
             }
         }
 
