@@ -138,6 +138,8 @@ namespace Health4Me.Host
         public bool Tap(string target)
         {
             var view = Find(target);
+            if (view is Android.Support.V4.View.ViewPager pager)   // a tap on a pager lands on the page it shows
+                view = OnUi(() => pager.Children.FirstOrDefault(c => pager.Pages.Count > pager.CurrentItem && pager.Adapter.IsViewFromObject(c, pager.Pages[pager.CurrentItem]))) ?? view;
             if (view != null)
             {
                 bool done = false;

@@ -34,8 +34,7 @@ namespace Health4Me.Tests
                 Assert.Equal(new[] { "Medical", "Dental" }, cards.Select(c => c.CardType));
                 foreach (var card in cards)
                 {
-                    var served = JObject.Parse(File.ReadAllText(Path.Combine(MemberSession.DataFolder(), "gateway.carrier.example/app/xcm-api-gateway/v1/idcards",
-                        "image?dependentSequenceNumber=00&cardType=" + card.CardType + ".json")))["idCards"][0]["Images"];
+                    var served = ServedImages(card.CardType);
                     Assert.Equal((string)served.First(i => (bool)i["IsFront"])["Content"], System.Convert.ToBase64String(card.GetFrontCardImageAsByteArray()));
                     Assert.Equal((string)served.First(i => !(bool)i["IsFront"])["Content"], System.Convert.ToBase64String(card.GetBackCardImageAsByteArray()));
                 }
@@ -74,6 +73,50 @@ namespace Health4Me.Tests
                 Assert.Empty(host.Crashes);
             }
         }
+
+        // Full view: a tap on a card opens it full screen at the side shown; its right dot turns to the back, its dismiss button
+        // closes it. Share: the card's email button -> the terms (Yes) -> the address -> the mail app gets both sides as files.
+        [Fact]
+        public void CardOpensFullViewAndSharesBothSidesByMail()
+        {
+            using (var session = MemberSession.SignIn())
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                OpenIdCards(host);
+
+                Assert.True(host.Tap("card_viewpager #2"));   // the second card: Dental
+                Assert.True(host.WaitFor(() => host.Top is IDCardFullViewActivity && host.Find("id_cards_view_pager") != null), host.Screen());
+                var pager = (ViewPager)host.Find("id_cards_view_pager");
+                Assert.Equal("Dental", host.OnUi(() => ((IdCardsFullViewFrontBackPagerAdapter)pager.Adapter).IdCardItem.IdCard.CardType));
+                Assert.Equal(0, pager.CurrentItem);
+                Assert.True(host.Tap("swipe_right"));
+                Assert.Equal(1, pager.CurrentItem);
+                Assert.True(host.Find("swipe_right").Selected && !host.Find("swipe_left").Selected);
+                Assert.True(host.Tap("dismiss_button"));
+                Assert.True(host.WaitFor(() => host.Top is IDCardActivity), host.Screen());
+
+                Assert.True(host.Tap("idCardEmailButton #2"));
+                Assert.True(host.Press("Yes"));
+                Assert.Contains("-- dialog: Enter Email Address", host.Screen());
+                Assert.True(host.Type("EditText", "avery.quinn@mail.example"));
+                Assert.True(host.Press("Send"));
+                var mail = ActivityThread.ExternalIntents.Last();
+                Assert.Equal(Android.Content.Intent.ActionSendMultiple, mail.Action);
+                var shown = DeviceApps.Describe(mail);
+                Assert.Contains("android.intent.extra.EMAIL = avery.quinn@mail.example", shown);
+                var files = System.Text.RegularExpressions.Regex.Matches(shown, @"content://\S+/root(/\S+?\.png)").Select(m => m.Groups[1].Value).ToList();
+                Assert.Equal(new[] { "idcardFront.png", "idcardBack.png" }, files.Select(Path.GetFileName));
+                var dental = ServedImages("Dental");
+                Assert.Equal((string)dental.First(i => (bool)i["IsFront"])["Content"], System.Convert.ToBase64String(File.ReadAllBytes(files[0])));
+                Assert.Equal((string)dental.First(i => !(bool)i["IsFront"])["Content"], System.Convert.ToBase64String(File.ReadAllBytes(files[1])));
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // the card images the gateway serves for a card type
+        static JToken ServedImages(string cardType) => JObject.Parse(File.ReadAllText(Path.Combine(MemberSession.DataFolder(), "gateway.carrier.example/app/xcm-api-gateway/v1/idcards",
+            "image?dependentSequenceNumber=00&cardType=" + cardType + ".json")))["idCards"][0]["Images"];
 
         // the dashboard's ID card button; the cards once they are on screen
         static void OpenIdCards(Health4Me.Host.AndroidHost host)

@@ -39,6 +39,10 @@ namespace Android.App
             locale.NumberFormat.NumberDecimalDigits = 2;
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = locale;
             System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture = locale;
+            // Xamarin's runtime sets HOME to the app's files folder, its SpecialFolder.Personal (.NET on Linux: $HOME/Documents)
+            var home = System.IO.Path.Combine(Android.Content.Context.DataRoot, "files");
+            System.Environment.SetEnvironmentVariable("HOME", home);
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(home, "Documents"));
             var type = applicationType ?? typeof(Application);
             var jni = type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
                 null, new[] { typeof(IntPtr), typeof(Android.Runtime.JniHandleOwnership) }, null);
