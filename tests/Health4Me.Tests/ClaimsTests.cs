@@ -1,8 +1,10 @@
 using System.Linq;
+using System.Net.Http;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Droid;
 using Health4Me.Host;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using static CrossCarrier.Localizations.Localization;
 
@@ -135,6 +137,40 @@ namespace Health4Me.Tests
                 Assert.Equal("$192.00", Text(host, "planPaidValue"));
                 Assert.Equal(SharedLocalization.GetString("Claims_YOUMAYOWE:") + "$48.00", Text(host, "youMayOweValue"));
                 Assert.Equal(SharedLocalization.GetString("Claims_ClaimDetail"), Text(host, "titletext"));
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // The dental claim's managed-claim actions: flag and mark paid toggle (the claim was flagged, not paid) and a new note
+        // is saved; each is a POST of the whole managed claim to claims/managedclaim (stored by the server: no reply document).
+        [Fact]
+        public void ClaimIsUnflaggedMarkedPaidAndGetsANewNote()
+        {
+            using (var session = OpenClaims())
+            {
+                var host = session.Host;
+                host.Tap("Bright Smile Dental");
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && Text(host, "claimNoteValueTextView") == "Asked about the second tooth"), host.Screen());
+                Assert.True(host.Find("buttonFlag").Selected);
+                Assert.False(host.Find("buttonMarkPaid").Selected);
+
+                host.Tap("buttonFlag");
+                Assert.True(host.WaitFor(() => !host.Find("buttonFlag").Selected), host.Screen());
+                host.Tap("buttonMarkPaid");
+                Assert.True(host.WaitFor(() => host.Find("buttonMarkPaid").Selected), host.Screen());
+                host.Tap("buttonNote");
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsCreateNoteActivity && Text(host, "noteEditText") == "Asked about the second tooth"), host.Screen());
+                host.Type("noteEditText", "Called the office on 09/10");
+                host.Tap("saveButton");
+                host.Press(SharedLocalization.GetString("Common_OK"));
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && Text(host, "claimNoteValueTextView") == "Called the office on 09/10"), host.Screen());
+
+                using (var http = new HttpClient())
+                {
+                    var sent = JObject.Parse(http.GetStringAsync("https://gateway.carrier.example/app/xcm-api-gateway/v1/claims/managedclaim").Result);
+                    Assert.Equal(("D2608033", "DR-66201", "2026-08-21", "2026-08-21"), ((string)sent["claimNumber"], (string)sent["draftNumber"], (string)sent["fstSrvcDt"], (string)sent["lstSrvcDt"]));
+                    Assert.Equal((false, true, "Called the office on 09/10"), ((bool)sent["followUp"], (bool)sent["markPaid"], (string)sent["claimNote"]));
+                }
                 Assert.Empty(host.Crashes);
             }
         }
