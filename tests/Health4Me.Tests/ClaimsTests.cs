@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Net.Http;
+using Android.App;
 using Android.Views;
 using Android.Widget;
 using CrossCarrier.Droid;
@@ -171,6 +172,22 @@ namespace Health4Me.Tests
                     Assert.Equal(("D2608033", "DR-66201", "2026-08-21", "2026-08-21"), ((string)sent["claimNumber"], (string)sent["draftNumber"], (string)sent["fstSrvcDt"], (string)sent["lstSrvcDt"]));
                     Assert.Equal((false, true, "Called the office on 09/10"), ((bool)sent["followUp"], (bool)sent["markPaid"], (string)sent["claimNote"]));
                 }
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // When the gateway has no managed claim for a managed claim (404), the detail says the service is unavailable
+        // (the managed claim was left null and the detail crashed).
+        [Fact]
+        public void ManagedClaimTheGatewayCannotGiveIsReportedUnavailable()
+        {
+            using (var session = OpenClaims())
+            {
+                var host = session.Host;
+                using (var http = new HttpClient())
+                    Assert.True(http.DeleteAsync("https://gateway.carrier.example/app/xcm-api-gateway/v1/claims/managedclaim?claimNumber=D2608033&draftNumber=DR-66201").Result.IsSuccessStatusCode);
+                host.Tap("Bright Smile Dental");
+                Assert.True(host.WaitFor(() => Dialog.Showing.Any(d => d.HostMessage == SharedLocalization.GetString("Claims_ServiceUnableManaged"))), host.Screen());
                 Assert.Empty(host.Crashes);
             }
         }

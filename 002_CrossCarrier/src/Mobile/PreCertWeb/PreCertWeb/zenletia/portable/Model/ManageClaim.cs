@@ -33,7 +33,7 @@ namespace CrossCarrier.Model
                     managedClaimResponse = results.Data; 
                 else
                 {
-                    if (managedClaimResponse != null)
+                    if (managedClaimResponse == null)
                         managedClaimResponse = new ManageClaimResponse();
                 }
 
