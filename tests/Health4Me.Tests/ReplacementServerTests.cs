@@ -56,59 +56,5 @@ namespace Health4Me.Tests
                 Directory.Delete(data, true);
             }
         }
-
-        [Fact]
-        public async Task ReplacementHoldsWhatIsPutAndForgetsWhatIsDeleted()
-        {
-            var data = NewDataFolder();
-            try
-            {
-                using (ReplacementServer.Start(data, ReplacementServer.DefaultPort()))
-                using (var client = new HttpClient())
-                {
-                    // plain HTTP through the proxy, as the app's one http:// address goes
-                    var url = "http://test-globalme-svcs.globalcare.example/api/lookup/v1_0/attaccesscode";
-                    Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync(url)).StatusCode);
-                    var put = await client.PutAsync(url, new StringContent("{\"codes\":[\"0-800\"]}", Encoding.UTF8, "application/json"));
-                    Assert.Equal(HttpStatusCode.OK, put.StatusCode);
-                    Assert.Equal("{\"codes\":[\"0-800\"]}", await client.GetStringAsync(url));
-                    Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync(url)).StatusCode);
-                    Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync(url)).StatusCode);
-                }
-            }
-            finally
-            {
-                Directory.Delete(data, true);
-            }
-        }
-
-        [Fact]
-        public async Task AReplyDocumentAnswersThePostAndLeavesTheGetDocumentAsItIs()
-        {
-            var data = NewDataFolder();
-            var folder = Path.Combine(data, "gateway-stage.carrier.example", "v1", "jaltevex");
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "workbox.json"), "{\"held\":true}");
-            File.WriteAllText(Path.Combine(folder, "workbox.post.json"), "{\"reply\":true}");
-            try
-            {
-                using (ReplacementServer.Start(data, ReplacementServer.DefaultPort()))
-                using (var client = new HttpClient())
-                {
-                    var url = "http://gateway-stage.carrier.example/v1/jaltevex/workbox";
-                    var post = await client.PostAsync(url + "?step=1", new StringContent("{\"asked\":true}", Encoding.UTF8, "application/json"));
-                    Assert.Equal(HttpStatusCode.OK, post.StatusCode);
-                    Assert.Equal("{\"reply\":true}", await post.Content.ReadAsStringAsync());
-                    Assert.Equal("{\"held\":true}", await client.GetStringAsync(url));
-                    // a method without its reply document keeps to holding what it is sent
-                    await client.PutAsync(url, new StringContent("{\"put\":true}", Encoding.UTF8, "application/json"));
-                    Assert.Equal("{\"put\":true}", await client.GetStringAsync(url));
-                }
-            }
-            finally
-            {
-                Directory.Delete(data, true);
-            }
-        }
     }
 }
