@@ -6,6 +6,7 @@
 //   <data>/<host>/<path>?<query>.json for a request with a query (one without its own document gets the path's document)
 //   <data>/<host>/<path>/index.json  for a path that ends in '/'
 //   <data>/<host>/<path>.pdf         a PDF at its own path (as a site serves a file), application/pdf
+//   <data>/<host>/<path>.post.pdf    a PDF file as the reply of a POST to that path (a report the site makes)
 //   <data>/<host>/<path>.post.json   the reply document of a POST to that path (.put.json, .delete.json likewise; with a
 //                                    query: <path>?<query>.post.json, else the path's reply document is used)
 // Host in lower case, without port. The folder is read once at start; after that the server holds the documents in memory:
@@ -60,10 +61,11 @@ namespace Health4Me.Server
                     string replyMethod = null;
                     foreach (var method in ReplyMethods)
                     {
-                        if (key.EndsWith("." + method, StringComparison.OrdinalIgnoreCase))
+                        var suffix = "." + method + (key.EndsWith(".pdf") ? ".pdf" : "");
+                        if (key.EndsWith(suffix, StringComparison.OrdinalIgnoreCase))
                         {
                             replyMethod = method;
-                            key = key.Substring(0, key.Length - method.Length - 1);
+                            key = key.Substring(0, key.Length - suffix.Length);
                             break;
                         }
                     }
@@ -185,7 +187,7 @@ namespace Health4Me.Server
                         var answer = Answer(method, host + pathAndQuery, body);
                         Console.WriteLine(method + " " + host + pathAndQuery + " " + answer.Key);
                         var close = headers.TryGetValue("Connection", out value) && value.Equals("close", StringComparison.OrdinalIgnoreCase);
-                        await Write(stream, "HTTP/1.1 " + answer.Key + " " + (HttpStatusCode)answer.Key + "\r\nContent-Type: application/" + (pathAndQuery.EndsWith(".pdf") ? "pdf" : "json") + "\r\nContent-Length: "
+                        await Write(stream, "HTTP/1.1 " + answer.Key + " " + (HttpStatusCode)answer.Key + "\r\nContent-Type: application/" + (IsPdf(answer.Value) ? "pdf" : "json") + "\r\nContent-Length: "
                             + (answer.Value == null ? 0 : answer.Value.Length) + (close ? "\r\nConnection: close" : "")
                             + (headers.ContainsKey("Cookie") ? "" : "\r\nSet-Cookie: session=" + Guid.NewGuid().ToString("N") + "; Path=/") + "\r\n\r\n",
                             method == "HEAD" ? null : answer.Value);
@@ -260,6 +262,12 @@ namespace Health4Me.Server
                         return certificate.CopyWithPrivateKey(key);
                 }
             });
+        }
+
+        // A document that is a PDF file (a .pdf at its own path, or a .post.pdf reply) goes out as one.
+        static bool IsPdf(byte[] document)
+        {
+            return document != null && document.Length > 4 && Encoding.ASCII.GetString(document, 0, 5) == "%PDF-";
         }
 
         static string HostOnly(string hostAndPort)

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android.Content;
+using Android.Webkit;
+using CrossCarrier.Droid;
+using Xunit;
+
+namespace Health4Me.Tests
+{
+    // A global member's travel help from the dashboard (tests/data/global): Alerts with the unread count (global/alerts/
+    // unreadalertscount) opens the global site's alerts; the emergency contact opens the local authorities near the device
+    // (ANDROID_MOCK_LOCATION); Global Contact Us dials; Destination Intelligence opens the site's report page, whose script
+    // hands the chosen country to the app (js Android.show...) -> Download Report lists the country's topics (topics/BR) ->
+    // the chosen ones are downloaded as the country's report (downloadReport.post.pdf); the accessibility and language
+    // assistance links and the Search tab's Understand Care Options open their pages.
+    [Collection("App")]
+    public class GlobalTravelTests
+    {
+        [Fact]
+        public void DashboardOpensAlertsEmergencyContactAndTheDestinationReportDownload()
+        {
+            var report = Path.Combine(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath,
+                "Brazil_medical_" + DateTime.Now.ToString("yyyyMMdd") + ".pdf");
+            File.Delete(report);
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("global")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                Func<string> page = () => host.OnUi(() => host.Page?.Url);
+                Action<string, string> opens = (button, address) =>
+                {
+                    Assert.True(host.Tap(button), host.Screen());
+                    Assert.True(host.WaitFor(() => page() == address), host.Screen());
+                    host.Back();
+                    Assert.True(host.WaitFor(() => host.Top is MainActivity), host.Screen());
+                };
+
+                Assert.True(host.WaitFor(() => host.Find("Alerts (3)") != null), host.Screen());
+                opens("Alerts (3)", "https://globalme.globalcare.example/alerts");
+                opens("Global Emergency Contact", "https://globalme.globalcare.example/emergency/localauthorities?latitude=44.9778&longitude=-93.265");
+                opens("Accessibility", "https://www.healthplan.example/legal/accessibility");
+                opens("Language Assistance", "https://www.healthplan.example/legal/nondiscrimination-and-language-assistance-notices");
+                host.Tap("Global Contact Us");
+                host.Press("Call");
+                Assert.Equal("tel:+15555550123", Android.App.ActivityThread.ExternalIntents.Last().Data.ToString());
+
+                host.Tap("Destination Intelligence");
+                Assert.True(host.WaitFor(() => page() == "https://globalme.globalcare.example/intel/medical"), host.Screen());
+                Assert.Null(host.Find("Download Report"));
+                host.CallJavascriptInterface("Android.showShowDownload", "true");
+                host.CallJavascriptInterface("Android.showCountryName", "Brazil");
+                host.CallJavascriptInterface("Android.showCountryId", "BR");
+                host.CallJavascriptInterface("Android.showClientId", "CL-2207");
+                host.CallJavascriptInterface("Android.showIntelType", "medical");
+                Assert.Equal("Brazil", host.Text("country_textView"));
+                host.Tap("Download Report");
+                Assert.True(host.WaitFor(() => host.Find("Food and Water Safety") != null), host.Screen());
+                host.Tap("Vaccinations");
+                host.Tap("Hospitals and Clinics");
+                host.Tap("DownloadIntelligenceReportButton");
+                Assert.True(host.WaitFor(() => File.Exists(report)), host.Screen());
+                Assert.StartsWith("%PDF-", File.ReadAllText(report));
+                host.Back();
+                host.Back();
+
+                host.Tap("Search");
+                opens("Understand Care Options", "http://www.memberplan.example/ia/medicaid/health-link/UnderstandCareOptions.html");
+                Assert.Empty(host.Crashes);
+            }
+        }
+    }
+}
