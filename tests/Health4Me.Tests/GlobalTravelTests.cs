@@ -69,5 +69,32 @@ namespace Health4Me.Tests
                 Assert.Empty(host.Crashes);
             }
         }
+
+        // With the device's location off, the emergency contact asks to turn it on (Play services' dialog); declined, the
+        // local authorities page opens without the device's coordinates.
+        [Fact]
+        public void WithoutTheDevicesLocationTheEmergencyPageOpensWithoutCoordinates()
+        {
+            var location = System.Environment.GetEnvironmentVariable("ANDROID_MOCK_LOCATION");
+            System.Environment.SetEnvironmentVariable("ANDROID_MOCK_LOCATION", "");
+            try
+            {
+                using (var session = MemberSession.SignIn(MemberSession.DataFolder("global")))
+                {
+                    var host = session.Host;
+                    host.Press("Don't Allow");
+                    host.Tap("Global Emergency Contact");
+                    Assert.True(host.WaitFor(() => Android.App.Dialog.Showing.Any(d => d.HostMessage != null && d.HostMessage.StartsWith("For a better experience, turn on device location"))), host.Screen());
+                    Assert.Null(host.OnUi(() => host.Page.Url));
+                    host.Press("No thanks");
+                    Assert.True(host.WaitFor(() => host.OnUi(() => host.Page.Url) == "https://globalme.globalcare.example/emergency/localauthorities"), host.Screen());
+                    Assert.Empty(host.Crashes);
+                }
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("ANDROID_MOCK_LOCATION", location);
+            }
+        }
     }
 }

@@ -69,7 +69,14 @@ namespace Android.Gms.Common.Apis
         public bool IsSuccess => StatusCode == CommonStatusCodes.Success;
         public bool HasResolution => false;
         Statuses IResult.Status => this;
-        public void StartResolutionForResult(Activity activity, int requestCode) { }
+        // Play services' own dialog that asks to turn the device's location on (a settings check that needs it): "No thanks"
+        // answers the activity's request with RESULT_CANCELED, "OK" with RESULT_OK (the location stays as the device has it).
+        public void StartResolutionForResult(Activity activity, int requestCode)
+        {
+            new AlertDialog.Builder(activity).SetMessage("For a better experience, turn on device location, which uses Google's location service.")
+                .SetNegativeButton("No thanks", (s, e) => activity.PerformActivityResult(requestCode, Result.Canceled, null))
+                .SetPositiveButton("OK", (s, e) => activity.PerformActivityResult(requestCode, Result.Ok, null)).Show();
+        }
     }
 
     // A result that is there at once; SetResultCallback hands it to the callback on the UI thread.
