@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using Android.Content;
-using Android.Webkit;
 using CrossCarrier.Droid;
 using Xunit;
 
