@@ -20,7 +20,7 @@ namespace Health4Me.Tests
         {
             var report = Path.Combine(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath,
                 "Brazil_medical_" + DateTime.Now.ToString("yyyyMMdd") + ".pdf");
-            File.Delete(report);
+            if (File.Exists(report)) File.Delete(report);
             using (var session = MemberSession.SignIn(MemberSession.DataFolder("global")))
             {
                 var host = session.Host;
