@@ -6,8 +6,8 @@ using static CrossCarrier.Localizations.Localization;
 namespace Health4Me.Tests
 {
     // A global member's new claim (tests/data/claims-global: currencies, countries and types of service from the gateway):
-    // Claims -> Submit New Claim, the form typed in as the member would. The device's camera is not here yet, so the
-    // submission stops at its last check, the photos of the bill.
+    // Claims -> Submit New Claim, the form typed in as the member would but with no photo of the bill: the submission stops
+    // at its last check, the photos.
     [Collection("App")]
     public class GlobalClaimFormTests
     {
