@@ -6,10 +6,10 @@ namespace Health4Me.Host
 {
     static class Program
     {
-        const string DeviceHelp = "push <key=value ...> (body=<text>: a push message), notification [words] (taps a posted notification)";
-        const string Help = "commands: tap <id-name|text>, type <id-name> <text>, enter <id-name>, press <dialog button text>, back, screen, quit";
-        const string ViewHelp = "<id-name|text> may also be a hint or a view type (EditText), \"in quotes\" for type; <view> #n is the n-th of them; "
-            + "pull [<view>] (pull to refresh), drag <view> to <view> (a list row), go <address> (the web page goes there), js <name>.<method>(<JSON values>)";
+        const string Help = "commands: tap <view>, type <view> <text>, enter <view>, press <dialog button text>, back, screen, quit,\n"
+            + "pull [<view>] (pull to refresh), drag <view> to <view> (a list row), go <address> (the web page goes there), js <name>.<method>(<JSON values>),\n"
+            + "push <key=value ...> (body=<text>: a push message), notification [words] (taps a posted notification);\n"
+            + "a <view> is an id name, a text, a hint or a view type (EditText), \"in quotes\" for type; <view> #n is the n-th of them";
 
         static int Main(string[] args)
         {
@@ -27,9 +27,8 @@ namespace Health4Me.Host
             if (start == null && host.LauncherType == null) { Console.Error.WriteLine("no [Activity(MainLauncher = true)] in " + assembly + " yet: give an activity class name"); return 1; }
             host.Launch(start);
             Console.WriteLine(host.Screen());
-            Console.WriteLine(Help + "\n" + DeviceHelp);
+            Console.WriteLine(Help);
             string line;
-            Console.WriteLine(ViewHelp);
             while ((line = Console.ReadLine()) != null)
             {
                 line = line.Trim();
@@ -59,7 +58,7 @@ namespace Health4Me.Host
                     case "push": ok = host.Push(arg); break;
                     case "notification": ok = host.OpenNotification(arg); break;
                     case "screen": break;
-                    default: Console.WriteLine(Help + "\n" + DeviceHelp); continue;
+                    default: Console.WriteLine(Help); continue;
                 }
                 if (!ok) Console.WriteLine("?? nothing to " + cmd + ": " + arg);
                 Console.WriteLine(host.Screen());
