@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
@@ -59,20 +63,24 @@ namespace Health4Me.Tests
         [Fact]
         public void AccountDetailsGuideAndGatewayError()
         {
-            using (var session = MemberSession.SignIn())
+            using (var session = MemberSession.Launch())
             {
                 var host = session.Host;
+                PlanYearsFromToday("member");
+                session.EnterCredentials();
+                host.Tap("signInButton");
+                session.PassFirstSignInHelp();
                 int crashes = host.Crashes.Count;
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => host.Find("viewAllAccountsButton")?.Enabled == true), host.Screen());
                 host.Tap("viewAllAccountsButton");
                 Assert.True(host.WaitFor(() => host.Find("FinancialBalancesFragment_FSA_RecyclerView") != null), host.Screen());
 
-                // the FSA's plan year (the current one, or last year's after it) -> its details
+                // the FSA's plan year (this year's) -> its details
                 var fsa = (ViewGroup)host.Find("FinancialBalancesFragment_FSA_RecyclerView");
-                var year = host.OnUi(() => Descendants(fsa).OfType<LinearLayout>().First(r => r.Visibility == ViewStates.Visible && (r.Id == Resource.Id.FinancialBalancesFragment_FsaCurrentRow_LinearLayout || r.Id == Resource.Id.FinancialBalancesFragment_FsaPreviousRow_LinearLayout)));
+                var year = host.OnUi(() => Descendants(fsa).OfType<LinearLayout>().Single(r => r.Visibility == ViewStates.Visible && (r.Id == Resource.Id.FinancialBalancesFragment_FsaCurrentRow_LinearLayout || r.Id == Resource.Id.FinancialBalancesFragment_FsaPreviousRow_LinearLayout)));
                 var planYear = host.OnUi(() => Texts(year).First());
-                Assert.Equal("2026 Plan Year", planYear);
+                Assert.Equal(DateTime.Today.Year + " Plan Year", planYear);
                 host.Run(() => Descendants(year).OfType<Button>().First().PerformClick());
                 Assert.True(host.WaitFor(() => host.Top is FinancialBalancesDetailActivity), host.Screen());
                 Assert.Equal("FSA", ((TextView)host.Find("fragment_financialAccountBalancesDetailFragment_titleTextView")).Text);
@@ -108,9 +116,13 @@ namespace Health4Me.Tests
         [Fact]
         public void HraHowToPageAndLastYearsFsaDetails()
         {
-            using (var session = MemberSession.SignIn(MemberSession.DataFolder("accounts")))
+            using (var session = MemberSession.Launch(MemberSession.DataFolder("accounts")))
             {
                 var host = session.Host;
+                PlanYearsFromToday("accounts");
+                session.EnterCredentials();
+                host.Tap("signInButton");
+                session.PassFirstSignInHelp();
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => host.Find("viewAllAccountsButton")?.Enabled == true), host.Screen());
                 host.Tap("viewAllAccountsButton");
@@ -125,10 +137,21 @@ namespace Health4Me.Tests
 
                 Assert.True(host.Tap("FinancialBalancesFragment_FsaPreviousPlanDetail_ImageView"));
                 Assert.True(host.WaitFor(() => host.Top is FinancialBalancesDetailActivity), host.Screen());
-                Assert.Equal("2025 Plan Year Eligible Amount", ((TextView)host.Find("fragment_financialAccountBalancesDetailFragment_availableBalanceLabel_TextView")).Text);
+                Assert.Equal(DateTime.Today.Year - 1 + " Plan Year Eligible Amount", ((TextView)host.Find("fragment_financialAccountBalancesDetailFragment_availableBalanceLabel_TextView")).Text);
                 Assert.Equal("$96.15", ((TextView)host.Find("fragment_financialAccountBalancesDetailFragment_totalAvailableBalanceAmount_TextView")).Text);
                 Assert.Empty(host.Crashes);
             }
+        }
+
+        // The balances screen shows an FSA's plan years of this year and last year only: the data's (2026, 2025) are moved
+        // to those on the server before sign-in.
+        static void PlanYearsFromToday(string member)
+        {
+            const string path = "gateway.carrier.example/app/xcm-api-gateway/v1/financial/accounts";
+            var accounts = Regex.Replace(File.ReadAllText(Path.Combine(MemberSession.DataFolder(member), path + ".json")), "\"(2026|2025)-",
+                m => "\"" + (DateTime.Today.Year - (m.Groups[1].Value == "2026" ? 0 : 1)) + "-");
+            using (var http = new HttpClient())
+                Assert.True(http.PutAsync("https://" + path, new StringContent(accounts, Encoding.UTF8, "application/json")).Result.IsSuccessStatusCode);
         }
 
         static IEnumerable<View> Descendants(View v)

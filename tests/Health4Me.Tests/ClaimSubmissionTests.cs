@@ -7,6 +7,7 @@ using Android.Widget;
 using CrossCarrier.Droid;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static CrossCarrier.Localizations.Localization;
 
 namespace Health4Me.Tests
 {
@@ -14,8 +15,8 @@ namespace Health4Me.Tests
     // "Submit a Claim" card -> take a photo with the device's camera (ClaimPictureActivity) -> review the photo -> the
     // patient, date of service and provider -> review -> submit, which posts the claim with its photo to claims/neweniclaim.
     // As a global member (tests/data/claims-global): Claims -> "Submit New Claim" -> the form (currencies, countries and
-    // types of service from the gateway) -> "Add Photos": one from the device's gallery, one from its camera app -> submit,
-    // which posts the claim with both photos zipped to claims/newclaim.
+    // types of service from the gateway), typed in for a family member, refused without photos -> "Add Photos": one from
+    // the device's gallery, one from its camera app -> submit, which posts the claim with both photos zipped to claims/newclaim.
     [Collection("App")]
     public class ClaimSubmissionTests
     {
@@ -77,6 +78,27 @@ namespace Health4Me.Tests
                 host.Tap("Submit New Claim");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSubmitNewActivity && !host.Screen().Contains("-- dialog")), host.Screen());
 
+                // the form typed in without a photo of the bill: the submission stops at its last check, the photos
+                Assert.True(host.Type("patientNameSpinner", "Jordan Quinn"), host.Screen());
+                host.Type("claims_nickName", "Paris visit");
+                host.Type("bilingCurrencyEditTxt", "Euro");
+                host.Type("claim_Amount", "120.50");
+                host.Tap("dateOfServiceEditTxt");
+                Assert.True(host.Press("OK"));
+                Assert.True(host.Type("typeofserviceSpinner", "Doctor Visit"), host.Screen());
+                host.Type("diagnosisEditText", "Sprained ankle");
+                host.Type("servicesEditText", "Examination");
+                host.Type("healthcareEditTxt", "Clinique Du Parc");
+                host.Type("providerCountryEditTxt", "France");
+                host.Type("providerCityEditText", "Paris");
+                host.Tap("submit");
+                string Error(string id) => ((TextView)host.Find(id)).Error;
+                Assert.Equal(SharedLocalization.GetString("Claims_Photo"), Error("addPhotos"));
+                foreach (var field in new[] { "claims_nickName", "bilingCurrencyEditTxt", "claim_Amount", "dateOfServiceEditTxt", "diagnosisEditText",
+                                              "servicesEditText", "healthcareEditTxt", "providerCountryEditTxt", "providerCityEditText" })
+                    Assert.Null(Error(field));
+                Assert.Equal("Jordan Quinn", ((TextView)host.Find("symptomName")).Text);
+
                 host.Tap("addPhotos");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSubmitAddPhotosGlobalActivity), host.Screen());
                 host.Tap("firstImageLinearLayout");
@@ -87,26 +109,13 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Find("secondImageCheckboxImageView") != null), host.Screen());
                 host.Tap("addPhotosButton");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSubmitNewActivity), host.Screen());
-
-                Assert.True(host.Type("patientNameSpinner", "Avery Quinn"), host.Screen());
-                host.Type("claims_nickName", "Paris visit");
-                host.Type("bilingCurrencyEditTxt", "Euro");
-                host.Type("claim_Amount", "120.50");
-                host.Tap("dateOfServiceEditTxt");
-                host.Press("OK");
-                Assert.True(host.Type("typeofserviceSpinner", "Doctor Visit"), host.Screen());
-                host.Type("diagnosisEditText", "Sprained ankle");
-                host.Type("servicesEditText", "Examination");
-                host.Type("healthcareEditTxt", "Clinique Du Parc");
-                host.Type("providerCountryEditTxt", "France");
-                host.Type("providerCityEditText", "Paris");
                 host.Tap("submit");
                 Assert.True(host.WaitFor(() => host.Screen().Contains("-- dialog: Success")), host.Screen());
 
                 using (var http = new HttpClient())
                 {
                     var claim = JObject.Parse(http.GetStringAsync("https://gateway.carrier.example/app/xcm-api-gateway/v1/claims/newclaim").Result);
-                    Assert.Equal(new[] { "Avery Quinn", "EUR", "120.50", "Doctor Visit", "France" },
+                    Assert.Equal(new[] { "Jordan Quinn", "EUR", "120.50", "Doctor Visit", "France" },
                         new[] { (string)claim["patientName"], (string)claim["currencyBilled"], (string)claim["totalBilledAmount"], (string)claim["typeOfService"]["typeOfServiceName"], (string)claim["providerCountry"] });
                     using (var zip = new ZipArchive(new MemoryStream(Convert.FromBase64String((string)claim["image"]))))
                         Assert.Equal(new[] { 0xFF, 0xFF }, zip.Entries.Select(e => { using (var s = e.Open()) return s.ReadByte(); }).ToArray());

@@ -192,9 +192,10 @@ namespace Health4Me.Tests
             }
         }
 
-        // A claim type checked alone in the filter keeps that type's claims and leaves the other rows unchecked.
+        // A claim type checked alone in the filter keeps that type's claims and leaves the other rows unchecked; "Flagged" keeps
+        // the claims the member flagged (the claims document's managed-claim indicators).
         [Fact]
-        public void FilterKeepsOneClaimType()
+        public void FilterKeepsOneClaimTypeOrTheFlaggedClaims()
         {
             using (var session = OpenClaims())
             {
@@ -204,6 +205,14 @@ namespace Health4Me.Tests
                 UncheckAll(host);
                 host.Tap("Dental");
                 Assert.Equal(1, host.Screen().Split('\n').Count(l => l.Contains("[x]")));
+                host.Tap("Done");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
+                Assert.Equal(new[] { "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
+
+                host.Tap("Filter");
+                Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Flagged") != null), host.Screen());
+                UncheckAll(host);
+                host.Tap("Flagged");
                 host.Tap("Done");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
                 Assert.Equal(new[] { "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
@@ -228,7 +237,7 @@ namespace Health4Me.Tests
                     var card = (ViewGroup)host.Top.FindViewById(Resource.Id.claimsOverLastOveraYearCardLL);
                     return Enumerable.Range(0, card.ChildCount).Select(i => card.GetChildAt(i).FindViewById<TextView>(Resource.Id.claimProvider)?.Text).Where(t => t != null).ToArray();
                 });
-                Assert.Equal(new[] { "ST. LUKE HOSPITAL" }, providers);   // served 03/2026: over six months ago
+                Assert.Contains("ST. LUKE HOSPITAL", providers);   // served 03/2026: over six months ago on any later day (the others join it as they age)
                 Assert.NotNull(host.Find("NORTH STAR DENTAL"));
 
                 host.Tap("RIVERBEND COMMUNITY HEALTH");

@@ -64,8 +64,8 @@ namespace Health4Me.Tests
             }
         }
 
-        // The Contact tab's option asks for a call back to the typed number (POST easyconnect/callback: a reply document),
-        // answered with the wait before the call.
+        // The Contact tab's option asks for a call back to the typed number (POST easyconnect/callback?...&phone=...: a reply
+        // document), answered with the wait before the call.
         static void AskForACallBack(MemberSession session, string option, string phoneField, string button)
         {
             var host = session.Host;
@@ -78,6 +78,7 @@ namespace Health4Me.Tests
             host.Tap(button);
             Assert.True(host.WaitFor(() => Dialog.Showing.Any(d => d.HostTitle == SharedLocalization.GetString("ContactUs_CallPlacedTitle")
                 && d.HostMessage == "You will receive a call in about 5 minutes.")), host.Screen());
+            Assert.Contains("&phone=6125550188&", SentRequests.To("POST", "easyconnect/callback").Single().address);
             Assert.Empty(host.Crashes);
         }
 

@@ -53,7 +53,8 @@ namespace Health4Me.Tests
             }
         }
 
-        // The dashboard's ID card button shows the site's temporary ID card: the PDF of the login reply's card, its first page.
+        // The dashboard's ID card button shows the site's temporary ID card: the PDF of the login reply's card (fetched from the
+        // address the reply gives), its first page (the page view shows once it is drawn).
         [Fact]
         public void APriorPolicyMembersIdCardIsTheSitesTemporaryCard()
         {
@@ -63,6 +64,7 @@ namespace Health4Me.Tests
                 host.Press("Don't Allow");
                 host.Tap("idcardImageButton");
                 Assert.True(host.WaitFor(() => host.Top is IDCardActivity && host.Find("pageview") != null), host.Screen());
+                Assert.Single(SentRequests.To("GET", "plan.usablenet.example/mt/idcards/DZ4471820.pdf"));
             }
         }
 

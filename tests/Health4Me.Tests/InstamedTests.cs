@@ -1,8 +1,13 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
+using System.Security.Cryptography;
+using System.Text;
 using Android.Webkit;
 using CrossCarrier.Droid;
 using Health4Me.Host;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Health4Me.Tests
@@ -67,13 +72,20 @@ namespace Health4Me.Tests
 
         // Paying what the member may owe on one claim (tests/data/instamed-claim: a subscriber of the Dorlezo brand, a paid
         // claim with its billing provider's TIN and check's draft number): the claim's details -> "Make A Payment" -> Instamed's
-        // new payment page; its confirmURL closes it and the claim's details are loaded again. "Payment Help" opens Instamed's help.
+        // new payment page, with the member's HSA (the accounts of tests/data/member) in the relay state; its confirmURL closes it
+        // and the claim's details are loaded again. "Payment Help" opens Instamed's help.
         [Fact]
         public void AClaimIsPaidOnInstamedAndItsDetailsReload()
         {
-            using (var session = MemberSession.SignIn(MemberSession.DataFolder("instamed-claim")))
+            using (var session = MemberSession.Launch(MemberSession.DataFolder("instamed-claim")))
             {
+                var accounts = File.ReadAllText(Path.Combine(MemberSession.DataFolder(), "gateway.carrier.example/app/xcm-api-gateway/v1/financial/accounts.json"));
+                using (var http = new HttpClient())
+                    Assert.True(http.PutAsync(Gateway + "/financial/accounts", new StringContent(accounts)).Result.IsSuccessStatusCode);
                 var host = session.Host;
+                session.EnterCredentials();
+                host.Tap("signInButton");
+                session.PassFirstSignInHelp();
                 OpenClaims(host);
                 Assert.True(host.WaitFor(() => host.Find("Northfield Family Clinic") != null), host.Screen());
                 host.Tap("Northfield Family Clinic");
@@ -90,6 +102,8 @@ namespace Health4Me.Tests
                 host.Tap("buttonMakePayment");
                 Assert.True(host.WaitFor(() => host.Top is InstamedWebViewActivity && ((WebView)host.Find("web_view"))?.Url != null), host.Screen());
                 Assert.Equal("https://pay.instamed.com/Form/Click2Pay/NewPayment?PORTAL=renmefen&session=S-7702", host.OnUi(() => ((WebView)host.Find("web_view")).Url));
+                var relayState = JObject.Parse(SentRequests.To("POST", "claims/instamedrelaystatecall").Last().body);
+                Assert.Equal(("HSA-55120034", "1843.27"), (Decrypted(relayState["empHsaAcctNum"]), Decrypted(relayState["empHsaAcctBal"])));
                 // paid: the gateway's claim now owes nothing, and the reloaded details offer no payment
                 var paid = File.ReadAllText(Path.Combine(MemberSession.DataFolder("instamed-claim"), "gateway.carrier.example/app/xcm-api-gateway/v1/claims/claimdetails?claimNumber=C2610045.json")).Replace("\"youMayOwe\": 40.0", "\"youMayOwe\": 0.0");
                 using (var http = new HttpClient())
@@ -98,6 +112,16 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && host.OnUi(() => ((Android.Widget.TextView)host.Find("youMayOwe"))?.Text) == "You May Owe: $0.00"), host.Screen());
                 Assert.Null(host.Find("buttonMakePayment"));
                 Assert.True(host.Crashes.Count == 0, string.Join("\n", host.Crashes));
+            }
+        }
+
+        // A relay state value decrypted with the provider's parameterEncryptionKey (claims/claimprovider), as Instamed reads it.
+        static string Decrypted(JToken hex)
+        {
+            using (var aes = Aes.Create())
+            {
+                aes.Key = Convert.FromHexString("00112233445566778899AABBCCDDEEFF");
+                return Encoding.UTF8.GetString(aes.DecryptEcb(Convert.FromHexString((string)hex), PaddingMode.PKCS7));
             }
         }
 

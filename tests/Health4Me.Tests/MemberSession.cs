@@ -41,6 +41,7 @@ namespace Health4Me.Tests
             // process's DataHolder is a new one (the app's own logout() leaves some emptied, not unloaded: an edited address
             // would then open blank).
             typeof(CrossCarrier.DataHolder.DataHolder).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            SentRequests.Clear();
             session.Host.Launch();
             return session;
         }

@@ -1,38 +1,15 @@
 using System.Linq;
 using Android.App;
-using Android.Widget;
 using CrossCarrier.Droid;
 using Xunit;
 
 namespace Health4Me.Tests
 {
-    // Notifications: the member's notifications folder (tests/data/notifications) lists the plan's alerts and health
-    // information, and one opens with its content; a push message becomes a notification whose tap signs in again
-    // and opens the Messages tab.
+    // Push notifications: a push message becomes a notification whose tap signs in again and opens the Messages tab
+    // (the notifications folder: NotificationsTests).
     [Collection("App")]
     public class NotificationTests
     {
-        [Fact]
-        public void ANotificationOpensWithItsContent()
-        {
-            using (var session = MemberSession.SignIn(MemberSession.DataFolder("notifications")))
-            {
-                var host = session.Host;
-                host.Press("Don't Allow");
-                Assert.True(host.Tap("Messages"));
-                Assert.True(host.WaitFor(() => host.Find("Notifications (1)") != null), host.Screen());
-                host.Tap("Notifications (1)");
-                Assert.True(host.WaitFor(() => host.Top is NonSecureNotificationActivity && host.Find("Flu season") != null), host.Screen());
-                Assert.NotNull(host.Find("Verify your email address"));
-
-                host.Tap("Flu season");
-                Assert.True(host.WaitFor(() => host.Top is NonSecureNotificationDetailActivity), host.Screen());
-                Assert.Equal("Flu season", ((TextView)host.Find("notificationTitleTextView")).Text);
-                Assert.Equal("Flu shots are covered at in-network pharmacies and clinics.", ((TextView)host.Find("notificationDescrpTextView")).Text);
-                Assert.Empty(host.Crashes);
-            }
-        }
-
         [Fact]
         public void APushMessageIsShownAndItsTapOpensMessagesAfterSignIn()
         {

@@ -5,13 +5,14 @@ using Xunit;
 namespace Health4Me.Tests
 {
     // Notifications: the Messages tab's notifications folder lists the member's alerts of each kind (tests/data/features:
-    // preference alerts, health information, important benefits information); a C&S member's Messages tab is gaps in care
+    // preference alerts, health information, important benefits information), and one opens with its content; a C&S member's Messages tab is gaps in care
     // (tests/data/cns), and a gap the member keeps up with shows the member's PCP from the configuration.
     [Collection("App")]
     public class NotificationsTests
     {
+        // ... and a notification opens with its content.
         [Fact]
-        public void NotificationsFolderListsTheAlertsOfEachKind()
+        public void NotificationsFolderListsTheAlertsOfEachKindAndOneOpens()
         {
             using (var session = MemberSession.SignIn(MemberSession.DataFolder("features")))
             {
@@ -26,6 +27,11 @@ namespace Health4Me.Tests
                     host.Texts(Resource.Id.NotifySectionHeaderTextview).Where(t => t != "").ToArray());
                 Assert.Equal(new[] { "Verify your email address", "Go paperless", "Schedule your annual wellness visit", "Flu season", "You saw an out-of-network provider" },
                     host.Texts(Resource.Id.NotifyCellTitleTextView).Where(t => t != "").ToArray());
+
+                host.Tap("Flu season");
+                Assert.True(host.WaitFor(() => host.Top is NonSecureNotificationDetailActivity), host.Screen());
+                Assert.Equal("Flu season", host.Text("notificationTitleTextView"));
+                Assert.Equal("Flu shots are covered at in-network pharmacies and clinics.", host.Text("notificationDescrpTextView"));
                 Assert.Empty(host.Crashes);
             }
         }

@@ -2,13 +2,14 @@ using System.Linq;
 using Android.Widget;
 using CrossCarrier.Droid;
 using Health4Me.Host;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Health4Me.Tests
 {
     // Settings' preferences of a member with managed preferences (tests/data/features, preferences/managedpreference):
-    // a paperless choice and the offers and programs switch are sent (PUT preferences, answered by preferences.put.json)
-    // and thanked for; contact information refuses an empty email and puts the old one back.
+    // a paperless choice and the offers and programs switch are sent as changes of the member's preferences (PUT preferences,
+    // answered by preferences.put.json) and thanked for; contact information refuses an empty email and puts the old one back.
     [Collection("App")]
     public class PreferencesTests
     {
@@ -29,6 +30,8 @@ namespace Health4Me.Tests
                 Assert.Equal("avery.quinn@example.com", host.Text("userEmailLabel"));
                 host.Tap("saveBtn");
                 Assert.True(host.WaitFor(() => Dialog(host) == "Thank You: Information Update"), host.Screen());
+                var sent = JObject.Parse(SentRequests.To("PUT", "v1/preferences").Single().body);
+                Assert.Equal(("PM", "EM"), ((string)sent["oldItem"]["communicationTypeCode"]["code"], (string)sent["newItem"]["communicationTypeCode"]["code"]));   // mail -> e-mail
                 host.Press("OK");
                 Assert.True(host.WaitFor(() => host.Top is CommunicationPreferencesActivity), host.Screen());
 
@@ -38,6 +41,8 @@ namespace Health4Me.Tests
                 host.Tap("communication_OffersProgramsAlert");
                 host.Tap("offersPrograms_saveBtn");
                 Assert.True(host.WaitFor(() => Dialog(host) == "Thank You: Information Update"), host.Screen());
+                sent = JObject.Parse(SentRequests.To("PUT", "v1/preferences").Last().body);
+                Assert.Equal(("Y", "N"), ((string)sent["oldItem"]["activeStatusIndicator"], (string)sent["newItem"]["activeStatusIndicator"]));   // switched off
                 Assert.Empty(host.Crashes);
             }
         }

@@ -129,7 +129,7 @@ namespace Health4Me.Tests
             }
         }
 
-        // Contact Information (ManagedPreferenceEnabled): the member's managed preference contacts; a changed e-mail is saved
+        // Contact Information (ManagedPreferenceEnabled): the member's managed preference contacts; a changed e-mail is sent
         // (PUT preferences/contactinfo: a reply document with statusCode OK) and thanked for.
         [Fact]
         public void AChangedEmailAddressIsSaved()
@@ -150,6 +150,7 @@ namespace Health4Me.Tests
                 Assert.True(save.Enabled);
                 host.Tap("ContactInfoSaveButton");
                 Assert.True(host.WaitFor(() => Dialog.Showing.Any(d => d.HostMessage == CrossCarrier.Localizations.Localization.SharedLocalization.GetString("Settings_InformationUpdate"))), host.Screen());
+                Assert.Contains("\"electronicAddress\":\"avery.q@example.com\"", SentRequests.To("PUT", "preferences/contactinfo").Single().body);
                 Assert.Empty(host.Crashes);
             }
         }
