@@ -31,6 +31,18 @@ namespace Health4Me.Tests
             if (host.Screen().Contains("[x]")) host.Tap(SharedLocalization.GetString("Common_All"));
         }
 
+        // The filter with only that row checked, then Done: the claims it keeps.
+        static string[] Filtered(AndroidHost host, string row)
+        {
+            host.Tap("Filter");
+            Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find(row) != null), host.Screen());
+            UncheckAll(host);
+            host.Tap(row);
+            host.Tap("Done");
+            Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
+            return Column(host, Resource.Id.main_provider_name);
+        }
+
         static MemberSession OpenClaims()
         {
             var session = MemberSession.SignIn();
@@ -87,21 +99,8 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("main_provider_name") != null), host.Screen());
                 Assert.Equal(3, Column(host, Resource.Id.main_provider_name).Length);
 
-                host.Tap("Filter");
-                Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Jordan Quinn") != null), host.Screen());
-                UncheckAll(host);
-                host.Tap("Jordan Quinn");
-                host.Tap("Done");
-                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
-                Assert.Equal(new[] { "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
-
-                host.Tap("Filter");
-                Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Jordan Quinn") != null), host.Screen());
-                UncheckAll(host);
-                host.Tap(SharedLocalization.GetString("Common_All"));
-                host.Tap("Done");
-                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
-                Assert.Equal(new[] { "Northfield Family Clinic", "Lakeside Pharmacy", "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
+                Assert.Equal(new[] { "Bright Smile Dental" }, Filtered(host, "Jordan Quinn"));
+                Assert.Equal(new[] { "Northfield Family Clinic", "Lakeside Pharmacy", "Bright Smile Dental" }, Filtered(host, SharedLocalization.GetString("Common_All")));
                 Assert.Empty(host.Crashes);
             }
         }
@@ -156,9 +155,9 @@ namespace Health4Me.Tests
                 Assert.False(host.Find("buttonMarkPaid").Selected);
 
                 host.Tap("buttonFlag");
-                Assert.True(host.WaitFor(() => !host.Find("buttonFlag").Selected), host.Screen());
+                Assert.True(host.WaitFor(() => host.Find("buttonFlag")?.Selected == false), host.Screen());
                 host.Tap("buttonMarkPaid");
-                Assert.True(host.WaitFor(() => host.Find("buttonMarkPaid").Selected), host.Screen());
+                Assert.True(host.WaitFor(() => host.Find("buttonMarkPaid")?.Selected == true), host.Screen());
                 host.Tap("buttonNote");
                 Assert.True(host.WaitFor(() => host.Top is ClaimDetailsCreateNoteActivity && Text(host, "noteEditText") == "Asked about the second tooth"), host.Screen());
                 host.Type("noteEditText", "Called the office on 09/10");
@@ -208,14 +207,7 @@ namespace Health4Me.Tests
                 host.Tap("Done");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
                 Assert.Equal(new[] { "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
-
-                host.Tap("Filter");
-                Assert.True(host.WaitFor(() => host.Top is ClaimsFilterActivity && host.Find("Flagged") != null), host.Screen());
-                UncheckAll(host);
-                host.Tap("Flagged");
-                host.Tap("Done");
-                Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity), host.Screen());
-                Assert.Equal(new[] { "Bright Smile Dental" }, Column(host, Resource.Id.main_provider_name));
+                Assert.Equal(new[] { "Bright Smile Dental" }, Filtered(host, "Flagged"));
                 Assert.Empty(host.Crashes);
             }
         }
