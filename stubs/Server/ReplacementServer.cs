@@ -9,6 +9,8 @@
 //   <data>/<host>/<path>.post.pdf    a PDF file as the reply of a POST to that path (a report the site makes)
 //   <data>/<host>/<path>.post.json   the reply document of a POST to that path (.put.json, .delete.json likewise; with a
 //                                    query: <path>?<query>.post.json, else the path's reply document is used)
+//   <data>/<host>/<path>.post.<word>.json  the reply document of a POST to that path whose body holds <word> (a lookup by
+//                                    id answers for that id), before <path>.post.json
 // Host in lower case, without port. The folder is read once at start; after that the server holds the documents in memory:
 // GET/HEAD answer the document (200, application/json) or 404; a POST/PUT/DELETE with a reply document is answered with it
 // (200) and changes nothing; without one, PUT/POST hold the request body at that path and answer it, DELETE drops the
@@ -41,6 +43,7 @@ namespace Health4Me.Server
         static readonly string[] ReplyMethods = { "POST", "PUT", "DELETE" };
         readonly ConcurrentDictionary<string, byte[]> documents = new ConcurrentDictionary<string, byte[]>();
         readonly Dictionary<string, byte[]> replies = new Dictionary<string, byte[]>();
+        readonly Dictionary<string, List<KeyValuePair<string, byte[]>>> wordReplies = new Dictionary<string, List<KeyValuePair<string, byte[]>>>();
         readonly ConcurrentDictionary<string, X509Certificate2> certificates = new ConcurrentDictionary<string, X509Certificate2>();
         readonly TcpListener listener;
         X509Certificate2 ca;
@@ -58,7 +61,13 @@ namespace Health4Me.Server
                         continue;
                     if (key.EndsWith(".json"))
                         key = key.Substring(0, key.Length - ".json".Length);
-                    string replyMethod = null;
+                    string replyMethod = null, word = null;
+                    var post = key.IndexOf(".post.", key.LastIndexOf('/') + 1, StringComparison.OrdinalIgnoreCase);
+                    if (file.EndsWith(".json") && post > 0)
+                    {
+                        word = key.Substring(post + ".post.".Length);
+                        key = key.Substring(0, post) + ".post";
+                    }
                     foreach (var method in ReplyMethods)
                     {
                         var suffix = "." + method + (key.EndsWith(".pdf") ? ".pdf" : "");
@@ -75,6 +84,12 @@ namespace Health4Me.Server
                     key = slash < 0 ? key.ToLowerInvariant() + "/" : key.Substring(0, slash).ToLowerInvariant() + key.Substring(slash);
                     if (replyMethod == null)
                         documents[key] = File.ReadAllBytes(file);
+                    else if (word != null)
+                    {
+                        if (!wordReplies.ContainsKey(replyMethod + " " + key))
+                            wordReplies[replyMethod + " " + key] = new List<KeyValuePair<string, byte[]>>();
+                        wordReplies[replyMethod + " " + key].Add(new KeyValuePair<string, byte[]>(word, File.ReadAllBytes(file)));
+                    }
                     else
                         replies[replyMethod + " " + key] = File.ReadAllBytes(file);
                 }
@@ -206,6 +221,10 @@ namespace Health4Me.Server
         KeyValuePair<int, byte[]> Answer(string method, string key, byte[] body)
         {
             byte[] document;
+            List<KeyValuePair<string, byte[]>> byWord;
+            var text = Encoding.UTF8.GetString(body ?? new byte[0]);
+            if (TryFind(wordReplies, method + " " + key, out byWord) && byWord.Exists(w => text.Contains(w.Key)))
+                return new KeyValuePair<int, byte[]>(200, byWord.Find(w => text.Contains(w.Key)).Value);
             if (TryFind(replies, method + " " + key, out document))
                 return new KeyValuePair<int, byte[]>(200, document);
             switch (method)
@@ -227,7 +246,7 @@ namespace Health4Me.Server
         }
 
         // the document of the path and query, else the path's
-        static bool TryFind(IDictionary<string, byte[]> held, string key, out byte[] document)
+        static bool TryFind<T>(IDictionary<string, T> held, string key, out T document)
         {
             var query = key.IndexOf('?');
             return held.TryGetValue(key, out document) || (query > 0 && held.TryGetValue(key.Substring(0, query), out document));

@@ -4,9 +4,17 @@
 # - SSL_CERT_FILE: the system's roots plus that CA (OpenSSL reads it when a process starts: source before starting it);
 # - HTTPS_PROXY / HTTP_PROXY: the server on 127.0.0.1:$H4M_SERVER_PORT (default 18080);
 # - NO_PROXY: loopback and the hosts of the configured NuGet sources, so restore still reaches its feeds.
-# - ANDROID_MOCK_LOCATION: the device's location ("latitude,longitude", like an emulator's mock location; empty: location off).
+# - ANDROID_MOCK_LOCATION: the device's location ("latitude,longitude", like an emulator's mock location; empty: none);
+#   ANDROID_LOCATION: its location setting ("off": off, the place kept for when Play services' dialog turns it on; else on);
+#   ANDROID_GEOCODER_PLACES: the places its geocoder knows, one a line: "<name>, <city>, <state> <ZIP>; <latitude>,<longitude>".
 export H4M_SERVER_PORT="${H4M_SERVER_PORT:-18080}"
 export ANDROID_MOCK_LOCATION="${ANDROID_MOCK_LOCATION-44.9778,-93.2650}"
+export ANDROID_LOCATION="${ANDROID_LOCATION-on}"
+export ANDROID_GEOCODER_PLACES="${ANDROID_GEOCODER_PLACES-Nicollet Mall, Minneapolis, MN 55401; 44.9778,-93.2650
+Lake Street, Minneapolis, MN 55408; 44.9483,-93.2880
+Washington Avenue, Minneapolis, MN 55415; 44.9740,-93.2577
+Cedar Street, Saint Paul, MN 55101; 44.9537,-93.0900
+Locust Street, Des Moines, IA 50309; 41.5868,-93.6250}"
 export H4M_CA_DIR="${H4M_CA_DIR:-${TMPDIR:-/tmp}/health4me-ca}"
 if [ ! -s "$H4M_CA_DIR/ca.crt" ] || [ ! -s "$H4M_CA_DIR/ca.key" ]; then
   mkdir -p "$H4M_CA_DIR"

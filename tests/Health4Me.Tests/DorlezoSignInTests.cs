@@ -6,7 +6,7 @@ namespace Health4Me.Tests
 {
     // A Dorlezo member signs in with the Dorlezo site's user name and password (the site's login reply, tests/data/dorlezo)
     // and keeps the prior policy: the dashboard opens on the site's session, with the site's benefit amounts and claims
-    // (claims/summary, then a claim's claims/detail).
+    // (claims/summary, then a claim's claims/detail, the reply for the claim asked).
     [Collection("App")]
     public class DorlezoSignInTests
     {
@@ -50,6 +50,9 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("$1,180.50") != null), host.Screen());
                 host.Tap("Lakeside Family Clinic");
                 Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && host.Find("$145.00") != null), host.Screen());   // paid by the plan: the claim's detail
+                host.Back();
+                host.Tap("Summit Orthopedics");
+                Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && host.Find("$520.00") != null), host.Screen());   // its own detail (detail.post.DZC-31022)
             }
         }
 
@@ -74,7 +77,11 @@ namespace Health4Me.Tests
             {
                 var host = session.Host;
                 host.Tap("New Policy");
-                Assert.NotNull(host.Find("Register for a HealthSafe ID"));
+                host.Tap("Register for a HealthSafe ID");   // registered (RESULT_OK): both migration pages give way to the sign-in form
+                Assert.True(host.WaitFor(() => host.Find("signInButton") != null && host.Find("acceptButton") == null), host.Screen());
+                host.Tap("Continue as Dorlezo user");
+                Assert.True(host.WaitFor(() => host.Find("New Policy") != null), host.Screen());
+                host.Tap("New Policy");
                 host.Tap("Sign in with your HealthSafe ID");
                 Assert.True(host.WaitFor(() => host.Find("signInButton") != null), host.Screen());
                 Assert.Null(host.Find("dorlezoButton"));

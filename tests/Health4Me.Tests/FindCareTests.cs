@@ -66,17 +66,21 @@ namespace Health4Me.Tests
             }
         }
 
-        // A place typed into the search box is looked up by the device's geocoder, which has no backend here: the app says
-        // the location was not found and keeps the results of the device's location.
+        // A place typed into the search box is looked up by the device's geocoder (its places: env.sh): a ZIP it knows is
+        // searched there (the pharmacies near 55408: the reply for its latitude); for a place it does not know the app says
+        // the location was not found and keeps the results it has.
         [Fact]
-        public void APlaceTheDeviceCannotLookUpIsNotFound()
+        public void ATypedZipIsSearchedThereAndAPlaceTheDeviceCannotLookUpIsNotFound()
         {
             using (var session = MemberSession.SignIn())
             {
                 var host = session.Host;
                 var search = OpenPharmacySearch(host);
 
-                host.Type("searchEditText", "55401");
+                host.Type("searchEditText", "55408");
+                host.Enter("searchEditText");
+                Assert.True(host.WaitFor(() => host.Find("Northloop Drug") == null && host.Find("Lakeside Pharmacy") != null), host.Screen());
+                host.Type("searchEditText", "Atlantis");
                 host.Enter("searchEditText");
                 Assert.True(host.WaitFor(() => host.Screen().Contains("-- dialog: Location Not Found")), host.Screen());
                 Assert.Equal("Location Not Found", host.OnUi(() => search.FindViewById<TextView>(Resource.Id.numberMessage).Text));

@@ -69,12 +69,12 @@ namespace Health4Me.Tests
         }
 
         // With the device's location off, the emergency contact asks to turn it on (Play services' dialog); declined, the
-        // local authorities page opens without the device's coordinates.
+        // local authorities page opens without the device's coordinates; OK turns it on and the page opens, its Loading gone.
         [Fact]
         public void WithoutTheDevicesLocationTheEmergencyPageOpensWithoutCoordinates()
         {
-            var location = System.Environment.GetEnvironmentVariable("ANDROID_MOCK_LOCATION");
-            System.Environment.SetEnvironmentVariable("ANDROID_MOCK_LOCATION", "");
+            var location = System.Environment.GetEnvironmentVariable("ANDROID_LOCATION");
+            System.Environment.SetEnvironmentVariable("ANDROID_LOCATION", "off");
             try
             {
                 using (var session = MemberSession.SignIn(MemberSession.DataFolder("global")))
@@ -86,12 +86,16 @@ namespace Health4Me.Tests
                     Assert.Null(host.OnUi(() => host.Page.Url));
                     host.Press("No thanks");
                     Assert.True(host.WaitFor(() => host.OnUi(() => host.Page.Url) == "https://globalme.globalcare.example/emergency/localauthorities"), host.Screen());
+                    host.Back();
+                    host.Tap("Global Emergency Contact");
+                    Assert.True(host.Press("OK"), host.Screen());
+                    Assert.True(host.WaitFor(() => host.OnUi(() => host.Page.Url) != null && !Android.App.Dialog.Showing.Any(), 15000), host.Screen());
                     Assert.Empty(host.Crashes);
                 }
             }
             finally
             {
-                System.Environment.SetEnvironmentVariable("ANDROID_MOCK_LOCATION", location);
+                System.Environment.SetEnvironmentVariable("ANDROID_LOCATION", location);
             }
         }
     }

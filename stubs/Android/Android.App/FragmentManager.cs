@@ -26,6 +26,7 @@ namespace Android.App
         readonly TActivity activity;
         readonly TFragment parent;
         readonly List<TFragment> added = new List<TFragment>();
+        readonly List<TFragment> active = new List<TFragment>(); // added and not yet destroyed: the shown ones and those a back stack entry keeps
         readonly List<TTransaction> backStack = new List<TTransaction>();
         readonly List<TTransaction> pending = new List<TTransaction>();
         internal int hostState; // the state the fragments follow (see Fragment.state)
@@ -43,7 +44,7 @@ namespace Android.App
 
         public TTransaction BeginTransaction() => NewTransaction();
         public int BackStackEntryCount => backStack.Count;
-        public IList<TFragment> Fragments => added.ToList();
+        public IList<TFragment> Fragments => active.ToList();   // the support library's active list
         public bool IsDestroyed => hostState < 0;
         public TFragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag) ?? backStack.SelectMany(t => t.ops).Select(o => o.Fragment).LastOrDefault(f => f.Tag == tag);
         public TFragment FindFragmentById(int id) => added.LastOrDefault(f => f.containerId == id);
@@ -96,6 +97,7 @@ namespace Android.App
             f.ParentFragment = parent;
             f.IsRemoving = false;
             if (!added.Contains(f)) added.Add(f);
+            if (!active.Contains(f)) active.Add(f);
             MoveToState(f, hostState);
         }
 
@@ -153,7 +155,7 @@ namespace Android.App
                         f.OnDestroyView();
                         if (f.view?.Parent is ViewGroup p) p.RemoveView(f.view);
                         f.view = null; f.state = 1; break;
-                    case 1: f.childManager?.SetHostState(0); f.OnDestroy(); f.OnDetach(); f.Activity = null; f.state = 0; break;
+                    case 1: f.childManager?.SetHostState(0); f.OnDestroy(); f.OnDetach(); f.Activity = null; f.state = 0; active.Remove(f); break;
                 }
         }
 

@@ -70,12 +70,12 @@ namespace Android.Gms.Common.Apis
         public bool HasResolution => false;
         Statuses IResult.Status => this;
         // Play services' own dialog that asks to turn the device's location on (a settings check that needs it): "No thanks"
-        // answers the activity's request with RESULT_CANCELED, "OK" with RESULT_OK (the location stays as the device has it).
+        // answers the activity's request with RESULT_CANCELED, "OK" turns the device's location on and answers RESULT_OK.
         public void StartResolutionForResult(Activity activity, int requestCode)
         {
             new AlertDialog.Builder(activity).SetMessage("For a better experience, turn on device location, which uses Google's location service.")
                 .SetNegativeButton("No thanks", (s, e) => activity.PerformActivityResult(requestCode, Result.Canceled, null))
-                .SetPositiveButton("OK", (s, e) => activity.PerformActivityResult(requestCode, Result.Ok, null)).Show();
+                .SetPositiveButton("OK", (s, e) => { Android.Locations.LocationManager.TurnLocationOn(); activity.PerformActivityResult(requestCode, Result.Ok, null); }).Show();
         }
     }
 
