@@ -86,9 +86,10 @@ namespace Health4Me.Server
                         documents[key] = File.ReadAllBytes(file);
                     else if (word != null)
                     {
-                        if (!wordReplies.ContainsKey(replyMethod + " " + key))
-                            wordReplies[replyMethod + " " + key] = new List<KeyValuePair<string, byte[]>>();
-                        wordReplies[replyMethod + " " + key].Add(new KeyValuePair<string, byte[]>(word, File.ReadAllBytes(file)));
+                        List<KeyValuePair<string, byte[]>> byWord;
+                        if (!wordReplies.TryGetValue(replyMethod + " " + key, out byWord))
+                            wordReplies[replyMethod + " " + key] = byWord = new List<KeyValuePair<string, byte[]>>();
+                        byWord.Add(new KeyValuePair<string, byte[]>(word, File.ReadAllBytes(file)));
                     }
                     else
                         replies[replyMethod + " " + key] = File.ReadAllBytes(file);
@@ -222,9 +223,9 @@ namespace Health4Me.Server
         {
             byte[] document;
             List<KeyValuePair<string, byte[]>> byWord;
-            var text = Encoding.UTF8.GetString(body ?? new byte[0]);
-            if (TryFind(wordReplies, method + " " + key, out byWord) && byWord.Exists(w => text.Contains(w.Key)))
-                return new KeyValuePair<int, byte[]>(200, byWord.Find(w => text.Contains(w.Key)).Value);
+            var text = Encoding.UTF8.GetString(body);
+            if (TryFind(wordReplies, method + " " + key, out byWord) && (document = byWord.Find(w => text.Contains(w.Key)).Value) != null)
+                return new KeyValuePair<int, byte[]>(200, document);
             if (TryFind(replies, method + " " + key, out document))
                 return new KeyValuePair<int, byte[]>(200, document);
             switch (method)

@@ -88,7 +88,7 @@ namespace Health4Me.Tests
                 AskForACallBack(session, "Nurse Line", "contact_us_nurse_line_phone_number_edit_text", "contact_us_nurse_line_call_me_button");
         }
 
-        // Schedule a call back (tests/data/talk-with-us): sent from the device's location (ANDROID_MOCK_LOCATION) for now.
+        // Schedule a call back (tests/data/talk-with-us): sent with the address of the device's location (its geocoder's nearest place).
         [Fact]
         public void AScheduledCallBackIsPlaced()
         {
