@@ -10,7 +10,7 @@ using System.Text;
 
 namespace CrossCarrier.Services
 {
-	public class GtwyJalteVexService : IJalteVexService
+	public class GtwyJalteVexService : IAskMayoService
 	{
 		#region Constructors
 

@@ -110,7 +110,7 @@ namespace CrossCarrier
 
 		    builder.RegisterInstance(new GtwyConfigurationService()).As<IConfigurationService>();
 		    builder.RegisterInstance(new GtwyIdCardService()).As<IIdCardService>();
-		    builder.RegisterInstance(new GtwyAskMayoService()).As<IAskMayoService>().As<IJalteVexService>();
+		    builder.RegisterInstance(new GtwyJalteVexService()).As<IAskMayoService>();
             
 		    builder.RegisterInstance(new GtwyPharmacySearchService()).As<IPharmacySearchService>();
 		    builder.RegisterInstance(new GtwyMedicineCabinetService()).As<IMedicineCabinetService>();

@@ -12,6 +12,7 @@ using CrossCarrier.Enums;
 using Newtonsoft.Json.Converters;
 using CrossCarrier.JalteVex.Model;
 using CrossCarrier.Localizations;
+using JalteVexTemplate = CrossCarrier.JalteVex.AskMayoTemplate;
 
 namespace CrossCarrier.JalteVex
 {
@@ -29,7 +30,7 @@ namespace CrossCarrier.JalteVex
         /// </summary>
         private List<AssetItem> _ap_assetObjects = new List<AssetItem>();
 
-        private IJalteVexService jalteVexService;
+        private IAskMayoService jalteVexService;
         private CancellationTokenSource CTS;
 
         public JalteVexWorkboxManager()

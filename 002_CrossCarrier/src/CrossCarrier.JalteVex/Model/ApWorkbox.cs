@@ -9,6 +9,7 @@ using CrossCarrier.Localizations;
 using CrossCarrier.Services;
 using CrossCarrier.Enums;
 using System.Text;
+using JalteVexTemplate = CrossCarrier.JalteVex.AskMayoTemplate;
 
 namespace CrossCarrier.JalteVex.Model
 {

@@ -12,7 +12,7 @@ using CrossCarrier.JalteVex;
 
 namespace CrossCarrier.JalteVex.Services.Fakes
 {
-    public class FakeJalteVexService : CrossCarrier.Services.IJalteVexService
+    public class FakeJalteVexService : CrossCarrier.Services.IAskMayoService
     {
         public async Task<CrossCarrier.Services.ServiceResponse<string>> CreateWorkBox(CancellationToken cToken, string algoId, string assessmentFor, string age, string gender)
         {

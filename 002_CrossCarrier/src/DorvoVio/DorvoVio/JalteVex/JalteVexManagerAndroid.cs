@@ -11,6 +11,8 @@ using CrossCarrier.Model.Configuration;
 using CrossCarrier.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
+using JalteVexTemplate = CrossCarrier.JalteVex.AskMayoTemplate;
+using IJalteVexService = CrossCarrier.Services.IAskMayoService;
 
 namespace CrossCarrier.JalteVex
 {

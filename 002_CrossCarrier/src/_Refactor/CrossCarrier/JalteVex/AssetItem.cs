@@ -3,6 +3,7 @@ using CrossCarrier.JalteVex.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
+using JalteVexTemplate = CrossCarrier.JalteVex.AskMayoTemplate;
 
 public class AssetItem
 {

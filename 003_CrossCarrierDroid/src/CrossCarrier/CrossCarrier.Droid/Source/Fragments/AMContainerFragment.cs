@@ -72,7 +72,7 @@ namespace CrossCarrier.Droid {
 
             nextButton.Click += NextButton_Click;
             previousButton.Click += PreviousButton_Click;
-            askMayoManager.CurrentTemplate = JalteVexTemplate.None;
+            askMayoManager.CurrentTemplate = AskMayoTemplate.None;
 
             SetUpAdaptersAndInitialTemplate(view);
             ((AMActivity)Activity).amManager = askMayoManager;
@@ -176,21 +176,21 @@ namespace CrossCarrier.Droid {
 
         public void SetNextTemplate (AssetItem assetItem) {
 
-            if (assetItem.Template == JalteVexTemplate.SymptomList) {
+            if (assetItem.Template == AskMayoTemplate.SymptomList) {
                 SetSymptomListTemplate (assetItem);
-            } else if (assetItem.Template == JalteVexTemplate.MemberSelection) {
+            } else if (assetItem.Template == AskMayoTemplate.MemberSelection) {
                 SetDependentSelectionTemplate (assetItem);
-            } else if (assetItem.Template == JalteVexTemplate.AgeGenderSelection) {
+            } else if (assetItem.Template == AskMayoTemplate.AgeGenderSelection) {
                 SetAgeAndGenderSelectionTemplate (assetItem);
-            } else if (assetItem.AssetObject_QuestionStandard != null || assetItem.Template == JalteVexTemplate.Standard) {
+            } else if (assetItem.AssetObject_QuestionStandard != null || assetItem.Template == AskMayoTemplate.Standard) {
                 SetStandardTemplate (assetItem);
-            } else if (assetItem.AssetObject_QuestionValue != null || assetItem.Template == JalteVexTemplate.QuestionValue) {
+            } else if (assetItem.AssetObject_QuestionValue != null || assetItem.Template == AskMayoTemplate.QuestionValue) {
                 SetQuestionValueTemplate (assetItem);
-            } else if (assetItem.AssetObject_Form != null || assetItem.Template == JalteVexTemplate.Form) {
+            } else if (assetItem.AssetObject_Form != null || assetItem.Template == AskMayoTemplate.Form) {
                 SetFormTemplate (assetItem);
-            } else if (assetItem.AssetObject_Recommendation != null || assetItem.Template == JalteVexTemplate.Recommendation) {
+            } else if (assetItem.AssetObject_Recommendation != null || assetItem.Template == AskMayoTemplate.Recommendation) {
                 SetRecommendationTemplate (assetItem);
-            } else if (assetItem.AssetObject_Message != null) {
+            } else if (assetItem.AssetObject_Message != null || assetItem.Template == AskMayoTemplate.Message) {
                 SetMessageTemplate (assetItem);
             }
         }
@@ -203,7 +203,7 @@ namespace CrossCarrier.Droid {
 
             this.templateContainerLayout.AddView (symptomsListTemplate);
             askMayoManager.Clear ();
-            askMayoManager.CurrentTemplate = JalteVexTemplate.SymptomList;
+            askMayoManager.CurrentTemplate = AskMayoTemplate.SymptomList;
             askMayoManager.CurrentAssetItem = assetItem;
             buttonsContainerLayout.Visibility = ViewStates.Gone;
             searchAutoCompleteTextView.Visibility = ViewStates.Visible;
@@ -216,7 +216,7 @@ namespace CrossCarrier.Droid {
             questionValueTemplate.EnableNextButton+= EnableNextButton;
 
             this.templateContainerLayout.AddView (questionValueTemplate);
-            askMayoManager.CurrentTemplate = JalteVexTemplate.QuestionValue;
+            askMayoManager.CurrentTemplate = AskMayoTemplate.QuestionValue;
             askMayoManager.CurrentAssetItem = assetItem;
             searchAutoCompleteTextView.Visibility = ViewStates.Visible;
             ResetButtonText();
@@ -230,7 +230,7 @@ namespace CrossCarrier.Droid {
             dependentSelectionTemplate.EnableNextButton+= EnableNextButton;
             dependentSelectionTemplate.CheckEnableButtonStatus();
             this.templateContainerLayout.AddView (dependentSelectionTemplate);
-            askMayoManager.CurrentTemplate = JalteVexTemplate.MemberSelection;
+            askMayoManager.CurrentTemplate = AskMayoTemplate.MemberSelection;
             askMayoManager.CurrentAssetItem = assetItem;
             ResetButtonText();
 
@@ -244,7 +244,7 @@ namespace CrossCarrier.Droid {
             genderAndAgeTemplate.EnableNextButton+= EnableNextButton;
             genderAndAgeTemplate.CheckEnableButtonStatus();
             this.templateContainerLayout.AddView (genderAndAgeTemplate);
-            askMayoManager.CurrentTemplate = JalteVexTemplate.AgeGenderSelection;
+            askMayoManager.CurrentTemplate = AskMayoTemplate.AgeGenderSelection;
             askMayoManager.CurrentAssetItem = assetItem;
             ResetButtonText();
         }
@@ -257,7 +257,7 @@ namespace CrossCarrier.Droid {
             standardQuestionTemplate.EnableNextButton+= EnableNextButton;
             standardQuestionTemplate.CheckEnableButtonStatus();
             this.templateContainerLayout.AddView (standardQuestionTemplate);
-            askMayoManager.CurrentTemplate = JalteVexTemplate.Standard;
+            askMayoManager.CurrentTemplate = AskMayoTemplate.Standard;
             askMayoManager.CurrentAssetItem = assetItem;
             searchAutoCompleteTextView.Visibility = ViewStates.Visible;
             ResetButtonText();
@@ -270,7 +270,7 @@ namespace CrossCarrier.Droid {
 
             messageTemplate.EnableNextButton+= EnableNextButton;
             this.templateContainerLayout.AddView (messageTemplate);
-            askMayoManager.CurrentTemplate = JalteVexTemplate.Standard;
+            askMayoManager.CurrentTemplate = AskMayoTemplate.Standard;
             askMayoManager.CurrentAssetItem = assetItem;
             searchAutoCompleteTextView.Visibility = ViewStates.Visible;
             ResetButtonText();
@@ -283,7 +283,7 @@ namespace CrossCarrier.Droid {
             formTemplate = new AMTemplateForm (Activity, assetItem);
             formTemplate.EnableNextButton+= EnableNextButton;
             this.templateContainerLayout.AddView (formTemplate);
-            askMayoManager.CurrentTemplate = JalteVexTemplate.Form;
+            askMayoManager.CurrentTemplate = AskMayoTemplate.Form;
             askMayoManager.CurrentAssetItem = assetItem;
             formTemplate.FireEnableNextEvent();
             searchAutoCompleteTextView.Visibility = ViewStates.Visible;
@@ -296,7 +296,7 @@ namespace CrossCarrier.Droid {
             finalRecomendationTemplate = new AMTemplateFinalRecomendation (Activity, assetItem, askMayoManager);
             finalRecomendationTemplate.EnableNextButton+= EnableNextButton;
             this.templateContainerLayout.AddView (finalRecomendationTemplate);
-            askMayoManager.CurrentTemplate = JalteVexTemplate.Recommendation;
+            askMayoManager.CurrentTemplate = AskMayoTemplate.Recommendation;
             askMayoManager.CurrentAssetItem = assetItem;
             buttonsContainerLayout.Visibility = ViewStates.Visible;
             searchAutoCompleteTextView.Visibility = ViewStates.Gone;

@@ -68,11 +68,11 @@ namespace CrossCarrier.Droid
 
 		public void SetNextTemplate(AssetItem assetItem, int position)
 		{
-			if (assetItem.AssetObject_QuestionStandard != null || assetItem.Template == JalteVexTemplate.Standard)
+			if (assetItem.AssetObject_QuestionStandard != null || assetItem.Template == AskMayoTemplate.Standard)
 			{
 				SetStandardTemplate(assetItem, position);
 			}
-			else if (assetItem.AssetObject_QuestionValue != null || assetItem.Template == JalteVexTemplate.QuestionValue)
+			else if (assetItem.AssetObject_QuestionValue != null || assetItem.Template == AskMayoTemplate.QuestionValue)
 			{
 				SetQuestionValueTemplate(assetItem, position);
 			}
@@ -112,12 +112,12 @@ namespace CrossCarrier.Droid
 			for (var i = 0; i < formContainerLayout.ChildCount; i++)
 			{
 				View view = formContainerLayout.GetChildAt(i); 
-				if (assetsList[i].Template == JalteVexTemplate.Standard)
+				if (assetsList[i].Template == AskMayoTemplate.Standard)
 				{
 					var assetItem = (view as AMTemplateStandardQuestion).assetItem;
 					question_results.Add(assetsList[i].AssetObject_QuestionStandard.id, assetItem.AssetObject_QuestionStandard.ap_result);
 				}
-				else if (assetsList[i].Template == JalteVexTemplate.QuestionValue)
+				else if (assetsList[i].Template == AskMayoTemplate.QuestionValue)
 				{
 					var assetItem = (view as AMTemplateQuestionValue).assetItem;
 					question_results.Add(assetsList[i].AssetObject_QuestionValue.id, assetItem.AssetObject_QuestionValue.ap_result);
