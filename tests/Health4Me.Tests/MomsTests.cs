@@ -79,7 +79,7 @@ namespace Health4Me.Tests
                 host.Back();
                 Assert.True(host.WaitFor(() => host.Top is MomsOnTheMoveThankYouActivity), host.Screen());
                 Assert.Equal("Order #MOM-21055", ((TextView)host.Find("order_number_text_view")).Text);
-                Assert.StartsWith("2 Breast Milk Kits @ ", ((TextView)host.Find("order_quantity_text_view")).Text);
+                Assert.Equal("2 Breast Milk Kits @ $12.50", ((TextView)host.Find("order_quantity_text_view")).Text);   // the configuration's price a kit, with its cents
                 Assert.Equal("Minneapolis, MN 55401", ((TextView)host.Find("mothers_city_state_zip")).Text);
                 Assert.Equal("1600 Glenarm Place", ((TextView)host.Find("babys_address_line_1_text_view")).Text);
                 Assert.Empty(host.Crashes);

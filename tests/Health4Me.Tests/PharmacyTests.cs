@@ -66,8 +66,11 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Find("Refill") != null), host.Screen());
                 host.Tap("Refill");
                 Assert.Equal("Checkout (1)", Text(session, "checkoutButton"));
+                host.Tap("Renew");
 
                 host.Tap("checkoutButton");
+                host.Tap("iv_delete #2");   // the renewal's row deleted again: the refill's total remains
+                host.Press("Yes");
                 Assert.True(host.WaitFor(() => Text(session, "reorderTotalValue") == " $4.50"), host.Screen());
                 host.Tap("medicationCheckoutPlaceOrderButton");
                 Assert.True(host.WaitFor(() => Text(session, "checkoutPaymentMethodDigitsCardTextView") == "####-####-####-4242"), host.Screen());

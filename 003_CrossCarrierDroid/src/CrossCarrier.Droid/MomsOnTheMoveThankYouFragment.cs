@@ -111,9 +111,9 @@ namespace CrossCarrier.Droid
 			thanksHeaderTextView.Text = Localization.SharedLocalization.GetString("GE_MomsOnMove_ThankYou");
 			orderNumberTextView.Text = "Order #" + DataHolder.DataHolder.Instance.momsOnTheMove.orderConfirmationNumber;
 			string countString = DataHolder.DataHolder.Instance.momsOnTheMove.subOrders[0].subOrderKitQuantity;
-			int price;
+			decimal price;
 			try {
-				price = int.Parse(CrossCarrier.Model.Configuration.Configuration.SharedConfiguration.getMomsOnTheMovePricePerUnit(System.DateTime.Now));
+				price = decimal.Parse(CrossCarrier.Model.Configuration.Configuration.SharedConfiguration.getMomsOnTheMovePricePerUnit(System.DateTime.Now));
 			}
             catch (Exception)
             {

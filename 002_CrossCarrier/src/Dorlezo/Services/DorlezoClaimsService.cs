@@ -63,16 +63,16 @@ namespace CrossCarrier.Services.Dorlezo
                 return new ServiceResponse<Claim>(ex);
             }
         }
-        public Task<ServiceResponse<Claim>> GetClaimDetails(CancellationToken cToken, string claimNumber) => throw new System.NotImplementedException();
-        public Task<ServiceResponse<ManageClaimResponse>> GetManagedClaim(string claimNumber, string draftNumber) => throw new System.NotImplementedException();
-        public Task<ServiceResponse<ClaimProvider>> GetClaimProvider(CancellationToken cToken, string TinNumber) => throw new System.NotImplementedException();
-        public Task<ServiceResponse<CurrenciesResponse>> GetCurrencies() => throw new System.NotImplementedException();
-        public Task<ServiceResponse<CountriesResponse>> GetCountries() => throw new System.NotImplementedException();
-        public Task<ServiceResponse<TypesOfServiceResponse>> GetGlobalTypesOfService() => throw new System.NotImplementedException();
-        public Task<ServiceResponse<string>> PostManagedClaim(ManageClaimResponse claim) => throw new System.NotImplementedException();
-        public Task<ServiceResponse<string>> PostNewClaim(GlobalClaim claim) => throw new System.NotImplementedException();
-        public Task<ServiceResponse<string>> PostNewEnIClaim(ClaimEandIMedical claim) => throw new System.NotImplementedException();
-        public Task<ServiceResponse<ClaimEOBImage>> GetClaimDocument(CancellationToken cToken, ClaimDocumentInfo documentInfo, string claimType) => throw new System.NotImplementedException();
-        public Task<ServiceResponse<string>> InstamedRelayStateCall(System.Collections.Generic.Dictionary<string, string> data) => throw new System.NotImplementedException();
+        public Task<ServiceResponse<Claim>> GetClaimDetails(CancellationToken cToken, string claimNumber) => GetClaimDetails(new Claim { ID = claimNumber });
+        public Task<ServiceResponse<ManageClaimResponse>> GetManagedClaim(string claimNumber, string draftNumber) => Task.FromResult(new ServiceResponse<ManageClaimResponse>(new NotSupportedException()));
+        public Task<ServiceResponse<ClaimProvider>> GetClaimProvider(CancellationToken cToken, string TinNumber) => Task.FromResult(new ServiceResponse<ClaimProvider>(new NotSupportedException()));
+        public Task<ServiceResponse<CurrenciesResponse>> GetCurrencies() => Task.FromResult(new ServiceResponse<CurrenciesResponse>(new NotSupportedException()));
+        public Task<ServiceResponse<CountriesResponse>> GetCountries() => Task.FromResult(new ServiceResponse<CountriesResponse>(new NotSupportedException()));
+        public Task<ServiceResponse<TypesOfServiceResponse>> GetGlobalTypesOfService() => Task.FromResult(new ServiceResponse<TypesOfServiceResponse>(new NotSupportedException()));
+        public Task<ServiceResponse<string>> PostManagedClaim(ManageClaimResponse claim) => Task.FromResult(new ServiceResponse<string>(new NotSupportedException()));
+        public Task<ServiceResponse<string>> PostNewClaim(GlobalClaim claim) => Task.FromResult(new ServiceResponse<string>(new NotSupportedException()));
+        public Task<ServiceResponse<string>> PostNewEnIClaim(ClaimEandIMedical claim) => Task.FromResult(new ServiceResponse<string>(new NotSupportedException()));
+        public Task<ServiceResponse<ClaimEOBImage>> GetClaimDocument(CancellationToken cToken, ClaimDocumentInfo documentInfo, string claimType) => Task.FromResult(new ServiceResponse<ClaimEOBImage>(new NotSupportedException()));
+        public Task<ServiceResponse<string>> InstamedRelayStateCall(System.Collections.Generic.Dictionary<string, string> data) => Task.FromResult(new ServiceResponse<string>(new NotSupportedException()));
     }
 }

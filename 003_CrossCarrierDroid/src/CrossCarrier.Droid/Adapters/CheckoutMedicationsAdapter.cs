@@ -85,7 +85,7 @@ namespace CrossCarrier.Droid
 
                 viewHolder.medicationNameTextView.Text = medicationName;
                 viewHolder.dosageTextView.Text = dosage;
-                    viewHolder.removeButton.Tag = position;
+                    viewHolder.iv_delete.Tag = position;
                 viewHolder.infoButton.Tag = position;
 
                 // for Cost info
