@@ -51,6 +51,7 @@ namespace CrossCarrier.Droid
             dorlezoButton.Click += DorlezoButton_Click;
             findCareButton = FindViewById<Button>(Resource.Id.findCareButton);
             findCareButton.Click += FindCareButton_Click;
+            findCareButton.Visibility = SharedPreferencesUtil.GetIsUserUnauthenticated(this) && Configuration.SharedConfiguration != null ? ViewStates.Visible : ViewStates.Gone;
             SupportFragmentManager.BackStackChanged += (s, e) => { if (SupportFragmentManager.BackStackEntryCount == 0) ShowHSIDLoginFragment(); };
         }
 
@@ -89,23 +90,11 @@ namespace CrossCarrier.Droid
             .OnError(ex => ShowError(LoginFailed));
         }
 
-        // Find care before sign-in: a visitor (a standard user without a plan) has the plan's provider search only.
+        // Find care before sign-in: offered once a member has signed out (sign-out and session time-out keep the member's
+        // configuration and mark the user unauthenticated), it searches with that member's plan.
         void FindCareButton_Click(object sender, EventArgs e)
         {
-            Configuration.SharedConfiguration = new Configuration
-            {
-                User = new ConfigurationUser { UserType = UserType.Standard },
-                Features = new List<ConfigurationFeature> { VisitorFeature("Search", 0,
-                    VisitorFeature("PEOPLE", Resource.String.login_find_care_people, VisitorFeature("PEOPLE_PRIMARY_CARE", Resource.String.login_find_care_primary_care)),
-                    VisitorFeature("PLACES", Resource.String.login_find_care_places, VisitorFeature("PLACES_HOSPITALS", Resource.String.login_find_care_hospitals))) }
-            };
-            SharedPreferencesUtil.SetUserAsUnauthenticated(this, true);
             StartActivity(new Intent(this, typeof(UnauthenticatedProviderSearchActivity)));
-        }
-
-        ConfigurationFeature VisitorFeature(string name, int title, params ConfigurationFeature[] features)
-        {
-            return new ConfigurationFeature { Name = name, Value = title == 0 ? null : GetString(title), Features = features.ToList() };
         }
 
         void SignInButton_Click(object sender, EventArgs e)
