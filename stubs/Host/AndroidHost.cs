@@ -58,15 +58,19 @@ namespace Health4Me.Host
             });
         }
 
-        // Runs an action on the UI thread, waits until the app is idle and lays the screen out.
+        // Runs an action on the UI thread on the screen laid out (as Android's next frame comes before a touch), waits until
+        // the app is idle and lays the screen out.
         public void Run(Action action)
         {
+            main.RunAndWait(Layout);
             main.RunAndWait(action);
-            main.RunAndWait(() =>
-            {
-                Top?.ContentFrame.HostLayout();
-                lock (Dialog.Showing) foreach (var d in Dialog.Showing.ToList()) d.ContentView?.HostLayout();
-            });
+            main.RunAndWait(Layout);
+        }
+
+        void Layout()
+        {
+            Top?.ContentFrame.HostLayout();
+            lock (Dialog.Showing) foreach (var d in Dialog.Showing.ToList()) d.ContentView?.HostLayout();
         }
 
         public T OnUi<T>(Func<T> f) => main.Invoke(f);
@@ -100,8 +104,11 @@ namespace Health4Me.Host
             List<Dialog> dialogs;
             lock (Dialog.Showing) dialogs = Dialog.Showing.ToList();
             if (dialogs.Count > 0) { var d = dialogs.Last(); return new[] { d.ContentView }; }
-            return new View[] { Top?.ContentFrame };
+            return DropDowns().Select(a => (View)a.HostDropDown).Concat(new View[] { Top?.ContentFrame });
         }
+
+        // The auto-complete fields on screen whose suggestions show (above the screen).
+        IEnumerable<AutoCompleteTextView> DropDowns() => Visible(Top?.ContentFrame).OfType<AutoCompleteTextView>().Where(a => a.IsPopupShowing).ToList();
 
         // The visible view with that id name, else with that text, content description, hint or view type (its class or a
         // base class: "EditText"); "<target> #n" is the n-th of the views that match (1-based, in screen order).
@@ -147,7 +154,7 @@ namespace Health4Me.Host
                 {
                     var v = view;
                     while (v != null && !v.HasClickHandler && !(v is Button) && v.Parent is View p) v = p;
-                    done = (v ?? view).PerformClick() || true;
+                    done = (v ?? view).PerformClick();
                 });
                 return done;
             }
@@ -185,6 +192,22 @@ namespace Health4Me.Host
         {
             if (!(Find(target) is TextView field)) return false;
             Run(() => field.OnEditorAction(field.ImeOptions == 0 ? Android.Views.InputMethods.ImeAction.Done : field.ImeOptions));
+            return true;
+        }
+
+        // Sets the date ("2025-03-14") or time ("14:30") picker on screen (a date or time picker dialog's), as the user turns
+        // its wheels; a date is held to the picker's limits. The dialog's OK then sets it.
+        public bool SetPicker(string value)
+        {
+            var date = DateTime.TryParseExact(value, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var d);
+            var time = TimeSpan.TryParseExact(value, @"h\:mm", System.Globalization.CultureInfo.InvariantCulture, out var t);
+            var picker = OnUi(() => Roots().SelectMany(Visible).FirstOrDefault(v => date && v is DatePicker || time && v is TimePicker));
+            if (picker == null) return false;
+            Run(() =>
+            {
+                if (picker is DatePicker dp) dp.UpdateDate(d.Year, d.Month - 1, d.Day);
+                else { ((TimePicker)picker).Hour = t.Hours; ((TimePicker)picker).Minute = t.Minutes; }
+            });
             return true;
         }
 
@@ -293,6 +316,11 @@ namespace Health4Me.Host
                 Print(sb, top.ContentFrame, 1);
                 var menu = (top.OptionsMenu as Menu)?.Items.Where(i => i.IsVisible).Select(i => "[" + i.TitleFormatted + "]").ToList();
                 if (menu != null && menu.Count > 0) sb.AppendLine("  menu: " + string.Join(" ", menu));
+                foreach (var a in DropDowns())
+                {
+                    sb.AppendLine("-- suggestions of " + (IdName(a) ?? "AutoCompleteTextView"));
+                    Print(sb, a.HostDropDown, 2);
+                }
             }
             lock (Dialog.Showing)
                 foreach (var d in Dialog.Showing)
@@ -317,7 +345,7 @@ namespace Health4Me.Host
             if (v == null || v.Visibility != ViewStates.Visible) return;
             var id = IdName(v);
             var text = TextOf(v);
-            bool show = id != null || !string.IsNullOrEmpty(text) || (v is TextView && v is EditText) || v is Android.Webkit.WebView;
+            bool show = id != null || !string.IsNullOrEmpty(text) || (v is TextView && v is EditText) || v is Android.Webkit.WebView || v is DatePicker || v is TimePicker;
             if (show)
             {
                 sb.Append(new string(' ', depth * 2)).Append(v.GetType().Name);
@@ -333,10 +361,12 @@ namespace Health4Me.Host
             if (v is ViewGroup g) foreach (var c in g.Children) Print(sb, c, show ? depth + 1 : depth);
         }
 
-        // What a user sees of a view besides its text: a text field's error, a web page's address.
+        // What a user sees of a view besides its text: a text field's error, a web page's address, a picker's date or time.
         static string Shown(View v)
         {
             if (v is TextView t && !string.IsNullOrEmpty(t.Error)) return " (error: " + t.Error + ")";
+            if (v is DatePicker d) return string.Format(" {0:D4}-{1:D2}-{2:D2}", d.Year, d.Month + 1, d.DayOfMonth);
+            if (v is TimePicker p) return string.Format(" {0:D2}:{1:D2}", p.Hour, p.Minute);
             if (!(v is Android.Webkit.WebView w)) return "";
             var url = w.Url ?? "about:blank";
             return " (page: " + (url.StartsWith("data:") ? url.Substring(0, Math.Max(url.IndexOf(','), 5)) + ",…" : url) + ")";

@@ -8,7 +8,8 @@ namespace Health4Me.Host
     {
         const string Help = "commands: tap <view>, type <view> <text>, enter <view>, press <dialog button text>, back, screen, quit,\n"
             + "pull [<view>] (pull to refresh), drag <view> to <view> (a list row), go <address> (the web page goes there), js <name>.<method>(<JSON values>),\n"
-            + "push <key=value ...> (body=<text>: a push message), notification [words] (taps a posted notification);\n"
+            + "push <key=value ...> (body=<text>: a push message), notification [words] (taps a posted notification),\n"
+            + "set <yyyy-mm-dd> | <hh:mm> (the date or time picker on screen; then press OK);\n"
             + "a <view> is an id name, a text, a hint or a view type (EditText), \"in quotes\" for type; <view> #n is the n-th of them";
 
         static int Main(string[] args)
@@ -57,7 +58,8 @@ namespace Health4Me.Host
                     case "back": host.Back(); break;
                     case "push": ok = host.Push(arg); break;
                     case "notification": ok = host.OpenNotification(arg); break;
-                    case "screen": break;
+                    case "set": ok = host.SetPicker(arg); break;
+                    case "screen": host.Run(null); break;
                     default: Console.WriteLine(Help); continue;
                 }
                 if (!ok) Console.WriteLine("?? nothing to " + cmd + ": " + arg);

@@ -35,11 +35,12 @@ namespace Health4Me.Tests
                 Assert.Null(host.Find("Ankle pain"));          // a search-only symptom is not among the common ones
                 Assert.Null(host.Find("askmayo_container_next_button"));
 
-                Assert.True(host.Tap("Headache"));
+                host.Type("content_search_edit_text", "ankle");
+                Assert.True(host.Tap("Ankle pain"));          // the search's suggestion
                 Assert.True(host.WaitFor(() => host.Find("Rowan Quinn") != null), host.Screen());
                 Assert.NotNull(host.Find("Myself"));
                 Assert.NotNull(host.Find("Other/Anonymous"));
-                Assert.Equal("Headache", ((TextView)host.Find("content_search_edit_text")).Text);
+                Assert.Equal("Ankle pain", ((TextView)host.Find("content_search_edit_text")).Text);
                 var next = (Button)host.Find("askmayo_container_next_button");
                 Assert.False(next.Enabled);
 

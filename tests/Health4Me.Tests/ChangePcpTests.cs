@@ -25,7 +25,7 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is ChangePCPActivity), host.Screen());
                 Assert.Equal("Morning", host.OnUi(() => ((Spinner)host.Find("spinner")).SelectedItem?.ToString()));
 
-                host.Type("phoneNumberEditText", "612 - 555 - 0188");
+                host.Type("phoneNumberEditText", "6125550188");   // formatted as it is typed
                 host.Tap("callBackBtn");
                 Assert.True(host.WaitFor(() => Dialog.Showing.Any(d => d.HostTitle == "Thank You")), host.Screen());
                 using (var http = new HttpClient())

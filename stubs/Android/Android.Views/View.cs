@@ -104,7 +104,19 @@ namespace Android.Views
             return LongClick != null && e.Handled;
         }
 
-        public bool RequestFocus() { HasFocus = true; FocusChange?.Invoke(this, new FocusChangeEventArgs(true)); return true; }
+        // the window has one focused view: the one that had it loses it
+        public bool RequestFocus()
+        {
+            var others = new List<View>();
+            FocusedIn(RootView, others);
+            foreach (var v in others) if (v != this) v.ClearFocus();
+            HasFocus = true; FocusChange?.Invoke(this, new FocusChangeEventArgs(true)); return true;
+        }
+        static void FocusedIn(View v, List<View> found)
+        {
+            if (v.HasFocus) found.Add(v);
+            if (v is ViewGroup g) foreach (var c in g.Children) FocusedIn(c, found);
+        }
         public void ClearFocus() { if (HasFocus) { HasFocus = false; FocusChange?.Invoke(this, new FocusChangeEventArgs(false)); } }
 
         public View FindViewById(int id) => FindViewTraversal(id);

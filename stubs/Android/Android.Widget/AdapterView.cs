@@ -53,7 +53,18 @@ namespace Android.Widget
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
         public event EventHandler<NothingSelectedEventArgs> NothingSelected;
         public IOnItemClickListener OnItemClickListener { get; set; }
-        public IOnItemSelectedListener OnItemSelectedListener { get; set; }
+        IOnItemSelectedListener selectedListener;
+        // as Xamarin's: with ItemSelected handlers, the listener is the one that fires them
+        public IOnItemSelectedListener OnItemSelectedListener { get => selectedListener ?? (ItemSelected != null ? new SelectedEvents(this) : null); set => selectedListener = value; }
+        internal int notified = InvalidPosition;
+
+        sealed class SelectedEvents : Java.Lang.Object, IOnItemSelectedListener
+        {
+            readonly AdapterView view;
+            public SelectedEvents(AdapterView view) { this.view = view; }
+            public void OnItemSelected(AdapterView parent, View v, int position, long id) => view.ItemSelected?.Invoke(parent, new ItemSelectedEventArgs(parent, v, position, id));
+            public void OnNothingSelected(AdapterView parent) => view.NothingSelected?.Invoke(parent, new NothingSelectedEventArgs(parent));
+        }
 
         internal abstract IAdapter RawAdapter { get; }
         public int Count => RawAdapter?.Count ?? 0;
@@ -65,14 +76,17 @@ namespace Android.Widget
 
         public virtual void SetSelection(int position) => Select(position);
 
-        // Android selects internally (not through the overridable setSelection) when a spinner is first laid out
+        // Android selects internally (not through the overridable setSelection) when a spinner is first laid out;
+        // the listeners hear of a selection that changed
         internal void Select(int position)
         {
             if (position < 0 || position >= Count) return;
             SelectedItemPosition = position;
+            if (position == notified) return;
+            notified = position;
             var view = ChildCount > 0 ? GetChildAt(0) : null;
             ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, view, position, GetItemIdAtPosition(position)));
-            OnItemSelectedListener?.OnItemSelected(this, view, position, GetItemIdAtPosition(position));
+            selectedListener?.OnItemSelected(this, view, position, GetItemIdAtPosition(position));
         }
 
         public bool PerformItemClick(View view, int position, long id)

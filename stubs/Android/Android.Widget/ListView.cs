@@ -1,5 +1,6 @@
 // Stand-in for Android.Widget.ListView and Spinner: AdapterViews over an IListAdapter / ISpinnerAdapter.
-// A ListView shows every item; a Spinner shows its selected item and selects the first one when first laid out.
+// A ListView shows every item; a Spinner shows its selected item and selects the first one when first laid out;
+// a tap opens its drop-down (a dialog of the adapter's drop-down views, modal as Android's), where a tap selects one.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -55,7 +56,7 @@ namespace Android.Widget
             get => adapter;
             set
             {
-                (adapter as BaseAdapter)?.attached.Remove(this); adapter = value; (value as BaseAdapter)?.attached.Add(this); dirty = true; laidOut = false;
+                (adapter as BaseAdapter)?.attached.Remove(this); adapter = value; (value as BaseAdapter)?.attached.Add(this); dirty = true; laidOut = false; notified = InvalidPosition;
                 // Android's AbsSpinner selects the first item at once; the listener hears of it at the next layout
                 SelectedItemPosition = value != null && value.Count > 0 ? 0 : InvalidPosition;
             }
@@ -66,18 +67,46 @@ namespace Android.Widget
         // Android's Spinner picks the item the user chose in its dialog.
         public virtual void OnClick(Android.Content.IDialogInterface dialog, int which) { SetSelection(which); dialog?.Dismiss(); }
 
+        // the selected item's view is made (Android's layout) before the listeners hear of it
         public override void SetSelection(int position)
         {
-            base.SetSelection(position);
             if (adapter != null && position >= 0 && position < adapter.Count) MakeItemViews(position, 1);
+            base.SetSelection(position);
         }
 
-        // Stand-in only: the host selects the item whose text is given.
+        public override bool HasClickHandler => true;
+        public override bool PerformClick()
+        {
+            if (!Enabled) return false;
+            if (base.HasClickHandler || adapter == null) return base.PerformClick();
+            var list = new LinearLayout(Context) { Orientation = Orientation.Vertical };
+            var popup = new Android.App.Dialog(Context);
+            for (int i = 0; i < adapter.Count; i++)
+            {
+                var row = adapter.GetDropDownView(i, null, list);
+                if (row == null) continue;
+                int position = i;
+                row.Click += (s, e) => OnClick(popup, position);
+                list.AddView(row);
+            }
+            popup.SetContentView(list);
+            popup.Show();
+            return true;
+        }
+
+        // Stand-in only: the host selects the item whose text is given (the item's, else that of the view the adapter makes for it).
         public bool SelectText(string text)
         {
             for (int i = 0; i < Count; i++)
-                if (string.Equals(GetItemAtPosition(i)?.ToString(), text, StringComparison.OrdinalIgnoreCase)) { SetSelection(i); return true; }
+                if (string.Equals(GetItemAtPosition(i)?.ToString() ?? ViewText(adapter.GetDropDownView(i, null, this)), text, StringComparison.OrdinalIgnoreCase)) { SetSelection(i); return true; }
             return false;
+        }
+
+        static string ViewText(View v)
+        {
+            if (v is TextView t) return t.Text;
+            if (v is ViewGroup g) foreach (var c in g.Children) { var s = ViewText(c); if (!string.IsNullOrEmpty(s)) return s; }
+            return null;
         }
 
         public override void HostLayout()

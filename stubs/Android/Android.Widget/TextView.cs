@@ -25,15 +25,18 @@ namespace Android.Widget
         public virtual string Text
         {
             get => text;
-            set
-            {
-                var old = text;
-                var now = value ?? "";
-                BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(old, 0, old.Length, now.Length));
-                text = now;
-                TextChanged?.Invoke(this, new TextChangedEventArgs(now, 0, old.Length, now.Length));
-                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new Editable(this)));
-            }
+            set => Edit(0, text.Length, value ?? "");
+        }
+
+        // the text from start, before characters long, replaced by inserted: the events say where
+        void Edit(int start, int before, string inserted)
+        {
+            var old = text;
+            var now = old.Substring(0, start) + inserted + old.Substring(start + before);
+            BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(old, start, before, inserted.Length));
+            text = now;
+            TextChanged?.Invoke(this, new TextChangedEventArgs(now, start, before, inserted.Length));
+            AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new Editable(this)));
         }
 
         public void SetText(string value) => Text = value;

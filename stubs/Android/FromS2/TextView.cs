@@ -75,19 +75,29 @@ namespace Android.Widget
         public IInputFilter[] Filters { get; private set; } = new IInputFilter[0];
         public void SetFilters(IInputFilter[] filters) => Filters = filters ?? new IInputFilter[0];
 
-        // Stand-in only: the host types text that replaces the field's text; the input filters may change it first, and
-        // an error the text-change listeners did not set again goes away, as on Android.
+        // Stand-in only: the host types text that replaces the field's text as a keyboard does: the field cleared, then one
+        // character at a time at its end, each through the input filters (which may change it) and the text watchers; an
+        // error the watchers did not set again goes away, as on Android.
         public void HostType(string typed)
         {
-            errorChanged = false;
-            var text = typed ?? "";
-            var old = Text ?? "";
-            foreach (var f in Filters)
+            if (Text.Length > 0) Key(0, Text.Length, "");
+            foreach (var c in typed ?? "")
             {
-                var r = f.FilterFormatted(new Java.Lang.String(text), 0, text.Length, new SpannableString(old), 0, old.Length);
-                if (r != null) text = r.ToString();
+                var key = c.ToString();
+                var old = Text;
+                foreach (var f in Filters)
+                {
+                    var r = f.FilterFormatted(new Java.Lang.String(key), 0, key.Length, new SpannableString(old), old.Length, old.Length);
+                    if (r != null) key = r.ToString();
+                }
+                if (key.Length > 0) Key(old.Length, 0, key);
             }
-            Text = text;
+        }
+
+        void Key(int start, int before, string inserted)
+        {
+            errorChanged = false;
+            Edit(start, before, inserted);
             if (!errorChanged) Error = null;
         }
         public Android.Text.Method.IKeyListener KeyListener { get; set; }
