@@ -141,7 +141,8 @@ namespace Health4Me.Host
             return int.Parse(m.Groups[2].Value);
         }
 
-        // Taps a view (by id name or text), an options-menu item (by title) or "up" (the toolbar's navigation button).
+        // Taps a view (by id name or text), an options-menu item (by title) or "up" (the toolbar's navigation button); for a
+        // view, whether a handler (its own or its nearest clickable parent's) took the tap.
         public bool Tap(string target)
         {
             var view = Find(target);
