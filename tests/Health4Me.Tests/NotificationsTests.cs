@@ -22,7 +22,7 @@ namespace Health4Me.Tests
                 host.Tap("Notifications (1)");
                 Assert.True(host.WaitFor(() => host.Top is NonSecureNotificationActivity && host.Find("Go paperless") != null), host.Screen());
 
-                Assert.Equal(new[] { "View EPMP Section Title", "View Health Information Section Title", "View Important Benefits Information Section Title" },
+                Assert.Equal(new[] { "Communication Preferences", "Health Information For You", "Important Benefits Information" },
                     host.Texts(Resource.Id.NotifySectionHeaderTextview).Where(t => t != "").ToArray());
                 Assert.Equal(new[] { "Verify your email address", "Go paperless", "Schedule your annual wellness visit", "Flu season", "You saw an out-of-network provider" },
                     host.Texts(Resource.Id.NotifyCellTitleTextView).Where(t => t != "").ToArray());
