@@ -25,7 +25,7 @@ namespace Health4Me.Tests
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => host.Find("viewAllAccountsButton")?.Enabled == true), host.Screen());
                 var card = host.OnUi(() => Texts(host.Find("accountHSANTR")));
-                Assert.Equal(new[] { "Health Savings Account", "$1,843.27", "HRA", "Available Balance", "$612.50" }, card);
+                Assert.Equal(new[] { "Health Savings Account", "Available Balance", "$1,843.27", "HRA", "Available Balance", "$612.50" }, card);
 
                 Assert.True(host.Tap("viewAllAccountsButton"));
                 Assert.True(host.WaitFor(() => host.Top is FinancialBalancesActivity && host.Find("availableBalanceAmountTextView") != null), host.Screen());
