@@ -24,6 +24,7 @@ namespace Health4Me.Tests
 
                 Assert.Equal(new[] { "Communication Preferences", "Health Information For You", "Important Benefits Information" },
                     host.Texts(Resource.Id.NotifySectionHeaderTextview).Where(t => t != "").ToArray());
+                Assert.Equal(new[] { "2", "2", "1" }, host.Texts(Resource.Id.NotifySectionCountButton).ToArray());   // each section's count
                 Assert.Equal(new[] { "Verify your email address", "Go paperless", "Schedule your annual wellness visit", "Flu season", "You saw an out-of-network provider" },
                     host.Texts(Resource.Id.NotifyCellTitleTextView).Where(t => t != "").ToArray());
                 Assert.Empty(host.Crashes);
