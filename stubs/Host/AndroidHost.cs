@@ -96,7 +96,18 @@ namespace Health4Me.Host
         {
             if (root == null || root.Visibility != ViewStates.Visible) yield break;
             yield return root;
-            if (root is ViewGroup g) foreach (var c in g.Children.ToList()) foreach (var v in Visible(c)) yield return v;
+            if (root is ViewGroup g) foreach (var c in Drawn(g)) foreach (var v in Visible(c)) yield return v;
+        }
+
+        // The children of a group that a user sees: in a FrameLayout a filled child that fills it with a background of its
+        // own is drawn over the children before it.
+        static List<View> Drawn(ViewGroup g)
+        {
+            var children = g.Children.ToList();
+            int top = g is FrameLayout ? children.FindLastIndex(c => c.Visibility == ViewStates.Visible && c is ViewGroup cg && cg.ChildCount > 0
+                && (c.Background != null || (c.BackgroundColor ?? 0) >> 24 != 0) && c.LayoutParameters?.Width == ViewGroup.LayoutParams.MatchParent
+                && c.LayoutParameters.Height == ViewGroup.LayoutParams.MatchParent) : -1;
+            return top > 0 ? children.GetRange(top, children.Count - top) : children;
         }
 
         IEnumerable<View> Roots()
@@ -359,7 +370,7 @@ namespace Health4Me.Host
                 sb.AppendLine();
             }
             if (v is Android.Support.V7.Widget.Toolbar tb && !string.IsNullOrEmpty(tb.Title)) sb.Append(new string(' ', depth * 2 + 2)).AppendLine("title \"" + tb.Title + "\"");
-            if (v is ViewGroup g) foreach (var c in g.Children) Print(sb, c, show ? depth + 1 : depth);
+            if (v is ViewGroup g) foreach (var c in Drawn(g)) Print(sb, c, show ? depth + 1 : depth);
         }
 
         // What a user sees of a view besides its text: a text field's error, a web page's address, a picker's date or time.

@@ -123,6 +123,7 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is TermsofUseActivity && host.Page?.Url == "https://m.costestimator.example/ctmobile/secure/m.sso"), host.Screen());
                 host.Tap("accept");
                 Assert.True(host.WaitFor(() => host.Find("Colonoscopy") != null), host.Screen());
+                Assert.Null(host.Find("decline"));   // the treatments cover the terms' buttons
 
                 host.Tap("Knee Arthroscopy");
                 Assert.True(host.WaitFor(() => host.Find("textViewforheader") is TextView t && t.Text == "Knee Arthroscopy"), host.Screen());
