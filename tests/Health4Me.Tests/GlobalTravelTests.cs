@@ -69,7 +69,8 @@ namespace Health4Me.Tests
         }
 
         // With the device's location off, the emergency contact asks to turn it on (Play services' dialog); declined, the
-        // local authorities page opens without the device's coordinates; OK turns it on and the page opens, its Loading gone.
+        // local authorities page opens without the device's coordinates; OK turns it on and the page opens at the device's
+        // place, its Loading gone.
         [Fact]
         public void WithoutTheDevicesLocationTheEmergencyPageOpensWithoutCoordinates()
         {
@@ -89,7 +90,7 @@ namespace Health4Me.Tests
                     host.Back();
                     host.Tap("Global Emergency Contact");
                     Assert.True(host.Press("OK"), host.Screen());
-                    Assert.True(host.WaitFor(() => host.OnUi(() => host.Page.Url) != null && !Android.App.Dialog.Showing.Any(), 15000), host.Screen());
+                    Assert.True(host.WaitFor(() => host.OnUi(() => host.Page.Url) == "https://globalme.globalcare.example/emergency/localauthorities?latitude=44.9778&longitude=-93.265" && !Android.App.Dialog.Showing.Any(), 15000), host.Screen());
                     Assert.Empty(host.Crashes);
                 }
             }

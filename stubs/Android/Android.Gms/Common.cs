@@ -75,7 +75,7 @@ namespace Android.Gms.Common.Apis
         {
             new AlertDialog.Builder(activity).SetMessage("For a better experience, turn on device location, which uses Google's location service.")
                 .SetNegativeButton("No thanks", (s, e) => activity.PerformActivityResult(requestCode, Result.Canceled, null))
-                .SetPositiveButton("OK", (s, e) => { Android.Locations.LocationManager.TurnLocationOn(); activity.PerformActivityResult(requestCode, Result.Ok, null); }).Show();
+                .SetPositiveButton("OK", (s, e) => { Android.Locations.LocationManager.TurnLocationOn(); Android.Gms.Location.LocationServices.LocationTurnedOn(); activity.PerformActivityResult(requestCode, Result.Ok, null); }).Show();
         }
     }
 

@@ -1,8 +1,10 @@
 // Stand-in for Android.Gms.Location (fused location provider, location settings) of Google Play services on a device
 // whose location is mocked: the device's location (LocationManager.DeviceLocation, from $ANDROID_MOCK_LOCATION) is the
-// last location of a connected client and is delivered once to each listener that asks for updates; the settings
-// check answers Success while location is on, ResolutionRequired while it is off.
+// last location of a connected client and is delivered to each listener that asks for updates, and again to those still
+// connected when location is turned on; the settings check answers Success while location is on, ResolutionRequired
+// while it is off.
 using System;
+using System.Collections.Generic;
 using Android.Gms.Common.Apis;
 using Android.Runtime;
 
@@ -79,6 +81,9 @@ namespace Android.Gms.Location
         public static readonly IFusedLocationProviderApi FusedLocationApi = new FusedServices();
         public static readonly ISettingsApi SettingsApi = new FusedServices();
 
+        // Stand-in only: the device's location was turned on (Play services' dialog).
+        internal static void LocationTurnedOn() => FusedServices.LocationTurnedOn();
+
         sealed class FusedServices : Java.Lang.Object, IFusedLocationProviderApi, ISettingsApi
         {
             static Android.Locations.Location Fused() => Android.Locations.LocationManager.DeviceLocation("fused");
@@ -88,12 +93,28 @@ namespace Android.Gms.Location
             public PendingResult RequestLocationUpdates(GoogleApiClient client, LocationRequest request, ILocationListener listener)
             {
                 if (!client.IsConnected) throw new Java.Lang.IllegalStateException("GoogleApiClient is not connected yet.");
-                Android.OS.Looper.MainLooper.Post(() =>
-                {
-                    var location = Fused();
-                    if (client.IsConnected && location != null) listener.OnLocationChanged(location);
-                });
+                lock (requests) requests.Add((client, listener));
+                Deliver(client, listener);
                 return new PendingResult(new Statuses(CommonStatusCodes.Success));
+            }
+
+            // The listeners that asked for updates; a listener hears of the location while its client stays connected.
+            static readonly List<(GoogleApiClient client, ILocationListener listener)> requests = new List<(GoogleApiClient, ILocationListener)>();
+
+            static void Deliver(GoogleApiClient client, ILocationListener listener) => Android.OS.Looper.MainLooper.Post(() =>
+            {
+                var location = Fused();
+                if (client.IsConnected && location != null) listener.OnLocationChanged(location);
+            });
+
+            // The listeners still connected get the location turned on.
+            public static void LocationTurnedOn()
+            {
+                lock (requests)
+                {
+                    requests.RemoveAll(r => !r.client.IsConnected);
+                    foreach (var r in requests) Deliver(r.client, r.listener);
+                }
             }
 
             public PendingResult CheckLocationSettings(GoogleApiClient client, LocationSettingsRequest locationSettingsRequest)

@@ -18,16 +18,16 @@ namespace Android.OS
 
         public static string Manufacturer => "Google";
         public static string Brand => "google";
-        public static string Model => "Android SDK built for x86";
-        public static string Device => "generic_x86";
-        public static string Product => "sdk_gphone_x86";
-        public static string Hardware => "ranchu";
-        public static string Board => "goldfish_x86";
+        public static string Model => "Pixel 3";
+        public static string Device => "blueline";
+        public static string Product => "blueline";
+        public static string Hardware => "blueline";
+        public static string Board => "blueline";
         public static string Tags => "release-keys";
         public static string Type => "user";
         public static string Id => "PSR1.180720.075";
         public static string Serial => "unknown";
-        public static string Fingerprint => "google/sdk_gphone_x86/generic_x86:9/PSR1.180720.075/5124027:user/release-keys";
+        public static string Fingerprint => "google/blueline/blueline:9/PSR1.180720.075/5124027:user/release-keys";
 
         public partial class VERSION : Java.Lang.Object
         {
