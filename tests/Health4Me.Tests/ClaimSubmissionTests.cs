@@ -41,12 +41,19 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is EnIEnterClaimDetailsActivity), host.Screen());
                 Assert.Equal("Avery Quinn", ((TextView)host.Find("symptomName")).Text);
                 host.Tap("dateOfServiceEditText");
+                Assert.True(host.SetPicker(DateTime.Today.AddDays(2).ToString("yyyy-MM-dd")), host.Screen());
                 host.Press("OK");
                 host.Type("providerFacilityEditText", "Northfield Family Clinic");
-                host.Tap("ctnBtn");
+                Assert.NotNull(host.Find("Todays Date Exceed Error"));   // a date of service after today is refused
+                Assert.False(host.Tap("ctnBtn"));
+                host.Tap("dateOfServiceEditText");
+                host.SetPicker("2026-11-02");
+                host.Press("OK");
+                Assert.Null(host.Find("Todays Date Exceed Error"));
+                Assert.True(host.Tap("ctnBtn"));
                 Assert.True(host.WaitFor(() => host.Find("submitBtn") != null), host.Screen());
                 Assert.Equal("Northfield Family Clinic", ((TextView)host.Find("providerTextView")).Text);
-                Assert.Equal(DateTime.Now.ToString("MM/dd/yyyy"), ((TextView)host.Find("dateOfService")).Text);
+                Assert.Equal("11/02/2026", ((TextView)host.Find("dateOfService")).Text);
 
                 host.Tap("submitBtn");
                 Assert.True(host.WaitFor(() => host.Screen().Contains("-- dialog: Thank You")), host.Screen());

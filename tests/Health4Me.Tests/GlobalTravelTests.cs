@@ -18,9 +18,10 @@ namespace Health4Me.Tests
         [Fact]
         public void DashboardOpensAlertsEmergencyContactAndTheDestinationReportDownload()
         {
-            var report = Path.Combine(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath,
-                "Brazil_medical_" + DateTime.Now.ToString("yyyyMMdd") + ".pdf");
-            if (File.Exists(report)) File.Delete(report);
+            // the report is named for the day it is saved (the day this test starts, or the next one past midnight)
+            var downloads = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath;
+            Func<int, string> report = day => Path.Combine(downloads, "Brazil_medical_" + DateTime.Today.AddDays(day).ToString("yyyyMMdd") + ".pdf");
+            foreach (var day in new[] { 0, 1 }) if (File.Exists(report(day))) File.Delete(report(day));
             using (var session = MemberSession.SignIn(MemberSession.DataFolder("global")))
             {
                 var host = session.Host;
@@ -57,8 +58,8 @@ namespace Health4Me.Tests
                 host.Tap("Vaccinations");
                 host.Tap("Hospitals and Clinics");
                 host.Tap("DownloadIntelligenceReportButton");
-                Assert.True(host.WaitFor(() => File.Exists(report)), host.Screen());
-                Assert.StartsWith("%PDF-", File.ReadAllText(report));
+                Assert.True(host.WaitFor(() => File.Exists(report(0)) || File.Exists(report(1))), host.Screen());
+                Assert.StartsWith("%PDF-", File.ReadAllText(File.Exists(report(0)) ? report(0) : report(1)));
                 host.Back();
                 host.Back();
 
