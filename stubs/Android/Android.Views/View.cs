@@ -107,15 +107,13 @@ namespace Android.Views
         // the window has one focused view: the one that had it loses it
         public bool RequestFocus()
         {
-            var others = new List<View>();
-            FocusedIn(RootView, others);
-            foreach (var v in others) if (v != this) v.ClearFocus();
+            ClearFocusIn(RootView);
             HasFocus = true; FocusChange?.Invoke(this, new FocusChangeEventArgs(true)); return true;
         }
-        static void FocusedIn(View v, List<View> found)
+        void ClearFocusIn(View v)
         {
-            if (v.HasFocus) found.Add(v);
-            if (v is ViewGroup g) foreach (var c in g.Children) FocusedIn(c, found);
+            if (v != this) v.ClearFocus();
+            if (v is ViewGroup g) foreach (var c in new List<View>(g.Children)) ClearFocusIn(c);
         }
         public void ClearFocus() { if (HasFocus) { HasFocus = false; FocusChange?.Invoke(this, new FocusChangeEventArgs(false)); } }
 
