@@ -72,20 +72,14 @@ namespace Health4Me.Tests
 
         // Paying what the member may owe on one claim (tests/data/instamed-claim: a subscriber of the Dorlezo brand, a paid
         // claim with its billing provider's TIN and check's draft number): the claim's details -> "Make A Payment" -> Instamed's
-        // new payment page, with the member's HSA (the accounts of tests/data/member) in the relay state; its confirmURL closes it
+        // new payment page, with the member's HSA in the relay state; its confirmURL closes it
         // and the claim's details are loaded again. "Payment Help" opens Instamed's help.
         [Fact]
         public void AClaimIsPaidOnInstamedAndItsDetailsReload()
         {
-            using (var session = MemberSession.Launch(MemberSession.DataFolder("instamed-claim")))
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("instamed-claim")))
             {
-                var accounts = File.ReadAllText(Path.Combine(MemberSession.DataFolder(), "gateway.carrier.example/app/xcm-api-gateway/v1/financial/accounts.json"));
-                using (var http = new HttpClient())
-                    Assert.True(http.PutAsync(Gateway + "/financial/accounts", new StringContent(accounts)).Result.IsSuccessStatusCode);
                 var host = session.Host;
-                session.EnterCredentials();
-                host.Tap("signInButton");
-                session.PassFirstSignInHelp();
                 OpenClaims(host);
                 Assert.True(host.WaitFor(() => host.Find("Northfield Family Clinic") != null), host.Screen());
                 host.Tap("Northfield Family Clinic");
