@@ -30,14 +30,14 @@ namespace Health4Me.Tests
                 Assert.Equal(Intent.ActionView, store.Action);
                 Assert.Equal("https://play.google.com/store/apps/details?id=com.americanwell.android.member.amwell&hl=en", store.Data.ToString());
 
-                host.Back();
+                host.Tap("up");
                 host.Tap("btn_DoctorOnDemand");
                 Assert.Equal("Click here to see if Doctor On Demand virtual visits are covered by your plan.", host.Text("ondemandText"));
                 host.Tap("doctudeDemandBtn");
                 Assert.Equal(2, ActivityThread.ExternalIntents.Count);
                 Assert.Equal("https://play.google.com/store/apps/details?id=com.doctorondemand.android.patient&hl=en", ActivityThread.ExternalIntents.Last().Data.ToString());
 
-                host.Back();
+                host.Tap("up");
                 host.Back();
                 Assert.True(host.WaitFor(() => host.Top is MainActivity), host.Screen());
                 Assert.Empty(host.Crashes);

@@ -32,7 +32,8 @@ namespace CrossCarrier.Droid
 
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
-            if (item.ItemId == Android.Resource.Id.Home)
+            // up goes back one step on a screen that does not handle up itself
+            if (item.ItemId == Android.Resource.Id.Home && GetType().GetMethod(nameof(OnOptionsItemSelected)).DeclaringType == typeof(UnsecuredBaseActivityActionBarActivity))
             {
                 OnBackPressed();
                 return true;
