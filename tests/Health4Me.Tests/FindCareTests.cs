@@ -61,7 +61,7 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is FindCareActivity && host.Find("nameTextView") != null), host.Screen());
                 foreach (var shown in new[] { "Lindqvist, Maya MD", "800 Washington Ave S Minneapolis, MN 55415", "1.2 miles", "Haddad, Omar DO", "2.8 miles" })
                     Assert.True(host.Find(shown) != null, shown + " not shown:\n" + host.Screen());
-                Assert.StartsWith("2 ", ((TextView)host.Find("numberMessage")).Text);
+                Assert.Matches("^2 .*Primary Care Doctors Found ", ((TextView)host.Find("numberMessage")).Text);
                 Assert.Empty(host.Crashes);
             }
         }

@@ -26,6 +26,7 @@ namespace CrossCarrier.Droid
 
         public void SetToolbarTitleAndContentDescription(string title)
         {
+            Title = title;
             SupportActionBar.Title = title;
             toolbar.ContentDescription = title;
         }

@@ -45,6 +45,7 @@ namespace CrossCarrier.Droid
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            ((BaseActivityActionBarActivity)Activity).SetToolbarTitleAndContentDescription("Estimate Drug Cost");
             View view = inflater.Inflate(Resource.Layout.EstimateDrugCostDetailsFragmentLayout, container, false);
             nameTextView = view.FindViewById<TextView>(Resource.Id.drugDetailsName);
             statusTextView = view.FindViewById<TextView>(Resource.Id.drugDetailsStatus);
