@@ -127,7 +127,7 @@ namespace Android.App
 
         static Android.Content.PM.LaunchMode LaunchModeOf(Activity a) => a.GetType().GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().FirstOrDefault()?.LaunchMode ?? Android.Content.PM.LaunchMode.Standard;
 
-        static bool NoHistory(Activity a) => a.GetType().GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(x => x.NoHistory);
+        static bool NoHistory(Activity a) => (a.Intent != null && (a.Intent.Flags & ActivityFlags.NoHistory) != 0) || a.GetType().GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(x => x.NoHistory);
 
         static void Destroy(Activity a, bool resumeBelow = true)
         {

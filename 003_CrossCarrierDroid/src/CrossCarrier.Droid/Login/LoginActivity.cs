@@ -186,7 +186,6 @@ namespace CrossCarrier.Droid
             var intent = new Intent(this, SharedPreferencesUtil.getInstructionPreference(this) ? typeof(MainActivity) : typeof(InstructionalActivity));
             intent.PutExtra("fromNotificationIntent", Intent.GetBooleanExtra("fromNotificationIntent", false));
             StartActivity(intent);
-            Finish();
         }
 
         // Back to the sign-in form (from the migration pages or after a failed sign-in).
@@ -204,6 +203,14 @@ namespace CrossCarrier.Droid
             loginForm.Visibility = ViewStates.Visible;
             dorlezoButton.Visibility = hideDorlezoButton ? ViewStates.Gone : ViewStates.Visible;
             signInButton.Enabled = true;
+        }
+
+        // Back from the sign-in form leaves the app, with the screens a sign-out left under it (the first sign-in's help
+        // pages open the dashboard in a cleared task, so no login screen is there for the sign-out to clear to).
+        public override void OnBackPressed()
+        {
+            if (SupportFragmentManager.BackStackEntryCount > 0) base.OnBackPressed();
+            else FinishAffinity();
         }
 
         public void ReplaceFragment(Android.Support.V4.App.Fragment fragment, bool addToBackStack, string tag)
