@@ -201,6 +201,7 @@ namespace CrossCarrier.Droid
                 SupportFragmentManager.BeginTransaction().Remove(shown).Commit();
             }
             loginForm.Visibility = ViewStates.Visible;
+            errorText.Visibility = ViewStates.Gone;
             dorlezoButton.Visibility = hideDorlezoButton ? ViewStates.Gone : ViewStates.Visible;
             signInButton.Enabled = true;
         }
