@@ -53,6 +53,7 @@ namespace Health4Me.Tests
                 host.Back();
                 host.Tap("Summit Orthopedics");
                 Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && host.Find("$520.00") != null), host.Screen());   // its own detail (detail.post.DZC-31022)
+                Assert.Equal("Processed 06/02/26", host.Text("statusValue"));   // the site's Paid
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 using CrossCarrier.Services.Dorlezo.Api.Responses;
 
@@ -26,7 +27,7 @@ namespace CrossCarrier.Services.Dorlezo.Mappers
                     DateOfService = ToDate(c.DateVisited),
                     AmountBilled = ToAmount(c.AmountBilled),
                     YouMayOwe = ToAmount(c.PatientResponsibility),
-                    Status = c.Status,
+                    Status = ToStatus(c.Status),
                     patientFirstName = c.MemberFirstName,
                     patientLastName = c.MemberLastName
                 }).ToList()
@@ -39,15 +40,23 @@ namespace CrossCarrier.Services.Dorlezo.Mappers
             if (detail == null) return claim;
             claim.Provider = detail.Provider ?? claim.Provider;
             claim.ClaimType = detail.Type;
-            claim.Status = detail.CurrentStatus ?? claim.Status;
+            claim.Status = ToStatus(detail.CurrentStatus) ?? claim.Status;
             claim.DateReceived = ToDate(detail.DateReceived);
             claim.ProcessedDate = ToDate(detail.DatePaid);
             claim.AmountBilled = ToAmount(detail.BilledAmount);
             claim.AllowedAmount = ToAmount(detail.MaxAmount);
+            claim.PlanDiscountLabel = Localization.SharedLocalization.GetString("Claims_PlanDiscount");
+            claim.PlanDiscount = claim.AmountBilled - claim.AllowedAmount;
             claim.amountAppliedToDeductible = ToAmount(detail.DeductibleAmount);
             claim.AmountPaidByPlan = ToAmount(detail.PayAmount);
             claim.YouMayOwe = ToAmount(detail.Responsibility);
             return claim;
+        }
+
+        // the site's "Paid" is the app's processed claim
+        static string ToStatus(string text)
+        {
+            return string.Equals(text, "Paid", StringComparison.OrdinalIgnoreCase) ? "Processed" : text;
         }
 
         static DateTime ToDate(string text)
