@@ -144,6 +144,7 @@ namespace CrossCarrier.Droid
                 statusTextView.Text = "Please enter the quantity.";
                 return;
             }
+            statusTextView.Text = "";
             if (lastLocation == null)
             {
                 statusTextView.Text = "Location Details is invalid";
