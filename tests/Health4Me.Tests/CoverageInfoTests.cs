@@ -37,7 +37,7 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is CSHandbookActivity && host.Find("handbookLinkView") != null), host.Screen());
                 var links = (LinearLayout)host.Find("fragmentHandbook_handbookContainer");
                 Assert.Equal(2, host.OnUi(() => links.ChildCount));
-                Assert.Equal("Community Plan Silver\u2122", ((TextView)host.Find("handbookLinkView")).Text);
+                Assert.Equal("Community Plan Silver\u2122 (English)", ((TextView)host.Find("handbookLinkView")).Text);
             }
         }
     }

@@ -7,7 +7,7 @@ using CrossCarrier.Model;
 namespace CrossCarrier.Droid
 {
     // One handbook or evidence-of-coverage link of the handbook screen (layout CustomHandbookView): shows the
-    // document's title and keeps the document for the click handler.
+    // document's title (and its language, where it has one) and keeps the document for the click handler.
     public class HandbookLinkView : TextView
     {
         HandbookOrEvidence handbook;
@@ -23,7 +23,7 @@ namespace CrossCarrier.Droid
         public void SetHandbook(HandbookOrEvidence handbook)
         {
             this.handbook = handbook;
-            Text = handbook?.Title;
+            Text = string.IsNullOrEmpty(handbook?.Language) ? handbook?.Title : handbook.Title + " (" + handbook.Language + ")";
         }
 
         public HandbookOrEvidence GetHandbook()
