@@ -33,7 +33,7 @@ namespace Health4Me.Tests
 
                 host.Tap("takePhotoBtn");
                 Assert.True(host.WaitFor(() => host.Top is ClaimPictureActivity), host.Screen());
-                Assert.Null(host.Find("Unable To Open Camera Title"));
+                Assert.Null(host.Find("Camera Unavailable"));
                 host.Tap("button_capture");
                 Assert.True(host.WaitFor(() => host.Top is EnIRetakePhotoActivity), host.Screen());
 
@@ -44,12 +44,12 @@ namespace Health4Me.Tests
                 Assert.True(host.SetPicker(DateTime.Today.AddDays(2).ToString("yyyy-MM-dd")), host.Screen());
                 host.Press("OK");
                 host.Type("providerFacilityEditText", "Northfield Family Clinic");
-                Assert.NotNull(host.Find("Todays Date Exceed Error"));   // a date of service after today is refused
+                Assert.NotNull(host.Find("The date of service can't be after today."));   // a date of service after today is refused
                 Assert.False(host.Tap("ctnBtn"));
                 host.Tap("dateOfServiceEditText");
                 host.SetPicker("2026-11-02");
                 host.Press("OK");
-                Assert.Null(host.Find("Todays Date Exceed Error"));
+                Assert.Null(host.Find("The date of service can't be after today."));
                 Assert.True(host.Tap("ctnBtn"));
                 Assert.True(host.WaitFor(() => host.Find("submitBtn") != null), host.Screen());
                 Assert.Equal("Northfield Family Clinic", ((TextView)host.Find("providerTextView")).Text);

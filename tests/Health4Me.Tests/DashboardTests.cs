@@ -63,7 +63,7 @@ namespace Health4Me.Tests
 
                 Assert.True(host.Pull(), host.Screen());
                 Assert.True(host.WaitFor(() => ((TextView)host.Find("balanceValue"))?.Text == "$1,905.12"), host.Screen());
-                Assert.Null(host.Find("Pull Screen Down To Refresh"));   // the hint goes once the member has pulled
+                Assert.Null(host.Find("Pull the screen down to refresh"));   // the hint goes once the member has pulled
                 Assert.Empty(host.Crashes);
             }
         }

@@ -45,7 +45,7 @@ namespace Health4Me.Tests
                 Assert.NotEmpty(user.SessionCookie);
 
                 host.Press("Don't Allow");
-                Assert.True(host.WaitFor(() => host.Find("North Valley Imaging") != null && host.Find("$600.00 Coverage To Go") != null), host.Screen());
+                Assert.True(host.WaitFor(() => host.Find("North Valley Imaging") != null && host.Find("$600.00 to go") != null), host.Screen());
                 host.Tap("dashboardClaimsSectionButton");
                 Assert.True(host.WaitFor(() => host.Top is ClaimsSummaryActivity && host.Find("$1,180.50") != null), host.Screen());
                 host.Tap("Lakeside Family Clinic");

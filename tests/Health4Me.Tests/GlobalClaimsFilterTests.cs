@@ -8,7 +8,7 @@ using static CrossCarrier.Localizations.Localization;
 namespace Health4Me.Tests
 {
     // A global member's claims (tests/data/global) as the member reaches them: the dashboard's "View All Claims" -> the
-    // filter, whose "Country Location" section lists the countries of the member's claims -> one country keeps its claims.
+    // filter, whose "Country" section lists the countries of the member's claims -> one country keeps its claims.
     [Collection("App")]
     public class GlobalClaimsFilterTests
     {

@@ -66,9 +66,9 @@ namespace Health4Me.Tests
             {
                 var host = session.Host;
                 host.Press("Don't Allow");
-                Assert.True(host.WaitFor(() => host.Find("Motion Action Message") != null), host.Screen());
+                Assert.True(host.WaitFor(() => host.Find("View your Motion activity") != null), host.Screen());
 
-                host.Tap("Motion Action Message");
+                host.Tap("View your Motion activity");
                 Assert.True(host.WaitFor(() => host.Top is MotionDetailsActivity && Text(session, "motionDetailsYtdEarningsValue") == "$412.50"), host.Screen());
                 Assert.Equal("76%", Text(session, "motionDetailsBatteryValue"));
                 Assert.NotNull(host.Find("Tenacity"));

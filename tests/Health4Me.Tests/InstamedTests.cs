@@ -71,7 +71,7 @@ namespace Health4Me.Tests
         }
 
         // Paying what the member may owe on one claim (tests/data/instamed-claim: a subscriber of the Dorlezo brand, a paid
-        // claim with its billing provider's TIN and check's draft number): the claim's details -> "Make A Payment" -> Instamed's
+        // claim with its billing provider's TIN and check's draft number): the claim's details -> "Make a Payment" -> Instamed's
         // new payment page, with the member's HSA in the relay state; its confirmURL closes it
         // and the claim's details are loaded again. "Payment Help" opens Instamed's help.
         [Fact]

@@ -60,7 +60,7 @@ namespace Health4Me.Tests
                 host.Tap("createOrderButton");
                 host.Tap("create_MomsButton");
                 host.Tap("nextMomsButton");
-                Assert.Contains("#FirstNameEditText \"\" (hint: Moms On Move First Name Example) (error: Required field.)", host.Screen());
+                Assert.Contains("#FirstNameEditText \"\" (hint: Jane) (error: Required field.)", host.Screen());
                 foreach (var field in new[] { "FirstNameEditText Avery", "LastNameEditText Quinn", "PhoneNumberEditText 6125550123", "EmailEditText avery.quinn@example.com",
                     "nextMomsButton", "address1 210 Nicollet Mall", "city Minneapolis", "state MN", "zip 55401", "nextMomsButton",
                     "address1 1600 Glenarm Place", "city Denver", "state CO", "zip 80202", "nextBabyButton", "quantity 2", "nextButton" })

@@ -60,7 +60,7 @@ namespace Health4Me.Tests
                 host.Type("Contact_Info_Email_Value", "");
                 Assert.True(host.Find("ContactInfoSaveButton").Enabled);
                 host.Tap("ContactInfoSaveButton");
-                Assert.True(host.WaitFor(() => Dialog(host) == "Information: Required Email"), host.Screen());
+                Assert.True(host.WaitFor(() => Dialog(host) == "Information: An email address is required."), host.Screen());
                 host.Press("OK");
                 Assert.Equal("avery.quinn@example.com", host.Text("Contact_Info_Email_Value"));
                 Assert.IsType<ContactInfoActivity>(host.Top);
