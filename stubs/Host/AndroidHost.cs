@@ -100,9 +100,10 @@ namespace Health4Me.Host
         }
 
         // The children of a group that a user sees: in a FrameLayout a filled child that fills it with a background of its
-        // own is drawn over the children before it.
+        // own is drawn over the children before it; of a ViewPager's pages, the one it shows.
         static List<View> Drawn(ViewGroup g)
         {
+            if (g is Android.Support.V4.View.ViewPager pager) return pager.HostShownPage == null ? new List<View>() : new List<View> { pager.HostShownPage };
             var children = g.Children.ToList();
             int top = g is FrameLayout ? children.FindLastIndex(c => c.Visibility == ViewStates.Visible && c is ViewGroup cg && cg.ChildCount > 0
                 && (c.Background != null || (c.BackgroundColor ?? 0) >> 24 != 0) && c.LayoutParameters?.Width == ViewGroup.LayoutParams.MatchParent
@@ -123,7 +124,13 @@ namespace Health4Me.Host
 
         // The visible view with that id name, else with that text, content description, hint or view type (its class or a
         // base class: "EditText"); "<target> #n" is the n-th of the views that match (1-based, in screen order).
-        public View Find(string target) => OnUi(() =>
+        public View Find(string target)
+        {
+            if (!main.IsCurrentThread) main.RunAndWait(Layout);   // on the screen laid out, as Android's next frame comes before a touch
+            return OnUi(() => FindLaidOut(target));
+        }
+
+        View FindLaidOut(string target)
         {
             int n = Nth(ref target);
             var views = Roots().SelectMany(Visible).ToList();
@@ -141,7 +148,7 @@ namespace Health4Me.Host
                 if (matches.Count > 0) return n <= matches.Count ? matches[n - 1] : null;
             }
             return null;
-        });
+        }
 
         // "<target> #n": n, and the target without it; else 1.
         static int Nth(ref string target)
@@ -153,20 +160,21 @@ namespace Health4Me.Host
         }
 
         // Taps a view (by id name or text), an options-menu item (by title) or "up" (the toolbar's navigation button); for a
-        // view, whether a handler (its own or its nearest clickable parent's) took the tap.
+        // view, whether it or its nearest clickable parent took the tap (as on Android, a view not clickable passes the touch
+        // to its parent, and one not enabled does nothing with it).
         public bool Tap(string target)
         {
             var view = Find(target);
             if (view is Android.Support.V4.View.ViewPager pager)   // a tap on a pager lands on the page it shows
-                view = OnUi(() => pager.Children.FirstOrDefault(c => pager.Pages.Count > pager.CurrentItem && pager.Adapter.IsViewFromObject(c, pager.Pages[pager.CurrentItem]))) ?? view;
+                view = OnUi(() => pager.HostShownPage) ?? view;
             if (view != null)
             {
                 bool done = false;
                 Run(() =>
                 {
                     var v = view;
-                    while (v != null && !v.HasClickHandler && !(v is Button) && v.Parent is View p) v = p;
-                    done = (v ?? view).PerformClick();
+                    while (!v.Clickable && !v.LongClickable && v.Parent is View p) v = p;
+                    done = (v.Clickable || v.LongClickable) && v.PerformClick();
                 });
                 return done;
             }

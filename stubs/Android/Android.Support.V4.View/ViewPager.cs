@@ -1,5 +1,5 @@
 // Stand-in for Android.Support.V4.View.ViewPager and PagerAdapter: when the host lays the screen out, the adapter
-// instantiates every page (all pages, no paging window) into the pager; SetCurrentItem fires PageSelected.
+// instantiates every page (all pages, no paging window) into the pager, the current one shown; SetCurrentItem fires PageSelected.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -80,6 +80,11 @@ namespace Android.Support.V4.View
         public void HostSwipeTo(int item) => SetCurrentItem(item, true);
         // Stand-in only: the page objects, in order.
         public IReadOnlyList<Java.Lang.Object> Pages => pages;
+        // Stand-in only: the view of the page shown (the others are beside the screen), or null.
+        public Android.Views.View HostShownPage
+        {
+            get { foreach (var c in Children) if (currentItem < pages.Count && adapter.IsViewFromObject(c, pages[currentItem])) return c; return null; }
+        }
     }
 
     public abstract partial class PagerAdapter : Java.Lang.Object

@@ -64,7 +64,9 @@ namespace Android.Views
         public void SetTag(int key, Java.Lang.Object tag) => keyedTags[key] = tag;
         public Java.Lang.Object GetTag(int key) => keyedTags.TryGetValue(key, out var t) ? t : null;
 
-        public event EventHandler Click;
+        // as Xamarin's (it sets the click listener): a view with a Click handler is clickable
+        EventHandler click;
+        public event EventHandler Click { add { click += value; Clickable = true; } remove { click -= value; } }
         public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
         IOnClickListener clickListener;
@@ -86,14 +88,14 @@ namespace Android.Views
         public void SetOnClickListener(IOnClickListener l) { clickListener = l; Clickable = true; }
 
         // Stand-in only: whether a tap on this view does anything.
-        public virtual bool HasClickHandler => Click != null || clickListener != null;
+        public virtual bool HasClickHandler => click != null || clickListener != null;
 
         public virtual bool PerformClick()
         {
             if (!Enabled) return false;
             bool handled = HasClickHandler;
             clickListener?.OnClick(this);
-            Click?.Invoke(this, EventArgs.Empty);
+            click?.Invoke(this, EventArgs.Empty);
             return handled;
         }
 
@@ -159,7 +161,7 @@ namespace Android.Views
         public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
         public Android.OS.IBinder WindowToken => IsAttachedToWindow ? windowToken : null;
         static readonly Android.OS.Binder windowToken = new Android.OS.Binder();
-        public virtual bool HasOnClickListeners => clickListener != null || Click != null;
+        public virtual bool HasOnClickListeners => clickListener != null || click != null;
         public int[] GetDrawableState() => new int[0];
         public void GetLocationInWindow(int[] location) { location[0] = Left; location[1] = Top; }
         public void GetLocationOnScreen(int[] location) => GetLocationInWindow(location);

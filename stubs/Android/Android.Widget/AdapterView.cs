@@ -1,5 +1,5 @@
 // Stand-in for Android.Widget.AdapterView: a view whose children come from an adapter (made and bound when
-// the host lays the screen out); a tap on an item view fires ItemClick, a selection fires ItemSelected.
+// the host lays the screen out); a tap on an item view fires ItemClick (not a Spinner's), a selection fires ItemSelected.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -107,7 +107,8 @@ namespace Android.Widget
                 var item = adapter.GetView(i, null, this);
                 if (item == null) continue;
                 int position = i;
-                if (!item.HasClickHandler) item.Click += (s, e) => PerformItemClick(item, position, adapter.GetItemId(position));
+                // a spinner's item takes no tap of its own: the spinner opens its list
+                if (!item.HasClickHandler && !(this is Spinner)) item.Click += (s, e) => PerformItemClick(item, position, adapter.GetItemId(position));
                 if (item.Parent is ViewGroup p) p.RemoveView(item);
                 AddView(item);
             }

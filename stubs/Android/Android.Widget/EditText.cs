@@ -10,10 +10,10 @@ namespace Android.Widget
 {
     public partial class EditText : TextView
     {
-        // the theme's editTextBackground (a selector of the field's states) until the app or the layout sets another
-        public EditText(Context context) : base(context) { Background = new StateListDrawable(); }
-        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { Background = new StateListDrawable(); }
-        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Background = new StateListDrawable(); }
+        // the theme's editTextBackground (a selector of the field's states) until the app or the layout sets another; clickable, as its style makes it
+        public EditText(Context context) : base(context) { Background = new StateListDrawable(); Clickable = true; }
+        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { Background = new StateListDrawable(); Clickable = true; }
+        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Background = new StateListDrawable(); Clickable = true; }
         protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public InputTypes InputType { get; set; }
@@ -23,9 +23,10 @@ namespace Android.Widget
 
     public partial class Button : TextView
     {
-        public Button(Context context) : base(context) { }
-        public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        // clickable, as its style makes it
+        public Button(Context context) : base(context) { Clickable = true; }
+        public Button(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; }
+        public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Clickable = true; }
         protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 }

@@ -46,9 +46,10 @@ namespace Android.Widget
         ISpinnerAdapter adapter;
         bool laidOut;
 
-        public Spinner(Context context) : base(context) { }
-        public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public Spinner(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        // clickable, as its style makes it
+        public Spinner(Context context) : base(context) { Clickable = true; }
+        public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; }
+        public Spinner(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Clickable = true; }
         protected Spinner(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public ISpinnerAdapter Adapter

@@ -65,7 +65,9 @@ namespace Android.Widget
         public int TotalPaddingLeft => PaddingLeft;
         public void SetTextIsSelectable(bool selectable) { }
         public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) { }
-        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+        // as Android's: a text with a movement method (links) takes taps
+        Android.Text.Method.IMovementMethod movementMethod;
+        public Android.Text.Method.IMovementMethod MovementMethod { get => movementMethod; set { movementMethod = value; if (value != null) Clickable = LongClickable = true; } }
 
         public Android.Views.InputMethods.ImeAction ImeOptions { get; set; }
         public event EventHandler<EditorActionEventArgs> EditorAction;
