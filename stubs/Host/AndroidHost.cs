@@ -371,6 +371,7 @@ namespace Health4Me.Host
                 sb.Append(new string(' ', depth * 2)).Append(v.GetType().Name);
                 if (id != null) sb.Append(" #").Append(id);
                 if (v is CompoundButton cb) sb.Append(cb.Checked ? " [x]" : " [ ]");
+                else if (v.Selected || v.Activated) sb.Append(" [selected]");
                 if (text != null) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
                 if (v is TextView tv && string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(tv.Hint)) sb.Append(" (hint: ").Append(tv.Hint).Append(')');
                 if (!v.Enabled) sb.Append(" (disabled)");

@@ -22,6 +22,8 @@ namespace Android.Views
         public int IndexOfChild(View child) => children.IndexOf(child);
         // Stand-in only: the children in order.
         public IReadOnlyList<View> Children => children;
+        // as Android's: the children are selected with their group
+        public override bool Selected { get => base.Selected; set { base.Selected = value; foreach (var c in children) c.Selected = value; } }
 
         public virtual void AddView(View child) => AddView(child, -1, child.LayoutParameters ?? GenerateLayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent));
         public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters ?? GenerateLayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent));
