@@ -308,14 +308,16 @@ namespace Health4Me.Host
             return true;
         }
 
-        // The web page of the top activity: its WebView, a shown one first (a page may be hidden while it loads).
+        // The web page of the top activity: its WebView, a shown one first (a page may be hidden while it loads), else the
+        // page the app last loaded and holds off the screen (taken out of its view tree).
         public Android.Webkit.WebView Page => OnUi(() => WebViews().FirstOrDefault());
 
-        // The WebViews of the top activity, shown ones first.
+        // The WebViews of the top activity, shown ones first, then the one held off the screen.
         IEnumerable<Android.Webkit.WebView> WebViews()
         {
             var all = (Top == null ? Enumerable.Empty<View>() : Descendants(Top.ContentFrame)).OfType<Android.Webkit.WebView>().ToList();
-            return all.Where(w => w.IsShown).Concat(all.Where(w => !w.IsShown));
+            var held = Android.Webkit.WebView.HostLastLoaded;
+            return all.Where(w => w.IsShown).Concat(all.Where(w => !w.IsShown)).Concat(held != null && !held.IsAttachedToWindow ? new[] { held } : new Android.Webkit.WebView[0]);
         }
 
         static IEnumerable<View> Ancestors(View v) { for (; v != null; v = v.Parent as View) yield return v; }

@@ -39,8 +39,13 @@ namespace Android.Webkit
         public virtual void PostUrl(string url, byte[] postData) => Load(url, postData, null);
         public virtual void LoadData(string data, string mimeType, string encoding) => Load("data:" + mimeType + "," + data, null, data);
 
+        // Stand-in only: the page the app last loaded or ran a script in, while the app holds it.
+        public static WebView HostLastLoaded => lastLoaded != null && lastLoaded.TryGetTarget(out var w) ? w : null;
+        static WeakReference<WebView> lastLoaded;
+
         void Load(string url, byte[] postData, string data)
         {
+            lastLoaded = new WeakReference<WebView>(this);
             if (url != null && url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase)) { scripts.Add(url.Substring("javascript:".Length)); return; }
             Url = url;
             PostData = postData;
