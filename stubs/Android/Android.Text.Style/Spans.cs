@@ -1,4 +1,4 @@
-// Stand-in for Android.Text.Style spans (CharacterStyle, ClickableSpan, StyleSpan, UnderlineSpan): markers on a text, no drawing.
+// Stand-in for Android.Text.Style spans (CharacterStyle, ClickableSpan, URLSpan, StyleSpan, UnderlineSpan): markers on a text, no drawing.
 using System;
 using Android.Graphics;
 using Android.Runtime;
@@ -19,6 +19,15 @@ namespace Android.Text.Style
         protected ClickableSpan(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public abstract void OnClick(View widget);
         public override void UpdateDrawState(TextPaint ds) { ds.UnderlineText = true; }
+    }
+
+    // a link: a tap on it hands its address to the app that views it, as Android's does
+    public partial class URLSpan : ClickableSpan
+    {
+        public URLSpan(string url) { URL = url; }
+        protected URLSpan(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        public string URL { get; }
+        public override void OnClick(View widget) => widget.Context.StartActivity(new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(URL)));
     }
 
     public abstract partial class MetricAffectingSpan : CharacterStyle

@@ -60,22 +60,37 @@ namespace Android.Text
         public override string ToString() => text.ToString();
     }
 
-    // Stand-in for Android.Text.Html: the text of the HTML (line breaks for <br> and paragraphs, entities decoded); no styling.
+    // Stand-in for Android.Text.Html: the text of the HTML (line breaks for <br> and paragraphs, entities decoded), each
+    // <a href> kept as a URLSpan over its text; no other styling.
     public partial class Html : Java.Lang.Object
     {
         protected Html(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public static ISpanned FromHtml(string source) => FromHtml(source, FromHtmlOptions.ModeLegacy);
 
+        const char LinkStart = '\uE000', LinkEnd = '\uE001';   // where a link's text starts and ends, until the spans are set
+
         public static ISpanned FromHtml(string source, FromHtmlOptions flags)
         {
-            var s = Regex.Replace(source ?? "", @"\s+", " ");
+            var hrefs = new List<string>();
+            var s = Regex.Replace(source ?? "", @"<a\b[^>]*?\bhref\s*=\s*(?:""([^""]*)""|'([^']*)')[^>]*>", m => { hrefs.Add(WebUtility.HtmlDecode(m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value)); return LinkStart.ToString(); }, RegexOptions.IgnoreCase);
+            s = Regex.Replace(s, @"</a\s*>", LinkEnd.ToString(), RegexOptions.IgnoreCase);
+            s = Regex.Replace(s, @"\s+", " ");
             s = Regex.Replace(s, @"<br\s*/?>", "\n", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"</?p\b[^>]*>|</?div\b[^>]*>", "\n\n", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"<li\b[^>]*>", "\n• ", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"<[^>]*>", "");
             s = Regex.Replace(s, @"\n{3,}", "\n\n");
-            return new SpannableString(WebUtility.HtmlDecode(s).Trim('\n'));
+            s = WebUtility.HtmlDecode(s).Trim('\n');
+            var text = new System.Text.StringBuilder();
+            var links = new List<SpanRange>();
+            foreach (var c in s)
+                if (c == LinkStart && links.Count < hrefs.Count) links.Add(new SpanRange { What = new Android.Text.Style.URLSpan(hrefs[links.Count]), Start = text.Length, End = -1 });
+                else if (c == LinkEnd) { var open = links.FindLast(l => l.End < 0); if (open != null) open.End = text.Length; }
+                else if (c != LinkStart) text.Append(c);
+            var spanned = new SpannableString(text.ToString());
+            foreach (var l in links) spanned.SetSpan(l.What, l.Start, l.End < 0 ? text.Length : l.End, SpanTypes.ExclusiveExclusive);
+            return spanned;
         }
     }
 }
