@@ -1,5 +1,5 @@
 // Stand-in for Android.App.DownloadManager: requests and completed downloads are recorded for the host
-// (DownloadManager.Downloads); nothing is fetched.
+// (DownloadManager.Downloads); nothing is fetched. A completed download added with its notification posts it.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
@@ -20,7 +20,19 @@ namespace Android.App
         static long Add(string what, string title) { lock (Downloads) { Downloads.Add(new KeyValuePair<string, string>(what, title)); return Downloads.Count; } }
 
         public long Enqueue(Request request) => Add(request.Uri?.ToString(), request.Title);
-        public long AddCompletedDownload(string title, string description, bool isMediaScannerScannable, string mimeType, string path, long length, bool showNotification) => Add(path, title);
+        // a completed download shown in the notification shade as Android's download manager posts it (under an id of its
+        // own, below the app's): its title, "Download complete"; a tap opens the file
+        public long AddCompletedDownload(string title, string description, bool isMediaScannerScannable, string mimeType, string path, long length, bool showNotification)
+        {
+            long id = Add(path, title);
+            if (showNotification)
+            {
+                var open = new Android.Content.Intent(Android.Content.Intent.ActionView).SetDataAndType(Android.Net.Uri.FromFile(new Java.IO.File(path)), mimeType);
+                NotificationManager.Instance.Notify(int.MinValue + (int)id, new Notification { Title = title, Text = "Download complete", AutoCancel = true,
+                    ContentIntent = PendingIntent.GetActivity(ActivityThread.Application, 0, open, 0) });
+            }
+            return id;
+        }
 
         public partial class Request : Java.Lang.Object
         {

@@ -40,7 +40,7 @@ namespace Android.Content
         public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(Context packageContext, Type type) { Component = type; }
-        public Intent(Intent o) { Action = o.Action; Component = o.Component; Flags = o.Flags; if (o.extras != null) extras = new Bundle(o.extras); }
+        public Intent(Intent o) { Action = o.Action; Data = o.Data; Type = o.Type; Component = o.Component; Flags = o.Flags; if (o.extras != null) extras = new Bundle(o.extras); }
         protected Intent(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         // Stand-in only: the activity class the intent starts.
