@@ -60,6 +60,7 @@ namespace Health4Me.Tests
                 host.Tap("DownloadIntelligenceReportButton");
                 Assert.True(host.WaitFor(() => File.Exists(report(0)) || File.Exists(report(1))), host.Screen());
                 Assert.StartsWith("%PDF-", File.ReadAllText(File.Exists(report(0)) ? report(0) : report(1)));
+                Assert.Matches(@"-- notification: Brazil_medical_\d{8}: Download complete", host.Screen());
                 host.Back();
                 host.Back();
 

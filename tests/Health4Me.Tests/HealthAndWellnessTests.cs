@@ -27,6 +27,7 @@ namespace Health4Me.Tests
                 host.Tap("phdViewStepsButton");
                 Assert.True(host.WaitFor(() => host.Top is PHDStepsActivity && Text(session, "bigNumber") == "8412"), host.Screen());
                 Assert.NotNull(host.Find("Wed 12/09   10233 steps"));
+                Assert.True(host.Tap("Month") && host.Find("Month").Selected && host.Find("Wed 12/09   10233 steps") != null, host.Screen());   // the month's page
 
                 // changing the device disconnects the current one (a PUT) and opens the new device's sign-up page
                 host.Tap("Change Device");

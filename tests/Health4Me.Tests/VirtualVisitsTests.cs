@@ -25,6 +25,7 @@ namespace Health4Me.Tests
 
                 host.Tap("btn_Amwell");
                 Assert.Equal("Click here to see if AmWell virtual visits are covered by your plan.", host.Text("ondemandText"));
+                Assert.True(host.Tap("ondemandText") && ActivityThread.ExternalIntents.Last().Data.ToString() == "http://info.americanwell.com/where-can-i-see-a-doctor-online");   // its click-here link
                 host.Tap("amwellBtn");
                 var store = ActivityThread.ExternalIntents.Last();
                 Assert.Equal(Intent.ActionView, store.Action);
@@ -34,7 +35,7 @@ namespace Health4Me.Tests
                 host.Tap("btn_DoctorOnDemand");
                 Assert.Equal("Click here to see if Doctor On Demand virtual visits are covered by your plan.", host.Text("ondemandText"));
                 host.Tap("doctudeDemandBtn");
-                Assert.Equal(2, ActivityThread.ExternalIntents.Count);
+                Assert.Equal(3, ActivityThread.ExternalIntents.Count);
                 Assert.Equal("https://play.google.com/store/apps/details?id=com.doctorondemand.android.patient&hl=en", ActivityThread.ExternalIntents.Last().Data.ToString());
 
                 host.Back();
