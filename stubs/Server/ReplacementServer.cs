@@ -11,6 +11,11 @@
 //                                    query: <path>?<query>.post.json, else the path's reply document is used)
 //   <data>/<host>/<path>.post.<word>.json  the reply document of a POST to that path whose body holds <word> (a lookup by
 //                                    id answers for that id), before <path>.post.json
+//   <data>/<host>/<path>.chat.json   a live chat: a web socket opened at that path speaks the chat's CometD (Bayeux) channel
+//                                    as the Genesys chat server does (CometdChat.cs), with new ids per chat, the member's own
+//                                    messages relayed back, and the agent of {"nickname": "<agent>", "lines": ["<text>", ...]}:
+//                                    its first line greets the member as it joins, each next one answers a message of the
+//                                    member; with the last one the agent leaves and the chat ends (as on the member's disconnect)
 // Host in lower case, without port. The folder is read once at start; after that the server holds the documents in memory:
 // GET/HEAD answer the document (200, application/json) or 404; a POST/PUT/DELETE with a reply document is answered with it
 // (200) and changes nothing; without one, PUT/POST hold the request body at that path and answer it, DELETE drops the
@@ -30,6 +35,7 @@ using System.IO;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
+using System.Net.WebSockets;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -200,6 +206,14 @@ namespace Health4Me.Server
                             pathAndQuery = target;
                         }
 
+                        byte[] chat;
+                        if (headers.TryGetValue("Upgrade", out value) && value.Equals("websocket", StringComparison.OrdinalIgnoreCase)
+                            && documents.TryGetValue(host + pathAndQuery.Split('?')[0] + ".chat", out chat))
+                        {
+                            await Chat(stream, headers["Sec-WebSocket-Key"], host + pathAndQuery, chat);
+                            return;
+                        }
+
                         var answer = Answer(method, host + pathAndQuery, body);
                         Console.WriteLine(method + " " + host + pathAndQuery + " " + answer.Key);
                         var close = headers.TryGetValue("Connection", out value) && value.Equals("close", StringComparison.OrdinalIgnoreCase);
@@ -213,10 +227,20 @@ namespace Health4Me.Server
                 }
                 catch (Exception e)
                 {
-                    if (!(e is IOException || e is SocketException || e is ObjectDisposedException))
+                    if (!(e is IOException || e is SocketException || e is ObjectDisposedException || e is WebSocketException))
                         Console.Error.WriteLine("replacement server: " + e.Message);
                 }
             }
+        }
+
+        // a web socket at a path whose chat document the data folder holds: the server speaks that chat (CometdChat)
+        static async Task Chat(Stream stream, string key, string address, byte[] chat)
+        {
+            Console.WriteLine("GET " + address + " 101");
+            var accept = Convert.ToBase64String(SHA1.HashData(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
+            await Write(stream, "HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\n\r\n", null);
+            using (var socket = WebSocket.CreateFromStream(stream, true, null, TimeSpan.FromSeconds(30)))
+                await CometdChat.Serve(socket, chat, address.Split('?')[0]);
         }
 
         KeyValuePair<int, byte[]> Answer(string method, string key, byte[] body)
