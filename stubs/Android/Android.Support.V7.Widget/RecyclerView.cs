@@ -31,7 +31,7 @@ namespace Android.Support.V7.Widget
         }
         public Adapter GetAdapter() => adapter;
         public void SwapAdapter(Adapter value, bool removeAndRecycleExistingViews) => SetAdapter(value);
-        public void SetLayoutManager(LayoutManager layout) => layoutManager = layout;
+        public void SetLayoutManager(LayoutManager layout) { layoutManager = layout; dirty = true; }   // a new layout manager lays the items out again
         public LayoutManager GetLayoutManager() => layoutManager;
         public bool HasFixedSize { get; set; }
         public void SetHasFixedSize(bool hasFixedSize) => HasFixedSize = hasFixedSize;
