@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.OS;
+using Android.Views;
 using CrossCarrier.HSID;
 using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;
@@ -38,13 +39,41 @@ namespace CrossCarrier.Droid.ContactUs
         {
             base.OnCreate(savedInstanceState);
             SetToolbarTitleAndContentDescription(ChatConstants.DisplayText.liveChat);
-            StartChat(Intent.GetStringExtra("chat_topic"));
+            _ = StartChat(Intent.GetStringExtra("chat_topic"));
         }
 
         protected override void OnDestroy()
         {
             Disconnect();
             base.OnDestroy();
+        }
+
+        // The menu stops the chat and leaving its screen (back, up) pauses it, each once asked (StopChatDialogFragment,
+        // PauseChatDialogFragment); before an agent joined or after the chat, back leaves.
+        public override bool OnCreateOptionsMenu(IMenu menu)
+        {
+            menu.Add(GetString(Resource.String.chat_stop));
+            return true;
+        }
+
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            if (item.ItemId == Android.Resource.Id.Home)
+            {
+                return base.OnOptionsItemSelected(item);
+            }
+            StopChatDialogFragment.NewInstance().Show(SupportFragmentManager, null);
+            return true;
+        }
+
+        public override void OnBackPressed()
+        {
+            if (!agentJoined || socket == null)
+            {
+                base.OnBackPressed();
+                return;
+            }
+            PauseChatDialogFragment.NewInstance().Show(SupportFragmentManager, null);
         }
 
         internal void setListener(ReceiveMessages listener)
@@ -57,7 +86,7 @@ namespace CrossCarrier.Droid.ContactUs
             connectingChatListener = listener;
         }
 
-        async void StartChat(string topic)
+        async Task StartChat(string topic)
         {
             cts = new CancellationTokenSource();
             loadingDialog = AlertUtils.DisplayLoadingDialog(this, ChatConstants.DisplayText.locatingAgent);
