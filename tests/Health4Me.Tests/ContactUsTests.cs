@@ -1,10 +1,14 @@
 using System.Linq;
 using Android.App;
 using Android.Content;
+using Android.Support.V7.Widget;
 using Android.Text;
 using Android.Text.Style;
 using Android.Widget;
 using CrossCarrier.Droid;
+using CrossCarrier.Droid.ContactUs;
+using FayeClient;
+using Health4Me.Host;
 using Xunit;
 using static CrossCarrier.Localizations.Localization;
 
@@ -63,6 +67,70 @@ namespace Health4Me.Tests
                 Assert.Empty(host.Crashes);
             }
         }
+
+        // Live chat (tests/data/talk-with-us: the replacement server is the chat server, its agent's lines in
+        // gateway.example/api/omni/genesys/cometd.chat.json): a topic opens the chat with the agent's greeting; an empty
+        // message is not sent; a typed one shows as the member's row and the agent's answer follows. Stop Chat (menu, then
+        // the dialog) ends the chat and closes its screens; a new chat (new ids) ends with the agent's last line, the screen
+        // then only shows the chat and its close button.
+        [Fact]
+        public void AChatWithAnAgentAnswersTheMembersMessagesUntilItEnds()
+        {
+            using (var session = MemberSession.SignIn(MemberSession.DataFolder("talk-with-us")))
+            {
+                var host = session.Host;
+                host.Press("Don't Allow");
+                host.Tap("Contact");
+                var firstChat = StartChat(host, "Claims");
+
+                Assert.True(host.Tap("send_msg_button"));
+                Assert.Single(ChatRows(host));
+                Assert.DoesNotContain(ChatManager.GetChatManager().messageThreads, m => m.sendingParty == "client");
+
+                Assert.True(host.Type("Type your message...", "Is my claim from October paid?"));
+                host.Tap("send_msg_button");
+                Assert.Equal((true, "Is my claim from October paid?"), ChatRows(host)[1]);
+                Assert.True(host.WaitFor(() => ChatRows(host).Length == 3), host.Screen());
+                Assert.Equal((false, "Your claim C2610045 from Northfield Family Clinic is paid: the plan paid $180.00 and you may owe $40.00."),
+                    ChatRows(host)[2]);
+
+                Assert.True(host.Tap("Stop Chat"));
+                Assert.True(host.Tap("stopChat"));
+                Assert.True(host.WaitFor(() => host.Top is MainActivity), host.Screen());
+
+                Assert.NotEqual(firstChat, StartChat(host, "Benefits & Coverage"));
+                host.Type("message_edit_text", "Is my claim from October paid?");
+                host.Tap("send_msg_button");
+                Assert.True(host.WaitFor(() => ChatRows(host).Length == 3), host.Screen());
+                host.Type("message_edit_text", "Thanks!");
+                host.Tap("send_msg_button");
+                Assert.True(host.WaitFor(() => host.Find("buttonCancel") != null), host.Screen());
+                Assert.Equal((false, "You're welcome. Thank you for chatting with us, have a good day!"), ChatRows(host)[4]);
+                Assert.Null(host.Find("message_edit_text"));
+                Assert.Empty(host.Crashes);
+            }
+        }
+
+        // Contact tab → chat → a topic: the chat screen once the agent greeted the member; the chat's id.
+        static string StartChat(AndroidHost host, string topic)
+        {
+            var chat = SharedLocalization.GetString("ContactUs_ChatTitle");
+            Assert.True(host.WaitFor(() => host.Find(chat) != null), host.Screen());
+            host.Tap(chat);
+            Assert.True(host.WaitFor(() => host.Top is ClickToChatActivity && host.Find(topic) != null), host.Screen());
+            host.Tap(topic);
+            Assert.True(host.WaitFor(() => host.Find("chatRecyclerView") != null && ChatRows(host).Length == 1), host.Screen());
+            Assert.Equal((false, "Hi, this is Morgan from Member Services. How can I help you today?"), ChatRows(host)[0]);
+            return ChatManager.GetChatManager().GetChatId();
+        }
+
+        // The chat's rows: whether the member's (the adapter's row type 1, user_chat_message) and the text.
+        static (bool member, string text)[] ChatRows(AndroidHost host) => host.OnUi(() =>
+        {
+            var rows = (RecyclerView)host.Find("chatRecyclerView");
+            return Enumerable.Range(0, rows.ChildCount).Select(rows.FindViewHolderForAdapterPosition)
+                .Select(h => (h.ItemViewType == 1, ((ChatRecyclerViewAdapter.ClickToChatViewHolder)h).chatTopicTextView.Text)).ToArray();
+        });
 
         // The Contact tab's option asks for a call back to the typed number (POST easyconnect/callback?...&phone=...: a reply
         // document), answered with the wait before the call.
