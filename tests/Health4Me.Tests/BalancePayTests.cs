@@ -34,7 +34,7 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => ((TextView)host.Find("checkoutSummaryTotalValueTextView"))?.Text == " $12.40"), host.Screen());
                 Assert.Equal("####-####-####-4242", ((TextView)host.Find("checkoutPaymentMethodDigitsCardTextView")).Text);
                 host.Tap("medicineCabinetPlaceOrderButton");
-                Assert.True(host.WaitFor(() => host.Screen().Contains("Checkout Due Balance Success")), host.Screen());
+                Assert.True(host.WaitFor(() => host.Screen().Contains("Your balance has been paid. You can now place your order.")), host.Screen());
                 host.Press("OK");
                 Assert.True(host.WaitFor(() => host.Top is MainActivity), host.Screen());
                 Assert.Equal("0", CrossCarrier.DataHolder.DataHolder.Instance.dueBalance);

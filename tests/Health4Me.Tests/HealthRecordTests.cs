@@ -7,7 +7,7 @@ using Xunit;
 namespace Health4Me.Tests
 {
     // Health record (IHR): the dashboard's Health Record card shows the member's two latest events of the gateway's
-    // healthrecord/healthinforecord document; "All Health Record" opens the timeline (newest first), whose filter hides a category.
+    // healthrecord/healthinforecord document; "View All Health Records" opens the timeline (newest first), whose filter hides a category.
     [Collection("App")]
     public class HealthRecordTests
     {

@@ -38,7 +38,7 @@ namespace Health4Me.Tests
                 var rows = host.OnUi(() => list.ChildCount);
                 Assert.Equal(3, rows);
                 string Row(int i, int id) => host.OnUi(() => { var v = list.GetChildAt(i).FindViewById<TextView>(id); return v.Visibility == ViewStates.Visible ? v.Text : null; });
-                Assert.Equal(new[] { "LISINOPRIL 10 MG TABLET", "Ready To Refill", "Refill" },
+                Assert.Equal(new[] { "LISINOPRIL 10 MG TABLET", "Ready to Refill", "Refill" },
                     new[] { Row(0, Resource.Id.MedicineNameValue), Row(0, Resource.Id.MedicationTypeDescription), Row(0, Resource.Id.medicineCheckoutBtn) });
                 Assert.Equal(new[] { "ATORVASTATIN 20 MG TABLET", "Renew" }, new[] { Row(1, Resource.Id.MedicineNameValue), Row(1, Resource.Id.medicineCheckoutBtn) });
                 Assert.Equal(new[] { "AMOXICILLIN 500 MG CAPSULE", null }, new[] { Row(2, Resource.Id.MedicineNameValue), Row(2, Resource.Id.medicineCheckoutBtn) });

@@ -29,7 +29,7 @@ namespace Health4Me.Tests
                 host.Tap("Paperless");
                 Assert.Equal("avery.quinn@example.com", host.Text("userEmailLabel"));
                 host.Tap("saveBtn");
-                Assert.True(host.WaitFor(() => Dialog(host) == "Thank You: Information Update"), host.Screen());
+                Assert.True(host.WaitFor(() => Dialog(host) == "Thank You: Your information was updated."), host.Screen());
                 var sent = JObject.Parse(SentRequests.To("PUT", "v1/preferences").Single().body);
                 Assert.Equal(("PM", "EM"), ((string)sent["oldItem"]["communicationTypeCode"]["code"], (string)sent["newItem"]["communicationTypeCode"]["code"]));   // mail -> e-mail
                 host.Press("OK");
@@ -40,7 +40,7 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Top is OffersandProgramsActivity && ((Switch)host.Find("communication_OffersProgramsAlert"))?.Checked == true), host.Screen());
                 host.Tap("communication_OffersProgramsAlert");
                 host.Tap("offersPrograms_saveBtn");
-                Assert.True(host.WaitFor(() => Dialog(host) == "Thank You: Information Update"), host.Screen());
+                Assert.True(host.WaitFor(() => Dialog(host) == "Thank You: Your information was updated."), host.Screen());
                 sent = JObject.Parse(SentRequests.To("PUT", "v1/preferences").Last().body);
                 Assert.Equal(("Y", "N"), ((string)sent["oldItem"]["activeStatusIndicator"], (string)sent["newItem"]["activeStatusIndicator"]));   // switched off
                 Assert.Empty(host.Crashes);

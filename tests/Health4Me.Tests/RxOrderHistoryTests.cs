@@ -29,7 +29,7 @@ namespace Health4Me.Tests
                 session.OpenMedicineCabinet();
                 Assert.True(host.WaitFor(() => host.Top is MedicationDrawerActivity && host.Find("orderNumber") != null), host.Screen());
                 Assert.Equal(new[] { "Order Number: RX-88377", "Order Number: RX-88121", "Request Number: RQ-5120" }, Texts(session, "rxOrdersListView", Resource.Id.orderNumber));
-                Assert.Equal(new[] { "In Process", "Shipped", "Request Is In Process" }, Texts(session, "rxOrdersListView", Resource.Id.orderStatus));
+                Assert.Equal(new[] { "In Process", "Shipped", "Request in Process" }, Texts(session, "rxOrdersListView", Resource.Id.orderStatus));
 
                 host.Tap("Order Number: RX-88377");
                 Assert.True(host.WaitFor(() => host.Find("orderDetailNumber") != null), host.Screen());

@@ -10,7 +10,7 @@ namespace Health4Me.Tests
 {
     // Settings: the main menu's Settings item opens the settings screen; the member turns notifications on,
     // the app registers the device with the gateway (tests/data/member/.../pushnotification/registerdevice.json) and keeps the choice.
-    // Health Safe ID asks before leaving the app and hands the HSID settings page to the browser; Logout goes back to the login screen.
+    // HealthSafe ID asks before leaving the app and hands the HSID settings page to the browser; Logout goes back to the login screen.
     [Collection("App")]
     public class SettingsTests
     {
@@ -54,12 +54,12 @@ namespace Health4Me.Tests
             {
                 var host = session.Host;
 
-                host.Tap("Health Safe ID");
+                host.Tap("HealthSafe ID");
                 Assert.Contains("you are leaving Health4Me and accessing HealthSafe ID settings in a web browser", host.Screen());
                 host.Press("Cancel");
                 Assert.Empty(ActivityThread.ExternalIntents);
 
-                host.Tap("Health Safe ID");
+                host.Tap("HealthSafe ID");
                 host.Press("Continue");
                 var browser = ActivityThread.ExternalIntents.Single();
                 Assert.Equal(Intent.ActionView, browser.Action);
