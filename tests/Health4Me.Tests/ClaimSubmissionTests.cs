@@ -52,6 +52,7 @@ namespace Health4Me.Tests
                 Assert.Null(host.Find("Todays Date Exceed Error"));
                 Assert.True(host.Tap("ctnBtn"));
                 Assert.True(host.WaitFor(() => host.Find("submitBtn") != null), host.Screen());
+                Assert.Null(host.Find("ctnBtn"));   // the review alone, not beside the details form
                 Assert.Equal("Northfield Family Clinic", ((TextView)host.Find("providerTextView")).Text);
                 Assert.Equal("11/02/2026", ((TextView)host.Find("dateOfService")).Text);
 

@@ -131,6 +131,10 @@ namespace Health4Me.Tests
                 Assert.True(host.Go("hcceViewChange://{\"webViewName\":\"carepathlist\",\"viewid\":\"carepathlist\",\"count\":\"2\",\"zipcode\":\"55401-2210\"}"));
                 Assert.Equal("2 Care Paths Found", ((TextView)host.Find("txtview_count")).Text);
                 Assert.Equal("Zip Code: 554012210", ((TextView)host.Find("txtview_zipcode")).Text);
+                host.Back();   // back from the care paths: the treatments alone, then the treatment again
+                Assert.True(host.WaitFor(() => host.Find("Colonoscopy") != null && host.Find("btnview_help") == null), host.Screen());
+                host.Tap("Knee Arthroscopy");
+                Assert.True(host.WaitFor(() => host.Find("btnview_help") != null && host.Find("Colonoscopy") == null), host.Screen());
 
                 Assert.True(host.Go("hcceNotificationReceived://CHOOSE_CAREPATH_CLICK//{\"carePathCode\":\"KNEEARTH\"}"));
                 Assert.Contains("startPersonalize('KNEEARTH')", host.Page.Scripts);
