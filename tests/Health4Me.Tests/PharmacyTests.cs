@@ -29,8 +29,8 @@ namespace Health4Me.Tests
                 var host = session.Host;
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => host.Find("rowPrescriptionOne") != null), host.Screen());
-                Assert.Equal("1 Refills Available", Text(session, "rowPrescriptionOne"));
-                Assert.Equal("1 Renewals Available", Text(session, "rowPrescriptionTwo"));
+                Assert.Equal("1 Refill(s) Available", Text(session, "rowPrescriptionOne"));
+                Assert.Equal("1 Renewal(s) Available", Text(session, "rowPrescriptionTwo"));
 
                 session.OpenMedicineCabinet();
                 Assert.True(host.WaitFor(() => host.Top is MedicationDrawerActivity && host.Find("MedicineNameValue") != null), host.Screen());
