@@ -38,7 +38,7 @@ namespace CrossCarrier.Droid.IHR
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            ((BaseActivityActionBarActivity)Activity).SetToolbarTitleAndContentDescription("Health Record");
+            ((BaseActivityActionBarActivity)Activity).SetToolbarTitleAndContentDescription(CrossCarrier.Localizations.Localization.SharedLocalization.GetString("Health_Record"));
             var view = inflater.Inflate(Resource.Layout.ihr_timeline, container, false);
             timelineContainer = view.FindViewById<LinearLayout>(Resource.Id.ihr_timeline_container);
             emptyTextView = view.FindViewById<TextView>(Resource.Id.ihr_timeline_empty_text_view);
