@@ -46,10 +46,13 @@ namespace Health4Me.Tests
                 var dosages = host.OnUi(() => { var a = ((Spinner)host.Find("drugDetailsDosageSpinner")).Adapter; return Enumerable.Range(0, a.Count).Select(i => a.GetItem(i).ToString()).ToArray(); });
                 Assert.Equal(new[] { "Lisinopril 10 Mg Tablet", "Lisinopril 20 Mg Tablet" }, dosages);
                 Assert.Equal("30", ((TextView)host.Find("drugDetailsDaysSupply")).Text);
+                host.Type("drugDetailsQuantity", "3");
+                host.Tap("drugDetailsFrequency");   // the quantity's period: Day, Week or Month
+                Assert.True(host.Tap("Week"), host.Screen());
 
                 host.Tap("drugDetailsEstimateButton");
                 Assert.True(host.WaitFor(() => host.Top is EstimateDrugCostFinalActivity && host.Find("Lakeside Pharmacy") != null), host.Screen());
-                Assert.Equal("Lisinopril 10 Mg Tablet x 1 a Day", ((TextView)host.Find("finalOrderLabelTextView")).Text);
+                Assert.Equal("Lisinopril 10 Mg Tablet x 3 a Week", ((TextView)host.Find("finalOrderLabelTextView")).Text);
                 foreach (var price in new[] { "Retail", "30 Day Supply", "$13.40", "$5.00", "$8.40", "Home Delivery", "$35.20", "$10.00" })
                     Assert.True(host.Find(price) != null, price + " not shown:\n" + host.Screen());
                 Assert.Empty(host.Crashes);
@@ -74,7 +77,7 @@ namespace Health4Me.Tests
                     Assert.True(host.WaitFor(() => ((Button)host.Find("drugDetailsEstimateButton"))?.Enabled == true), host.Screen());
 
                     host.Tap("drugDetailsEstimateButton");
-                    Assert.Equal("Location Details is invalid", ((TextView)host.Find("drugDetailsStatus")).Text);
+                    Assert.Equal("Your location is off; turn it on to find pharmacies near you.", ((TextView)host.Find("drugDetailsStatus")).Text);
                     Assert.IsType<EstimateDrugCostDetailsActivity>(host.Top);
                     Assert.Empty(host.Crashes);
                 }

@@ -16,7 +16,7 @@ using Newtonsoft.Json;
 namespace CrossCarrier.Droid
 {
     // Second step of "estimate drug cost" (EstimateDrugCostDetailsActivity): the drug picked in the search ("selectedDrug")
-    // gets its dosages from the drug-details service; the member picks dosage and quantity (pills: times per day and days
+    // gets its dosages from the drug-details service; the member picks dosage and quantity (pills: a day, week or month, and days
     // supply; other forms: package and number of packages), and the estimate is asked for the pharmacies near the
     // device's location in EstimateDrugCostFinalActivity, with the extras that its fragment reads.
     public class EstimateDrugCostDetailsFragment : Fragment, UserLocationChangeListener
@@ -30,8 +30,9 @@ namespace CrossCarrier.Droid
         Location lastLocation;
 
         TextView nameTextView, statusTextView;
-        Spinner dosageSpinner, packageSpinner;
-        EditText quantityEditText, frequencyEditText, daysSupplyEditText, packageQuantityEditText;
+        Spinner dosageSpinner, packageSpinner, frequencySpinner;
+        EditText quantityEditText, daysSupplyEditText, packageQuantityEditText;
+        static readonly int[] Periods = { 1, 7, 30 };   // the days of "a Day", "a Week", "a Month" that the estimate reads
         LinearLayout pillLayout, packageLayout;
         Button estimateButton;
 
@@ -52,7 +53,7 @@ namespace CrossCarrier.Droid
             dosageSpinner = view.FindViewById<Spinner>(Resource.Id.drugDetailsDosageSpinner);
             packageSpinner = view.FindViewById<Spinner>(Resource.Id.drugDetailsPackageSpinner);
             quantityEditText = view.FindViewById<EditText>(Resource.Id.drugDetailsQuantity);
-            frequencyEditText = view.FindViewById<EditText>(Resource.Id.drugDetailsFrequency);
+            frequencySpinner = view.FindViewById<Spinner>(Resource.Id.drugDetailsFrequency);
             daysSupplyEditText = view.FindViewById<EditText>(Resource.Id.drugDetailsDaysSupply);
             packageQuantityEditText = view.FindViewById<EditText>(Resource.Id.drugDetailsPackageQuantity);
             pillLayout = view.FindViewById<LinearLayout>(Resource.Id.drugDetailsPillLayout);
@@ -60,6 +61,7 @@ namespace CrossCarrier.Droid
             estimateButton = view.FindViewById<Button>(Resource.Id.drugDetailsEstimateButton);
 
             nameTextView.Text = DrugEstimateUtilities.UppercaseWords(selectedDrug?.name);
+            frequencySpinner.Adapter = new ArrayAdapter<string>(Activity, Android.Resource.Layout.SimpleSpinnerItem, new[] { "Day", "Week", "Month" });
             dosageSpinner.ItemSelected += (sender, e) => ShowDosage(selectedDrugWithDetails.dosages[e.Position]);
             estimateButton.Click += EstimateButton_Click;
             estimateButton.Enabled = false;
@@ -103,7 +105,7 @@ namespace CrossCarrier.Droid
             base.OnStop();
         }
 
-        // Pills are priced by quantity, times a day and days supply; forms sold in packages by package and number of packages.
+        // Pills are priced by quantity, its period and days supply; forms sold in packages by package and number of packages.
         void ShowDosage(DrugEstimateDosage dosage)
         {
             selectedDosage = dosage;
@@ -111,7 +113,7 @@ namespace CrossCarrier.Droid
             pillLayout.Visibility = isPill ? ViewStates.Visible : ViewStates.Gone;
             packageLayout.Visibility = isPill ? ViewStates.Gone : ViewStates.Visible;
             quantityEditText.Text = ((int)Math.Ceiling(dosage.defaultQuantity)).ToString();
-            frequencyEditText.Text = ((int)Math.Ceiling(dosage.defaultFreq)).ToString();
+            frequencySpinner.SetSelection(Math.Max(0, Array.IndexOf(Periods, (int)Math.Ceiling(dosage.defaultFreq))));
             daysSupplyEditText.Text = string.IsNullOrEmpty(dosage.daysOfSupply) ? "30" : dosage.daysOfSupply;
             if (!isPill)
             {
@@ -138,16 +140,17 @@ namespace CrossCarrier.Droid
                 return;
             bool isPill = IsPill(selectedDosage);
             int quantity = ReadNumber(quantityEditText);
-            if (quantity <= 0 || (isPill && (ReadNumber(frequencyEditText) <= 0 || ReadNumber(daysSupplyEditText) <= 0))
-                || (!isPill && ReadNumber(packageQuantityEditText) <= 0))
+            string missing = quantity <= 0 ? "the quantity" : isPill && ReadNumber(daysSupplyEditText) <= 0 ? "the days supply"
+                : !isPill && ReadNumber(packageQuantityEditText) <= 0 ? "the number of packages" : null;
+            if (missing != null)
             {
-                statusTextView.Text = "Please enter the quantity.";
+                statusTextView.Text = "Please enter " + missing + ".";
                 return;
             }
             statusTextView.Text = "";
             if (lastLocation == null)
             {
-                statusTextView.Text = "Location Details is invalid";
+                statusTextView.Text = "Your location is off; turn it on to find pharmacies near you.";
                 return;
             }
 
@@ -163,7 +166,7 @@ namespace CrossCarrier.Droid
             intent.PutExtra("drugType", selectedDrugWithDetails.typeCode);
             if (isPill)
             {
-                intent.PutExtra("selectedDrugFrequency", ReadNumber(frequencyEditText));
+                intent.PutExtra("selectedDrugFrequency", Periods[Math.Max(0, frequencySpinner.SelectedItemPosition)]);
                 intent.PutExtra("selectedDaysSupply", ReadNumber(daysSupplyEditText));
             }
             else
