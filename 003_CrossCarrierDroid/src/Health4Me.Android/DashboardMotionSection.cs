@@ -17,6 +17,8 @@ namespace CrossCarrier.Droid
         public DashboardMotionSection(Context context) : base(context)
         {
             Orientation = Orientation.Vertical;
+            AddView(new TextView(context) { Text = GetTitle() });
+            AddView(new TextView(context) { Text = Localization.SharedLocalization.GetString("Motion_LastSync") });
             lastSyncTextView = new TextView(context);
             AddView(lastSyncTextView);
             var detailsButton = new Button(context) { Text = Localization.SharedLocalization.GetString("Dashboard_Motion_Action_Message") };
@@ -26,7 +28,7 @@ namespace CrossCarrier.Droid
 
         public string GetTitle()
         {
-            return "Motion";
+            return Localization.SharedLocalization.GetString("Dashboard_Motion");
         }
 
         public async void UpdateMotionSectionWithDailySteps(CancellationToken token)
