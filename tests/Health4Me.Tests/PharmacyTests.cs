@@ -66,6 +66,11 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Find("Refill") != null), host.Screen());
                 host.Tap("Refill");
                 Assert.Equal("Checkout (1)", Text(session, "checkoutButton"));
+                host.Tap("View");   // the details and back: the refill is still in the cart, once
+                Assert.True(host.WaitFor(() => host.Find("med_name") != null), host.Screen());
+                host.Back();
+                Assert.True(host.WaitFor(() => host.Find("Remove") != null), host.Screen());
+                Assert.Equal("Checkout (1)", Text(session, "checkoutButton"));
                 host.Tap("Renew");
 
                 host.Tap("checkoutButton");

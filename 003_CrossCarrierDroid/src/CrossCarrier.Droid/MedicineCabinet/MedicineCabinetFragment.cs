@@ -88,6 +88,9 @@ namespace CrossCarrier.Droid
             {
                 response.Data.SortPrescriptionsByNameAndSortCode();
                 medicationList = response.Data.prescriptions;
+                var cart = MedicationDrawerActivity.selectedItems;   // the adapter finds cart items by identity: the reloaded ones
+                for (int i = 0; cart != null && i < cart.Count; i++)
+                    cart[i] = medicationList.FirstOrDefault(p => p.prescriptionNumber == cart[i].prescriptionNumber) ?? cart[i];
             }
 
             medicationRecyclerView.SetAdapter(new MedicationListAdapter(Activity, Activity, medicationList, this));
