@@ -182,10 +182,12 @@ namespace CrossCarrier.Droid
             SharedPreferencesUtil.SetUserLoggedInFlag(this, true);
             SharedPreferencesUtil.SetUserAsUnauthenticated(this, false);
             SessionUtils.StartSessionService(this);
-            // The help pages once, on the first sign-in (InstructionalActivity goes on to the dashboard).
+            // The help pages once, on the first sign-in (InstructionalActivity goes on to the dashboard in a cleared task, so
+            // the login screen, left with its loading page, finishes: back from the help pages leaves the app).
             var intent = new Intent(this, SharedPreferencesUtil.getInstructionPreference(this) ? typeof(MainActivity) : typeof(InstructionalActivity));
             intent.PutExtra("fromNotificationIntent", Intent.GetBooleanExtra("fromNotificationIntent", false));
             StartActivity(intent);
+            if (!SharedPreferencesUtil.getInstructionPreference(this)) Finish();
         }
 
         // Back to the sign-in form (from the migration pages or after a failed sign-in).
