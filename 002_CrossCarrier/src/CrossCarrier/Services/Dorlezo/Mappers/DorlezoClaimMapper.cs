@@ -46,7 +46,7 @@ namespace CrossCarrier.Services.Dorlezo.Mappers
             claim.AmountBilled = ToAmount(detail.BilledAmount);
             claim.AllowedAmount = ToAmount(detail.MaxAmount);
             claim.PlanDiscountLabel = Localization.SharedLocalization.GetString("Claims_PlanDiscount");
-            claim.PlanDiscount = claim.AmountBilled - claim.AllowedAmount;
+            claim.PlanDiscount = claim.AllowedAmount > 0 ? claim.AmountBilled - claim.AllowedAmount : 0m;   // none where the site gave no allowed amount (pending, denied)
             claim.amountAppliedToDeductible = ToAmount(detail.DeductibleAmount);
             claim.AmountPaidByPlan = ToAmount(detail.PayAmount);
             claim.YouMayOwe = ToAmount(detail.Responsibility);
