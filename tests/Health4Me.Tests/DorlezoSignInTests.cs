@@ -100,7 +100,7 @@ namespace Health4Me.Tests
                 var host = session.Host;
                 session.EnterCredentials("riley.moreno");
                 host.Tap("Continue as Dorlezo user");
-                Assert.True(host.WaitFor(() => host.Find("Unable to Login. Please try again later") != null), host.Screen());
+                Assert.True(host.WaitFor(() => host.Find("Unable to Login. Please try again later.") != null), host.Screen());
                 Assert.NotNull(host.Find("signInButton"));
             }
         }

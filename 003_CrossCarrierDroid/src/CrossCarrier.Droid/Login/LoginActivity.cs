@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Authentication;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -26,7 +27,8 @@ namespace CrossCarrier.Droid
     [Activity(Label = "Health4Me", MainLauncher = true)]
     public class LoginActivity : AppCompatActivity, HealthSafeIdLogin.IHealthSafeIdLoginListener
     {
-        const string LoginFailed = "Unable to Login. Please try again later";
+        const string LoginFailed = "Unable to Login. Please try again later.";
+        const string LoginRefused = "Your username or password is incorrect.";
         const string HealthSafeIdTargetPortal = "GEHUB";
         const int NewAppMessageRequest = 1;
         const string DontShowMessageIds = "KeyDontShowMessageIdsFromAppMessageService";
@@ -87,7 +89,7 @@ namespace CrossCarrier.Droid
                 UseConfiguration(App.Resolve<IDorlezoConfigurationService>().GetConfiguration(dorlezoUser));
                 ShowDorlezoMigration(DorlezoMigrationFragment.OLD_OR_NEW_POLICY);
             })
-            .OnError(ex => ShowError(LoginFailed));
+            .OnError(ex => ShowError(ex is AuthenticationException ? (ex.Message.Length > 0 ? ex.Message : LoginRefused) : LoginFailed));   // refused: the site's own message, if any
         }
 
         // Find care before sign-in: offered once a member has signed out (sign-out and session time-out keep the member's
@@ -235,7 +237,7 @@ namespace CrossCarrier.Droid
             errorText.Visibility = ViewStates.Visible;
         }
 
-        public void InvalidUsernameOrPasswordResponse() => ShowError(LoginFailed);
+        public void InvalidUsernameOrPasswordResponse() => ShowError(LoginRefused);
         public void FailedLoginResponse(string p0) => ShowError(LoginFailed);
         public void AccountLockedResponse(string p0) => ShowError(LoginFailed);
         public void IncompleteAccountResponse(string p0, string p1, string p2) => ShowError(LoginFailed);

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Security.Authentication;
 using System.Threading.Tasks;
 using CrossCarrier.Model;
 using CrossCarrier.Model.Configuration;
@@ -83,6 +85,11 @@ namespace CrossCarrier.Services.Dorlezo
 				{
 					DorlezoClaimSummaryOptionsResponse claimsResponse = await _claimsApi.GetClaimOptions(sessionCookie).ConfigureAwait(false);
 					return new ServiceResponse<DorlezoConfigurationUser>(_mapper.Map(loginResponse.User, sessionCookie, claimsResponse));
+				}
+
+				if (loginResponse.Error != null)
+				{
+					throw new AuthenticationException(loginResponse.Error.Errors?.FirstOrDefault()?.ErrorText ?? string.Empty);
 				}
 
 				throw new Exception("Unable to successfully login the user.");
