@@ -5,8 +5,8 @@ using Xunit;
 namespace Health4Me.Tests
 {
     // A Dorlezo member signs in with the Dorlezo site's user name and password (the site's login reply, tests/data/dorlezo)
-    // and keeps the prior policy: the dashboard opens on the site's session, with the site's benefit amounts and claims
-    // (claims/summary, then a claim's claims/detail, the reply for the claim asked).
+    // and keeps the prior policy: the dashboard opens on the site's session, with the site's benefit amounts (a family member's
+    // too) and claims (claims/summary, then a claim's claims/detail, the reply for the claim asked).
     [Collection("App")]
     public class DorlezoSignInTests
     {
@@ -54,6 +54,11 @@ namespace Health4Me.Tests
                 host.Tap("Summit Orthopedics");
                 Assert.True(host.WaitFor(() => host.Top is ClaimDetailsActivity && host.Find("$520.00") != null), host.Screen());   // its own detail (detail.post.DZC-31022)
                 Assert.Equal("Processed 06/02/26", host.Text("statusValue"));   // the site's Paid
+                host.Back();
+                host.Back();
+                host.Tap("View Family Coverages");   // a family member of the claims' member selector, with the benefit amounts of that member
+                Assert.True(host.WaitFor(() => host.Top is MemberPlanActivity && host.Find("$850.00 to go") != null), host.Screen());
+                Assert.Equal("Rufus Abernathy", host.Text("nameTextView #2"));
             }
         }
 

@@ -64,7 +64,12 @@ namespace CrossCarrier.Services.Dorlezo.Mappers
             {
                 user.FamilyMembers = options
                     .Where(o => o.Code != DorlezoConstants.DorlezoPortalMemberSelector)
-                    .Select(o => new FamilyMember { patientId = o.Code, firstName = o.Description })
+                    .Select(o =>
+                    {
+                        var name = (o.Description ?? string.Empty).Trim();
+                        var space = name.IndexOf(' ');
+                        return new FamilyMember { patientId = o.Code, firstName = space < 0 ? name : name.Substring(0, space), lastName = space < 0 ? string.Empty : name.Substring(space + 1) };
+                    })
                     .ToList();
             }
             return user;
