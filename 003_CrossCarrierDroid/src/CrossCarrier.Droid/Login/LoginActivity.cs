@@ -237,7 +237,7 @@ namespace CrossCarrier.Droid
             errorText.Visibility = ViewStates.Visible;
         }
 
-        public void InvalidUsernameOrPasswordResponse() => ShowError(LoginRefused);
+        public void InvalidUsernameOrPasswordResponse() => ShowError(LoginFailed);
         public void FailedLoginResponse(string p0) => ShowError(LoginFailed);
         public void AccountLockedResponse(string p0) => ShowError(LoginFailed);
         public void IncompleteAccountResponse(string p0, string p1, string p2) => ShowError(LoginFailed);
