@@ -180,7 +180,7 @@ namespace Health4Me.Host
             }
             var item = OnUi(() => (Top?.OptionsMenu as Menu)?.Items.FirstOrDefault(i => i.IsVisible && string.Equals(i.TitleFormatted, target, StringComparison.OrdinalIgnoreCase)));
             if (item != null) { Run(() => { if (item.ActionView == null || !item.ActionView.PerformClick()) Top.OnOptionsItemSelected(item); }); return true; }
-            if (target == "up" && Top != null)
+            if (target == "up" && Top != null && OnUi(() => !(Top is Android.Support.V7.App.AppCompatActivity h) || h.SupportActionBar.IsShowing))
             {
                 // the action bar's up button: the toolbar's navigation click, else OnOptionsItemSelected(Home),
                 // else Android goes to the [Activity] ParentActivity (finishing this one)
@@ -332,8 +332,8 @@ namespace Health4Me.Host
             if (top == null) sb.AppendLine("(no activity: the app has finished)");
             else
             {
-                var bar = top is Android.Support.V7.App.AppCompatActivity c ? c.SupportActionBar?.Title : null;
-                var up = top is Android.Support.V7.App.AppCompatActivity u && u.SupportActionBar.DisplayHomeAsUp ? "  [up]" : "";
+                var bar = top is Android.Support.V7.App.AppCompatActivity c ? (c.SupportActionBar.IsShowing ? c.SupportActionBar.Title : "") : null;
+                var up = top is Android.Support.V7.App.AppCompatActivity u && u.SupportActionBar.DisplayHomeAsUp && u.SupportActionBar.IsShowing ? "  [up]" : "";
                 sb.AppendLine("== " + top.GetType().Name + (string.IsNullOrEmpty(bar ?? top.Title) ? "" : "  \"" + (bar ?? top.Title) + "\"") + up);
                 Print(sb, top.ContentFrame, 1);
                 var menu = (top.OptionsMenu as Menu)?.Items.Where(i => i.IsVisible).Select(i => "[" + i.TitleFormatted + "]").ToList();

@@ -52,8 +52,8 @@ namespace Android.Support.V7.App
         public bool IsShowing { get; private set; } = true;
         public View CustomView { get; private set; }
         public bool DisplayHomeAsUp { get; private set; }
-        public void Show() => IsShowing = true;
-        public void Hide() => IsShowing = false;
+        public void Show() { IsShowing = true; if (toolbar != null) toolbar.Visibility = ViewStates.Visible; }
+        public void Hide() { IsShowing = false; if (toolbar != null) toolbar.Visibility = ViewStates.Gone; }
         public void SetTitle(int resId) => Title = Android.App.Application.Context?.GetString(resId);
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => DisplayHomeAsUp = showHomeAsUp;
         public void SetHomeButtonEnabled(bool enabled) { }
