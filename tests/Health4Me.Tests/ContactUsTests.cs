@@ -72,7 +72,7 @@ namespace Health4Me.Tests
         // gateway.example/api/omni/genesys/cometd.chat.json): a topic opens the chat with the agent's greeting; an empty
         // message is not sent; a typed one shows as the member's row and the agent's answer follows. Stop Chat (menu, then
         // the dialog) ends the chat and closes its screens; a new chat (new ids) ends with the agent's last line, the screen
-        // then only shows the chat and its close button.
+        // then only shows the chat and its close button (no Stop Chat in the menu).
         [Fact]
         public void AChatWithAnAgentAnswersTheMembersMessagesUntilItEnds()
         {
@@ -107,6 +107,7 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => host.Find("buttonCancel") != null), host.Screen());
                 Assert.Equal((false, "You're welcome. Thank you for chatting with us, have a good day!"), ChatRows(host)[4]);
                 Assert.Null(host.Find("message_edit_text"));
+                Assert.DoesNotContain("Stop Chat", host.Screen());
                 Assert.Empty(host.Crashes);
             }
         }

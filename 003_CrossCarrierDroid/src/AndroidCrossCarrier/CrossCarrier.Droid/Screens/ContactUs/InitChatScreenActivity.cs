@@ -48,11 +48,14 @@ namespace CrossCarrier.Droid.ContactUs
             base.OnDestroy();
         }
 
-        // The menu stops the chat and leaving its screen (back, up) pauses it, each once asked (StopChatDialogFragment,
+        // While a chat is on, the menu stops it and leaving its screen (back, up) pauses it, each once asked (StopChatDialogFragment,
         // PauseChatDialogFragment); before an agent joined or after the chat, back leaves.
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            menu.Add(GetString(Resource.String.chat_stop));
+            if (agentJoined && socket != null)
+            {
+                menu.Add(GetString(Resource.String.chat_stop));
+            }
             return true;
         }
 
@@ -177,6 +180,7 @@ namespace CrossCarrier.Droid.ContactUs
                 if (message.type == FayeMessageType.ParticipantJoined && message.isAgentMessage() && !agentJoined)
                 {
                     agentJoined = true;
+                    InvalidateOptionsMenu();
                     loadingDialog?.Dismiss();
                     chat.AddThreadMessage(nickname + ChatConstants.DisplayText.agentJoined, "agent");
                     SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, ChatFragment.NewInstance()).Commit();
@@ -209,6 +213,7 @@ namespace CrossCarrier.Droid.ContactUs
             {
                 chatListener?.updateReviewChatStatus();
                 CloseSocket();
+                InvalidateOptionsMenu();
             }
         }
 
