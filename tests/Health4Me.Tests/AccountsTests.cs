@@ -112,7 +112,7 @@ namespace Health4Me.Tests
         }
 
         // A member with an HRA and an FSA of two plan years (tests/data/accounts): the HRA's how-to link opens the plan's HRA
-        // page (its X closes it), and last year's FSA row is tapped for its details.
+        // page (its X closes it), and last year's row of the FSA (headed with its name) is tapped for its details.
         [Fact]
         public void HraHowToPageAndLastYearsFsaDetails()
         {
@@ -135,6 +135,7 @@ namespace Health4Me.Tests
                 host.Tap("xButton");
                 Assert.True(host.WaitFor(() => host.Top is FinancialBalancesActivity), host.Screen());
 
+                Assert.Equal("Medical FSA", ((TextView)host.Find("FinancialBalancesFragment_FSAHeader_TextView")).Text);
                 Assert.True(host.Tap("FinancialBalancesFragment_FsaPreviousPlanDetail_ImageView"));
                 Assert.True(host.WaitFor(() => host.Top is FinancialBalancesDetailActivity), host.Screen());
                 Assert.Equal(DateTime.Today.Year - 1 + " Plan Year Eligible Amount", ((TextView)host.Find("fragment_financialAccountBalancesDetailFragment_availableBalanceLabel_TextView")).Text);

@@ -11,8 +11,8 @@ using CrossCarrier.Utilities;
 
 namespace CrossCarrier.Droid
 {
-    // The flexible spending accounts of the balances screen (FinancialBalancesFragment), one card each with the
-    // previous and the current plan year; a year's detail button opens the account's details for that year
+    // The flexible spending accounts of the balances screen (FinancialBalancesFragment), one card each headed with the
+    // account's name, with the current and the previous plan year; a year's detail button opens the account's details for that year
     // (FinancialBalancesActivity.SetFSAData, year given as "<plan year>;previous|current"), as HRABalanceAdapter does for HRAs.
     public class FSABalanceAdapter : RecyclerView.Adapter
     {
@@ -43,7 +43,7 @@ namespace CrossCarrier.Droid
             FSABalanceViewHolder vh = holder as FSABalanceViewHolder;
             FinancialAccount fsa = fsaList[position];
             vh.Account = fsa;
-            vh.Header.Text = fsa.AccountType.ToString();
+            vh.Header.Text = fsa.GetAccountTypeDisplayName();
             vh.PreviousYearText = SetUpYearRow(fsa, FSAData.Previous, "previous", vh.PreviousRow, vh.PreviousYear, vh.PreviousAmount);
             vh.CurrentYearText = SetUpYearRow(fsa, FSAData.Current, "current", vh.CurrentRow, vh.CurrentYear, vh.CurrentAmount);
         }
