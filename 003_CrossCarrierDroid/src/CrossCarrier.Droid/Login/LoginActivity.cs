@@ -186,10 +186,11 @@ namespace CrossCarrier.Droid
             SessionUtils.StartSessionService(this);
             // The help pages once, on the first sign-in (InstructionalActivity goes on to the dashboard in a cleared task, so
             // the login screen, left with its loading page, finishes: back from the help pages leaves the app).
-            var intent = new Intent(this, SharedPreferencesUtil.getInstructionPreference(this) ? typeof(MainActivity) : typeof(InstructionalActivity));
+            bool helpPages = !SharedPreferencesUtil.getInstructionPreference(this);
+            var intent = new Intent(this, helpPages ? typeof(InstructionalActivity) : typeof(MainActivity));
             intent.PutExtra("fromNotificationIntent", Intent.GetBooleanExtra("fromNotificationIntent", false));
             StartActivity(intent);
-            if (!SharedPreferencesUtil.getInstructionPreference(this)) Finish();
+            if (helpPages) Finish();
         }
 
         // Back to the sign-in form (from the migration pages or after a failed sign-in).

@@ -48,12 +48,10 @@ namespace CrossCarrier.Services.Dorlezo.Mappers
                     .Where(c => !string.IsNullOrEmpty(c.Url))
                     .Select(c =>
                     {
-                        var name = (c.Name ?? string.Empty).Trim();
-                        var space = name.IndexOf(' ');
+                        var name = SplitName(c.Name);
                         DateTime birth;
                         DateTime.TryParse(c.Birth, CultureInfo.GetCultureInfo("en-US"), DateTimeStyles.None, out birth);
-                        return new DorlezoIdCard(space < 0 ? name : name.Substring(0, space), space < 0 ? string.Empty : name.Substring(space + 1),
-                            c.PrintId, birth, new Uri(c.Url, UriKind.RelativeOrAbsolute));
+                        return new DorlezoIdCard(name.first, name.last, c.PrintId, birth, new Uri(c.Url, UriKind.RelativeOrAbsolute));
                     })
                     .ToList();
             }
@@ -64,15 +62,18 @@ namespace CrossCarrier.Services.Dorlezo.Mappers
             {
                 user.FamilyMembers = options
                     .Where(o => o.Code != DorlezoConstants.DorlezoPortalMemberSelector)
-                    .Select(o =>
-                    {
-                        var name = (o.Description ?? string.Empty).Trim();
-                        var space = name.IndexOf(' ');
-                        return new FamilyMember { patientId = o.Code, firstName = space < 0 ? name : name.Substring(0, space), lastName = space < 0 ? string.Empty : name.Substring(space + 1) };
-                    })
+                    .Select(o => { var name = SplitName(o.Description); return new FamilyMember { patientId = o.Code, firstName = name.first, lastName = name.last }; })
                     .ToList();
             }
             return user;
+        }
+
+        // The site gives a full name: its first word is the first name, the rest the last name.
+        static (string first, string last) SplitName(string fullName)
+        {
+            var name = (fullName ?? string.Empty).Trim();
+            var space = name.IndexOf(' ');
+            return space < 0 ? (name, string.Empty) : (name.Substring(0, space), name.Substring(space + 1));
         }
     }
 }
