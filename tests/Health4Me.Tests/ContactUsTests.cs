@@ -155,7 +155,10 @@ namespace Health4Me.Tests
         public void TheNurseLineCallsTheMemberBack()
         {
             using (var session = MemberSession.SignIn())
+            {
                 AskForACallBack(session, "Nurse Line", "contact_us_nurse_line_phone_number_edit_text", "contact_us_nurse_line_call_me_button");
+                Assert.Contains("?type1=Nurseline&", SentRequests.To("POST", "easyconnect/callback").Single().address);
+            }
         }
 
         // Schedule a call back (tests/data/talk-with-us): sent with the address of the device's location (its geocoder's nearest place).

@@ -61,7 +61,9 @@ namespace CrossCarrier.Droid
             estimateButton = view.FindViewById<Button>(Resource.Id.drugDetailsEstimateButton);
 
             nameTextView.Text = DrugEstimateUtilities.UppercaseWords(selectedDrug?.name);
-            frequencySpinner.Adapter = new ArrayAdapter<string>(Activity, Android.Resource.Layout.SimpleSpinnerItem, new[] { "Day", "Week", "Month" });
+            var frequencyAdapter = new ArrayAdapter<string>(Activity, Android.Resource.Layout.SimpleSpinnerItem, new[] { "Day", "Week", "Month" });
+            frequencyAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+            frequencySpinner.Adapter = frequencyAdapter;
             dosageSpinner.ItemSelected += (sender, e) => ShowDosage(selectedDrugWithDetails.dosages[e.Position]);
             estimateButton.Click += EstimateButton_Click;
             estimateButton.Enabled = false;
