@@ -98,7 +98,7 @@ namespace CrossCarrier.JalteVex
                 currentWorkbox = wb;
 
                 currentAssetIndex = 0;
-                if (currentWorkbox.ap_assetObjects != null)
+                if (currentWorkbox.ap_assetObjects != null && currentWorkbox.ap_assetObjects.Count > currentAssetIndex)
                 {
                     nextAssetItem = currentWorkbox.ap_assetObjects[currentAssetIndex];
                 }
@@ -106,7 +106,7 @@ namespace CrossCarrier.JalteVex
             }
             else
             {
-                if (currentWorkbox.ap_assetObjects.Count > currentAssetIndex + 1)
+                if (currentWorkbox?.ap_assetObjects != null && currentWorkbox.ap_assetObjects.Count > currentAssetIndex + 1)
                 {
                     currentAssetIndex = currentAssetIndex + 1;
                     if (currentWorkbox.ap_assetObjects != null)
@@ -138,7 +138,7 @@ namespace CrossCarrier.JalteVex
         public async Task<AssetItem> GetPreviousAssetItem()
         {
             AssetItem nextAssetItem = new AssetItem();
-            if (currentWorkbox != null && currentWorkbox.ap_assetObjects.Count > 0 && currentAssetIndex != 0)
+            if (currentWorkbox?.ap_assetObjects != null && currentWorkbox.ap_assetObjects.Count > 0 && currentAssetIndex != 0)
             {
                 currentAssetIndex = currentAssetIndex - 1;
                 if (currentWorkbox.ap_assetObjects != null)
