@@ -61,6 +61,9 @@ namespace CrossCarrier.Model
 		public void ApplyFilters (List<string> appliedKeys)
 		{
 			string queryString = "";
+			inNetwork = appliedKeys.Contains ("In-Network");
+			ninetyDayRetail = appliedKeys.Contains ("90-Day Retail");
+			twentyFourHourPharmacy = appliedKeys.Contains ("24 Hour Pharmacy");
 			if (appliedKeys.Count > 0) {
 				foreach (string key in appliedKeys) {
 
