@@ -157,6 +157,8 @@ namespace CrossCarrier.JalteVex.Model
                 return ap_assets[i].ToObject<ApAssetMessage>() as T;
             else if (typeof(T) == typeof(ApAssetRecommendation))
                 return ap_assets[i].ToObject<ApAssetRecommendation>() as T;
+            else if (typeof(T) == typeof(ApAssetStop))
+                return ap_assets[i].ToObject<ApAssetStop>() as T;
 
             else return jTokenAsset.ToObject<ApAssetBase>() as T;
 
