@@ -50,7 +50,7 @@ namespace CrossCarrier.iOS
 
             var time = hour + ":" + minute + ":" + seconds;
 
-            DateTime result = Convert.ToDateTime(date + " "+ time);
+            DateTime result = Convert.ToDateTime(date + " "+ time, System.Globalization.CultureInfo.InvariantCulture);
 
             if (SelectedUnit.id == "2b032a78-d701-4918-872b-33c2a6ec7b52")
             {
