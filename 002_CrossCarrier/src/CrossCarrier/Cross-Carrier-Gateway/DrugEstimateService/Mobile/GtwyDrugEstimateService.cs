@@ -34,7 +34,7 @@ namespace CrossCarrier.Services
             HttpClient client = new HttpClient(new NativeMessageHandler());
             client.Timeout = TimeSpan.FromSeconds(90);
 
-            var url = URLConstants.GET_DRUGS_BY_QUERY + "?searchTerm=" + searchQuery + "&autocomplete=" + autoComplete;
+            var url = URLConstants.GET_DRUGS_BY_QUERY + "?searchTerm=" + Uri.EscapeDataString(searchQuery) + "&autocomplete=" + autoComplete;
             url = EnvManager.Instance.GetGatewayUrlForPath(url);
 
             HttpRequestMessage msg = new HttpRequestMessage(HttpMethod.Get, url);
@@ -97,7 +97,7 @@ namespace CrossCarrier.Services
 
             var url = URLConstants.GET_DRUG_FINAL_COST + "?ndc=" + ndc + "&quantity=" + quantity + "&quantifier=" + quantifier +
                 "&mailDaysSupply=" + mailDaysSupply + "&retailDaysSupply=" + retailDaysSupply + "&pharmacyCode=" + pharmacyCode +
-                "&latitude=" + latitude + "&longitude=" + longitude + "&drugType=" + drugType + "&fetchAlternative=" + fetchAlternative;
+                "&latitude=" + latitude.ToString(CultureInfo.InvariantCulture) + "&longitude=" + longitude.ToString(CultureInfo.InvariantCulture) + "&drugType=" + drugType + "&fetchAlternative=" + fetchAlternative;
                 
                 url = EnvManager.Instance.GetGatewayUrlForPath(url);
             url = Uri.EscapeUriString(url);
@@ -136,14 +136,21 @@ namespace CrossCarrier.Services
         queryStr = URLConstants.GET_DRUG_FINAL_COST + "?ndc=" + ndc + "&quantity=" + quantity +
                 "&packageSize=" + float.Parse(packageSize, CultureInfo.InvariantCulture.NumberFormat) + "&packageQuantity=" + packageQuantity +
                 "&mailDaysSupply=" + mailDaysSupply + "&retailDaysSupply=" + retailDaysSupply + "&pharmacyCode=" + pharmacyCode +
-                "&latitude=" + latitude + "&longitude=" + longitude + "&drugType=" + drugType + "&fetchAlternative=" + fetchAlternative;
+                "&latitude=" + latitude.ToString(CultureInfo.InvariantCulture) + "&longitude=" + longitude.ToString(CultureInfo.InvariantCulture) + "&drugType=" + drugType + "&fetchAlternative=" + fetchAlternative;
             }
             else//if int
+            {
+            try
             {
             queryStr = URLConstants.GET_DRUG_FINAL_COST + "?ndc=" + ndc + "&quantity=" + quantity + "&packageSize=" + int.Parse(packageSize, CultureInfo.InvariantCulture.NumberFormat) +
                 "&packageQuantity=" + packageQuantity +
                 "&mailDaysSupply=" + mailDaysSupply + "&retailDaysSupply=" + retailDaysSupply + "&pharmacyCode=" + pharmacyCode +
-                "&latitude=" + latitude + "&longitude=" + longitude + "&drugType=" + drugType + "&fetchAlternative=" + fetchAlternative;
+                "&latitude=" + latitude.ToString(CultureInfo.InvariantCulture) + "&longitude=" + longitude.ToString(CultureInfo.InvariantCulture) + "&drugType=" + drugType + "&fetchAlternative=" + fetchAlternative;
+            }
+            catch (Exception e)
+            {
+                return new ServiceResponse<DrugEstimateFinal>(e);
+            }
             }
 
             var url = EnvManager.Instance.GetGatewayUrlForPath(queryStr);
