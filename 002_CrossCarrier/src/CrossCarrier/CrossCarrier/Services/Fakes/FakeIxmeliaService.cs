@@ -152,7 +152,7 @@ namespace CrossCarrier.Services.Fakes
 
         private string TestFacilityJson()
         {
-            string resourcePath = "CrossCarrier.Model.JSONData.IxmeliaClinicianResponse.json";
+            string resourcePath = "CrossCarrier.Model.JSONData.IxmeliaFacilityResponse.json";
             var result = string.Empty;
 
             using (var stream = new System.IO.StreamReader(typeof(IxmeliaClinicianResponse).GetTypeInfo().Assembly.GetManifestResourceStream(resourcePath)))
