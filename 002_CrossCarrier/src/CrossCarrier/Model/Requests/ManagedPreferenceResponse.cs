@@ -37,7 +37,7 @@ namespace CrossCarrier.Model
 		public string GetPrimaryEmailAddress ()
 		{
 			if (electronicContactItems != null) {
-				var primaryEmailItem = electronicContactItems.FirstOrDefault (cus => cus.primaryElectronicAddressIndicator.Equals ("Y"));
+				var primaryEmailItem = electronicContactItems.FirstOrDefault (cus => cus.primaryElectronicAddressIndicator == "Y");
                 if (primaryEmailItem != null && primaryEmailItem.electronicAddress != null) {
                     return primaryEmailItem.electronicAddress.Trim();
                 }
@@ -48,7 +48,7 @@ namespace CrossCarrier.Model
 		public string GetHomePhoneNumber ()
 		{
 			if (telephoneItems != null) {
-				var homePhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode.code == "1");
+				var homePhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode != null && item.communicationTypeCode.code == "1");
 				if (homePhoneitem != null && homePhoneitem.telephoneNumber!=null) {
                     return homePhoneitem.telephoneNumber.Trim(); 
                 }
@@ -59,7 +59,7 @@ namespace CrossCarrier.Model
 		public string GetMobilePhoneNumber ()
 		{
 			if (telephoneItems != null) {
-				var mobilePhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode.code == "4");
+				var mobilePhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode != null && item.communicationTypeCode.code == "4");
 				if (mobilePhoneitem != null && mobilePhoneitem.telephoneNumber!=null) {
                     return mobilePhoneitem.telephoneNumber.Trim();
                 }
@@ -70,7 +70,7 @@ namespace CrossCarrier.Model
 		public string GetWorkPhoneNumber ()
 		{
 			if (telephoneItems != null) {
-				var workPhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode.code == "2");
+				var workPhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode != null && item.communicationTypeCode.code == "2");
 				if (workPhoneitem != null && workPhoneitem.telephoneNumber!=null ) {
                     return workPhoneitem.telephoneNumber.Trim();
                 }
@@ -92,7 +92,7 @@ namespace CrossCarrier.Model
 		public string GetHomePhoneAccessType ()
 		{
 			if (telephoneItems != null) {
-				var homePhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode.code == "1");
+				var homePhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode != null && item.communicationTypeCode.code == "1");
 				if (homePhoneitem != null && homePhoneitem.communicationTypeCode!=null && homePhoneitem.communicationTypeCode.code!=null) {
 					return homePhoneitem.accessTypeCode;
                 }
@@ -103,7 +103,7 @@ namespace CrossCarrier.Model
 		public string GetMobilePhoneAccessType ()
 		{
 			if (telephoneItems != null) {
-				var mobilePhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode.code == "4");
+				var mobilePhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode != null && item.communicationTypeCode.code == "4");
 				if (mobilePhoneitem != null && mobilePhoneitem.communicationTypeCode!=null && mobilePhoneitem.communicationTypeCode.code!=null) {
 					return mobilePhoneitem.accessTypeCode;
 				}
@@ -114,7 +114,7 @@ namespace CrossCarrier.Model
 		public string GetWorkPhoneAccessType ()
 		{
 			if (telephoneItems != null) {
-				var workPhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode.code == "2");
+				var workPhoneitem = telephoneItems.FirstOrDefault (item => item.communicationTypeCode != null && item.communicationTypeCode.code == "2");
 				if (workPhoneitem != null && workPhoneitem.communicationTypeCode!=null && workPhoneitem.communicationTypeCode.code!=null) {
 					return workPhoneitem.accessTypeCode;
 				}
@@ -125,8 +125,8 @@ namespace CrossCarrier.Model
 		public string GetAddressAccessType()
 		{
 			if (electronicContactItems != null) {
-				var primaryEmailItem = electronicContactItems.FirstOrDefault(cus => cus.primaryElectronicAddressIndicator.Equals("Y"));
-				if (primaryEmailItem != null && primaryEmailItem.electronicAddress != null) {
+				var primaryEmailItem = electronicContactItems.FirstOrDefault(cus => cus.primaryElectronicAddressIndicator == "Y");
+				if (primaryEmailItem != null && primaryEmailItem.electronicAddress != null && primaryEmailItem.accessTypeCode != null) {
 					return primaryEmailItem.accessTypeCode.Trim();
 				}
 			}
