@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -18,7 +19,7 @@ namespace CrossCarrier.Services
 		{
 			var httpClient = new HttpClient(new ModernHttpClient.NativeMessageHandler());
 			APIUtilities.CreateSecuredHttpClient(httpClient);
-			var pathToQuery = string.Concat(URLConstants.GET_LAW_CLINICIANS_NEAR_LOCATION, "?latitude=", latitude.ToString(), "&longitude=", longitude.ToString(), "&radius=", searchRadius.ToString());
+			var pathToQuery = string.Concat(URLConstants.GET_LAW_CLINICIANS_NEAR_LOCATION, "?latitude=", latitude.ToString(CultureInfo.InvariantCulture), "&longitude=", longitude.ToString(CultureInfo.InvariantCulture), "&radius=", searchRadius.ToString(CultureInfo.InvariantCulture));
 			pathToQuery = EnvManager.Instance.GetGatewayUrlForPath(pathToQuery);
 			try
 			{
@@ -50,7 +51,7 @@ namespace CrossCarrier.Services
 		{
 			var httpClient = new HttpClient(new ModernHttpClient.NativeMessageHandler());
 			APIUtilities.CreateSecuredHttpClient(httpClient);
-			var pathToQuery = string.Concat(URLConstants.GET_LAW_FACILITIES_NEAR_LOCATION, "?latitude=", latitude.ToString(), "&longitude=", longitude.ToString(), "&radius=", searchRadius.ToString());
+			var pathToQuery = string.Concat(URLConstants.GET_LAW_FACILITIES_NEAR_LOCATION, "?latitude=", latitude.ToString(CultureInfo.InvariantCulture), "&longitude=", longitude.ToString(CultureInfo.InvariantCulture), "&radius=", searchRadius.ToString(CultureInfo.InvariantCulture));
 			pathToQuery = EnvManager.Instance.GetGatewayUrlForPath(pathToQuery);
 			try
 			{
