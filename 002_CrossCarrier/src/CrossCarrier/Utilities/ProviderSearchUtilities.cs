@@ -805,7 +805,7 @@ namespace CrossCarrier.Utilities
 			{
 				List<ProviderSpecialty> specialties = new List<ProviderSpecialty>();
 
-				if (providerSearch.locations[0]?.specialties != null)
+				if (providerSearch.locations?.Count > 0 && providerSearch.locations[0]?.specialties != null)
 				{
 					if (providerSearch.locations[0]?.specialties?.Count > 0)
 					{
@@ -825,7 +825,7 @@ namespace CrossCarrier.Utilities
 
 		public static PremiumDesignationDisplayType getPremiumDesignationDisplayType(ProviderSearch provider)
 		{
-			if ((provider != null) && (string.IsNullOrEmpty(provider.locations[0].tier1Status) == false))
+			if ((provider != null) && (provider.locations?.Count > 0) && (string.IsNullOrEmpty(provider.locations[0].tier1Status) == false))
 			{
 				if (
 						(provider.locations[0].tier1Status == "ACO High Value Tier 1") ||
@@ -946,7 +946,7 @@ namespace CrossCarrier.Utilities
 
 				List<string> additiionalSpecialties = new List<string>();
 
-				if (providerSearch.locations[0]?.specialties != null)
+				if (providerSearch.locations?.Count > 0 && providerSearch.locations[0]?.specialties != null)
 				{
 					if (providerSearch.locations[0]?.specialties?.Count > 0)
 					{
@@ -997,7 +997,7 @@ namespace CrossCarrier.Utilities
 		{
 			foreach (var provider in providers)
 			{
-				if ((provider.locations?.Count > 0) && (!string.IsNullOrEmpty(provider.locations[0].addressInfo.handicapAccessible)))
+				if ((provider.locations?.Count > 0) && (!string.IsNullOrEmpty(provider.locations[0].addressInfo?.handicapAccessible)))
 				{
 					return true;
 				}
