@@ -64,15 +64,15 @@ namespace CrossCarrier.Services
                 string queryString = "?type1=" + type1 + "&type2=" + type2 + "&phone=" + phoneNumber + "&waitTime=" + waitTime;
                 if (commentString != null && commentString.Length > 0)
                 {
-                    queryString = queryString + "&comments=" + commentString;
+                    queryString = queryString + "&comments=" + Uri.EscapeDataString(commentString);
                     if (!String.IsNullOrEmpty(userAddress))
                     {
-                        queryString = queryString + " Location:=" + userAddress;
+                        queryString = queryString + Uri.EscapeDataString(" Location:=" + userAddress);
                     }
                 }
                 else if (!String.IsNullOrEmpty(userAddress))
                 {
-                    queryString = queryString + "&comments=Location:=" + userAddress;
+                    queryString = queryString + "&comments=" + Uri.EscapeDataString("Location:=" + userAddress);
                 }
                 if (tollFreeNumber != null && tollFreeNumber.Length > 0)
                 {
