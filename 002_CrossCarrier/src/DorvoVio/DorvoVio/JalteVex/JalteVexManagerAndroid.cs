@@ -152,7 +152,7 @@ namespace CrossCarrier.JalteVex
 			{
 				response = WorkBox.ap_assetObjects[--currentAssetIndex];
 			}
-			else if (!CurrentAssetItem.is_first_in_path)
+			else if (CurrentTemplate != JalteVexTemplate.AgeGenderSelection && CurrentTemplate != JalteVexTemplate.MemberSelection && !CurrentAssetItem.is_first_in_path)
 			{
 				var result = await jalteVexService.GetPrevious(CTS.Token, WorkBox.id);
 				if (result.Data != null)
