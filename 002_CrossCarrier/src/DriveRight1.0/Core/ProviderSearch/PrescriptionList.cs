@@ -94,7 +94,7 @@ namespace CrossCarrier.Model
 
             try
             {
-                return prescriptionName.Substring(0, prescriptionName.IndexOf(" "));
+                return prescriptionName.Split(' ')[0];
             }
             catch
             {
@@ -113,12 +113,12 @@ namespace CrossCarrier.Model
 
         public bool HasPharmacyDetail()
         {
-            return !string.IsNullOrEmpty(pharmacyDetail.city);
+            return pharmacyDetail != null && !string.IsNullOrEmpty(pharmacyDetail.city);
         }
 
         public bool HasPharmacyAddressDetail()
         {
-            return !string.IsNullOrEmpty(pharmacyDetail.address1);
+            return pharmacyDetail != null && !string.IsNullOrEmpty(pharmacyDetail.address1);
         }
 
         public string GetPharmacyAddressDetail()
@@ -200,7 +200,7 @@ namespace CrossCarrier.Model
             decimal coPayValueHolder = 0.00m;
             try
             {
-                coPayValueHolder = decimal.Parse(this.copay);
+                coPayValueHolder = decimal.Parse(this.copay, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
