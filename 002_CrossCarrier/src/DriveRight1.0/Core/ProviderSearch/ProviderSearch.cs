@@ -128,6 +128,10 @@ namespace CrossCarrier.Model
 
 		public string GetFullAddress()
 		{
+			if (this.locations == null || this.locations.Count == 0 || this.locations[0].addressInfo == null)
+			{
+				return string.Empty;
+			}
 			return this.locations[0].addressInfo.ToAddress().GetCompleteAddressDisplay();
 		}
 
@@ -148,7 +152,7 @@ namespace CrossCarrier.Model
 		public string GetProviderType()
 		{
 			string specString = "";
-			if (this.locations[0].specialties != null && this.locations[0].specialties.Count > 0)
+			if (this.locations != null && this.locations.Count > 0 && this.locations[0].specialties != null && this.locations[0].specialties.Count > 0)
 			{
 				specString = this.locations[0].specialties[0].specialty;
 			}
@@ -173,7 +177,7 @@ namespace CrossCarrier.Model
 			{
 				specileities.AddRange(this.specialties);
 			}
-			if (this.locations != null && this.locations.Count > 0)
+			if (this.locations != null && this.locations.Count > 0 && this.locations[0].specialties != null)
 				specileities.AddRange(this.locations[0].specialties.Select(arg => arg.specialty).ToList()) ;
 			
 			return specileities.Distinct().ToList();
@@ -187,7 +191,7 @@ namespace CrossCarrier.Model
             {
 				specileities.AddRange(this.specialties);
             }
-            if (this.locations != null && this.locations.Count > 0)
+            if (this.locations != null && this.locations.Count > 0 && this.locations[0].specialties != null)
 				specileities.AddRange(this.locations[0].specialties.Select(arg => arg.specialty).ToList()) ;
             
 			return specileities.Distinct().ToList();
@@ -201,7 +205,7 @@ namespace CrossCarrier.Model
 
 		public string GetFullAddressWithZip(ProviderLocation location, bool linebreak = false)
 		{
-			if (this.locations == null || this.locations.Count == 0)
+			if (this.locations == null || this.locations.Count == 0 || location?.addressInfo == null)
 			{
 				return string.Empty;
 			}
@@ -233,7 +237,7 @@ namespace CrossCarrier.Model
 				return languages;
 			}
 
-			if (locations[0]?.languages?.Count > 0)
+			if (locations?.Count > 0 && locations[0]?.languages?.Count > 0)
 			{
 				return locations[0].languages;
 			}
@@ -245,7 +249,7 @@ namespace CrossCarrier.Model
 		{
 			var acceptingPatients = false;
 
-			if (!string.IsNullOrEmpty(locations[0]?.acceptingNewPatients))
+			if (locations?.Count > 0 && !string.IsNullOrEmpty(locations[0]?.acceptingNewPatients))
 			{
 				if ((locations[0]?.acceptingNewPatients.Substring(0, 1).ToLower() == "y") || (locations[0]?.acceptingNewPatients.ToLower() == "true"))
 				{
@@ -281,7 +285,7 @@ namespace CrossCarrier.Model
 
 		public bool HasOperatingHours()
 		{
-			if (locations[0]?.hoursOfOperation?.Count > 0)
+			if (locations?.Count > 0 && locations[0]?.hoursOfOperation?.Count > 0)
 			{
 				return true;
 			}
