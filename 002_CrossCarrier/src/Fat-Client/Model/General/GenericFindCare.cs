@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using CrossCarrier.Enums;
 using Newtonsoft.Json;
 
@@ -36,11 +37,11 @@ namespace CrossCarrier.Model
 
         public int CompareTo(GenericFindCare other)
         {
-            if (double.Parse(distance) < double.Parse(other.distance))
+            if (double.Parse(distance, CultureInfo.InvariantCulture) < double.Parse(other.distance, CultureInfo.InvariantCulture))
             {
                 return -1;
             }
-            if (double.Parse(distance) > double.Parse(other.distance))
+            if (double.Parse(distance, CultureInfo.InvariantCulture) > double.Parse(other.distance, CultureInfo.InvariantCulture))
             {
                 return 1;
             }
