@@ -91,7 +91,7 @@ namespace CrossCarrier.Model
         {
             var operatingHoursString = string.Empty;
             var sameHoursDifferentday = new Dictionary<string, List<int>>();
-            foreach (var operatingHoursTime in pharmacy.locations[0].operatingHours)
+            foreach (var operatingHoursTime in (pharmacy.locations != null && pharmacy.locations.Count > 0 && pharmacy.locations[0].operatingHours != null) ? pharmacy.locations[0].operatingHours : new List<PharmacySearchOperatingHours>())
             {
                 string openTime;
                 try
@@ -149,8 +149,10 @@ namespace CrossCarrier.Model
                 var lastValue = System.Linq.Enumerable.Last(sameOprationHours.Value);
                 if (initalValue == lastValue)
                     operatingHoursString += " " + GetStringForWeekdayCode(initalValue) + ", \n";
-                else
+                else if (lastValue - initalValue + 1 == sameOprationHours.Value.Count)
                     operatingHoursString += " " + GetStringForWeekdayCode(initalValue) + "-" + GetStringForWeekdayCode(lastValue) + ", \n";
+                else
+                    operatingHoursString += " " + string.Join(", ", sameOprationHours.Value.ConvertAll(GetStringForWeekdayCode)) + ", \n";
             }
             if (operatingHoursString.LastIndexOf(", \n") > 0)
                 operatingHoursString = operatingHoursString.Remove(operatingHoursString.LastIndexOf(", \n"));
