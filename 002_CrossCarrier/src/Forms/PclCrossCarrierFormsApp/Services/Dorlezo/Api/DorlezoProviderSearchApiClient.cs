@@ -34,7 +34,7 @@ namespace CrossCarrier.Services.Dorlezo.Api
 		{
             var providerSearchUri = _config.ProviderSearchUri;
             var providerSearchUrl = EnvManager.Instance.GetBelvenexUrlForPath(providerSearchUri);
-            _cookieContainer.SetCookies(providerSearchUrl, sessionCookie.ToString());
+            _cookieContainer.Add(providerSearchUrl, sessionCookie);
             var response = await _httpClient.GetAsync(providerSearchUrl).ConfigureAwait(continueOnCapturedContext: false);
             ServicesAnalytics.Instance.Add(new ReportService(response.StatusCode.ToString(), providerSearchUrl.OriginalString));
             response.EnsureSuccessStatusCode();
@@ -223,7 +223,7 @@ namespace CrossCarrier.Services.Dorlezo.Api
         {
             var providerSearchUri = _config.ProviderSearchUri;
             var providerSearchUrl = EnvManager.Instance.GetBelvenexUrlForPath(providerSearchUri);
-            _cookieContainer.SetCookies(providerSearchUrl, sessionCookie.ToString());
+            _cookieContainer.Add(providerSearchUrl, sessionCookie);
 
             var requestXml = GetSearchRequestXml(filter);
 
