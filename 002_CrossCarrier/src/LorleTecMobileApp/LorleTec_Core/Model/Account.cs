@@ -118,7 +118,7 @@ namespace CrossCarrier.Model
                 trans = GetFSACurrentYear();
             }
 
-            return trans.Date.ToString("yyyy");
+            return trans == null ? string.Empty : trans.Date.ToString("yyyy");
         }
 
         public decimal GetFSAAmount(FSAData fsaData)
@@ -133,7 +133,7 @@ namespace CrossCarrier.Model
                 trans = GetFSACurrentYear();
             }
 
-            return trans.TransactionAmount;
+            return trans == null ? 0m : trans.TransactionAmount;
         }
 
         #endregion
