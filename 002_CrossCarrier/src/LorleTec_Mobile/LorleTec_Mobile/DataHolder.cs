@@ -474,6 +474,13 @@ namespace CrossCarrier.DataHolder
             ClearRxShippingAddress();
             ClearDashboardCardsList();
             ClearAppBanner();
+            ClearMemberPrescriptionsData();
+            ClearHealthRecord();
+            ClearPaymentMethod();
+            dueBalanceMedCab = null;
+            dueBalance = null;
+            paymentId = null;
+            claimEOBImage = null;
 
         }
     }
