@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using CrossCarrier.Enums;
 using CrossCarrier.Localizations;
@@ -246,13 +247,12 @@ namespace CrossCarrier.Utilities
             decimal currentCost = 0.0m;
             foreach (PrescriptionList medication in medicationList)
             {
-                if ((medication.copay == string.Empty) || (Convert.ToDecimal(medication.copay) == 0.0m))
+                if ((medication.copay == string.Empty) || !decimal.TryParse(medication.copay, NumberStyles.Number, CultureInfo.InvariantCulture, out currentCost) || (currentCost == 0.0m))
                 {
                     return Localization.SharedLocalization.GetString("MedicineCabinet_Checkout_PriceNA");
                 }
                 else
                 {
-                    currentCost = Convert.ToDecimal(medication.copay);
                     if (currentCost > 0.0m)
                     {
                         totalCost = totalCost + currentCost;
