@@ -17,7 +17,7 @@ namespace CrossCarrier.Enums
 		HealthSavingsAccount = HSA,
 		HraGeneric = HRA,
 		HsaGeneric = HSA,
-		HealthSavingsAccount1,
-		HealthAccount_1_30
+		HealthSavingsAccount1 = LPFSA + 1,
+		HealthAccount_1_30 = LPFSA + 2
 	}
 }
