@@ -14,7 +14,9 @@ namespace CrossCarrier.Model
                 double steps = 0.0;
                 foreach (PersonalHealthDeviceDeviceData deviceData in phdData.deviceDataList)
                 {
-                    steps = steps + double.Parse(deviceData.deviceDataDetails.Where(obj => obj.deviceUom == uom).ToList()[0].measureValue);
+                    var detail = deviceData.deviceDataDetails.Where(obj => obj.deviceUom == uom).FirstOrDefault();
+                    if (detail != null)
+                        steps = steps + double.Parse(detail.measureValue);
                 }
                 return steps.ToString();
             }
@@ -52,9 +54,11 @@ namespace CrossCarrier.Model
                                   select day);
                 foreach (var event1 in todaysList)
                 {
-                    data = (from step in event1.deviceDataDetails
+                    var detail = (from step in event1.deviceDataDetails
                             where step.deviceUom == uomValue
-                            select step).ToList()[0].measureValue.Split('.')[0];
+                            select step).FirstOrDefault();
+                    if (detail != null)
+                        data = detail.measureValue.Split('.')[0];
 
                 }
                 return data;
@@ -70,9 +74,11 @@ namespace CrossCarrier.Model
             var todaysSteps = "0";
             foreach (var event1 in todaysList)
             {
-                todaysSteps = (from step in event1.deviceDataDetails
+                var detail = (from step in event1.deviceDataDetails
                                where step.deviceUom == "steps"
-                               select step).ToList()[0].measureValue.Split('.')[0];
+                               select step).FirstOrDefault();
+                if (detail != null)
+                    todaysSteps = detail.measureValue.Split('.')[0];
 
             }
 
