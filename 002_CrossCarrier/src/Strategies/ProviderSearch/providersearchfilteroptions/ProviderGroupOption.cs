@@ -24,6 +24,7 @@ namespace CrossCarrier.Strategies.ProviderSearch.ProviderSearchFilterOptions
 							foreach (ProviderGroupAffiliation group in groupAffiliations) {
 								if (group.groupName.ToLower().Contains(inputText.ToLower())) {
 									filteredProviders.Add(provider);
+									break;
 								}
 							}
 						}
