@@ -24,6 +24,7 @@ namespace CrossCarrier.Strategies.ProviderSearch.ProviderSearchFilterOptions
 							foreach (string hospital in hospitalAffiliations) {
 								if (hospital.ToLower().Contains(inputText.ToLower())) {
 									filteredProviders.Add(provider);
+									break;
 								}
 							}
 						}
