@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CrossCarrier.Model;
 
 namespace CrossCarrier.Strategies.ProviderSearch.ProviderSearchFilterOptions
@@ -18,7 +19,7 @@ namespace CrossCarrier.Strategies.ProviderSearch.ProviderSearchFilterOptions
 			var filteredProviders = new List<ProviderSearch>();
 			if (selectedSpinnerIndex != 0) {
 				foreach (ProviderSearch provider in providers) {
-					var languages = provider.locations[0].languages;
+					var languages = provider.locations?.FirstOrDefault()?.languages;
 					if (languages != null && provider.GetLanguages().Contains(GetSelectedOption())) {
 						filteredProviders.Add(provider);
 					}
