@@ -272,7 +272,7 @@ namespace CrossCarrier.Model
             }
             catch (Exception ex)
             {
-                amount = AccountPeriodType.availableBalanceAmount != null ? double.Parse(AccountPeriodType.availableBalanceAmount.value) : 0;
+                double.TryParse(AccountPeriodType?.availableBalanceAmount?.value, out amount);
             }
 
             return amount;           
