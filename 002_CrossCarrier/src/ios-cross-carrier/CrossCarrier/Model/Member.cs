@@ -43,7 +43,7 @@ namespace CrossCarrier.Model
 
 		public bool IsSubscriber()
 		{
-			return SubscriberMemberID.Length == 0;
+			return string.IsNullOrEmpty(SubscriberMemberID);
 		}
 
 		// For display purposes only
@@ -96,22 +96,22 @@ namespace CrossCarrier.Model
 
 		public List<Claim> GetMedicalClaims()
 		{
-			return _claimsMedical.OfType<Claim>().ToList<Claim>();
+			return (_claimsMedical ?? new List<ClaimMedical>()).OfType<Claim>().ToList<Claim>();
 		}
 
 		public List<Claim> GetRxClaims()
 		{
-			return _claimsRx.OfType<Claim>().ToList<Claim>();
+			return (_claimsRx ?? new List<ClaimRx>()).OfType<Claim>().ToList<Claim>();
 		}
 
 		public List<Claim> GetAccumRxClaims()
 		{
-			return _claimsAccumRx.OfType<Claim>().ToList<Claim>();
+			return (_claimsAccumRx ?? new List<ClaimAccumRx>()).OfType<Claim>().ToList<Claim>();
 		}
 
 		public List<Claim> GetBehavioralClaims()
 		{
-			return _claimsBehavioral.OfType<Claim>().ToList<Claim>();
+			return (_claimsBehavioral ?? new List<ClaimBehavioral>()).OfType<Claim>().ToList<Claim>();
 		}
 	}
 }
