@@ -418,7 +418,7 @@ namespace CrossCarrier.Model
 
         public bool isFamilyOnly()
         {
-            return (tier.Count == 0 && benefit.Count == 0);
+            return ((tier?.Count ?? 0) == 0 && (benefit?.Count ?? 0) == 0);
         }
 
         public PlanMember()
