@@ -377,7 +377,7 @@ namespace CrossCarrier.Model
 		if (Configuration.Configuration.SharedConfiguration.IsCandSUser())
             {
 			if((AccessibleIndicators != null && AccessibleIndicators.Count > 0)
-                   || (!string.IsNullOrEmpty(peopleObject.locations[0].addressInfo.handicapAccessible))
+                   || (!string.IsNullOrEmpty(peopleObject.locations[0].addressInfo?.handicapAccessible))
                    || (!string.IsNullOrEmpty(peopleObject.locations[0].minAgeRestriction))
                    || (!string.IsNullOrEmpty(peopleObject.locations[0].planAccepted))
 				)
@@ -433,7 +433,7 @@ namespace CrossCarrier.Model
                 AddToAboutMeDictionary (Localization.SharedLocalization.GetString("ProviderSearch_StateLicenseType"), new List<string>(){peopleObject.providerInfo.licenseNumber});
             }
 
-		if(!string.IsNullOrEmpty(peopleObject.locations[0].addressInfo.handicapAccessible))
+		if(!string.IsNullOrEmpty(peopleObject.locations[0].addressInfo?.handicapAccessible))
             {
                 List<string> handicapList = new List<string>();
 			handicapList.Add(peopleObject.locations[0].addressInfo.handicapAccessible.ToLower() == "true" ? Localization.SharedLocalization.GetString("Common_Yes") : Localization.SharedLocalization.GetString("Common_No"));
@@ -650,7 +650,7 @@ namespace CrossCarrier.Model
 				if (Configuration.Configuration.SharedConfiguration.IsCandSUser())
                 {
 					if((AccessibleIndicators != null && AccessibleIndicators.Count > 0)
-                       || (!string.IsNullOrEmpty(peopleObject.locations[0].addressInfo.handicapAccessible))
+                       || (!string.IsNullOrEmpty(peopleObject.locations[0].addressInfo?.handicapAccessible))
 					)
                     {
                         AboutMeList.Add (new List<string> (){ Localization.SharedLocalization.GetString("ProviderSearch_Accessibility") });
@@ -669,7 +669,7 @@ namespace CrossCarrier.Model
                     AboutMeList.Add(accessibleList);
                 }
 
-				if (!string.IsNullOrEmpty (peopleObject.locations[0].addressInfo.handicapAccessible)) {
+				if (!string.IsNullOrEmpty (peopleObject.locations[0].addressInfo?.handicapAccessible)) {
  					List<string> handicapList = new List<string>() {Localization.SharedLocalization.GetString("ProviderSearch_HandicapAccessible")};
 					handicapList.Add (peopleObject.locations[0].addressInfo.handicapAccessible.ToLower () == "true" ? Localization.SharedLocalization.GetString("Common_Yes") : Localization.SharedLocalization.GetString("Common_No"));
 					AboutMeList.Add (handicapList);
