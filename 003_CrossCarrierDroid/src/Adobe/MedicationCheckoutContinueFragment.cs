@@ -151,6 +151,7 @@ namespace CrossCarrier.Droid
             {
                 shippingMethodValueTextView.Text = activity.selectedShippingMethod.name + " $" + activity.selectedShippingMethod.amount;
 
+                this.changeShippingMethodButton.Click -= ChangeShippingMethodButton_Click;
                 this.changeShippingMethodButton.Click += ChangeShippingMethodButton_Click;
             }
             catch (Exception ex)
@@ -400,6 +401,10 @@ namespace CrossCarrier.Droid
                           Localization.SharedLocalization.GetString("MedicineCabinet_Checkout_Error"),
                           Localization.SharedLocalization.GetString("Common_OK"), DismissAlertAndNavigateToContactUs,
                           Localization.SharedLocalization.GetString("Common_Cancel"), DismissAlert);
+            }
+            finally
+            {
+                uiAccessible();
             }
         }
 
