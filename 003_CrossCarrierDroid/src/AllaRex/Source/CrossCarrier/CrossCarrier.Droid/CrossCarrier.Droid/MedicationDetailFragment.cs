@@ -196,7 +196,7 @@ namespace CrossCarrier.Droid
 
 			if (geoAddresses != null && geoAddresses.Count > 0)
 			{
-				var uri = Android.Net.Uri.Parse("geo:" + geoAddresses[0].Latitude.ToString() + "," + geoAddresses[0].Longitude.ToString());
+				var uri = Android.Net.Uri.Parse("geo:" + geoAddresses[0].Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + geoAddresses[0].Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
             var intent = new Intent(Intent.ActionView, uri);
             StartActivity(intent);
         }
@@ -438,6 +438,17 @@ namespace CrossCarrier.Droid
 			{
 				medicationList = new List<Model.PrescriptionList>();
 			}
+
+			if (medicationList.Count != 0)
+			{
+				prescAdapter = new PrescriptionSummaryAdapter(medicationList, (MedicationDrawerActivity)this.Activity);
+				prescRecyclerView.SetAdapter(prescAdapter);
+
+				layoutManager = new LinearLayoutManager(this.Activity);
+				prescRecyclerView.SetLayoutManager(layoutManager);
+				prescRecyclerView.Visibility = ViewStates.Visible;
+				noMedicationData.Visibility = ViewStates.Gone;
+			}
 		}
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -456,7 +467,7 @@ namespace CrossCarrier.Droid
 			memberList = CrossCarrierData.SharedData.GetMembers();
 
 			prescriptionResponse = new PrescriptionResponse();
-			medicationList = new List<PrescriptionList>();
+			medicationList = medicationList ?? new List<PrescriptionList>();
 			if (medicationList.Count != 0)
 			{
 				prescAdapter = new PrescriptionSummaryAdapter(medicationList, (MedicationDrawerActivity)this.Activity);
