@@ -211,6 +211,11 @@ namespace CrossCarrier.Droid.ContactUs
             }
             if (fayeMessage.chatEnded)
             {
+                if (!agentJoined)
+                {
+                    ChatFailed(ChatConstants.DisplayText.chatUnavailable);
+                    return;
+                }
                 chatListener?.updateReviewChatStatus();
                 CloseSocket();
                 InvalidateOptionsMenu();
