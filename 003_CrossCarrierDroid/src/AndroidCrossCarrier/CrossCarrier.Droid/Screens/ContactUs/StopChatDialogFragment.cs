@@ -51,9 +51,9 @@ namespace CrossCarrier.Droid
 
 		public void PauseChatCardView_Click(object sender, EventArgs e)
 		{
-			if (frag != null && frag.IsVisible)
+			if (IsVisible)
 			{
-				frag.Dismiss();
+				Dismiss();
 				((InitChatScreenActivity)Activity).Disconnect();
 				((InitChatScreenActivity)Activity).ClearMessageHandler();
 				((InitChatScreenActivity)Activity).Finish();
@@ -65,11 +65,11 @@ namespace CrossCarrier.Droid
 		}
 		public void BackToChatCardView_Click(object sender, EventArgs e)
 		{
-			if (frag != null)
+			if (IsAdded)
 			{
-				if (frag.IsVisible)
+				if (IsVisible)
 				{
-					frag.Dismiss();
+					Dismiss();
 				}
 			}
 		}
