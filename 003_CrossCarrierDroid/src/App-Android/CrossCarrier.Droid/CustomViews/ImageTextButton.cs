@@ -62,7 +62,7 @@ namespace CrossCarrier.Droid
         public void BuildButtonUi(string title, int rawDrawable, Color backgroundColor, Color borderColor, Color textColor)
         {
             buttonTextView.Text = title;
-            LayerDrawable layerDrawable = (LayerDrawable)ContextCompat.GetDrawable(context, Resource.Drawable.ImageTextButtonInputDrawable);
+            LayerDrawable layerDrawable = (LayerDrawable)ContextCompat.GetDrawable(context, Resource.Drawable.ImageTextButtonInputDrawable).Mutate();
             buttonDrawable = (GradientDrawable)layerDrawable.FindDrawableByLayerId(Resource.Id.borderButton);
 
             buttonDrawable.SetStroke(5, borderColor);
@@ -80,7 +80,7 @@ namespace CrossCarrier.Droid
         public void BuildButtonUi(string title, Color backgroundColor, Color borderColor, Color textColor)
         {
             buttonTextView.Text = title;
-            LayerDrawable layerDrawable = (LayerDrawable)ContextCompat.GetDrawable(context, Resource.Drawable.ImageTextButtonInputDrawable);
+            LayerDrawable layerDrawable = (LayerDrawable)ContextCompat.GetDrawable(context, Resource.Drawable.ImageTextButtonInputDrawable).Mutate();
             buttonDrawable = (GradientDrawable)layerDrawable.FindDrawableByLayerId(Resource.Id.borderButton);
 
 
@@ -96,7 +96,7 @@ namespace CrossCarrier.Droid
         public void BuildButtonUi(string title, SvgBitmapDrawable drawable, Color backgroundColor, Color borderColor, Color textColor)
         {
             buttonTextView.Text = title;
-            LayerDrawable layerDrawable = (LayerDrawable)ContextCompat.GetDrawable(context, Resource.Drawable.ImageTextButtonInputDrawable);
+            LayerDrawable layerDrawable = (LayerDrawable)ContextCompat.GetDrawable(context, Resource.Drawable.ImageTextButtonInputDrawable).Mutate();
             buttonDrawable = (GradientDrawable)layerDrawable.FindDrawableByLayerId(Resource.Id.borderButton);
 
 
@@ -115,7 +115,7 @@ namespace CrossCarrier.Droid
         public void BuildButtonUi(string title, SvgBitmapDrawable drawable, Color backgroundColor, Color borderColor, Color textColor, bool disclosureOn, Color disclosureColor)
         {
             buttonTextView.Text = title;
-            LayerDrawable layerDrawable = (LayerDrawable)ContextCompat.GetDrawable(context, Resource.Drawable.ImageTextButtonInputDrawable);
+            LayerDrawable layerDrawable = (LayerDrawable)ContextCompat.GetDrawable(context, Resource.Drawable.ImageTextButtonInputDrawable).Mutate();
             buttonDrawable = (GradientDrawable)layerDrawable.FindDrawableByLayerId(Resource.Id.borderButton);
 
 
@@ -143,7 +143,7 @@ namespace CrossCarrier.Droid
         public void BuildButtonUi(string title, Color backgroundColor, Color borderColor, Color textColor, bool disclosureOn, Color disclosureColor)
         {
             buttonTextView.Text = title;
-            LayerDrawable layerDrawable = (LayerDrawable)ContextCompat.GetDrawable(context, Resource.Drawable.ImageTextButtonInputDrawable);
+            LayerDrawable layerDrawable = (LayerDrawable)ContextCompat.GetDrawable(context, Resource.Drawable.ImageTextButtonInputDrawable).Mutate();
             buttonDrawable = (GradientDrawable)layerDrawable.FindDrawableByLayerId(Resource.Id.borderButton);
 
             buttonDrawable.SetStroke(5, borderColor);
