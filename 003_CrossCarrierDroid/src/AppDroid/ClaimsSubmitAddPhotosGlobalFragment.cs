@@ -169,7 +169,7 @@ namespace CrossCarrier.Droid
                         ImagePaths[0] = newUri.ToString();
                         firstSelected = true;
                         firstImageCheckboxImageView.Visibility = ViewStates.Visible;
-                        firstImageFragment.Dismiss();
+                        (firstImageFragment ?? Activity.SupportFragmentManager.FindFragmentByTag("GlobalSubmitClaimAddPhotos_BottomSheet_Dialog_Front") as PhotoPickerBottomSheetDialogFragment)?.Dismiss();
 
                         if (firstSelected == true || secondSelected == true)
                         {
@@ -183,7 +183,7 @@ namespace CrossCarrier.Droid
                         ImagePaths[1] = newUri.ToString();
                         secondSelected = true;
                         secondImageCheckboxImageView.Visibility = ViewStates.Visible;
-                        secondImageFragment.Dismiss();
+                        (secondImageFragment ?? Activity.SupportFragmentManager.FindFragmentByTag("GlobalSubmitClaimAddPhotos_BottomSheet_Dialog_Back") as PhotoPickerBottomSheetDialogFragment)?.Dismiss();
 
                         if (firstSelected == true || secondSelected == true)
                         {
@@ -200,7 +200,7 @@ namespace CrossCarrier.Droid
                     ImagePaths[0] = imageUri.ToString();
                     firstSelected = true;
                     firstImageCheckboxImageView.Visibility = ViewStates.Visible;
-                    firstImageFragment.Dismiss();
+                    (firstImageFragment ?? Activity.SupportFragmentManager.FindFragmentByTag("GlobalSubmitClaimAddPhotos_BottomSheet_Dialog_Front") as PhotoPickerBottomSheetDialogFragment)?.Dismiss();
 
                     if (firstSelected == true || secondSelected == true)
                     {
@@ -216,7 +216,7 @@ namespace CrossCarrier.Droid
                     ImagePaths[1] = imageUri.ToString();
                     secondSelected = true;
                     secondImageCheckboxImageView.Visibility = ViewStates.Visible;
-                    secondImageFragment.Dismiss();
+                    (secondImageFragment ?? Activity.SupportFragmentManager.FindFragmentByTag("GlobalSubmitClaimAddPhotos_BottomSheet_Dialog_Back") as PhotoPickerBottomSheetDialogFragment)?.Dismiss();
 
                     if (firstSelected == true || secondSelected == true)
                     {
