@@ -136,7 +136,7 @@ namespace CrossCarrier.Droid
 				}
 			case 3:
 				
-				if (!Configuration.SharedConfiguration.IsSecureMessagingOn ())
+				if (!Configuration.SharedConfiguration.IsSecureMessagingOn () && !Configuration.SharedConfiguration.IsNotificationsOn ())
 				{
 					return null;
 				}
