@@ -232,6 +232,7 @@ namespace CrossCarrier.Droid
             loadingDialog.Show();
 
             var scheduledCallResponse = await easyConnectSvc.GetScheduledCall(extractedPhoneNumber, CTS.Token);
+            if (CTS.IsCancellationRequested) return;
 
             if (scheduledCallResponse != null && scheduledCallResponse.Status == ServiceResponseStatus.Success)
             {
@@ -251,6 +252,11 @@ namespace CrossCarrier.Droid
                             break;
                     }
                 }
+                else
+                {
+                    Com.Adobe.Mobile.Analytics.TrackAction("contact us talk with a nurse complete", AdobeAnalyticsHelper.CreateActionAnalyticsWithCompleteEvent(true, "health4me:contact us:talk with a nurse", "dordedex:health4me:contact us", true, "talk with a nurse"));
+                    CallTalkWithUsApi();
+                }
             }
             else
             {
@@ -268,6 +274,7 @@ namespace CrossCarrier.Droid
             try
             {
                 var scheduledCallCanceledResponse = await easyConnectSvc.CancelScheduledCall(extractedPhoneNumber, CTS.Token);
+                if (CTS.IsCancellationRequested) return;
 
                 if (scheduledCallCanceledResponse != null && scheduledCallCanceledResponse.Status == ServiceResponseStatus.Success)
                 {
@@ -282,6 +289,7 @@ namespace CrossCarrier.Droid
             }
             catch (Exception)
             {
+                if (CTS.IsCancellationRequested) return;
                 dialog.Dismiss();
                 ShowAlert(Activity, Localization.SharedLocalization.GetString("Common_Error"), Localization.SharedLocalization.GetString("ContactUs_ErrorLoading"), Localization.SharedLocalization.GetString("Common_OK"), DismissAlert, null, null);
             }
@@ -297,6 +305,7 @@ namespace CrossCarrier.Droid
             dialog.Show();
 
             var callNurseLineResponse = await easyConnectSvc.RequestCallBack(PhoneNumber.ExtractDigits(phoneNumberEditText.Text), Localization.SharedLocalization.GetString("ContactUs_NurselineType1Parameter"), Localization.SharedLocalization.GetString("ContactUs_UnknownOrOther"), "0", CTS.Token, Comments, TollFreeNumber, "", "", "", "");
+            if (CTS.IsCancellationRequested) return;
             
             DismissDialog();
             callNurseLineResponse.OnSuccess((data) =>
@@ -329,6 +338,7 @@ namespace CrossCarrier.Droid
 
         public override void OnDestroy()
         {
+            CTS.Cancel();
             DismissDialog();
             dialog = null;
 
