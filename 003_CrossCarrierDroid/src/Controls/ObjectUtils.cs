@@ -18,7 +18,7 @@ namespace CrossCarrier.Droid
             {
                 foreach (var destinationProperty in destProperties)
                 {
-                    if (destinationProperty.Name == sourceProperty.Name &&
+                    if (destinationProperty.CanWrite && destinationProperty.Name == sourceProperty.Name &&
                         destinationProperty.PropertyType.IsAssignableFrom(sourceProperty.PropertyType))
                     {
                         destinationProperty.SetValue(destination, sourceProperty.GetValue(source, new object[] { }), new object[] { });
