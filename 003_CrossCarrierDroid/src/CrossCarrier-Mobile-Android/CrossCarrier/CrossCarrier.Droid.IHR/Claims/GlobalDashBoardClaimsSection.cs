@@ -139,6 +139,10 @@ namespace CrossCarrier.Droid
         divider.Visibility = ViewStates.Visible;
 
       }
+      else
+      {
+        parentView.FindViewById(Resource.Id.card2).Visibility = ViewStates.Gone;
+      }
 
       if (claimsFromMembersList.Count >= 3)
       {
@@ -158,6 +162,10 @@ namespace CrossCarrier.Droid
 
         countryText.SetTextColor(BrandManager.GetPrimaryColor());
         divider2.Visibility = ViewStates.Visible;
+      }
+      else
+      {
+        parentView.FindViewById(Resource.Id.card3).Visibility = ViewStates.Gone;
       }
 
       indicatorContainer.Visibility = ViewStates.Gone;
