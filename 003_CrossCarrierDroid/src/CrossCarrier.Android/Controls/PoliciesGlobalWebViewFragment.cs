@@ -39,6 +39,10 @@ namespace CrossCarrier.Droid
             mActivity = (PoliciesWebviewActivity)activity;
         }
 
+        public PoliciesGlobalWebViewFragment()
+        {
+        }
+
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -46,6 +50,7 @@ namespace CrossCarrier.Droid
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            mActivity = (PoliciesWebviewActivity)Activity;
             var view = inflater.Inflate(Resource.Layout.global_privacy_cell, container, false);
             Toolbar toolbar = (Toolbar)view.FindViewById(Resource.Id.toolbar);
 
