@@ -115,7 +115,7 @@ namespace CrossCarrier.Droid
 		private void CreateDirectoryForPictures()
 		{
 			_dir = new Java.IO.File(
-			   Android.OS.Environment.GetExternalStoragePublicDirectory(
+			   activity.GetExternalFilesDir(
 				   Android.OS.Environment.DirectoryPictures), "NewClaims");
 			if (!_dir.Exists())
 			{
