@@ -137,7 +137,13 @@ namespace CrossCarrier.Droid
                     PopulateSpinners();
                 })
                 .OnInvalidSession(() => MainApp.Me.HandleSessionExpired(activity))
-                .OnError(ex => { });
+                .OnError(ex =>
+                {
+                    AddSubscriberToMemberList(new DependentResponse());
+                    PopulateSpinners();
+                    ShowAlert(activity, Localization.SharedLocalization.GetString("Claims_SubmitClaimTitle"), Localization.SharedLocalization.GetString("Common_ServiceUnavailable"),
+                              Localization.SharedLocalization.GetString("Common_Continue"), () => { }, null, null);
+                });
 
             dialog.Dismiss();
         }
