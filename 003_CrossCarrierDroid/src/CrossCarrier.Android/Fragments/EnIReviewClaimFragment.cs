@@ -98,8 +98,8 @@ namespace CrossCarrier.Droid
             if(!string.IsNullOrEmpty(_file?.ToString()))
             {
                 Bitmap bitmapToBeDisplayed = BitmapHelpers.LoadAndResizeBitmap(_file.ToString(), 500, 500);
-                frontBitmapBytesGrey = await BitmapHelpers.GetBytesFromBitmapAsync(BitmapHelpers.BitmapToGreyScale(bitmapToBeDisplayed));
                 bitmapToBeDisplayed = BitmapHelpers.RotateImageIfRequired(bitmapToBeDisplayed, Android.Net.Uri.FromFile(_file), Activity);
+                frontBitmapBytesGrey = await BitmapHelpers.GetBytesFromBitmapAsync(BitmapHelpers.BitmapToGreyScale(bitmapToBeDisplayed));
                 photoImageView.SetImageBitmap(bitmapToBeDisplayed);
             }
         }
@@ -159,11 +159,12 @@ namespace CrossCarrier.Droid
 
         async Task<ClaimEandIMedical> BuildClaimForSubmission()
         {
-            var claimEandIRequest = new ClaimEandIMedical();
+            ClaimEandIMedical claimEandIRequest = null;
 
             try {
                 if(activity.displayedDate != null && activity.claimRegardingsDateOfBirth != null && activity.claimRegarding != null && activity.providerFacility != null)
                 {
+                    claimEandIRequest = new ClaimEandIMedical();
                     var dateServiceString = activity.formattedDate;
                     claimEandIRequest.DateOfService = dateServiceString;
                     var base64Image = Base64.EncodeToString(frontBitmapBytesGrey, Base64Flags.Default);
