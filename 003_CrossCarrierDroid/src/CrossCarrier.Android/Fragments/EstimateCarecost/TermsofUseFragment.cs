@@ -162,7 +162,11 @@ namespace CrossCarrier.Droid
 								LaunchLocalAuthorityWebView();
 							}
 						}
-						catch(System.Exception){ }
+						catch(System.Exception)
+						{
+							DismissAlert ();
+							Activity?.Finish ();
+						}
 					});
 				};
 				timer.Start ();
