@@ -74,10 +74,10 @@ namespace CrossCarrier.Droid
 
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
 		{
-			if (claimType.ToLower() == "dental")
-                FragmentManager.FindFragmentByTag("DentalClaimsDetailFragment").OnActivityResult(requestCode, resultCode, data);
+			if (claimType?.ToLower() == "dental")
+                FragmentManager.FindFragmentByTag("DentalClaimsDetailFragment")?.OnActivityResult(requestCode, resultCode, data);
             else
-                FragmentManager.FindFragmentByTag("ClaimsDetailFragment").OnActivityResult(requestCode, resultCode, data);
+                FragmentManager.FindFragmentByTag("ClaimsDetailFragment")?.OnActivityResult(requestCode, resultCode, data);
 		}
 	}
 }
