@@ -40,7 +40,7 @@ namespace CrossCarrier.Droid
 
 		protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
 		{
-			FragmentManager.FindFragmentByTag("ClaimsFragment").OnActivityResult(requestCode, resultCode, data);
+			FragmentManager.FindFragmentByTag("ClaimsFragment")?.OnActivityResult(requestCode, resultCode, data);
 		}
 
 		public override bool OnOptionsItemSelected(Android.Views.IMenuItem item)
