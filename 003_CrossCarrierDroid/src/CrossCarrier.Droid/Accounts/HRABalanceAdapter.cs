@@ -76,11 +76,13 @@ namespace CrossCarrier.Droid.Accounts
 
             vh.FinancialBalancesFragment_Hra_webview.TextFormatted = Html.FromHtml("<u>How to Use My HRA</u>");
             vh.FinancialBalancesFragment_Hra_webview.Clickable = true;
-            vh.FinancialBalancesFragment_Hra_webview.Click += (object sender, EventArgs e) =>
-            {
-                SetWebViewActivity();
-            };
+            vh.FinancialBalancesFragment_Hra_webview.Click -= OnHraWebViewClick;
+            vh.FinancialBalancesFragment_Hra_webview.Click += OnHraWebViewClick;
 
+        }
+        void OnHraWebViewClick(object sender, EventArgs e)
+        {
+            SetWebViewActivity();
         }
         public class HRABalanceViewHolder : RecyclerView.ViewHolder
         {
