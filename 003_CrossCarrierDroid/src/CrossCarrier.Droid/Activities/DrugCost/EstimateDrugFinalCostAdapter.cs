@@ -117,6 +117,7 @@ namespace CrossCarrier.Droid
                 }
                 else
                 {
+                    _holder.drugAlertLisTextView.Text = string.Empty;
                     _holder.drugAlertLisTextView.Visibility = ViewStates.Gone;
                     _holder.talkwithDoctortext.Visibility = ViewStates.Gone;
                 }
@@ -193,6 +194,10 @@ namespace CrossCarrier.Droid
                     }
                     _holder.coverageAlertTextView.Text = finalString;
                     _holder.coverageAlertTextView.Visibility = ViewStates.Visible;
+                }
+                else
+                {
+                    _holder.coverageAlertTextView.Visibility = ViewStates.Gone;
                 }
 
             }
