@@ -125,7 +125,7 @@ namespace CrossCarrier.Droid
 
         public override void OnBackPressed()
         {
-			if (FragmentManager.BackStackEntryCount == 1 || FragmentManager.BackStackEntryCount == 0)
+			if (FragmentManager.BackStackEntryCount == 0)
             {
                 Finish();
                 return;
@@ -139,6 +139,7 @@ namespace CrossCarrier.Droid
         protected override void OnDestroy()
         {
             base.OnDestroy();
+            Android.Runtime.AndroidEnvironment.UnhandledExceptionRaiser -= AndroidEnvironmentUnhandledExceptionRaiser;
             DataHolder.DataHolder.Instance.ClearProviderSearchFilter();
         }
 
