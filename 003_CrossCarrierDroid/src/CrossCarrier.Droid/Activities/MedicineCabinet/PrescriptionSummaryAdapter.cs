@@ -65,6 +65,8 @@ namespace CrossCarrier.Droid
                 vh.medicineNameValue.Text =   presc.prescriptionName.ToString();
 
             vh.medicineSelected.SetTag(vh.medicineSelected.Id, position);
+            vh.prescList = prescList;
+            vh.medicineSelected.Checked = selectedItems != null && selectedItems.Contains(presc);
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
