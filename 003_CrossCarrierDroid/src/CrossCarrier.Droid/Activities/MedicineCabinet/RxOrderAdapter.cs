@@ -125,6 +125,8 @@ namespace CrossCarrier.Droid
                         orderItemHolder = (ViewHolder)convertView.Tag;
 
                     }
+                    orderItemHolder.orderPlacedDate.Visibility = ViewStates.Visible;
+                    orderItemHolder.orderStatusImag.Visibility = ViewStates.Visible;
                     if (((RxOrderListIteamValue)adapter.GetItem(position - 1)).OrderItem.rxOrderItem != null)
                     {
                         if (((RxOrderListIteamValue)adapter.GetItem(position - 1)).OrderItem.rxOrderItem.orderStatusDescription.ToString().Contains("Shipped"))
