@@ -30,6 +30,10 @@ namespace CrossCarrier.Droid
         LocationUtilities locationUtilities;
         Android.Locations.Location currentLocation;
 
+        public EmergencyWebviewFragment()
+        {
+        }
+
         public EmergencyWebviewFragment(Activity activity)
         {
             mActivity = (EmergencyWebViewActivity)activity;
@@ -38,6 +42,7 @@ namespace CrossCarrier.Droid
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            mActivity = mActivity ?? (EmergencyWebViewActivity)Activity;
         }
 
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -116,7 +121,7 @@ namespace CrossCarrier.Droid
                     double latitude = currentLocation.Latitude;
                     double longitude = currentLocation.Longitude;
 
-                    mGlobalMeWebView.LoadUrl(mWebViewUrl + "?latitude=" + latitude.ToString() + "&longitude=" + longitude.ToString(), userInfo);
+                    mGlobalMeWebView.LoadUrl(mWebViewUrl + "?latitude=" + latitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + "&longitude=" + longitude.ToString(System.Globalization.CultureInfo.InvariantCulture), userInfo);
                     DismissDialog();
                     return;
                 }
@@ -133,7 +138,7 @@ namespace CrossCarrier.Droid
                             {
                                 double latitude = currentLocation.Latitude;
                                 double longitude = currentLocation.Longitude;
-                                mGlobalMeWebView.LoadUrl(mWebViewUrl + "?latitude=" + latitude.ToString() + "&longitude=" + longitude.ToString(), userInfo);
+                                mGlobalMeWebView.LoadUrl(mWebViewUrl + "?latitude=" + latitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + "&longitude=" + longitude.ToString(System.Globalization.CultureInfo.InvariantCulture), userInfo);
                                 DismissDialog();
                             }
                             else if(cnt < 5){
@@ -148,6 +153,7 @@ namespace CrossCarrier.Droid
                         catch (Exception)
                         {
                             mGlobalMeWebView.LoadUrl(mWebViewUrl, userInfo);
+                            DismissDialog();
                         }
                     });
 
@@ -157,6 +163,7 @@ namespace CrossCarrier.Droid
             else
             {
                 mGlobalMeWebView.LoadUrl(mWebViewUrl, userInfo);
+                DismissDialog();
             }
         }
 
