@@ -238,6 +238,9 @@ namespace CrossCarrier.Droid
             Java.Lang.Object tag = ((Button)sender).GetTag(((Button)sender).Id);
             var position = (int)tag;
             PrescriptionList item = selectedItem[position];
+            isRefill = item.status == "R";
+            isRenew = item.status == "N";
+            isEnroll = item.status == "T";
             DataHolder.DataHolder holder = DataHolder.DataHolder.Instance;
             if (holder.dueBalance != null && !holder.dueBalance.Equals("0"))
             {
@@ -274,7 +277,7 @@ namespace CrossCarrier.Droid
             }
             else
             {
-                if (((Button)sender).Text.ToLower() == "remove")
+                if (((Button)sender).Text.Equals(Localization.SharedLocalization.GetString("Common_Remove")))
                 {
                     MedicationDrawerActivity.selectedItems.Remove(item);
                     SetCheckoutButtonDrawable((Button)sender, activity);
