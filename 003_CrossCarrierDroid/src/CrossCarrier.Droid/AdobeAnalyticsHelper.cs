@@ -296,8 +296,8 @@ namespace CrossCarrier.Droid
         public static Dictionary<string, Java.Lang.Object> CreateClaimsActionAnalytics(bool isUserLoggedIn, string pageName, string claimType, string eventType)
         {
             Dictionary<string, Java.Lang.Object> dictionary = CreateAnalyticDictionary(isUserLoggedIn, pageName);
-            dictionary.Add("pd.actions.viewClaimType", "dental");
-            dictionary.Add("pd.actions.event", "claim view");
+            dictionary.Add("pd.actions.viewClaimType", claimType);
+            dictionary.Add("pd.actions.event", eventType);
             return dictionary;
         }
     }
