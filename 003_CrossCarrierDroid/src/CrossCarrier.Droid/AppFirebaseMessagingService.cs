@@ -15,9 +15,9 @@ namespace CrossCarrier.Droid
         public override void OnMessageReceived(RemoteMessage message)
         {
             Log.Debug(TAG, "From: " + message.From);
-            Log.Debug(TAG, "Notification Message Body: " + message.GetNotification().Body);
+            Log.Debug(TAG, "Notification Message Body: " + message.GetNotification()?.Body);
 
-            SendNotification(message.GetNotification().Body, message.Data);
+            SendNotification(message.GetNotification()?.Body, message.Data);
         }
 
         void SendNotification(string messageBody, IDictionary<string, string> data)
@@ -35,7 +35,7 @@ namespace CrossCarrier.Droid
             {
                 intent.PutExtra(key, data[key]);
             }
-            var pendingIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.OneShot);
+            var pendingIntent = PendingIntent.GetActivity(this, notificationNumber, intent, PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent);
 
             var notificationBuilder = new Notification.Builder(this)
                 .SetSmallIcon(Resource.Drawable.ic_stat_ic_notification_symbol)
