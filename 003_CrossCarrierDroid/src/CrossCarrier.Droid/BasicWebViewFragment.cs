@@ -131,9 +131,9 @@ namespace CrossCarrier.Droid
 			cookieManager.SetCookie(".member-portal.example", smsessionCookie);
 			cookieManager.SetCookie(".member-portal.example", jsessionCookie);
 
-			url = url + "?" + postDataString;
+			var requestUrl = url + "?" + postDataString;
 
-            webView.LoadUrl(url, headers);
+            webView.LoadUrl(requestUrl, headers);
 		}
 	}
 }
