@@ -153,6 +153,7 @@ namespace CrossCarrier.Droid
 		{
 			Geocoder geocoder = new Geocoder(this.Context);
 			string counter = "one";
+			mPostalCode = null;
 			try
 			{
 				String address_str = city.Trim() + "," + state.Trim();
