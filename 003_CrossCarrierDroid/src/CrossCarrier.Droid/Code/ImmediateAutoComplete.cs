@@ -42,6 +42,10 @@ namespace CrossCarrier.Droid
                 string customFontType = FontUtils.GetFontTypeStringFromcustomFontStyleString(customFontStyle);
                 fontTypeInt = FontUtils.GetFontTypeIntFromFontTypeString(customFontType);
                 fontSize = FontUtils.GetFontSizeFromcustomFontStyleString(customFontStyle);
+                if (fontSize == 0)
+                {
+                    fontSize = -1;
+                }
             }
             theStyledAttributes.Recycle();
         }
@@ -100,8 +104,11 @@ namespace CrossCarrier.Droid
 
         public override bool OnTouchEvent(MotionEvent e)
         {
-            PerformFiltering(Text, 0);
-            ShowDropDown();
+            if (Adapter != null)
+            {
+                PerformFiltering(Text, 0);
+                ShowDropDown();
+            }
             return base.OnTouchEvent(e);
         }
 
