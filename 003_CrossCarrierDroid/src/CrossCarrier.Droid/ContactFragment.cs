@@ -118,6 +118,7 @@ namespace CrossCarrier.Droid
             View view = inflater.Inflate(Resource.Layout.fragment_contact_us, null);
 
             context = Context;
+            uiHasAlreadyLoaded = false;
 
             contactusTitleTextView = (TextView)view.FindViewById(Resource.Id.contactus_title_textview);
             contactUsDescription = (TextView)view.FindViewById(Resource.Id.contact_us_top_desc_tv);
@@ -304,8 +305,9 @@ namespace CrossCarrier.Droid
                     }
                 }
 
-                DismissDialog();
             }
+
+            DismissDialog();
         }
 
         private async void LoadContactUsConfiguration()
@@ -343,6 +345,10 @@ namespace CrossCarrier.Droid
                         HideViews();
                         applicationSupportErrorTextView.Text = ContactUsConstants.ApplicationSupportNumber.DisplayName + ": " + ContactUsConstants.ApplicationSupportNumber.PhoneNumber;
                     }
+                }
+                else
+                {
+                    uiHasAlreadyLoaded = false;
                 }
             }
             else
