@@ -113,8 +113,12 @@ namespace CrossCarrier.Droid
         public void SurfaceChanged(ISurfaceHolder holder, [GeneratedEnum] Format format, int width, int height)
         {
             Camera.Parameters parameters = mCamera.GetParameters();
-            parameters.FocusMode = "continuous-picture";
-            mCamera.SetParameters(parameters);
+            System.Collections.Generic.IList<string> supportedFocusModes = parameters.SupportedFocusModes;
+            if (supportedFocusModes != null && supportedFocusModes.Contains("continuous-picture"))
+            {
+                parameters.FocusMode = "continuous-picture";
+                mCamera.SetParameters(parameters);
+            }
         }
 
         public void SurfaceCreated(ISurfaceHolder holder)
