@@ -237,8 +237,11 @@ namespace CrossCarrier.Droid.Coverage
                     medicalTextview.Visibility = ViewStates.Gone;
                     headerLayout.Visibility = ViewStates.Visible;
                     memberPlanRecyclerView.Visibility = ViewStates.Visible;
-                    doctorsAndWorksLL.Visibility = ViewStates.Visible;
-                    coverageplanLL.Visibility = ViewStates.Visible;
+                    bool isCandSOrGlobalUser = Configuration.SharedConfiguration.IsCandSUser() || Configuration.SharedConfiguration.IsGlobalUser();
+                    if (!isCandSOrGlobalUser && ((hsaObjectList != null && hsaObjectList.Count > 0) || hraObject != null))
+                        doctorsAndWorksLL.Visibility = ViewStates.Visible;
+                    if (!isCandSOrGlobalUser)
+                        coverageplanLL.Visibility = ViewStates.Visible;
                 }
             }
             else if (type.Equals("Vision"))
