@@ -353,8 +353,9 @@ namespace CrossCarrier.Droid
 		private void TypesOfServiceSpinner_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
 		{
 			var spinner = (Spinner)sender;
-			typeOfServiceCode = e.Position;
 			typeofServiceName = string.Format("{0}", spinner.GetItemAtPosition(e.Position));
+			TypesOfService selectedService = activity.typeofServiceList.Find(r => r.typeOfServiceName == typeofServiceName);
+			typeOfServiceCode = selectedService != null ? selectedService.typeOfServiceCode : 0;
 			if (typeOfServiceCode == SERVICE_CODE_OTHER)
 			{
 				otherservicesView.Visibility = ViewStates.Visible;
@@ -543,6 +544,8 @@ namespace CrossCarrier.Droid
 				{
 					Android.Net.Uri uri = Android.Net.Uri.Parse(filePathUnCast);
 					var bitmap = decodeFile(uri.ToString());
+					if (bitmap == null)
+						continue;
 					byte[] bytes = await BitmapHelpers.GetBytesFromBitmapAsync(bitmap);
 					byteArrayList.Add(bytes);
 					bitmap.Recycle();
@@ -624,7 +627,7 @@ namespace CrossCarrier.Droid
 				else
 				{
 					ShowAlert(Activity, Localization.SharedLocalization.GetString("Common_Error"), Localization.SharedLocalization.GetString("Claims_PleaseSelectPatientName"), Localization.SharedLocalization.GetString("Common_OK"), DismissAlert, null, null);
-					scrollView.ScrollTo(patientNameSpinnerTextView.Left, patientNameSpinnerTextView.Top);
+					scrollView.ScrollTo(patientNameSpinner.Left, patientNameSpinner.Top);
 				}
 				return false;
 			}
@@ -651,7 +654,8 @@ namespace CrossCarrier.Droid
 				return false;
 			}
 
-			if (string.IsNullOrEmpty(cliamAmount.Text))
+			decimal parsedAmount;
+			if (string.IsNullOrEmpty(cliamAmount.Text) || !decimal.TryParse(cliamAmount.Text, out parsedAmount))
 			{
 				cliamAmount.Error = Localization.SharedLocalization.GetString("Claims_PleaseEnterClaimAmount");
 				cliamAmount.RequestFocus();
