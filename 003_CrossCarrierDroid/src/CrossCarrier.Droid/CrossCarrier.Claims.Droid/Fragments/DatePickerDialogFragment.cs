@@ -16,16 +16,24 @@ namespace CrossCarrier.Droid
         readonly DateTime date;
         readonly DatePickerDialog.IOnDateSetListener listener;
 
+        public DatePickerDialogFragment()
+        {
+        }
+
         public DatePickerDialogFragment(Context context, DateTime date, DatePickerDialog.IOnDateSetListener listener)
         {
             this.context = context;
             this.date = date;
             this.listener = listener;
+            var args = new Bundle();
+            args.PutLong("date", date.Ticks);
+            Arguments = args;
         }
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
-            return new DatePickerDialog(context, listener, date.Year, date.Month - 1, date.Day);
+            var shown = Arguments != null && Arguments.ContainsKey("date") ? new DateTime(Arguments.GetLong("date")) : date;
+            return new DatePickerDialog(context ?? Activity, listener ?? Activity as DatePickerDialog.IOnDateSetListener, shown.Year, shown.Month - 1, shown.Day);
         }
     }
 }
