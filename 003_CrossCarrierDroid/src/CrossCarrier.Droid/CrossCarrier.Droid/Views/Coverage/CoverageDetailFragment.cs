@@ -87,6 +87,9 @@ namespace CrossCarrier.Droid
         public CoverageDetailFragment(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+        public CoverageDetailFragment()
+        {
+        }
         public CoverageDetailFragment(MemberPlanActivity activity)
         {
             this.activity = activity;
@@ -95,6 +98,7 @@ namespace CrossCarrier.Droid
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            activity = activity ?? (MemberPlanActivity)Activity;
             memberPlanSvc = CrossCarrier.App.Resolve<Services.IMemberPlanService>();
             financialService = CrossCarrier.App.Resolve<Services.IFinancialService>();
             CTS = new System.Threading.CancellationTokenSource();
@@ -463,6 +467,7 @@ namespace CrossCarrier.Droid
 
                 visionDetailTitle.SetTypeface(null, TypefaceStyle.Bold);
 
+                contractUSbutton.Click -= ContactUSButton_Click;
                 contractUSbutton.Click += ContactUSButton_Click;
 
                 var fontColor = BrandManager.GetFontColor();
@@ -674,7 +679,8 @@ namespace CrossCarrier.Droid
                         isMedicalOn = true;
                         memberPlan = response.Data.medical;
                         DisplayCoverageType = Enums.DashBoardDisplayCoverageTypes.Medical;
-                        memberPlan.CoverageType = DisplayCoverageType;
+                        if (memberPlan != null)
+                            memberPlan.CoverageType = DisplayCoverageType;
                     }
 
                     if (Model.Configuration.Configuration.SharedConfiguration.IsDentalOn())
@@ -682,7 +688,8 @@ namespace CrossCarrier.Droid
                         isDentalOn = true;
                         dentalPlan = response.Data.dental;
                         DisplayCoverageType = Enums.DashBoardDisplayCoverageTypes.Dental;
-                        dentalPlan.CoverageType = DisplayCoverageType;
+                        if (dentalPlan != null)
+                            dentalPlan.CoverageType = DisplayCoverageType;
                     }
                     if (Model.Configuration.Configuration.SharedConfiguration.IsVisionOn())
                     {
@@ -748,7 +755,7 @@ namespace CrossCarrier.Droid
                         coverageTypeButtonContainer.Visibility = ViewStates.Gone;
                     }
 
-                    else if (isMedicalOn && memberPlan.message != "Medical Coverages Failed")
+                    else if (isMedicalOn && memberPlan != null && memberPlan.message != "Medical Coverages Failed")
                     {
                         BuildCoverageTypes(memberPlan);
                     }
