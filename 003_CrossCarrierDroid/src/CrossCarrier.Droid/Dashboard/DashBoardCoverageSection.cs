@@ -334,6 +334,7 @@ namespace CrossCarrier.Droid
                 coverageLayout1.Visibility = ViewStates.Gone;
                 return;
             }
+            coverageLayout1.Visibility = ViewStates.Visible;
 
             var tier = memberPlan.members[index].tier.FirstOrDefault(t => t.CoverageType == coverageType);
 
@@ -348,6 +349,8 @@ namespace CrossCarrier.Droid
                     deductableSummary.Text = tier.deductible.applied.AsCurrency() + " " + coverageOf + " " + tier.deductible.maximum.AsCurrency();
                     deductableProgress.Max = (int)tier.deductible.maximum;
                     deductableProgress.Progress = (int)tier.deductible.applied;
+                    deductibleLayout1.Visibility = ViewStates.Visible;
+                    deductibleLayout2.Visibility = ViewStates.Visible;
                 }
                 else
                 {
@@ -361,6 +364,8 @@ namespace CrossCarrier.Droid
                     oopSummary.Text = tier.oop.applied.AsCurrency() + " " + coverageOf + " " + tier.oop.maximum.AsCurrency();
                     outOfPocketProgress.Max = (int)tier.oop.maximum;
                     outOfPocketProgress.Progress = (int)tier.oop.applied;
+                    oopLayout1.Visibility = ViewStates.Visible;
+                    oopLayout2.Visibility = ViewStates.Visible;
                 }
                 else
                 {
