@@ -26,6 +26,10 @@ namespace CrossCarrier.Droid
 
         DataHolder.DataHolder dataHolder = DataHolder.DataHolder.Instance;
 
+		public MomsOnTheMoveCreateBabyFragment()
+		{
+        }
+
 		public MomsOnTheMoveCreateBabyFragment(Context context)
 		{
             this.context = context;
@@ -39,6 +43,7 @@ namespace CrossCarrier.Droid
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             view = inflater.Inflate(Resource.Layout.moms_on_the_move_create_baby_activity, null);
+            context = Activity;
             setUpReferencesUI();
             setupUI();
             
