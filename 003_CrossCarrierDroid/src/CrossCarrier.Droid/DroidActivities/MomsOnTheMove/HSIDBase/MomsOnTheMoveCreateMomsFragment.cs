@@ -29,6 +29,10 @@ namespace CrossCarrier.Droid
 
         DataHolder.DataHolder dataHolder = DataHolder.DataHolder.Instance;
 
+		public MomsOnTheMoveCreateMomsFragment()
+		{
+		}
+
 		public MomsOnTheMoveCreateMomsFragment(Context context)
 		{
             this.context = context;
@@ -119,7 +123,7 @@ namespace CrossCarrier.Droid
             desc2.Text = Localizations.Localization.SharedLocalization.GetString("GE_MomsOnMove_InformationDisclaimerText");
 
             string[] stateAbbreviations = UIConstants.StateAbbreviations;
-            var ArrayAdapter = new ArrayAdapter<string>(context, Android.Resource.Layout.SimpleSpinnerItem, stateAbbreviations);
+            var ArrayAdapter = new ArrayAdapter<string>(context ?? Activity, Android.Resource.Layout.SimpleSpinnerItem, stateAbbreviations);
             ArrayAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             state.Adapter = ArrayAdapter;
         }
