@@ -215,7 +215,7 @@ namespace CrossCarrier.Droid
             // Check for Pharmacy valid data
             if (pharmacyId != null && pharmacyId.Equals(""))
             {
-                if (latitude.Equals("") || longitude.Equals(""))
+                if (!bundle.ContainsKey("latitude") || !bundle.ContainsKey("longitude"))
                 {
                     showAlertDialog("Location Details is invalid");
 
@@ -223,7 +223,7 @@ namespace CrossCarrier.Droid
                 }
             }
             // Check for Location Valid Data
-            if (latitude.Equals("") || longitude.Equals(""))
+            if (!bundle.ContainsKey("latitude") || !bundle.ContainsKey("longitude"))
             {
                 if (pharmacyId != null && pharmacyId.Equals(""))
                 {
@@ -512,9 +512,9 @@ namespace CrossCarrier.Droid
                     drugResultsFristDetails.DrugTitleInfo.DrugType = drugResultsFristDetails.DrugTitleInfo.Dosage;
 
                     drugResultsFristDetails.DrugTitleInfo.CoverageAlerts = new List<string>();
-                    for (int k = 0; k < finalCostRespObj.priceDetail.prices.Count; k++)
+                    for (int k = 0; k < (finalCostRespObj.priceDetail?.prices?.Count ?? 0); k++)
                     {
-                        for (int h = 0; h < finalCostRespObj.priceDetail.prices[k].coverageAlerts.Count; h++) { 
+                        for (int h = 0; h < (finalCostRespObj.priceDetail.prices[k].coverageAlerts?.Count ?? 0); h++) { 
                             drugResultsFristDetails.DrugTitleInfo.CoverageAlerts.Add(finalCostRespObj.priceDetail.prices[k].coverageAlerts[h]);
                         }
                     }
