@@ -151,7 +151,14 @@ AdobeAnalyticsHelper.CreateAnalyticDictionary(true, "dordedex:health4me:search:e
             }
             else if (s.Length() > 4)
             {
-                drugListListener.onListUpdate(drugsList);
+                if (drugsList == null || drugsList.Count == 0)
+                {
+                    drugsList = await getDrugsBySearch(searchQuery.Substring(0, 4), 0, true);
+                }
+                else
+                {
+                    drugListListener.onListUpdate(drugsList);
+                }
 
 
             }
