@@ -190,6 +190,7 @@ namespace CrossCarrier.Droid
                 ptsTitleTextView.Visibility = ViewStates.Visible;
                 ptsTitleTextView.SetTypeface(Typeface.DefaultBold, TypefaceStyle.Bold);
                 ptsValueTextView.Visibility = ViewStates.Visible;
+                ptsValueTextView.Text = provider.AboutMeDictionary[Localization.SharedLocalization.GetString("ProviderSearch_PublicTransportationStop")][0];
             }
 
             if (provider.AboutMeDictionary.ContainsKey(Localization.SharedLocalization.GetString("Hce_Languages")) && Configuration.SharedConfiguration.IsCandSUser())
