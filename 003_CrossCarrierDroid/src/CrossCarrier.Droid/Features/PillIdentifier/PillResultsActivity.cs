@@ -55,6 +55,10 @@ namespace CrossCarrier.Droid
 					{
 						pillInfoholder.pillInfoImageView.SetUrlDrawable(pillInfoList[position].ImageUrl.Trim(), null, 120000);
 					}
+					else
+					{
+						pillInfoholder.pillInfoImageView.SetImageDrawable(null);
+					}
 				}
 				catch(Exception e)
 				{
