@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Android.App;
 using Android.OS;
@@ -114,25 +115,25 @@ namespace CrossCarrier.Droid
                 {
                     var period = fsa.accountPeriods[periodIndex];
 
-                    double electionAmount = period.electionAmount != null ? double.Parse(period.electionAmount.value) : 0d;
+                    double electionAmount = period.electionAmount != null ? double.Parse(period.electionAmount.value, CultureInfo.InvariantCulture) : 0d;
                     FinancialBalancesDetailFragment_CurrentBalanceAmount_TextView.Text = Format.AsCurrency(electionAmount);
 
                     FinancialBalancesDetailFragment_AvailableBalanceAmount_TextView.Text = "";
 
                     if (period.employeeContributionAmount != null)
                     {
-                        FinancialBalancesDetailFragment_InvestmentBalanceAmount_TextView.Text = Format.AsCurrency(decimal.Parse(period.employeeContributionAmount.value));
+                        FinancialBalancesDetailFragment_InvestmentBalanceAmount_TextView.Text = Format.AsCurrency(decimal.Parse(period.employeeContributionAmount.value, CultureInfo.InvariantCulture));
                     }
                     else
                     {
                         FinancialBalancesDetailFragment_InvestmentBalanceAmount_TextView.Text = "$0.00";
                     }
 
-                    double availableBalance = period.availableBalanceAmount != null ? double.Parse(period.availableBalanceAmount.value) : 0d;
+                    double availableBalance = period.availableBalanceAmount != null ? double.Parse(period.availableBalanceAmount.value, CultureInfo.InvariantCulture) : 0d;
                     FinancialBalancesDetailFragment_TotalBalanceAmount_TextView.Text = Format.AsCurrency(availableBalance);
 
                     FinancialBalancesDetailFragment_Pending_Claims_Amount.Visibility = ViewStates.Visible;
-                    FinancialBalancesDetailFragment_Pending_Claims_Amount.Text = Format.AsCurrency(period.paidClaimsAmount != null ? double.Parse(period.paidClaimsAmount.value) : 0d);
+                    FinancialBalancesDetailFragment_Pending_Claims_Amount.Text = Format.AsCurrency(period.paidClaimsAmount != null ? double.Parse(period.paidClaimsAmount.value, CultureInfo.InvariantCulture) : 0d);
                     FinancialBalancesDetailFragment_LINK_TextView.Visibility = ViewStates.Gone;
                 }
             }
