@@ -164,7 +164,8 @@ namespace CrossCarrier.Droid
         {
             var result = new Intent();
 
-            filterObject.providerFilterSections = newAdapter.getSectionList();
+            if (newAdapter != null)
+                filterObject.providerFilterSections = newAdapter.getSectionList();
 
             var serializeSettings = new JsonSerializerSettings
             {
