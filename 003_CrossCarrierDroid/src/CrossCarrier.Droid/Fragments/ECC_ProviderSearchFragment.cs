@@ -11,6 +11,7 @@ using Android.Support.V4.App;
 using System.Threading.Tasks;
 using System.Net;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System.IO;
 using System.Collections.Generic;
 using Android.Graphics.Drawables;
@@ -173,10 +174,10 @@ namespace CrossCarrier.Droid
                             defaultFilterOptions.Add("physicianFirstName", (String)(jsonOutput.ContainsKey("physicianFirstName") ? jsonOutput["physicianFirstName"] : null));
                             defaultFilterOptions.Add("physicianLastName", (String)(jsonOutput.ContainsKey("physicianLastName") ? jsonOutput["physicianLastName"] : null));
                             defaultFilterOptions.Add("facilityName", (String)(jsonOutput.ContainsKey("facilityName") ? jsonOutput["facilityName"] : null));
-                            defaultFilterOptions.Add("specialities", (System.Array)(jsonOutput.ContainsKey("facilityName") ? jsonOutput["facilityName"] : null));
-                            defaultFilterOptions.Add("sex", (String)(jsonOutput.ContainsKey("facilityName") ? jsonOutput["facilityName"] : null));
-                            defaultFilterOptions.Add("languages", (System.Array)(jsonOutput.ContainsKey("facilityName") ? jsonOutput["facilityName"] : null));
-                            defaultFilterOptions.Add("facilityTypes", (System.Array)(jsonOutput.ContainsKey("facilityName") ? jsonOutput["facilityName"] : null));
+                            defaultFilterOptions.Add("specialities", ToStringArray(jsonOutput.ContainsKey("specialities") ? jsonOutput["specialities"] : null));
+                            defaultFilterOptions.Add("sex", ToStringArray(jsonOutput.ContainsKey("sex") ? jsonOutput["sex"] : null));
+                            defaultFilterOptions.Add("languages", ToStringArray(jsonOutput.ContainsKey("languages") ? jsonOutput["languages"] : null));
+                            defaultFilterOptions.Add("facilityTypes", ToStringArray(jsonOutput.ContainsKey("facilityTypes") ? jsonOutput["facilityTypes"] : null));
                         }
                     }
                 }
@@ -188,6 +189,12 @@ namespace CrossCarrier.Droid
 
         }
 
+
+        private static string[] ToStringArray(object value)
+        {
+            var array = value as JArray;
+            return array != null ? array.ToObject<string[]>() : value as string[];
+        }
 
         public void filterOptionsBtnclciked(object sender, EventArgs e)
         {
@@ -266,7 +273,7 @@ namespace CrossCarrier.Droid
                     var defSpeciality = isFacility ? (defaultFilterOptions.ContainsKey("facilityTypes") ? defaultFilterOptions["facilityTypes"] : null) as String[] : (defaultFilterOptions.ContainsKey("specialities") ? defaultFilterOptions["specialities"] : null) as String[];
 
 
-                    var defaultSpeciality = defSpeciality != null ? defSpeciality[0] : "";
+                    var defaultSpeciality = defSpeciality != null && defSpeciality.Count() > 0 ? defSpeciality[0] : "";
                     var defaultGender = "";
                     var defaultLanguage = "";
                     if (defGender != null && defGender.Count() > 0)
