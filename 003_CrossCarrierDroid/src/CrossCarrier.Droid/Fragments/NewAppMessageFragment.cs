@@ -31,6 +31,10 @@ namespace CrossCarrier.Droid
         TextView installLaterButton;
         TextView remindLaterButton;
         LinearLayout linearLayout;
+        Action downloadAction;
+        Action updateAction;
+        Action installLaterAction;
+        Action remindLaterAction;
         public int messageIndex { get; set; }
 
         public override void OnCreate(Bundle savedInstanceState)
@@ -58,6 +62,10 @@ namespace CrossCarrier.Droid
             updateButton = (Button)view.FindViewById(Resource.Id.UpdateButton);
             installLaterButton = (TextView)view.FindViewById(Resource.Id.InstallLaterButton);
             remindLaterButton = (TextView)view.FindViewById(Resource.Id.RemindLaterButton);
+            downloadButton.Click += delegate { downloadAction?.Invoke(); };
+            updateButton.Click += delegate { updateAction?.Invoke(); };
+            installLaterButton.Click += delegate { installLaterAction?.Invoke(); };
+            remindLaterButton.Click += delegate { remindLaterAction?.Invoke(); };
 
             messageLogoImage.ImportantForAccessibility = ImportantForAccessibility.Yes;
             messageLogoImage.ContentDescription = "New Message Image";
@@ -104,6 +112,7 @@ namespace CrossCarrier.Droid
 
         public void UpdateUI()
         {
+            downloadAction = updateAction = installLaterAction = remindLaterAction = null;
             messageHeader.SetTextColor(Android.Graphics.Color.ParseColor("#005dac"));
             messageHeader.SetTextSize(Android.Util.ComplexUnitType.Sp, 28f);
             messageBody.SetTextSize(Android.Util.ComplexUnitType.Sp, 18f);
@@ -213,7 +222,7 @@ namespace CrossCarrier.Droid
                         installLaterButton.Visibility = ViewStates.Gone;
                         downloadButton.Text = "Close";
                         downloadButton.ContentDescription = "Close";
-                        downloadButton.Click += delegate { closeActivity(); };
+                        downloadAction = delegate { closeActivity(); };
 
                     }
                     else if (buttonList.Count == 1)
@@ -227,7 +236,9 @@ namespace CrossCarrier.Droid
                         {
                             updateButton.Visibility = ViewStates.Gone;
                             downloadButton.Visibility = ViewStates.Gone;
-                            installLaterButton.Click += delegate { closeActivity(); };
+                            installLaterButton.Visibility = ViewStates.Visible;
+                            installLaterButton.Text = buttonProp.title;
+                            installLaterAction = delegate { closeActivity(); };
                         }
                         else
                         {
@@ -235,7 +246,7 @@ namespace CrossCarrier.Droid
                             installLaterButton.Visibility = ViewStates.Gone;
                             downloadButton.Text = buttonProp.title;
                             downloadButton.ContentDescription = buttonProp.title;
-                            downloadButton.Click += delegate { download_click(buttonProp); };
+                            downloadAction = delegate { download_click(buttonProp); };
                         }
 
                     }
@@ -259,24 +270,24 @@ namespace CrossCarrier.Droid
                             string downloadButtonText = (firstButtonProp.action.Equals(AppMessageButtonAction.OpenApp.ToString()) != true) ? firstButtonProp.title : secondButtonProp.title;
                             downloadButton.Text = downloadButtonText;
                             downloadButton.ContentDescription = downloadButtonText;
-                            downloadButton.Click += delegate { buttons_click(secondButtonProp); };
-                            installLaterButton.Click += delegate { buttons_click(firstButtonProp); };
+                            downloadAction = delegate { buttons_click(firstButtonProp.action.Equals(AppMessageButtonAction.OpenApp.ToString()) != true ? firstButtonProp : secondButtonProp); };
+                            installLaterAction = delegate { buttons_click(firstButtonProp.action.Equals(AppMessageButtonAction.OpenApp.ToString()) == true ? firstButtonProp : secondButtonProp); };
 
                         }
                         else
                         {
 
-                            updateButton.Visibility = ViewStates.Gone;
+                            updateButton.Visibility = ViewStates.Visible;
                             installLaterButton.Visibility = ViewStates.Gone;
 
 
                             downloadButton.Text = firstButtonProp.title;
                             downloadButton.ContentDescription = firstButtonProp.title;
-                            downloadButton.Click += delegate { download_click(firstButtonProp); };
+                            downloadAction = delegate { download_click(firstButtonProp); };
 
                             updateButton.Text = secondButtonProp.title;
                             updateButton.ContentDescription = secondButtonProp.title;
-                            updateButton.Click += delegate { download_click(secondButtonProp); };
+                            updateAction = delegate { download_click(secondButtonProp); };
                         }
 
                     }
@@ -303,7 +314,7 @@ namespace CrossCarrier.Droid
                             remindLaterButton.Text = thirdButtonProp.title;
                             remindLaterButton.ContentDescription = thirdButtonProp.title + "Button";
                             remindLaterButton.SetTextColor(Android.Graphics.Color.ParseColor("#196DCF"));
-                            remindLaterButton.Click += delegate { buttons_click(thirdButtonProp); };
+                            remindLaterAction = delegate { buttons_click(thirdButtonProp); };
                         }
                         else
                         {
@@ -312,11 +323,11 @@ namespace CrossCarrier.Droid
                             installLaterButton.Text = thirdButtonProp.title;
                             installLaterButton.ContentDescription = thirdButtonProp.title + "Button";
                             installLaterButton.SetTextColor(Android.Graphics.Color.ParseColor("#196DCF"));
-                            installLaterButton.Click += delegate { buttons_click(thirdButtonProp); };
+                            installLaterAction = delegate { buttons_click(thirdButtonProp); };
                         }
 
-                        updateButton.Click += delegate { buttons_click(secondButtonProp); };
-                        downloadButton.Click += delegate { buttons_click(firstButtonProp); };
+                        updateAction = delegate { buttons_click(secondButtonProp); };
+                        downloadAction = delegate { buttons_click(firstButtonProp); };
 
                         if (secondButtonProp?.action.Equals(AppMessageButtonAction.OpenApp.ToString()) == true)
                         {
@@ -342,7 +353,7 @@ namespace CrossCarrier.Droid
                     installLaterButton.Visibility = ViewStates.Gone;
                     downloadButton.Text = "Close";
                     downloadButton.ContentDescription = "Close";
-                    downloadButton.Click += delegate { closeActivity(); };
+                    downloadAction = delegate { closeActivity(); };
                 }
             }
         }
