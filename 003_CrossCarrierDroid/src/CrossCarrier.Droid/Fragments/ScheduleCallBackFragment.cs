@@ -406,7 +406,12 @@ namespace CrossCarrier.Droid
                         timer.AutoReset = false;
                         timer.Elapsed += delegate (object sender, ElapsedEventArgs e)
                          {
-                             Activity.RunOnUiThread(() =>
+                             var activity = Activity;
+                             if (activity == null)
+                             {
+                                 return;
+                             }
+                             activity.RunOnUiThread(() =>
                              {
                                  try
                                  {
@@ -631,6 +636,11 @@ namespace CrossCarrier.Droid
 
         public override void OnDestroy()
         {
+            if (timer != null)
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
             DismissDialog();
             loadingDialog = null;
             DismissAlert();
