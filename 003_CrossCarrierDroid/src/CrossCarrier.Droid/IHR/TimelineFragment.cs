@@ -48,14 +48,24 @@ namespace CrossCarrier.Droid.IHR
 
         async void LoadHealthRecords()
         {
-            var response = await App.Resolve<IHRService>().GetHealthInfoRecord(new CancellationToken(), true);
-            healthRecords = APIUtilities.BuildSortedList(response?.Data ?? new List<HealthRecord>());
-            foreach (var record in healthRecords)
+            try
             {
-                if (record.Category != null && !categoryFilter.ContainsKey(record.Category))
-                    categoryFilter.Add(record.Category, true);
+                var response = await App.Resolve<IHRService>().GetHealthInfoRecord(new CancellationToken(), true);
+                if (Activity == null)
+                    return;
+                healthRecords = APIUtilities.BuildSortedList(response?.Data ?? new List<HealthRecord>());
+                foreach (var record in healthRecords)
+                {
+                    if (record.Category != null && !categoryFilter.ContainsKey(record.Category))
+                        categoryFilter.Add(record.Category, true);
+                }
+                ShowHealthRecords();
             }
-            ShowHealthRecords();
+            catch (Exception)
+            {
+                if (Activity != null)
+                    ShowHealthRecords();
+            }
         }
 
         void ShowHealthRecords()
