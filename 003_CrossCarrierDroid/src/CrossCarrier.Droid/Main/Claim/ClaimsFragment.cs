@@ -212,7 +212,7 @@ namespace CrossCarrier.Droid
 
             UiNonAccessible();
             
-            if (refreshClaims)
+            if (refreshClaims || DataHolder.DataHolder.Instance.ClaimData == null)
             {
                 CTS = new CancellationTokenSource();
             
@@ -240,7 +240,7 @@ namespace CrossCarrier.Droid
                     if (DataHolder.DataHolder.Instance.ClaimData != null)
                     {
                         claimsList = DataHolder.DataHolder.Instance.ClaimData.claims;
-                        refreshClaims = false;
+                        refreshClaims = true;
                     }
 				});
             }
