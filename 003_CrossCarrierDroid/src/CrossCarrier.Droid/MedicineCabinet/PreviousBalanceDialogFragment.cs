@@ -101,18 +101,18 @@ namespace CrossCarrier.Droid.MedicineCabinet
 
         new public void PayNowButton_Click(object sender, EventArgs e)
         {
-            if(frag != null && frag.IsVisible)
+            if(IsVisible)
             {
-                frag.Dismiss();
+                Dismiss();
                 _parentFrag.CheckoutButton_Click(null, null);
             }
         }
 
         new public void ContactUsButton_Click(object sender, EventArgs e)
         {
-            if (frag != null && frag.IsVisible)
+            if (IsVisible)
             {
-                frag.Dismiss();
+                Dismiss();
 
                 MedicationDrawerActivity parentActivity = (MedicationDrawerActivity)Activity;
                 parentActivity.ReplaceFragment2(new CrossCarrier.Droid.ContactFragment(), "ContactFragment");
@@ -121,9 +121,9 @@ namespace CrossCarrier.Droid.MedicineCabinet
 
         new public void CancelButton_Click(object sender, EventArgs e)
         {
-            if (frag != null && frag.IsVisible)
+            if (IsVisible)
             {
-                frag.Dismiss();
+                Dismiss();
             } 
         }
 
