@@ -13,6 +13,10 @@ namespace CrossCarrier.Droid
     {
         readonly ReCreateRxOrderList order;
 
+        public RxOrderDetailFragment()
+        {
+        }
+
         public RxOrderDetailFragment(ReCreateRxOrderList order)
         {
             this.order = order;
@@ -23,6 +27,8 @@ namespace CrossCarrier.Droid
             var view = inflater.Inflate(Resource.Layout.RxOrderDetailFragmentLayout, container, false);
             var activity = (MedicationDrawerActivity)Activity;
             activity.SetToolbarTitleAndContentDescription(Localization.SharedLocalization.GetString("MedicineCabinet_Detail"));
+            if (order == null)
+                return view;
             view.FindViewById<TextView>(Resource.Id.orderDetailNumber).Text = order.rxOrderItem != null
                 ? Localization.SharedLocalization.GetString("MedicineCabinet_OrderNumber") + order.rxOrderItem.orderNumber
                 : Localization.SharedLocalization.GetString("MedicineCabinet_RequestNumber") + order.rxRequestItem.requestNumber;
