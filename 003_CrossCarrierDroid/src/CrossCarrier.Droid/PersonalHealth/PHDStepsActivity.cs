@@ -255,7 +255,7 @@ namespace CrossCarrier.Droid
                         }
                     }
                 }
-                if (milesL.Count == 0)
+                if (stepsL.Count == 0)
                 {
                     bigNumber.Text = "0";
                 }
