@@ -77,7 +77,7 @@ namespace CrossCarrier.Droid.ReusableComponents
                 inputStream = context.ContentResolver.OpenInputStream(uri);
                 init();
             }
-            catch (System.IO.FileNotFoundException e)
+            catch (Java.IO.FileNotFoundException e)
             {
                 Android.Util.Log.Error("GIfImageView", "File not found " + e);
             }
