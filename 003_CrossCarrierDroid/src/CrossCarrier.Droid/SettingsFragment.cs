@@ -525,6 +525,7 @@ namespace CrossCarrier.Droid
 
         public override void OnDestroy()
         {
+            CTS?.Cancel();
             DismissDialog();
             loadingDialog = null;
             base.OnDestroy();
