@@ -88,6 +88,12 @@ namespace CrossCarrier.Droid
 
             cardContainer.Visibility = ViewStates.Visible;
 
+            parentView.FindViewById(Resource.Id.claimsItem1).Visibility = ViewStates.Gone;
+            parentView.FindViewById(Resource.Id.claimsItem2).Visibility = ViewStates.Gone;
+            parentView.FindViewById(Resource.Id.claimsItem3).Visibility = ViewStates.Gone;
+            dividerLine1.Visibility = ViewStates.Gone;
+            dividerLine2.Visibility = ViewStates.Gone;
+
             viewAllClaimsButton.Enabled = true;
             viewAllClaimsButton.Click -= ClaimsSummaryButton_Click;
             viewAllClaimsButton.Click += ClaimsSummaryButton_Click;
