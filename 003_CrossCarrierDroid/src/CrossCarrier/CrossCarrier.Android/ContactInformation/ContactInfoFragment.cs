@@ -161,7 +161,7 @@ namespace CrossCarrier.Droid
                     {
                         if (!primaryContactCode.Equals(""))
                         {
-                            SpinnerTelePhoneItem = dataHolder.CopyManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode.code == primaryContactCode);
+                            SpinnerTelePhoneItem = dataHolder.CopyManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode != null && item.communicationTypeCode.code == primaryContactCode);
                             SpinnerTelePhoneItem.primaryTelephoneIndicator = "Y";
                             isPrimaryContactChanged = false;
 
@@ -249,8 +249,8 @@ namespace CrossCarrier.Droid
                 {
                     if (isEmailChanged)
                     {
-                        ElectronicContactItem oldItem = dataHolder.ManagedPreferenceData.electronicContactItems.FirstOrDefault(cus => cus.primaryElectronicAddressIndicator.Equals("Y"));
-                        ElectronicContactItem newItem = dataHolder.CopyManagedPreferenceData.electronicContactItems.FirstOrDefault(cus => cus.primaryElectronicAddressIndicator.Equals("Y"));
+                        ElectronicContactItem oldItem = dataHolder.ManagedPreferenceData.electronicContactItems.FirstOrDefault(cus => cus.primaryElectronicAddressIndicator == "Y");
+                        ElectronicContactItem newItem = dataHolder.CopyManagedPreferenceData.electronicContactItems.FirstOrDefault(cus => cus.primaryElectronicAddressIndicator == "Y");
                         CreateElectronicAddressJSONObject(oldItem, newItem, updateContactDetails);
                     }
                 }
@@ -269,9 +269,9 @@ namespace CrossCarrier.Droid
                     TelephoneItem OldTelePhoneItem = null;
                     if (isHomePhoneChanged)
                     {
-                        NewTelePhoneItem = dataHolder.CopyManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode.code == "1");
+                        NewTelePhoneItem = dataHolder.CopyManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode != null && item.communicationTypeCode.code == "1");
                         NewTelePhoneItem.telephoneNumber = NewTelePhoneItem.telephoneNumber.Replace("(", "").Replace(")", "").Replace("-", "");
-                        OldTelePhoneItem = dataHolder.ManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode.code == "1");
+                        OldTelePhoneItem = dataHolder.ManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode != null && item.communicationTypeCode.code == "1");
                         if (NewTelePhoneItem != null && OldTelePhoneItem != null)
                         {
                             CreateTelephoneJSONObject(OldTelePhoneItem, NewTelePhoneItem, updateContactDetails);
@@ -281,9 +281,9 @@ namespace CrossCarrier.Droid
 
                     if (isWorkPhoneChanged)
                     {
-                        NewTelePhoneItem = dataHolder.CopyManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode.code == "2");
+                        NewTelePhoneItem = dataHolder.CopyManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode != null && item.communicationTypeCode.code == "2");
                         NewTelePhoneItem.telephoneNumber = NewTelePhoneItem.telephoneNumber.Replace("(", "").Replace(")", "").Replace("-", "");
-                        OldTelePhoneItem = dataHolder.ManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode.code == "2");
+                        OldTelePhoneItem = dataHolder.ManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode != null && item.communicationTypeCode.code == "2");
                         if (NewTelePhoneItem != null && OldTelePhoneItem != null)
                         {
                             CreateTelephoneJSONObject(OldTelePhoneItem, NewTelePhoneItem, updateContactDetails);
@@ -293,9 +293,9 @@ namespace CrossCarrier.Droid
 
                     if (isMobilePhoneChanged)
                     {
-                        NewTelePhoneItem = dataHolder.CopyManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode.code == "4");
+                        NewTelePhoneItem = dataHolder.CopyManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode != null && item.communicationTypeCode.code == "4");
                         NewTelePhoneItem.telephoneNumber = NewTelePhoneItem.telephoneNumber.Replace("(", "").Replace(")", "").Replace("-", "");
-                        OldTelePhoneItem = dataHolder.ManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode.code == "4");
+                        OldTelePhoneItem = dataHolder.ManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode != null && item.communicationTypeCode.code == "4");
                         if (NewTelePhoneItem != null && OldTelePhoneItem != null)
                         {
                             CreateTelephoneJSONObject(OldTelePhoneItem, NewTelePhoneItem, updateContactDetails);
@@ -309,13 +309,13 @@ namespace CrossCarrier.Droid
                         if (NewTelePhoneItem != null)
                         {
                             NewTelePhoneItem.telephoneNumber = NewTelePhoneItem.telephoneNumber.Replace("(", "").Replace(")", "").Replace("-", "");
-                            OldTelePhoneItem = dataHolder.ManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode.code == NewTelePhoneItem.communicationTypeCode.code);
+                            OldTelePhoneItem = dataHolder.ManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode != null && item.communicationTypeCode.code == NewTelePhoneItem.communicationTypeCode.code);
 
                         }
                         else if (telePhoneItem_notSpecified != null)
                         {
                             NewTelePhoneItem = telePhoneItem_notSpecified;
-                            OldTelePhoneItem = dataHolder.ManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode.code == NewTelePhoneItem.communicationTypeCode.code);
+                            OldTelePhoneItem = dataHolder.ManagedPreferenceData.telephoneItems.FirstOrDefault(item => item.communicationTypeCode != null && item.communicationTypeCode.code == NewTelePhoneItem.communicationTypeCode.code);
 
                         }
 
@@ -583,30 +583,35 @@ namespace CrossCarrier.Droid
                 }
 
                 homeAddressValue.Text = dataHolder.ManagedPreferenceData.GetAddressToDisplay();
+                homeAddressValue.Click -= homeAddressValue_Click;
                 homeAddressValue.Click += homeAddressValue_Click;
 
                 if (dataHolder.ManagedPreferenceData.GetHomePhoneAccessType() == "R")
                 {
                     homePhoneValue.Focusable = false;
                     homePhoneValue.Clickable = true;
+                    homePhoneValue.Click -= DisplayReadOnlyTextFieldAlert;
                     homePhoneValue.Click += DisplayReadOnlyTextFieldAlert;
                 }
                 if (dataHolder.ManagedPreferenceData.GetWorkPhoneAccessType() == "R")
                 {
                     workPhoneValue.Focusable = false;
                     workPhoneValue.Clickable = true;
+                    workPhoneValue.Click -= DisplayReadOnlyTextFieldAlert;
                     workPhoneValue.Click += DisplayReadOnlyTextFieldAlert;
                 }
                 if (dataHolder.ManagedPreferenceData.GetMobilePhoneAccessType() == "R")
                 {
                     mobilePhoneValue.Focusable = false;
                     mobilePhoneValue.Clickable = true;
+                    mobilePhoneValue.Click -= DisplayReadOnlyTextFieldAlert;
                     mobilePhoneValue.Click += DisplayReadOnlyTextFieldAlert;
                 }
                 if (dataHolder.ManagedPreferenceData.GetAddressAccessType() == "R")
                 {
                     emailAddressValue.Focusable = false;
                     emailAddressValue.Clickable = true;
+                    emailAddressValue.Click -= DisplayReadOnlyTextFieldAlert;
                     emailAddressValue.Click += DisplayReadOnlyTextFieldAlert;
                 }
 
@@ -624,6 +629,9 @@ namespace CrossCarrier.Droid
                     clearHomePhoneValue.Visibility = ViewStates.Visible;
                 }
 
+                clearHomePhoneValue.Click -= ClearHomePhoneValueClicked;
+                homePhoneValue.BeforeTextChanged -= PhoneNumberEditText_BeforeTextChanged;
+                homePhoneValue.AfterTextChanged -= PhoneNumberEditText_AfterTextChanged;
                 clearHomePhoneValue.Click += ClearHomePhoneValueClicked;
                 homePhoneValue.BeforeTextChanged += PhoneNumberEditText_BeforeTextChanged;
                 homePhoneValue.AfterTextChanged += PhoneNumberEditText_AfterTextChanged;
@@ -636,6 +644,9 @@ namespace CrossCarrier.Droid
                     clearEmailValue.Visibility = ViewStates.Visible;
                 }
 
+                clearEmailValue.Click -= ClearEmailValueClicked;
+                emailAddressValue.BeforeTextChanged -= emailAddressValueEditText_BeforeTextChanged;
+                emailAddressValue.AfterTextChanged -= emailAddressValueEditText_AfterTextChanged;
                 clearEmailValue.Click += ClearEmailValueClicked;
                 emailAddressValue.BeforeTextChanged += emailAddressValueEditText_BeforeTextChanged;
                 emailAddressValue.AfterTextChanged += emailAddressValueEditText_AfterTextChanged;
@@ -648,6 +659,9 @@ namespace CrossCarrier.Droid
                     clearMobilePhoneValue.Visibility = ViewStates.Visible;
                 }
 
+                clearMobilePhoneValue.Click -= ClearMobilePhoneValueClicked;
+                mobilePhoneValue.BeforeTextChanged -= mobilePhoneNumberEditText_BeforeTextChanged;
+                mobilePhoneValue.AfterTextChanged -= mobilePhoneNumberEditText_AfterTextChanged;
                 clearMobilePhoneValue.Click += ClearMobilePhoneValueClicked;
                 mobilePhoneValue.BeforeTextChanged += mobilePhoneNumberEditText_BeforeTextChanged;
                 mobilePhoneValue.AfterTextChanged += mobilePhoneNumberEditText_AfterTextChanged;
@@ -660,23 +674,29 @@ namespace CrossCarrier.Droid
                     clearWorkPhoneValue.Visibility = ViewStates.Visible;
                 }
 
+                clearWorkPhoneValue.Click -= ClearWorkPhoneValueClicked;
+                workPhoneValue.BeforeTextChanged -= workPhoneNumberEditText_BeforeTextChanged;
+                workPhoneValue.AfterTextChanged -= workPhoneNumberEditText_AfterTextChanged;
                 clearWorkPhoneValue.Click += ClearWorkPhoneValueClicked;
                 workPhoneValue.BeforeTextChanged += workPhoneNumberEditText_BeforeTextChanged;
                 workPhoneValue.AfterTextChanged += workPhoneNumberEditText_AfterTextChanged;
             }
 
-            workPhoneValue.EditorAction += (sender, args) =>
-           {
-               if (args.ActionId == Android.Views.InputMethods.ImeAction.Done)
-               {
-                   AndroidCommonUtils.HideKeyboard(Activity);
-                   primaryContactSpinner.RequestFocus();
-                   primaryContactSpinner.Focusable = true;
-                   primaryContactSpinner.FocusableInTouchMode = true;
-                   primaryContactSpinner.PerformClick();
-                   workPhoneValue.ClearFocus();
-               }
-           };
+            workPhoneValue.EditorAction -= workPhoneValue_EditorAction;
+            workPhoneValue.EditorAction += workPhoneValue_EditorAction;
+        }
+
+        private void workPhoneValue_EditorAction(object sender, TextView.EditorActionEventArgs args)
+        {
+            if (args.ActionId == Android.Views.InputMethods.ImeAction.Done)
+            {
+                AndroidCommonUtils.HideKeyboard(Activity);
+                primaryContactSpinner.RequestFocus();
+                primaryContactSpinner.Focusable = true;
+                primaryContactSpinner.FocusableInTouchMode = true;
+                primaryContactSpinner.PerformClick();
+                workPhoneValue.ClearFocus();
+            }
         }
 
         void homeAddressValue_Click(object sender, EventArgs e)
@@ -773,6 +793,7 @@ namespace CrossCarrier.Droid
 
         private void RevertPrimaryContactNumber()
         {
+            isPrimaryContactChanged = false;
             UpdatePrimaryContactSpinner();
             if (CheckIfContactInfoIsModified() == true)
             {
@@ -1200,6 +1221,7 @@ namespace CrossCarrier.Droid
             if (primaryContactSpinner != null && primarycontactSpinnerAdapter != null && primarycontactItems != null)
             {
                 ObjectUtils.Clone(primarycontactItems);
+                string currentSelection = primaryContactSpinner.SelectedItem?.ToString();
 
                 primarycontactItems.Clear();
                 primarycontactItems.Add("Not Specified");
@@ -1223,7 +1245,11 @@ namespace CrossCarrier.Droid
                 primaryContactSpinner.Adapter = primarycontactSpinnerAdapter;
                 primarycontactSpinnerAdapter.NotifyDataSetChanged();
 
-                if (dataHolder.ManagedPreferenceData.GetPrimaryContactNumber() != null)
+                if (isPrimaryContactChanged && currentSelection != null && primarycontactSpinnerAdapter.GetPosition(currentSelection) >= 0)
+                {
+                    primaryContactSpinner.SetSelection(primarycontactSpinnerAdapter.GetPosition(currentSelection));
+                }
+                else if (dataHolder.ManagedPreferenceData.GetPrimaryContactNumber() != null)
                 {
                     string primaryNumber = dataHolder.ManagedPreferenceData.GetPrimaryContactNumber();
                     if (primaryNumber != null && primaryNumber != "")
