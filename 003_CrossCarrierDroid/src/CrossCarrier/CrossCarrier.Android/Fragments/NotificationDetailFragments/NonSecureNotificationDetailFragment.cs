@@ -109,7 +109,7 @@ namespace CrossCarrier.Droid
                 }
                
                 string[] titleStrings = ((LeadPromotionExtendedType)notifyItem.notificationItem)?.nbaEventDesc?.ToString().Split(':');
-                titleTextView.Text = titleStrings[0];
+                titleTextView.Text = titleStrings?[0];
                 ISpanned htmlAsSpanned = Html.FromHtml(((LeadPromotionExtendedType)notifyItem.notificationItem)?.nbaHoverDesc);
                 descrpTextView.TextFormatted = htmlAsSpanned;
                 descrpTextView.MovementMethod = LinkMovementMethod.Instance;
@@ -149,7 +149,7 @@ namespace CrossCarrier.Droid
                     activity.SetToolbarTitleAndContentDescription(notifyItem.Label);
                 }
                 string[] titleStrings = ((LeadPromotionExtendedType)notifyItem.notificationItem)?.nbaEventDesc?.ToString().Split(':');
-                titleTextView.Text = titleStrings[0];
+                titleTextView.Text = titleStrings?[0];
                 descrpTextView.Text = ((LeadPromotionExtendedType)notifyItem.notificationItem)?.nbaHoverDesc;
                 dateTextView.Text = GetDateinMonthandDate(((LeadPromotionExtendedType)notifyItem.notificationItem)?.effectiveDate.startDate.ToString());
 
@@ -421,6 +421,8 @@ namespace CrossCarrier.Droid
                         CTS = null;
                         CTS = new CancellationTokenSource();
                         var updateResponse = await healthInformationSvc.UpdateHealthInformation(CTS.Token, FormatRequestParams(offerStatus.ToString(), (notifyItem.notificationItem as LeadPromotionExtendedType).nbaBlacklistDaysNoInterest));
+                        if (Activity == null)
+                            break;
 
                         if ((updateResponse != null) && (updateResponse.Status == Services.ServiceResponseStatus.Ok))
                         {
@@ -446,6 +448,8 @@ namespace CrossCarrier.Droid
                         CTS = new CancellationTokenSource();
 
                         var updateResponse = await healthInformationSvc.UpdateHealthInformation(CTS.Token, FormatRequestParams(offerStatus.ToString(), (notifyItem.notificationItem as LeadPromotionExtendedType).nbaBlacklistDaysMaybeLater));
+                        if (Activity == null)
+                            break;
 
                         if ((updateResponse != null) && (updateResponse.Status == Services.ServiceResponseStatus.Ok))
                         {
@@ -472,6 +476,8 @@ namespace CrossCarrier.Droid
                         CTS = new CancellationTokenSource();
 
                         var updateResponse = await healthInformationSvc.UpdateHealthInformation(CTS.Token, FormatRequestParams(offerStatus.ToString(), (notifyItem.notificationItem as LeadPromotionExtendedType).nbaBlacklistDaysTellMeMore));
+                        if (Activity == null)
+                            break;
                         if ((updateResponse != null) && (updateResponse.Status == Services.ServiceResponseStatus.Ok))
                         {
                             DismissDialog();
