@@ -175,7 +175,8 @@ namespace CrossCarrier.Droid
             {
                 if (!String.IsNullOrEmpty(input.Text))
                 {
-                    if (Int32.Parse(input.Text) >= lowerRange && Int32.Parse(input.Text) <= upperRange)
+                    long parsedValue;
+                    if (long.TryParse(input.Text, out parsedValue) && parsedValue >= lowerRange && parsedValue <= upperRange)
                     {
                         unitValues[e.Position].value = input.Text;
                         listAdapter.NotifyDataSetChanged();
@@ -234,7 +235,7 @@ namespace CrossCarrier.Droid
         private bool ValidateEnableNext()
         {
             bool isValid = false;
-            if(SelectedUnit.id==DATE_TIME_MEASURE_UNIT_ID)
+            if(apAssetQuestionValue.ap_measure_units.Count == 1 && SelectedUnit.id==DATE_TIME_MEASURE_UNIT_ID)
             {
                 if (!String.IsNullOrEmpty(SelectedYear) && !String.IsNullOrEmpty(SelectedMonth) && !String.IsNullOrEmpty(SelectedDay) && (!String.IsNullOrEmpty(SelectedHour)) && !String.IsNullOrEmpty(SelectedMin) && !String.IsNullOrEmpty(SelectedSec))
                 {
@@ -243,14 +244,14 @@ namespace CrossCarrier.Droid
                 }
 
             }
-            else if(SelectedUnit.id==DATE_MEASURE_UNIT_ID)
+            else if(apAssetQuestionValue.ap_measure_units.Count == 1 && SelectedUnit.id==DATE_MEASURE_UNIT_ID)
             {
                 if (!String.IsNullOrEmpty(SelectedYear) && !String.IsNullOrEmpty(SelectedMonth) && !String.IsNullOrEmpty(SelectedDay)){
                     isValid = true;
                 }
                 else isValid = false;
             }
-            else if(SelectedUnit.id==TIME_MEASURE_UNIT_ID)
+            else if(apAssetQuestionValue.ap_measure_units.Count == 1 && SelectedUnit.id==TIME_MEASURE_UNIT_ID)
             {
                 if (!String.IsNullOrEmpty(SelectedHour) && !String.IsNullOrEmpty(SelectedMin) && !String.IsNullOrEmpty(SelectedSec))
                 {
@@ -314,7 +315,7 @@ namespace CrossCarrier.Droid
             evaluationResult.response_measure_unit = SelectedUnit.id;
             Dictionary<string, string> responseMeasureUnitValues = new Dictionary<string, string>();
 
-            if (SelectedUnit.id == DATE_MEASURE_UNIT_ID || SelectedUnit.id == TIME_MEASURE_UNIT_ID || SelectedUnit.id == DATE_TIME_MEASURE_UNIT_ID)
+            if (apAssetQuestionValue.ap_measure_units.Count == 1 && (SelectedUnit.id == DATE_MEASURE_UNIT_ID || SelectedUnit.id == TIME_MEASURE_UNIT_ID || SelectedUnit.id == DATE_TIME_MEASURE_UNIT_ID))
             {
                 foreach (ApMeasureUnitValue unitValue in SelectedUnit.ap_measure_unit_values)
                 {
@@ -375,7 +376,7 @@ namespace CrossCarrier.Droid
 						resultAsset.response_measure_unit = SelectedUnit.id;
 						var responseMeasureUnitValues = new System.Collections.Generic.Dictionary<string, string>();
 						
-						if (SelectedUnit.id == DATE_MEASURE_UNIT_ID || SelectedUnit.id == TIME_MEASURE_UNIT_ID || SelectedUnit.id == DATE_TIME_MEASURE_UNIT_ID)
+						if (apAssetQuestionValue.ap_measure_units.Count == 1 && (SelectedUnit.id == DATE_MEASURE_UNIT_ID || SelectedUnit.id == TIME_MEASURE_UNIT_ID || SelectedUnit.id == DATE_TIME_MEASURE_UNIT_ID))
 						{
 								foreach (ApMeasureUnitValue unitValue in SelectedUnit.ap_measure_unit_values)
 								{
