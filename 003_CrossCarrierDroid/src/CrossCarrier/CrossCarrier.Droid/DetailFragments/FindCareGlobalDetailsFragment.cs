@@ -85,6 +85,7 @@ namespace CrossCarrier.Droid
             setupWebsiteField();
             setupSpecialtiesField();
 
+            this.requestButton.Click -= RequestButton_Click;
             this.requestButton.Click += RequestButton_Click;
         }
 
@@ -121,15 +122,18 @@ namespace CrossCarrier.Droid
                 this.phoneValueTV.TextFormatted = Html.FromHtml("<u>" + phoneNumber + "</u>");
                 this.phoneValueTV.SetTextColor(Android.Graphics.Color.Blue);
 
-                this.phoneValueTV.Click += (sender, e) => {
-
-                    Android.Net.Uri uri = Android.Net.Uri.Parse("tel:" + this.phoneValueTV.Text);
-                    Intent intent = new Intent(Intent.ActionDial, uri);
-                    StartActivity(intent);
-                };
+                this.phoneValueTV.Click -= PhoneValueTV_Click;
+                this.phoneValueTV.Click += PhoneValueTV_Click;
             }
 
 
+        }
+
+        private void PhoneValueTV_Click(object sender, EventArgs e)
+        {
+            Android.Net.Uri uri = Android.Net.Uri.Parse("tel:" + this.phoneValueTV.Text);
+            Intent intent = new Intent(Intent.ActionDial, uri);
+            StartActivity(intent);
         }
 
         private void setupPreferredField()
@@ -150,6 +154,7 @@ namespace CrossCarrier.Droid
                 this.addressValueTV.TextFormatted = Html.FromHtml("<u>" + address + "</u>");
                 this.addressValueTV.SetTextColor(Android.Graphics.Color.Blue);
 
+                this.addressValueTV.Click -= AddressValueTV_Click;
                 this.addressValueTV.Click += AddressValueTV_Click;
 
             }
