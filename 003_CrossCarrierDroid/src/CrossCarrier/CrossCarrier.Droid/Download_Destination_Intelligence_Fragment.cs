@@ -37,6 +37,10 @@ namespace CrossCarrier.Droid
         private IGlobalIntelligenceContentService _globalIntelligenceContentService;
         private List<GlobalIntelligenceContentTopic> topicsList;
 
+        public Download_Destination_Intelligence_Fragment()
+        {
+        }
+
         public Download_Destination_Intelligence_Fragment(Activity activity)
         {
             this.activity = activity;
@@ -45,6 +49,7 @@ namespace CrossCarrier.Droid
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (this.activity == null) this.activity = this.Activity;
 
             var data = this.Arguments;
             
