@@ -238,6 +238,7 @@ namespace CrossCarrier.Droid
                 requestDirectPayButton.SetBackgroundColor(BrandManager.GetPrimaryColor());
                 requestDirectPayButton.SetTextColor(Android.Graphics.Color.White);
                 requestDirectPayButton.Text = Localization.SharedLocalization.GetString("ProviderSearch_SelectThisPharmacy");
+                requestDirectPayButton.Click -= RequestDirectPayButton_Click;
                 requestDirectPayButton.Click += SelectPharmacy_Click;
             }
         }
