@@ -206,6 +206,7 @@ namespace CrossCarrier.Droid
             }
             else
             {
+                holder.faxButton.Visibility = ViewStates.Visible;
                 holder.faxButton.Enabled = true;
                 holder.faxButton.SetImageDrawable(faxIcon);
             }
@@ -255,7 +256,7 @@ namespace CrossCarrier.Droid
             {
                 holder.swipeLeftButton.Click += (sender, e) =>
                 {
-                    if (holder.AdapterPosition == position)
+                    if (holder.AdapterPosition >= 0)
                     {
                         finalIdCardList[holder.AdapterPosition].isFrontSelected = true;
                         holder.viewPager.SetCurrentItem(0, true);
@@ -268,7 +269,7 @@ namespace CrossCarrier.Droid
             {
                 holder.swipeRightButton.Click += (sender, e) =>
                 {
-                    if (holder.AdapterPosition == position)
+                    if (holder.AdapterPosition >= 0)
                     {
                         finalIdCardList[holder.AdapterPosition].isFrontSelected = false;
                         holder.viewPager.SetCurrentItem(1, true);
@@ -332,7 +333,7 @@ namespace CrossCarrier.Droid
             {
                 holder.swipeLeftButton.Click += (sender, e) =>
                 {
-                    if (holder.AdapterPosition == position)
+                    if (holder.AdapterPosition >= 0)
                     {
                         finalIdCardList[holder.AdapterPosition].isFrontSelected = true;
                         holder.viewPager.SetCurrentItem(0, true);
@@ -346,7 +347,7 @@ namespace CrossCarrier.Droid
             {
                 holder.swipeRightButton.Click += (sender, e) =>
                 {
-                    if (holder.AdapterPosition == position)
+                    if (holder.AdapterPosition >= 0)
                     {
                         finalIdCardList[holder.AdapterPosition].isFrontSelected = false;
                         holder.viewPager.SetCurrentItem(1, true);
