@@ -131,6 +131,7 @@ namespace CrossCarrier.Droid {
             }
             else
             {
+                loadingIndicatorDialog.Dismiss ();
                 ErrorMessagePopup(Localization.SharedLocalization.GetString("AskMayo_NetworkFailureMessage"), Localization.SharedLocalization.GetString("AskMayo_PleaseTryLaterMessage"), true);
             }
 
@@ -360,6 +361,7 @@ namespace CrossCarrier.Droid {
                 }
             }
             else {
+                loadingIndicatorDialog.Dismiss ();
                 ErrorMessagePopup(Localization.SharedLocalization.GetString("AskMayo_NetworkFailureMessage"), Localization.SharedLocalization.GetString("AskMayo_PleaseTryLaterMessage"), false);
             }
         }
@@ -379,6 +381,7 @@ namespace CrossCarrier.Droid {
                 }
             }
             else {
+                loadingIndicatorDialog.Dismiss ();
                 ErrorMessagePopup(Localization.SharedLocalization.GetString("AskMayo_NetworkFailureMessage"), Localization.SharedLocalization.GetString("AskMayo_PleaseTryLaterMessage"), false);
             }
         }
