@@ -177,6 +177,10 @@ namespace CrossCarrier.Droid
             {
                 convertView.Visibility = ViewStates.Gone;
             }
+            else
+            {
+                convertView.Visibility = ViewStates.Visible;
+            }
             return convertView;
 
         }
@@ -262,8 +266,18 @@ namespace CrossCarrier.Droid
 		void setAllCheckBoxOff()
 		{
 			turnAllCheckboxesOnOrOff = false;
-			var checkBox = viewDictionary[0][0].FindViewById<CheckBox>(Resource.Id.filter_option_check_box);
-			checkBox.Checked = false;
+			var selectAllTag = this.filterSections[0].filterOptions[0].GetOptionTitle();
+			foreach (var views in viewDictionary.Values)
+			{
+				foreach (var row in views)
+				{
+					var checkBox = row.FindViewById<CheckBox>(Resource.Id.filter_option_check_box);
+					if ((string)checkBox.Tag == selectAllTag)
+					{
+						checkBox.Checked = false;
+					}
+				}
+			}
 			this.filterSections[0].filterOptions[0].isChecked = false;
 
 		}
