@@ -97,6 +97,7 @@ namespace CrossCarrier.Droid
                 holder.filterOptionSpinner.ContentDescription = item.GetOptionTitle() + ", " + spinnerOptions[holder.filterOptionSpinner.SelectedItemPosition];
                 holder.filterOptionSpinner.Focusable = true;
                 holder.filterOptionSpinner.FocusableInTouchMode = true;
+                holder.filterOptionSpinner.FocusChange -= DropDownFocusChange;
                 holder.filterOptionSpinner.FocusChange += DropDownFocusChange;
                 Action myAction = () =>
                 {
@@ -119,7 +120,7 @@ namespace CrossCarrier.Droid
                     {
                         foreach (var filterOption in filterSection.Value)
                         {
-                            if (filterOption.GetOptionTitle() == tag)
+                            if (filterOption.GetOptionTitle() == (string)((Spinner)sender).Tag)
                             {
                                 var index = e.Position;
                                 filterOption.selectedSpinnerIndex = index;
@@ -160,6 +161,7 @@ namespace CrossCarrier.Droid
                 spinner.RequestFocus();
                 spinner.RequestFocusFromTouch();
             }
+            spinner.FocusChange -= DropDownFocusChange;
             spinner.FocusChange += DropDownFocusChange;
         }
 
