@@ -184,7 +184,9 @@ namespace CrossCarrier.Droid
             }
 
 
+            cancelButton.Click -= CancelButton_Click;
             cancelButton.Click += CancelButton_Click;
+            updateButton.Click -= UpdateButton_Click;
             updateButton.Click += UpdateButton_Click;
         }
 
