@@ -24,6 +24,10 @@ namespace CrossCarrier.Droid
 
         public string mWebViewUrl;
         public string mTitle;
+        public GlobalMemberWebviewFragment()
+        {
+        }
+
         public GlobalMemberWebviewFragment(Activity activity)
         {
             mActivity = (GlobalMemberWebViewActivity)activity;
@@ -33,6 +37,18 @@ namespace CrossCarrier.Droid
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (savedInstanceState != null)
+            {
+                mWebViewUrl = savedInstanceState.GetString("mWebViewUrl");
+                mTitle = savedInstanceState.GetString("mTitle");
+            }
+        }
+
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            base.OnSaveInstanceState(outState);
+            outState.PutString("mWebViewUrl", mWebViewUrl);
+            outState.PutString("mTitle", mTitle);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container,
@@ -41,6 +57,8 @@ namespace CrossCarrier.Droid
             var view = inflater.Inflate(Resource.Layout.GlobalMeWebView, container, false);
 
             mGlobalMeWebView = view.FindViewById<WebView>(Resource.Id.globalMeWebView);
+            if (mActivity == null)
+                mActivity = (GlobalMemberWebViewActivity)this.Activity;
             ((GlobalMemberWebViewActivity)mActivity).mWebview = mGlobalMeWebView;
             mWebviewClient = new WebViewClientUtils((GlobalMemberWebViewActivity)mActivity);
             mWebviewClient.mProgressIndicator = view.FindViewById <LinearLayout>(Resource.Id.globalProgressIndicator);
@@ -186,8 +204,11 @@ namespace CrossCarrier.Droid
             else
             {
                 WebViewClientUtils.webViewCount = 0;
-                mWebview.ClearCache(true);
-                mWebview.ClearHistory();
+                if (mWebview != null)
+                {
+                    mWebview.ClearCache(true);
+                    mWebview.ClearHistory();
+                }
                 mWebview = null;
                 Finish();
             }
