@@ -221,7 +221,8 @@ namespace CrossCarrier.Droid
                 mTabsTitle = mTabsTitleNoSearch;
                 pageTitles = pageTitlesNoSearch;
             }
-            else if (Model.Configuration.Configuration.SharedConfiguration.SearchFeatures.Count == 0)
+            else if (Model.Configuration.Configuration.SharedConfiguration.SearchFeatures.Count == 0 ||
+                     !Model.Configuration.Configuration.SharedConfiguration.IsSearchOn())
             {
                 mTabsIcons = new List<SvgBitmapDrawable>() { myCareImage, contactImage };
                 mTabsTitle = mTabsTitleNoSearchNoMessage;
