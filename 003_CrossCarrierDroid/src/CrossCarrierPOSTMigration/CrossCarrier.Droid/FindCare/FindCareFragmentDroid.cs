@@ -1113,7 +1113,7 @@ namespace CrossCarrier.Droid
 			newCameraPosition = position;
 			if (mapCenterLocation != null) {
 				try {
-					if (newCameraPosition?.Target?.Latitude < 1 || newCameraPosition?.Target?.Longitude < 1) {
+					if (newCameraPosition?.Target?.Latitude == 0 && newCameraPosition?.Target?.Longitude == 0) {
 						mapCenterLocation.Latitude = userLocation.Latitude;
 						mapCenterLocation.Longitude = userLocation.Longitude;
 						mapCenterLatLng = new LatLng (mapCenterLocation.Latitude, mapCenterLocation.Longitude);
