@@ -277,7 +277,7 @@ namespace CrossCarrier.Droid
             myDelegate = delegate 
             {
                 uiAccessible();
-                if (claim?.medicalClaimDetail?.claimPayments.Count > 0)
+                if (claim?.medicalClaimDetail?.claimPayments?.Count > 0)
                 {
                     if (claim?.medicalClaimDetail?.claimPayments[0].checkPayment?.draftNumber != null)
                     {
@@ -335,7 +335,7 @@ namespace CrossCarrier.Droid
                 {
                     if (managedClaim == null)
                     {
-                        if (claim.medicalClaimDetail.claimPayments.Count > 0 && claim.medicalClaimDetail.claimPayments[0].checkPayment.draftNumber != null)
+                        if (claim.medicalClaimDetail.claimPayments?.Count > 0 && claim.medicalClaimDetail.claimPayments[0].checkPayment?.draftNumber != null)
                         {
                             managedClaim = new ManagedClaim(claim.ID, claim.medicalClaimDetail.claimPayments[0].checkPayment.draftNumber);
                         }
