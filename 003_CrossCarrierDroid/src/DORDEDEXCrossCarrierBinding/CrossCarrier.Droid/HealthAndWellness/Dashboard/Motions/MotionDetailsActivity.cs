@@ -32,6 +32,9 @@ namespace CrossCarrier.Droid
     public class MotionDetailsFragment : Android.Support.V4.App.Fragment, DatePickerDialog.IOnDateSetListener
     {
         MotionDetailsActivity activity;
+        public MotionDetailsFragment()
+        {
+        }
         public MotionDetailsFragment(MotionDetailsActivity activity)
         {
             this.activity = activity;
@@ -83,6 +86,7 @@ namespace CrossCarrier.Droid
         {
             base.OnCreate(savedInstanceState);
             motionSvc = App.Resolve<IMotionService>();
+            activity = activity ?? (MotionDetailsActivity)Activity;
             CTS = new CancellationTokenSource();
         }
         public override void OnResume()
