@@ -55,7 +55,19 @@ namespace CrossCarrier.Droid
 			loadingIndicatorDialog = AlertUtils.DisplayLoadingDialog(Activity, Localization.SharedLocalization.GetString("MedicineCabinet_GettingPillInfo"));
 			loadingIndicatorDialog.Show();
 			CTS = new System.Threading.CancellationTokenSource();
-			await GetPillInfoData();
+			var cts = CTS;
+			try
+			{
+				await GetPillInfoData();
+			}
+			catch (OperationCanceledException)
+			{
+				return;
+			}
+			if (cts.IsCancellationRequested || Activity == null)
+			{
+				return;
+			}
 			DismissDialog();
 
 			if (pillInfoList.Count == 0)
@@ -90,6 +102,8 @@ namespace CrossCarrier.Droid
 
 		public override void OnStop()
 		{
+			CTS?.Cancel();
+			DismissDialog();
 			base.OnStop();
 		}
 
