@@ -57,9 +57,9 @@ namespace CrossCarrier.Droid
                 StartActivity(typeof(MainActivity));
 
             }
-            else
+            else if (item.ItemId == 16908332)
             {
-                StartActivity(typeof(PHDAddDeviceActivity));
+                OnBackPressed();
 
             }
             return base.OnOptionsItemSelected(item);
