@@ -113,6 +113,11 @@ namespace CrossCarrier.Droid
                 holder.ItemView.Alpha = 0.30f;
                 holder.ItemView.Clickable = false;
             }
+            else
+            {
+                holder.ItemView.Alpha = 1.0f;
+                holder.ItemView.Clickable = true;
+            }
 
 
 
@@ -136,6 +141,9 @@ namespace CrossCarrier.Droid
                 viewHolder.descriptionTextView.SetPadding (20, 0, 20, 30);
                 return;
             }
+
+            viewHolder.logoButton.Visibility = ViewStates.Visible;
+            viewHolder.descriptionTextView.Visibility = ViewStates.Visible;
 
             switch (viewHolder.Feature.FeatureCode)
             {
