@@ -45,14 +45,15 @@ namespace CrossCarrier.Droid
 
             genderSpinnerAdapter = new ArrayAdapter(context, Resource.Layout.AMGenderSpinnerLayout, genderChoices);
             genderSpinner.Adapter = genderSpinnerAdapter;
-            if (amManager.SelectedDepedent?.gender.ToLower() == "female")
+            if (amManager.SelectedDepedent?.gender?.ToLower() == "female")
             {
                 genderSpinner.SetSelection(1);
             }
             else
             {
                 genderSpinner.SetSelection(0);
-                amManager.SelectedDepedent.gender = "Male";
+                if (amManager.SelectedDepedent != null)
+                    amManager.SelectedDepedent.gender = "Male";
             }
 
 
