@@ -189,7 +189,7 @@ namespace CrossCarrier.Droid
                             }
                             if (filteredPreferenceList[i].categoryName.Equals(SharedLocalization.GetString("Settings_OffersCategory")))
                             {
-                                string stroffersAndProgramsLabel = filteredPreferenceList[Convert.ToInt32(CommunicationFilterIndex)].preferenceDataItems[0].preferenceName;
+                                string stroffersAndProgramsLabel = filteredPreferenceList[i].preferenceDataItems[0].preferenceName;
                                 offersProgramLabel.Text =System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(stroffersAndProgramsLabel.ToLower());
                                 comutPramotionLayout.Visibility = ViewStates.Visible;
                             }
