@@ -96,7 +96,7 @@ namespace CrossCarrier.Droid
                 CTS = new CancellationTokenSource();
                 await GetPreferencesListData();
 
-                dataItem = dataHolder.ManagedPreferenceData.preferences[1].preferenceDataItems[0];
+                dataItem = dataHolder.ManagedPreferenceData?.preferences.FirstOrDefault(p => p.categoryName == SharedLocalization.GetString("Settings_OffersCategory"))?.preferenceDataItems[0];
 
 
                 if (dataItem != null)
@@ -184,7 +184,7 @@ namespace CrossCarrier.Droid
                 dataHolder.ManagedPreferenceData = managedPreferenceResponse;
             }
 
-            return dataHolder.ManagedPreferenceData.preferences;
+            return dataHolder.ManagedPreferenceData?.preferences;
         }
 
         private void DismissDialog()
@@ -289,8 +289,7 @@ namespace CrossCarrier.Droid
                 ObjectUtils.CopyPropertyValues(oldItem, updatePreference.newItem);
 
 
-                if (!string.IsNullOrEmpty(updatePreference?.newItem?.activeStatusIndicator)
-                        && updatePreference.newItem.activeStatusIndicator.Contains("Y"))
+                if (!OffersProgramsSwitch.Checked)
                 {
                     updatePreference.newItem.activeStatusIndicator = "N";
                 }
