@@ -96,7 +96,7 @@ namespace CrossCarrier.Droid
             {
                 this.populateListView();
             }
-            else
+            else if (Activity != null)
             {
                 this.ShowAlert(Activity, "Error", "This service is currently unavailable", "OK",()=>ReturnToSearchScreen(), null, null);
             }
