@@ -111,6 +111,7 @@ namespace CrossCarrier.Droid
             headerText.Text = header;
         
             headerDivider.SetBackgroundColor(BrandManager.GetSecondaryAccentColor());
+            card.RemoveAllViews();
             card.AddView(claimHeaderView);
 
             if (timePeriodClaimsList.Count != 0)
