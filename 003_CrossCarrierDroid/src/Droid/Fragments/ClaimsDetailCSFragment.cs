@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using Android.App;
 using Android.OS;
@@ -23,6 +24,7 @@ namespace CrossCarrier.Droid
         private TextView memberPaidLabelTextView;
         private TextView memberPaidValueTextView;
         private LinearLayout servicesLL;
+        private readonly List<View> addedServiceViews = new List<View>();
         private View headerView;
         private TextView headerTextView;
         private View headerDividerLine;
@@ -117,6 +119,9 @@ namespace CrossCarrier.Droid
             var lastDateOfService = claim.LastDateOfService;
             dosValueTextView.Text = claim.DateOfService.ToString(DATE_FORMAT) + " - " + claim.LastDateOfService.ToString(DATE_FORMAT);
             memberPaidValueTextView.Text = Format.AsCurrency(claim.AmountPaidByYou.GetValueOrDefault());
+            foreach (var addedView in addedServiceViews)
+                servicesLL.RemoveView(addedView);
+            addedServiceViews.Clear();
 
             if (claim.serviceLineItems == null || claim.serviceLineItems.Count == 0)
             {
@@ -138,6 +143,7 @@ namespace CrossCarrier.Droid
                 }
                 serviceCode.Text = serviceLineItem?.serviceCode?.code ?? Localization.SharedLocalization.GetString("Claims_NoDescriptionAvailable");
                 servicesLL.AddView(servicesView);
+                addedServiceViews.Add(servicesView);
             }
         }
 
