@@ -38,6 +38,10 @@ namespace CrossCarrier.Droid
         public string postHeadersString { get; set; }
         public bool isHRA { get; set; }
 
+        public AddCreditCardFragment()
+        {
+        }
+
         public AddCreditCardFragment(AddCreditCardActivity activity, string url)
         {
             this.mActivity = activity;
@@ -90,7 +94,10 @@ namespace CrossCarrier.Droid
                 Dictionary<string, string> headers = new Dictionary<string, string>();
                 webView.LoadUrl(url, headers);
             }
-            webView.LoadUrl(url);
+            else
+            {
+                webView.LoadUrl(url);
+            }
             return view;
         }
     }
