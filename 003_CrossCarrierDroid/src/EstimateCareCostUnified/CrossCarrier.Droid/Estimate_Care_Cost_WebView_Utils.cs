@@ -92,7 +92,10 @@ namespace CrossCarrier.Droid
 				return true;
 			}
 			if (url.StartsWith("hcce"))
+			{
 				handleHCCEURL(url);
+				return true;
+			}
 			else if(url.EndsWith(".pdf") || url.Equals("http://www.fairhealthconsumer.org/") || url.Equals("https://member-portal.example/"))
 			{
 				//open outside of app in external device browser
