@@ -180,6 +180,10 @@ namespace CrossCarrier.Droid
         public override void OnResume()
         {
             base.OnResume();
+            if (CTS == null || CTS.IsCancellationRequested)
+            {
+                CTS = new CancellationTokenSource();
+            }
             try
             {
                 Com.Adobe.Mobile.Analytics.TrackState("dordedex:health4me:home",
