@@ -30,6 +30,10 @@ namespace CrossCarrier.Droid
         DataHolder.DataHolder dataHolder = DataHolder.DataHolder.Instance;
         private RxShippingAddressUpdate rxShippingAddressUpdate;
 
+        public EditAddressFragment()
+        {
+        }
+
         public EditAddressFragment(EditAddressActivity activity)
         {
             mActivity = activity;
@@ -110,6 +114,7 @@ namespace CrossCarrier.Droid
                         {
                         if(DefaultAddressSwitch.Checked)
                         {
+                            DismissDialog();
                             uiNonAccessible();
                             rxShippingAddressUpdate = AddRxShippingAddressRequest.UpdateDefaultAddressWithAddRequest(addRxShippingAddressRequest, data.addressId); 
                             UpdateShippingAddressDetailsWithAdd(rxShippingAddressUpdate);
@@ -432,6 +437,7 @@ namespace CrossCarrier.Droid
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            mActivity = mActivity ?? (EditAddressActivity)Activity;
             SetHasOptionsMenu(true);
             if (Activity is BaseActivityActionBarActivity)
             {
