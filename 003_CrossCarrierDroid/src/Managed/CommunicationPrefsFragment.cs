@@ -33,6 +33,9 @@ namespace CrossCarrier.Droid
         Context _Context;
         Activity _activity;
         int index = -1;
+        public CommunicationPrefsFragment()
+        {
+        }
         public CommunicationPrefsFragment(string state, int index)
         {
             _ScreenState = state;
@@ -217,7 +220,7 @@ namespace CrossCarrier.Droid
         {
             base.OnResume();
 
-			string tagging_Page = GetEPMPTaggingPage(this.dataItem.preferenceName);
+			string tagging_Page = GetEPMPTaggingPage(this.dataItem?.preferenceName ?? _ScreenState);
 			Com.Adobe.Mobile.Analytics.TrackState(tagging_Page, AdobeAnalyticsHelper.CreateAnalyticDictionary(true, tagging_Page));
 
             isAppFromBackground = false;
@@ -314,6 +317,11 @@ namespace CrossCarrier.Droid
                 CTS = new CancellationTokenSource();
 
                 await GetPreferencesListData();
+                if (dataHolder.ManagedPreferenceData == null)
+                {
+                    DismissDialog();
+                    return;
+                }
                 filteredPreferenceList = dataHolder.ManagedPreferenceData.GetPreferences();
                 if (filteredPreferenceList != null)
                 {
@@ -413,7 +421,7 @@ namespace CrossCarrier.Droid
                 this.dataHolder.ManagedPreferenceData = managedPreferenceResponse;
 
             }
-            return this.dataHolder.ManagedPreferenceData.preferences;
+            return this.dataHolder.ManagedPreferenceData?.preferences;
         }
 
 		private void alerUser(string title, string message, bool closeThisActivity)
