@@ -304,7 +304,7 @@ namespace CrossCarrier.Droid
                                     fullAlertsFilteredList?.Add(fullAlertList[i]);
                                 }
                             }
-                            else if (fullAlertList[i]?.SectionType == SectionType.NBA)
+                            else if (fullAlertList[i]?.SectionType == SectionType.NBA || fullAlertList[i]?.SectionType == SectionType.OON)
                             {
                                 if (fullAlertList[i]?.notificationItem != null && (fullAlertList[i].notificationItem as LeadPromotionExtendedType).nbaEventDesc.ToLower().Contains(charText))
                                 {
@@ -426,13 +426,15 @@ namespace CrossCarrier.Droid
                     await SnoozeEPMPAlert(e);
                     snoozeAlertDialog.Dismiss();
 
-                    fullAlertList.Remove(e);
+                    fullAlertList.RemoveAll(a => a.notificationItem == e.notificationItem);
+                    fullAlertsFilteredList.Remove(e);
                     if (epmpCount == 1)
                     {
                         NotificationListItemValue snoozedEPMPAlert = new NotificationListItemValue();
                         snoozedEPMPAlert.SectionType = SectionType.EPMP;
                         snoozedEPMPAlert.ErrorType = ErrorType.NoUnread;
                         fullAlertList.Add(snoozedEPMPAlert);
+                        fullAlertsFilteredList.Add(snoozedEPMPAlert);
                     }
 
                     epmpCount--;
