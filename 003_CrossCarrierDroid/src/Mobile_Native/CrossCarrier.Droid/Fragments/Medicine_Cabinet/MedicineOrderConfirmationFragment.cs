@@ -130,7 +130,11 @@ namespace CrossCarrier.Droid
                 if (activity != null)
                 {
 
+                    backToMedicineCabinetButton.Click -= BackToMedicineCabinetButton_Click;
                     backToMedicineCabinetButton.Click += BackToMedicineCabinetButton_Click;
+                    prescriptionNameListView.RemoveAllViews();
+                    renewPrescriptionNameListView.RemoveAllViews();
+                    transferPrescriptionNameListView.RemoveAllViews();
                     orderEstimateTextView.Text = Localizations.Localization.SharedLocalization.GetString("MedicineCabinet_OrderConfirmationExstimate") + activity.selectedPrescriptionList.Count + Localizations.Localization.SharedLocalization.GetString("MedicineCabinet_OrderConfirmationEstimateItems");
                     orderPriceTextView.Text = MedicationDrawerUtilities.calculateTotalCost(activity.selectedPrescriptionList);
                     shippingPriceTextView.Text = "$" + activity.selectedShippingMethod.amount;
