@@ -338,7 +338,7 @@ namespace CrossCarrier.Droid
                         }
                     }
 
-                    imageCards = imageResponse.Data;
+                    imageCards = imageResponse?.Data;
                 }
                 else
                 {
