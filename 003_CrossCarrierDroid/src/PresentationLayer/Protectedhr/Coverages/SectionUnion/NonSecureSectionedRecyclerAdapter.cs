@@ -36,14 +36,18 @@ namespace CrossCarrier.Droid
             var itemHolder = parent as NotificationCellViewHolder;
             if (item.ErrorType == ErrorType.None)
             {
+                itemHolder.errorMessageTextView.Visibility = ViewStates.Gone;
+                itemHolder.notifyTitle.Visibility = ViewStates.Visible;
+                itemHolder.notifyDuration.Visibility = ViewStates.Visible;
+                itemHolder.readUnreadButton.Visibility = ViewStates.Gone;
                 if (item.SectionType == SectionType.NBA)
                 {
-                    var description = ((((item?.notificationItem) as LeadPromotionExtendedType)).nbaEventDesc).ToString().Split(':');
+                    var description = ((((item?.notificationItem) as LeadPromotionExtendedType)).nbaEventDesc)?.ToString().Split(':');
 
 
-                    itemHolder.notifyTitle.Text = description[0];
+                    itemHolder.notifyTitle.Text = description?[0];
 
-                    if (description.Length > 1)
+                    if (description?.Length > 1)
                     {
                         itemHolder.notifyDescription.Text = description[1].Trim();
                     }
@@ -52,12 +56,12 @@ namespace CrossCarrier.Droid
                 }
                 else if (item.SectionType == SectionType.OON)
                 {
-                    var description = ((((item?.notificationItem) as LeadPromotionExtendedType)).nbaEventDesc).ToString().Split(':');
+                    var description = ((((item?.notificationItem) as LeadPromotionExtendedType)).nbaEventDesc)?.ToString().Split(':');
 
 
-                    itemHolder.notifyTitle.Text = description[0];
+                    itemHolder.notifyTitle.Text = description?[0];
 
-                    if (description.Length > 1)
+                    if (description?.Length > 1)
                     {
                         itemHolder.notifyDescription.Text = description[1].Trim();
                     }
