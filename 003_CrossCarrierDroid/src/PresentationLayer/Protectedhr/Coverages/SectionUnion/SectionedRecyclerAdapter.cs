@@ -116,8 +116,11 @@ namespace CrossCarrier.Droid
 
         private void CellLongClicked(object sender, View.LongClickEventArgs e, RecyclerView.ViewHolder position)
         {
-            T2 item = (T2)((CellItem)sectionList[position.AdapterPosition]).CellObject;
-            OnNonHeaderCellLongClick(item);
+            if (position.AdapterPosition >= 0 && sectionList.Count > position.AdapterPosition)
+            {
+                T2 item = (T2)((CellItem)sectionList[position.AdapterPosition]).CellObject;
+                OnNonHeaderCellLongClick(item);
+            }
         }
 
         private void OnNonHeaderCellClick(T2 item)
