@@ -222,7 +222,10 @@ namespace CrossCarrier.Droid
                     {
                         ClearData();
                         connectProgressDialog.Dismiss();
-                        Android.Widget.Toast.MakeText(Context, "Error in Authentication, Please Try Again", Android.Widget.ToastLength.Long).Show();
+                        if (Context != null)
+                        {
+                            Android.Widget.Toast.MakeText(Context, "Error in Authentication, Please Try Again", Android.Widget.ToastLength.Long).Show();
+                        }
 
                     }
                 }
