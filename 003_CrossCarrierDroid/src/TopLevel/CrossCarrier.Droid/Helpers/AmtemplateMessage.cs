@@ -27,6 +27,7 @@ namespace CrossCarrier.Droid
 
             LayoutInflater inflater = (LayoutInflater)context.GetSystemService(Context.LayoutInflaterService);
             parentView = inflater.Inflate(Resource.Layout.AMTemplateMessageView, null);
+            AddView(parentView);
 
             messageTextView = parentView.FindViewById<FontTextView>(Resource.Id.messageTextView);
             messageTextView.Text = assetItem.AssetObject_Message.getBodyPlainText();
