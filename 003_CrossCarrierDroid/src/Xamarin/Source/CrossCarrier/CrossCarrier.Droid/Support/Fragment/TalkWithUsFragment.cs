@@ -404,6 +404,7 @@ namespace CrossCarrier.Droid
             try
             {
                 var response = await easyConnectSvc.CancelScheduledCall(phoneNumber, CTS.Token);
+                if (CTS.IsCancellationRequested) return;
                 cancelDialog.Hide();
                 response
                 .OnSuccess(data =>
@@ -420,6 +421,7 @@ namespace CrossCarrier.Droid
             }
             catch (Exception) // For any unknow or on hand error like time out
             {
+                if (CTS.IsCancellationRequested) return;
                 cancelDialog.Hide();
                 ShowAlert(Activity, Localization.SharedLocalization.GetString("Common_Error"), Localization.SharedLocalization.GetString("ContactUs_ErrorLoading"), Localization.SharedLocalization.GetString("Common_OK"), DismissAlert, null, null);
             }
@@ -450,7 +452,7 @@ namespace CrossCarrier.Droid
                         timer.Elapsed += (object sender, ElapsedEventArgs e) =>
                         {
 
-                            Activity.RunOnUiThread(() =>
+                            Activity?.RunOnUiThread(() =>
                             {
                                 try
                                 {
@@ -492,6 +494,8 @@ namespace CrossCarrier.Droid
 
         async void SubmitEasyConnectCall(String location = "")
         {
+            try
+            {
             //check if loading dialog was closed. If yes then display it again
             if (loadingDialog == null || !loadingDialog.IsShowing)
             {
@@ -543,6 +547,7 @@ namespace CrossCarrier.Droid
 				Com.Adobe.Mobile.Analytics.TrackAction("Reason for callback", AdobeAnalyticsHelper.CreateActionAnalyticsWithEvent(true, "health4me:contact us:call me now", "call me now", "Reason for callback", trackReasonForCallBack));
 
                 ServiceResponse<string> response = await easyConnectSvc.RequestCallBack(PhoneNumber.ExtractDigits(phoneNumberEditText.Text), _type1FromNotification, Localization.SharedLocalization.GetString("ContactUs_UnknownOrOther"), "0", CTS.Token, _commentFromNotification, TollFreeNumber, callerClass, networkID, team, location);
+                if (CTS.IsCancellationRequested) return;
                 loadingDialog.Dismiss();
                 response.OnSuccess(data =>
                         {
@@ -594,6 +599,7 @@ namespace CrossCarrier.Droid
 				Com.Adobe.Mobile.Analytics.TrackAction("Reason for callback", AdobeAnalyticsHelper.CreateActionAnalyticsWithEvent(true, "health4me:contact us:call me now", "call me now", "Reason for callback", trackReasonForCallBack));
 
                 ServiceResponse<string> response = await easyConnectSvc.RequestCallBack(PhoneNumber.ExtractDigits(phoneNumberEditText.Text), benfitPlan, Localization.SharedLocalization.GetString("ContactUs_UnknownOrOther"), "0", CTS.Token, null, TollFreeNumber, callerClass, networkID, team, location);
+                if (CTS.IsCancellationRequested) return;
                 DismissDialog();
                 response.OnSuccess(data =>
                         {
@@ -604,7 +610,13 @@ namespace CrossCarrier.Droid
 
             }
 
-
+            }
+            catch (Exception)
+            {
+                DismissDialog();
+                if (CTS.IsCancellationRequested) return;
+                ShowAlert(Activity, Localization.SharedLocalization.GetString("Common_Error"), Localization.SharedLocalization.GetString("Common_ServiceUnavailable"), Localization.SharedLocalization.GetString("Common_OK"), DismissAlert, null, null);
+            }
         }
 
         void DismissAlertAndGoBack()
@@ -629,6 +641,7 @@ namespace CrossCarrier.Droid
 
         public override void OnDestroy()
         {
+            CTS.Cancel();
             DismissDialog();
             loadingDialog = null;
             DismissAlert();
