@@ -14,8 +14,11 @@ namespace CrossCarrier.Droid
         {
             base.OnCreate(savedInstanceState);
 
-            CSHandbookFragment frag = new CSHandbookFragment(); 
-            FragmentManager.BeginTransaction().Add(Resource.Id.mainContent, frag).Commit();
+            if (savedInstanceState == null)
+            {
+                CSHandbookFragment frag = new CSHandbookFragment();
+                FragmentManager.BeginTransaction().Add(Resource.Id.mainContent, frag).Commit();
+            }
         }
     }
 }
