@@ -122,6 +122,10 @@ namespace CrossCarrier.Droid
         {
             var CTS = new System.Threading.CancellationTokenSource();
             var ssoResponse = await ssoSvc.GetSSOTokenAsync(CTS.Token, searchKey);
+            if (Activity == null)
+            {
+                return;
+            }
 
 
             ssoResponse.OnSuccess(response =>
@@ -271,6 +275,11 @@ namespace CrossCarrier.Droid
 
 
             handbookContainer.RemoveAllViews();
+
+            if (Activity == null)
+            {
+                return;
+            }
 
             LayoutInflater li = (LayoutInflater)Activity.GetSystemService(Context.LayoutInflaterService);
 
