@@ -63,6 +63,10 @@ namespace CrossCarrier.Droid.Coverage
 
         CancellationTokenSource CTS;
 
+        public MemberPlanExpandableFragment()
+        {
+        }
+
         public MemberPlanExpandableFragment(MemberPlanActivity activity)
         {
             this.activity = activity;
@@ -71,6 +75,7 @@ namespace CrossCarrier.Droid.Coverage
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            activity = Activity as MemberPlanActivity ?? activity;
             memberPlanSvc = CrossCarrier.App.Resolve<IMemberPlanService>();
             financialService = CrossCarrier.App.Resolve<IFinancialService>();
             CTS = new CancellationTokenSource();
