@@ -136,7 +136,7 @@ namespace CrossCarrier.Droid.Settings
 
             var response = await medicationCabinetSvc.DeleteRxPayment(CTS.Token, instrumentId);
 
-            if (!CTS.IsCancellationRequested && response != null && response.Status == ServiceResponseStatus.Ok)
+            if (!CTS.IsCancellationRequested && response != null)
             {
                 var card = response.Data;
 
@@ -170,7 +170,7 @@ namespace CrossCarrier.Droid.Settings
 
             var response = await medicationCabinetSvc.DeleteRxShippingAddress(CTS.Token, "SHIPPING", idAddress);
 
-            if (!CTS.IsCancellationRequested && response != null && response.Status == ServiceResponseStatus.Ok)
+            if (!CTS.IsCancellationRequested && response != null)
             {
                 var card = response.Data;
 
