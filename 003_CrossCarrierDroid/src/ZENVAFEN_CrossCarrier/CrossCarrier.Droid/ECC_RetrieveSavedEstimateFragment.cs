@@ -22,6 +22,10 @@ namespace CrossCarrier.Droid
 		Button saveAndContinueBtn, saveAndQuitBtn;
 		string target, carePathName;
 
+		public ECC_RetrieveSavedEstimateFragment()
+		{
+		}
+
 		public ECC_RetrieveSavedEstimateFragment(Android.App.Activity activity)
 		{
 			termsofUseActivity = (TermsofUseActivity)activity;
@@ -30,6 +34,10 @@ namespace CrossCarrier.Droid
 		public override void OnCreate(Bundle savedInstanceState)
 		{
 			base.OnCreate(savedInstanceState);
+			if (termsofUseActivity == null)
+			{
+				termsofUseActivity = (TermsofUseActivity)Activity;
+			}
 			args = Arguments;
 			if (args != null)
 			{
@@ -133,7 +141,7 @@ namespace CrossCarrier.Droid
 
 				String member = data.ContainsKey("memberId") ? data["memberId"] : "";
 				String[] memberDetails = member.Split('-');
-				String savedEstUser = (memberDetails[0] + " " + memberDetails[1]);
+				String savedEstUser = memberDetails.Length > 1 ? (memberDetails[0] + " " + memberDetails[1]) : member;
 
 
 				fragmentContainer.RemoveView(webView);
