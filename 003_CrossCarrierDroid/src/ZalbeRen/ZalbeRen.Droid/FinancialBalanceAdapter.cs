@@ -62,7 +62,7 @@ namespace CrossCarrier.Droid
                 formHSALinks(vh.HSALink);
 			}
 
-			formUseHSA(vh.HSALink, vh.HowToUseMyHSA , vh.HowToUseMyHSALink);
+			formUseHSA(vh.HowToUseMyHSALink, vh.HowToUseMyHSA , vh.HSALink);
 		}
 
 		public override int ItemCount
@@ -77,6 +77,7 @@ namespace CrossCarrier.Droid
 			txtView.MovementMethod = Android.Text.Method.LinkMovementMethod.Instance;
 			txtView.Visibility = ViewStates.Visible;
 
+			txtView.Click -= txtView_Click;
 			txtView.Click += txtView_Click;
         }
 
@@ -93,15 +94,18 @@ namespace CrossCarrier.Droid
 			txtView.Text = "";
 			txtView.TextFormatted = Android.Text.Html.FromHtml("<u>How to Use My HSA</u>");
 			txtView.Clickable = true;
-			txtView.Click += (object sender, EventArgs e) =>
-			{
-				var intent = new Android.Content.Intent(_activity, typeof(FinancialAccountTypeWebViewActivity));
-                intent.PutExtra("type", "HSA");
-                _activity.StartActivity(intent);
-			};
+			txtView.Click -= HowToUseHSA_Click;
+			txtView.Click += HowToUseHSA_Click;
 
             formHSALinks(synevanLink);
         }
+
+		void HowToUseHSA_Click(object sender, EventArgs e)
+		{
+			var intent = new Android.Content.Intent(_activity, typeof(FinancialAccountTypeWebViewActivity));
+			intent.PutExtra("type", "HSA");
+			_activity.StartActivity(intent);
+		}
 
 		public class FinancialBalanceViewHolder : RecyclerView.ViewHolder
 		{
