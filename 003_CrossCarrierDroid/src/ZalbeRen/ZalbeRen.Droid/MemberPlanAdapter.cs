@@ -63,6 +63,7 @@ namespace CrossCarrier.Droid
 
 				double value = (max > 0 ? applied / max : 0);
 
+				vh.DeductibleRelativeLayout.Visibility = ViewStates.Visible;
 				vh.DeductibleProgressBar.SetValue(Convert.ToInt32(value * 100));
 				vh.DeductibleRemainingAmountTextView.Text = CrossCarrier.Utilities.Format.AsCurrency(remaining) + " to go";
 				vh.DeductibleProgressTextView.Text = $"{CrossCarrier.Utilities.Format.AsCurrency(applied)} out of {CrossCarrier.Utilities.Format.AsCurrency(max)}";
@@ -80,6 +81,7 @@ namespace CrossCarrier.Droid
 
 				double value = (max > 0 ? applied / max : 0);
 
+				vh.OutOfPocketRelativeLayout.Visibility = ViewStates.Visible;
 				vh.OutOfPocketProgressBar.SetValue(Convert.ToInt32(value * 100));
 				vh.OutOfPocketRemainingAmountTextView.Text = CrossCarrier.Utilities.Format.AsCurrency(remaining) + " to go";
 				vh.OutOfPocketProgressTextView.Text = $"{CrossCarrier.Utilities.Format.AsCurrency(applied)} out of {CrossCarrier.Utilities.Format.AsCurrency(max)}";
@@ -97,6 +99,7 @@ namespace CrossCarrier.Droid
 
 				double value = (max > 0 ? applied / max : 0);
 
+				vh.OutOfPocketMax2RelativeLayout.Visibility = ViewStates.Visible;
 				vh.OutOfPocketMax2ProgressBar.SetValue(Convert.ToInt32(value * 100));
 				vh.OutOfPocketMax2RemainingAmountTextView.Text = CrossCarrier.Utilities.Format.AsCurrency(remaining) + " to go";
 				vh.OutOfPocketMax2ProgressTextView.Text = $"{CrossCarrier.Utilities.Format.AsCurrency(applied)} out of {CrossCarrier.Utilities.Format.AsCurrency(max)}";
@@ -115,6 +118,7 @@ namespace CrossCarrier.Droid
 				double value = (max > 0 ? applied / max : 0);
 
 				vh.CoPayRemainingAmountTextView.Text = CrossCarrier.Utilities.Format.AsCurrency(remaining) + " to go";
+				vh.coPayRelativeLayout.Visibility = ViewStates.Visible;
 				vh.CoPayProgressBar.SetValue(Convert.ToInt32(value * 100));
 				vh.CoPayProgressTextView.Text = $"{CrossCarrier.Utilities.Format.AsCurrency(applied)} out of {CrossCarrier.Utilities.Format.AsCurrency(max)}";
 			}
@@ -145,6 +149,10 @@ namespace CrossCarrier.Droid
 
 				vh.lifetimeMaximumBenefitsLabel.SetTextColor(BrandManager.GetFontColor());
 				vh.lifetimeMaximumBenefitsValue.SetTextColor(BrandManager.GetSecondaryFontColor());
+			}
+			else
+			{
+				vh.lifetime_max_benefits_layout.Visibility = ViewStates.Gone;
 			}
 		}
 
