@@ -65,8 +65,11 @@ namespace CrossCarrier.Droid
 		}
 
 		private void initializeView() {
+			cancelButton.Click -= CancelButton_Click;
 			cancelButton.Click += CancelButton_Click;
+			saveButton.Click -= SaveButton_Click;
 			saveButton.Click += SaveButton_Click;
+			newAddressButton.Click -= NewAddressButton_Click;
 			newAddressButton.Click += NewAddressButton_Click;
 
 			setupShippingAddressRecyclerView();
