@@ -87,6 +87,7 @@ namespace CrossCarrier.Droid
                     coverageplanLL.Visibility = ViewStates.Visible;
                     helpWithConverage.Clickable = true;
                     helpWithConverage.TextFormatted = Html.FromHtml("<u>Help with your Coverage</u>");
+                    helpWithConverage.Click -= launchWebViewHelpWithYourConverage;
                     helpWithConverage.Click += launchWebViewHelpWithYourConverage;
                     assistanceCoveragePlan.Visibility = ViewStates.Gone;
                 }
