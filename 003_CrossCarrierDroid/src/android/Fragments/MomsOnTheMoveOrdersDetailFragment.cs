@@ -53,9 +53,16 @@ namespace CrossCarrier.Droid
 
 		#endregion
 
+		public MomsOnTheMoveOrdersDetailFragment()
+		{
+		}
+
 		public MomsOnTheMoveOrdersDetailFragment(string orderNumber)
 		{
 			this.orderNumber = orderNumber;
+			Bundle args = new Bundle();
+			args.PutString("orderNumber", orderNumber);
+			Arguments = args;
 		}
 
 		#region Lifecycle events
@@ -64,6 +71,10 @@ namespace CrossCarrier.Droid
 		{
 			base.OnCreate(savedInstanceState);
 			momsOnTheMoveService = App.Resolve<IMomsOnTheMoveService>();
+			if (Arguments != null)
+			{
+				orderNumber = Arguments.GetString("orderNumber");
+			}
 		}
 
 		public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -253,8 +264,11 @@ namespace CrossCarrier.Droid
 			}
 			order_amount.Text = orderDetails.orderKitQuantity+ " Breast Milk Kits @ $" + Configuration.SharedConfiguration.getMomsOnTheMovePricePerUnit(orderDate);
 
-			DateTime inputDate = DateTime.Parse(orderDetails.subOrders[0].expectedDeliveryDate);
-			SetVisibileDate(inputDate);
+			DateTime inputDate;
+			if (DateTime.TryParse(orderDetails.subOrders[0].expectedDeliveryDate, out inputDate))
+			{
+				SetVisibileDate(inputDate);
+			}
 
 			ShippingAddressesList motherLocation = orderDetails.subOrders[0].shippingAddresses[0];
 			ShippingAddressesList babyLocation = orderDetails.subOrders[0].shippingAddresses[1];
