@@ -12,6 +12,7 @@ using System.Threading;
 using CrossCarrier.Model;
 using Android.Graphics;
 using Android.Text;
+using System.Globalization;
 
 namespace CrossCarrier.Droid
 {
@@ -216,6 +217,11 @@ namespace CrossCarrier.Droid
 			ServiceResponse<MOMOrderConfirmation> response = await momsOnTheMoveService.PostNewOrder(dataHolder.momsOnTheMove, CTS.Token);
 			DismissDialog();
 
+			if (CTS.IsCancellationRequested || Activity == null)
+			{
+				return;
+			}
+
 
 			if (response != null)
 			{
@@ -258,6 +264,7 @@ namespace CrossCarrier.Droid
 
 		public override void OnDestroy()
 		{
+			CTS.Cancel();
 			DismissDialog();
 			loadingDialog = null;
 
@@ -340,7 +347,7 @@ namespace CrossCarrier.Droid
 				quantity.RequestFocus();
 				isValid = false;
 			}
-			else if ((Java.Lang.Integer.ParseInt(quantity.Text)) <= 0)
+			else if (!int.TryParse(quantity.Text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int parsedQuantity) || parsedQuantity <= 0)
 			{
 				isValid = false;
 				quantity.Error = "Amount must be greater than 0.";
