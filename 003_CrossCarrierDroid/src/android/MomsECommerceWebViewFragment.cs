@@ -16,6 +16,10 @@ namespace CrossCarrier.Droid
 		public string amount { get; set; }
 		public string orderId { get; set; }
 
+		public MomsECommerceWebViewFragment()
+		{
+		}
+
 		public MomsECommerceWebViewFragment(Android.App.Activity inActivity)
 		{
 			activity = (MomsECommerceWebViewActivity)inActivity;
@@ -25,6 +29,7 @@ namespace CrossCarrier.Droid
 		{
 			var v = inflater.Inflate(Resource.Layout.MomsECommerceWebViewLayout, container, false);
 			webView = v.FindViewById<WebView>(Resource.Id.webView);
+			activity = activity ?? (MomsECommerceWebViewActivity)Activity;
 			activity.mWebview = webView;
 
 			webViewClientUtils = new MomsECommerceWebViewUtils(Activity, this, webView);
