@@ -25,15 +25,23 @@ namespace CrossCarrier.Droid
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            coverageDetailFragment = new CoverageDetailFragment(this);
-            ReplaceFragment(coverageDetailFragment, "memberPlanExpandableFragment");
+            if (savedInstanceState == null)
+            {
+                coverageDetailFragment = new CoverageDetailFragment(this);
+                ReplaceFragment(coverageDetailFragment, "memberPlanExpandableFragment");
+            }
+            else
+            {
+                coverageDetailFragment = SupportFragmentManager.FindFragmentByTag("memberPlanExpandableFragment") as CoverageDetailFragment;
+            }
         }
 
         public void ReplaceFragment(Android.Support.V4.App.Fragment fragment, string tag)
         {
             fragmentTx = SupportFragmentManager.BeginTransaction();
             fragmentTx.Replace(Resource.Id.ContentFrame, fragment, tag);
-            fragmentTx.AddToBackStack(tag);
+            if (SupportFragmentManager.FindFragmentById(Resource.Id.ContentFrame) != null)
+                fragmentTx.AddToBackStack(tag);
             fragmentTx.Commit();
 
         }
