@@ -404,7 +404,7 @@ namespace CrossCarrier.Droid
 
         private void SetUpWageWorksHRACard()
         {
-            if (this.hraWageWorksObject.accountPeriods[0] != null)
+            if (this.hraWageWorksObject.accountPeriods.Count > 0 && this.hraWageWorksObject.accountPeriods[0] != null)
             {
                 if (this.hraWageWorksObject.accountPeriods[0].periodEffectiveDateRange != null && this.hraWageWorksObject.accountPeriods[0].periodEffectiveDateRange.startDate != null)
                 {
@@ -439,7 +439,7 @@ namespace CrossCarrier.Droid
         }
         private void SetUpHIACard()
         {
-            if (this.hiaObject.accountPeriods[0] != null)
+            if (this.hiaObject.accountPeriods.Count > 0 && this.hiaObject.accountPeriods[0] != null)
             {
                 if (this.hiaObject.accountPeriods[0].pendingClaimsAmount != null && this.hiaObject.accountPeriods[0].pendingClaimsAmount.value != null)
                 {
