@@ -268,7 +268,7 @@ namespace CrossCarrier.Droid
             
             Dependent selectedDependent = memberList[selectedMember];
             string formattedDependent = selectedDependent.firstName.ToUpper() + '-' + selectedDependent.lastName.ToUpper() + '-' + selectedDependent.dateOfBirth.ToString("yyyy-MM-dd") + '-' + selectedDependent.gender.Substring(0, 1).ToUpper();
-            webView.LoadUrl("javascript:changeMemberForCarePath('" + formattedDependent + "')");
+            webView.LoadUrl("javascript:changeMemberForCarePath('" + Estimate_Care_Cost_WebView_Utils.EscapeJsArgument(formattedDependent) + "')");
 
         }
 
