@@ -200,6 +200,10 @@ namespace CrossCarrier.Droid
             {
               specialityList = allSearchOptions["specialtyGroupOption"];
             }
+            selectedDistanceIndex = getFilterIndex(args?.GetString("selectedDistanceIndex"), FilterOptions.Distance);
+            selectedGenderIndex = getFilterIndex(args?.GetString("selectedGenderIndex"), FilterOptions.Gender);
+            selectedLanguageIndex = getFilterIndex(args?.GetString("selectedLanguageIndex"), FilterOptions.Language);
+            populateSelectedOptions();
           }
         }
       }
