@@ -158,10 +158,10 @@ namespace CrossCarrier.Droid
                     string name = providerItem?.GetName(screenType);
                     string type = providerItem.GetProviderType();
                     string address = providerItem.GetFullAddressWithZip();
-                    string distance = providerItem.locations[0]?.addressInfo?.distance + " Miles from Current location";
+                    string distance = providerItem.locations?.FirstOrDefault()?.addressInfo?.distance + " Miles from Current location";
                     // PREMIUM DESIGNATIONS
                     PremiumDesignation premiumDesignation = null;
-                    ProviderLocation selectedLocation = providerItem.locations[0];
+                    ProviderLocation selectedLocation = providerItem.locations?.FirstOrDefault();
                     if (providerItem != null && selectedLocation != null && selectedLocation?.qualityCode != null && selectedLocation?.efficientCode != null)
                     {
                         premiumDesignation = ProviderSearchUtilities.getPremiumDesignationByCode(selectedLocation.qualityCode, selectedLocation.efficientCode, providerItem);
@@ -223,7 +223,7 @@ namespace CrossCarrier.Droid
 
                     if (!string.IsNullOrEmpty(location?.addressInfo?.distance))
                     {
-                        distanceValue = double.Parse(location.addressInfo.distance);
+                        distanceValue = double.Parse(location.addressInfo.distance, System.Globalization.CultureInfo.InvariantCulture);
                     }
 
                     string distanceText = distanceValue.ToString("#.0") + " miles";
@@ -234,6 +234,8 @@ namespace CrossCarrier.Droid
                     if (!string.IsNullOrEmpty(location?.addressInfo?.distance))
                     {
                         vholder.distanceTextView.TextFormatted = str;
+                        vholder.distanceTextView.Visibility = ViewStates.Visible;
+                        vholder.locationIcon.Visibility = ViewStates.Visible;
                     }
                     else if(Configuration.SharedConfiguration.IsCandSUser())
                     {
@@ -454,6 +456,10 @@ namespace CrossCarrier.Droid
                                 vholder.servicingCountiesTextView.Visibility = ViewStates.Visible;
                                 vholder.servicingCountiesTextView.Text = Localization.SharedLocalization.GetString("ProviderSearch_ServicingCounties") + ": " + providerItem.GetServicingCountiesFormatted();
                             }
+                            else
+                            {
+                                vholder.servicingCountiesTextView.Visibility = ViewStates.Gone;
+                            }
                         }
                     }
 
@@ -494,7 +500,7 @@ namespace CrossCarrier.Droid
                         }
 
 
-                        double distanceInInt32 = double.Parse(stringDistance);
+                        double distanceInInt32 = double.Parse(stringDistance, System.Globalization.CultureInfo.InvariantCulture);
 
 
                         if (this.distanceInKM)
