@@ -182,6 +182,7 @@ namespace CrossCarrier.Droid
             HRAWW_BlanceLabel.Visibility = ViewStates.Gone;
             HRAWW_BlanceValue.Visibility = ViewStates.Gone;
 
+            bool hiaShown = false;
             for (var i = 0; i < userAccountsData.Count; i++)
             {
                 double result = 0F;
@@ -202,7 +203,7 @@ namespace CrossCarrier.Droid
                 {
 
                     decimal decoptumbank = default;
-                    string optumbank = userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value;
+                    string optumbank = userAccountsData[i]?.accountPeriods.Count > 0 ? userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value : null;
                     if (double.TryParse(optumbank, out result))
                     {
                         decoptumbank = Convert.ToDecimal(optumbank);
@@ -221,7 +222,7 @@ namespace CrossCarrier.Droid
                   && !(userAccountsData[i].sourceSystemTypeCode.desc.ToLower().Contains("wageworks")))
                 {
                     decimal decFSA = default;
-                    string fsa = userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value;
+                    string fsa = userAccountsData[i]?.accountPeriods.Count > 0 ? userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value : null;
                     if (double.TryParse(fsa, out result))
                     {
                         decFSA = Convert.ToDecimal(fsa);
@@ -251,7 +252,7 @@ namespace CrossCarrier.Droid
                 {
 
                     decimal decHSA = default;
-                    string hsa = userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value;
+                    string hsa = userAccountsData[i]?.accountPeriods.Count > 0 ? userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value : null;
                     if (double.TryParse(hsa, out result))
                     {
                         decHSA = Convert.ToDecimal(hsa);
@@ -276,7 +277,7 @@ namespace CrossCarrier.Droid
                 if (userAccountsData[i].AccountType == Enums.AccountType.HealthAccount_1_30)
                 {
                     decimal decNAR = default;
-                    string nar = userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value;
+                    string nar = userAccountsData[i]?.accountPeriods.Count > 0 ? userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value : null;
                     if (double.TryParse(nar, out result))
                     {
                         decNAR = Convert.ToDecimal(nar);
@@ -328,9 +329,10 @@ namespace CrossCarrier.Droid
                 if (userAccountsData[i].AccountType == Enums.AccountType.HIA)
                 {
                     accountHIA_Value.Text = "HIA";
+                    hiaShown = true;
 
                     decimal decHIA = default;
-                    string hia = userAccountsData[i]?.accountPeriods[0]?.totalBalanceAmount?.value;
+                    string hia = userAccountsData[i]?.accountPeriods.Count > 0 ? userAccountsData[i]?.accountPeriods[0]?.totalBalanceAmount?.value : null;
                     if (double.TryParse(hia, out result))
                     {
                         decHIA = Convert.ToDecimal(hia);
@@ -344,7 +346,7 @@ namespace CrossCarrier.Droid
                     HIA_BlanceValue.Visibility = ViewStates.Visible; ;
                     HIA_BlanceLabel.Visibility = ViewStates.Visible;
                 }
-                else
+                else if (!hiaShown)
                 {
                     accountHIA_Value.Visibility = ViewStates.Gone;
                     HIA_BlanceValue.Visibility = ViewStates.Gone;
@@ -354,7 +356,7 @@ namespace CrossCarrier.Droid
                 if (userAccountsData[i].AccountType == Enums.AccountType.FSA
                     && (userAccountsData[i].sourceSystemTypeCode.desc.ToLower().Contains("wageworks")))
                 {
-                    wageworkValue.Text = userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value;
+                    wageworkValue.Text = userAccountsData[i]?.accountPeriods.Count > 0 ? userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value : null;
                     wageWorksNRT.Visibility = ViewStates.Visible;
                     wageWorksLVRT.Visibility = ViewStates.Visible;
 
@@ -371,7 +373,7 @@ namespace CrossCarrier.Droid
                     this.accountHRAWW_Value.SetPadding(0, 0, 0, 20);
 
                     decimal decRRA = default;
-                    string rra = userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value;
+                    string rra = userAccountsData[i]?.accountPeriods.Count > 0 ? userAccountsData[i]?.accountPeriods[0]?.availableBalanceAmount?.value : null;
                     if (double.TryParse(rra, out result))
                     {
                         decRRA = Convert.ToDecimal(rra);
