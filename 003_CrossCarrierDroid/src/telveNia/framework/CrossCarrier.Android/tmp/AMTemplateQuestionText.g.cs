@@ -34,6 +34,7 @@ namespace CrossCarrier.Droid
 			//inflate the layout
 			var inflater = (LayoutInflater)context.GetSystemService(Activity.LayoutInflaterService);
 			parentView = inflater.Inflate(Resource.Layout.am_tmpl_question_text, null);
+			AddView(parentView);
 		}
 	}
 }
