@@ -43,6 +43,10 @@ namespace CrossCarrier.Droid
         private ISettingsService SettingsServices;
 
 
+        public PoliciesWebviewFragment() : base()
+        {
+        }
+
         public PoliciesWebviewFragment(Activity activity) : base()
         {
             mActivity = ((PoliciesWebviewActivity)activity);
@@ -58,6 +62,8 @@ namespace CrossCarrier.Droid
             View view = inflater.Inflate(Resource.Layout.CnSPoliciesWebview, container, false);
 
             mPoliciesWebView = view.FindViewById<WebView>(Resource.Id.CnSPoliciesWebview);
+
+            mActivity = (PoliciesWebviewActivity)Activity;
             
 
             mActivity.mWebview = mPoliciesWebView;
