@@ -271,7 +271,7 @@ namespace CrossCarrier.Model
 			var filteredProviders = new List<ProviderSearch>();
 			foreach (var provider in providers) {
                 // Location should always be sent from the backend - putting a defensive code in case it doesn't. 
-                if (provider.locations != null && provider.locations.Count > 0 && !string.IsNullOrEmpty(provider.locations[0].addressInfo.handicapAccessible))
+                if (provider.locations != null && provider.locations.Count > 0 && !string.IsNullOrEmpty(provider.locations[0].addressInfo?.handicapAccessible))
 				{
                     if (provider.locations[0].addressInfo.handicapAccessible.ToLower () == "true" || provider.locations[0].addressInfo.handicapAccessible.ToLower()[0]== 'y') {
 						filteredProviders.Add (provider);

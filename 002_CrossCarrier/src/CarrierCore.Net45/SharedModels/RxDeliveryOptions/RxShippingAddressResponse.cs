@@ -47,7 +47,7 @@ namespace CrossCarrier
 					{
 						if (rxUsage.type.Contains("Ship"))
 						{
-							result = rxUsage.isPrimary.Equals("Y") ? true : false;
+							result = rxUsage.isPrimary == "Y" ? true : false;
 						}
 					}
 				}
