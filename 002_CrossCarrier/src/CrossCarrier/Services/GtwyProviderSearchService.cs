@@ -41,7 +41,7 @@ namespace CrossCarrier.Services
 					prodCode = Configuration.SharedConfiguration.User?.DentalNetwork;
 				}
 
-				string url = URLConstants.GET_PROVIDER_SEARCH+ "?searchnode=" + searchNode + "&prodcode=" + prodCode + "&latitude=" + locationFilter.Latitude + "&longitude=" + locationFilter.Longitude + "&offset=" + startIndex + "&limit=" + limit;
+				string url = URLConstants.GET_PROVIDER_SEARCH+ "?searchnode=" + searchNode + "&prodcode=" + prodCode + "&latitude=" + locationFilter.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + "&longitude=" + locationFilter.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + "&offset=" + startIndex + "&limit=" + limit;
                 string url1 = url + "&radius=" + locationFilter.SearchRadius;
 
                 if (locationFilter.ZipCode != null)
