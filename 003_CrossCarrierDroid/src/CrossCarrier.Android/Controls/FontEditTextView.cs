@@ -50,6 +50,10 @@ namespace CrossCarrier.Droid
                 string fontString = FontUtils.GetFontTypeStringFromcustomFontStyleString(customFontStyle);
                 fontTypeInt = FontUtils.GetFontTypeIntFromFontTypeString(fontString);
                 fontSize = FontUtils.GetFontSizeFromcustomFontStyleString(customFontStyle);
+                if (fontSize == 0)
+                {
+                    fontSize = -1;
+                }
             }
 
             a.Recycle();

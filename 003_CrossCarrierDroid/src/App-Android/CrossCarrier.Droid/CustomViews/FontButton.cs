@@ -48,6 +48,10 @@ namespace CrossCarrier.Droid
                     string localFontStyleName = FontUtils.GetFontTypeStringFromcustomFontStyleString(fontTypeString);
                     fontTypeInt = FontUtils.GetFontTypeIntFromFontTypeString(localFontStyleName);
                     fontSize = FontUtils.GetFontSizeFromcustomFontStyleString(fontTypeString);
+                    if (fontSize == 0)
+                    {
+                        fontSize = -1;
+                    }
                 }
                 styledAttributes.Recycle();
             }
