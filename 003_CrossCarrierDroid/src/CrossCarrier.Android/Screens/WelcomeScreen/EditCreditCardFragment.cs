@@ -34,6 +34,10 @@ namespace CrossCarrier.Droid
         DataHolder.DataHolder dataHolder = DataHolder.DataHolder.Instance;
         private static readonly string delimter = "-";
 
+        public EditCreditCardFragment()
+        {
+        }
+
         public EditCreditCardFragment(EditCreditCardActivity activity)
         {
             mActivity = activity;
@@ -42,6 +46,7 @@ namespace CrossCarrier.Droid
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            mActivity = mActivity ?? (EditCreditCardActivity)Activity;
             SetHasOptionsMenu(true);
 
             if (Activity is BaseActivityActionBarActivity)

@@ -16,6 +16,10 @@ namespace CrossCarrier.Droid
         private WebViewClientUtils mWebviewClient;
         private PlanDisclosureWebViewActivity mActivity;
 
+        public PlanDisclosureWebViewFragment()
+        {
+        }
+
         public PlanDisclosureWebViewFragment(Android.App.Activity activity)
         {
             mActivity = (PlanDisclosureWebViewActivity)activity;
@@ -24,6 +28,7 @@ namespace CrossCarrier.Droid
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            mActivity = mActivity ?? (PlanDisclosureWebViewActivity)Activity;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

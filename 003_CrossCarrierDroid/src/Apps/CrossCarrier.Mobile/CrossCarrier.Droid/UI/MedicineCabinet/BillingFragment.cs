@@ -51,6 +51,10 @@ namespace CrossCarrier.Droid
         private FontButton saveButton;
         private int selectedPosition;
 
+        public BillingFragment()
+        {
+        }
+
         public BillingFragment(BillingActivity activity)
         {
             mActivity = activity;
@@ -59,6 +63,7 @@ namespace CrossCarrier.Droid
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            mActivity = mActivity ?? (BillingActivity)Activity;
 
             if (Activity is BaseActivityActionBarActivity)
             {
