@@ -84,6 +84,9 @@ namespace CrossCarrier.Droid
 
             summaryView1.Visibility = ViewStates.Invisible;
             summaryView2.Visibility = ViewStates.Invisible;
+            parentView.FindViewById(Resource.Id.singleClaimSection).Visibility = ViewStates.Gone;
+            parentView.FindViewById(Resource.Id.singleClaimSectionTwo).Visibility = ViewStates.Gone;
+            parentView.FindViewById(Resource.Id.singleClaimSectionThree).Visibility = ViewStates.Gone;
 
             if (memberClaimsList == null || memberClaimsList.Count == 0)
             {
