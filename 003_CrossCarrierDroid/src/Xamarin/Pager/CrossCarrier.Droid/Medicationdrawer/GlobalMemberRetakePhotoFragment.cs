@@ -100,7 +100,7 @@ namespace CrossCarrier.Droid
         }
         void CreateDirectoryForPictures()
         {
-            _dir = new Java.IO.File(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryPictures), "NewPrescriptions");
+            _dir = new Java.IO.File(Activity.GetExternalFilesDir(Android.OS.Environment.DirectoryPictures), "NewPrescriptions");
             if (!_dir.Exists())
             {
                 _dir.Mkdirs();
