@@ -54,6 +54,11 @@ namespace Health4Me.Tests
                 Assert.False(next.Enabled);
                 host.Type("amtemplateAgeEditText", "34");
                 Assert.True(next.Enabled);
+
+                host.Tap("askmayo_container_previous_button");   // back before any question: who it is for, then the symptoms
+                Assert.True(host.WaitFor(() => host.Find("Other/Anonymous") != null), host.Screen());
+                host.Tap("askmayo_container_previous_button");
+                Assert.True(host.WaitFor(() => host.Find("Headache") != null), host.Screen());
                 Assert.Equal(crashes, host.Crashes.Count);
             }
         }
