@@ -56,6 +56,8 @@ namespace Health4Me.Tests
                 Assert.Equal("$1,150.00 to go", ((TextView)host.Find("deductibleRemainingAmountTextView")).Text);
                 Assert.Equal("$350.00 out of $1,500.00", ((TextView)host.Find("deductibleProgressTextView")).Text);
                 Assert.Equal("$2,400.00 to go", ((TextView)host.Find("outOfPocketRemainingAmountTextView")).Text);
+                host.Back();   // back leaves the plan for the dashboard, not for an empty plan screen
+                Assert.True(host.WaitFor(() => host.Top is MainActivity), host.Screen());
             }
         }
 
