@@ -28,6 +28,10 @@ namespace Health4Me.Tests
                 Assert.Equal(new[] { "2", "2", "1" }, host.Texts(Resource.Id.NotifySectionCountButton).ToArray());   // each section's count
                 Assert.Equal(new[] { "Verify your email address", "Go paperless", "Schedule your annual wellness visit", "Flu season", "You saw an out-of-network provider" },
                     host.Texts(Resource.Id.NotifyCellTitleTextView).Where(t => t != "").ToArray());
+                host.Type("inputSearchNotifications", "out-of");   // a search keeps the important benefits alert it matches
+                Assert.True(host.WaitFor(() => host.Find("Flu season") == null), host.Screen());
+                Assert.NotNull(host.Find("You saw an out-of-network provider"));
+                host.Type("inputSearchNotifications", "");
 
                 host.Tap("Flu season");
                 Assert.True(host.WaitFor(() => host.Top is NonSecureNotificationDetailActivity), host.Screen());
