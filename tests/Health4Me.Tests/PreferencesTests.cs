@@ -43,6 +43,14 @@ namespace Health4Me.Tests
                 Assert.True(host.WaitFor(() => Dialog(host) == "Thank You: Your information was updated."), host.Screen());
                 sent = JObject.Parse(SentRequests.To("PUT", "v1/preferences").Last().body);
                 Assert.Equal(("Y", "N"), ((string)sent["oldItem"]["activeStatusIndicator"], (string)sent["newItem"]["activeStatusIndicator"]));   // switched off
+                host.Press("OK");
+                Assert.True(host.WaitFor(() => host.Top is CommunicationPreferencesActivity && host.Find("communication_offersandPrograms") != null), host.Screen());
+                host.Tap("communication_offersandPrograms");   // saved as it stands: the switch's own state is sent
+                Assert.True(host.WaitFor(() => host.Top is OffersandProgramsActivity && host.Find("offersPrograms_saveBtn") != null), host.Screen());
+                var on = ((Switch)host.Find("communication_OffersProgramsAlert")).Checked;
+                host.Tap("offersPrograms_saveBtn");
+                Assert.True(host.WaitFor(() => SentRequests.To("PUT", "v1/preferences").Count() == 3), host.Screen());
+                Assert.Equal(on ? "Y" : "N", (string)JObject.Parse(SentRequests.To("PUT", "v1/preferences").Last().body)["newItem"]["activeStatusIndicator"]);
                 Assert.Empty(host.Crashes);
             }
         }
