@@ -4,8 +4,8 @@ using Xunit;
 
 namespace Health4Me.Tests
 {
-    // After sign-in, the member's new app message (member/newappmessage, tests/data/new-app-message) comes before the
-    // dashboard; its "open the app" button goes on to the dashboard.
+    // After sign-in, the member's new app messages (member/newappmessage, tests/data/new-app-message) come before the
+    // dashboard, one after the other; the last one's "open the app" button goes on to the dashboard.
     [Collection("App")]
     public class NewAppMessageTests
     {
@@ -22,6 +22,8 @@ namespace Health4Me.Tests
                 Assert.Equal("Get Health4Me Rx", ((TextView)host.Find("DownloadButton")).Text);
 
                 host.Tap("Continue to Health4Me");
+                Assert.True(host.WaitFor(() => host.Text("MessageHeader") == "Your ID cards, offline"), host.Screen());   // the next message, with its one button
+                Assert.True(host.Tap("Go to Health4Me"), host.Screen());
                 session.PassFirstSignInHelp();
                 host.Press("Don't Allow");
                 Assert.True(host.WaitFor(() => ((TextView)host.Find("dashboard_user_name"))?.Text == "Jordan Ellis"), host.Screen());
