@@ -1,4 +1,4 @@
-// Health4Me: one gateway request the way the Gtwy* services make it (written this session for the services it added)
+// One gateway request the way the Gtwy* services make it
 using System;
 using System.Net.Http;
 using System.Text;

@@ -1,4 +1,3 @@
-// Health4Me: written from its callers (missing from the first commit)
 namespace CrossCarrier.Droid
 {
     // Font choices given to FontUtils.GetCustomTypeface as ints: the regular face of the brand's font.

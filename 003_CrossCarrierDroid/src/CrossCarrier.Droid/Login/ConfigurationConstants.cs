@@ -1,4 +1,3 @@
-// Health4Me: written from its callers (missing from the first commit)
 namespace CrossCarrier.Droid.Login
 {
     // The environment the app signs in against (AppSetup's names: PROD, UAT_PROD, STAGE …): the one DataHolder holds

@@ -1,4 +1,3 @@
-// Health4Me: written from its callers (missing from the first commit)
 using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Views;

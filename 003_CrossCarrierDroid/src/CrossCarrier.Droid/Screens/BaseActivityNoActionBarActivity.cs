@@ -3,9 +3,8 @@ using Android.Support.V7.App;
 
 namespace CrossCarrier.Droid
 {
-    // The base of the app's full-screen activities (no action bar). Missing from the first commit: written from
-    // its subclasses: the screen's frame with the container ids they put their fragment into (those that lay
-    // out their own screen call SetContentView after this).
+    // The base of the app's full-screen activities (no action bar): the screen's frame with the container ids
+    // its subclasses put their fragment into (those that lay out their own screen call SetContentView after this).
     public class BaseActivityNoActionBarActivity : AppCompatActivity
     {
         protected override void OnCreate(Bundle savedInstanceState)

@@ -1,4 +1,3 @@
-// Health4Me: written from its callers (missing from the first commit)
 namespace CrossCarrier.Droid
 {
     // Font style names of the app's style sheet, as FontUtils looks them up in FontNameConstants

@@ -1,4 +1,3 @@
-// Health4Me: written from its callers (missing from the first commit)
 using Android.Graphics;
 using Android.Text;
 using Android.Text.Style;

@@ -1,4 +1,3 @@
-// Health4Me: written from its callers (missing from the first commit)
 using Android.Content;
 using Android.Util;
 using Android.Widget;

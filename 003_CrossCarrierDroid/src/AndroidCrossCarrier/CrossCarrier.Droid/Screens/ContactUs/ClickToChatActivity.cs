@@ -1,4 +1,3 @@
-// Health4Me: written from its callers (missing from the first commit)
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;

@@ -1,4 +1,3 @@
-// Health4Me: written from its callers (missing from the first commit)
 namespace CrossCarrier.Droid
 {
     // A postal address for display: street lines, then "City, ST 12345" on a line of its own.

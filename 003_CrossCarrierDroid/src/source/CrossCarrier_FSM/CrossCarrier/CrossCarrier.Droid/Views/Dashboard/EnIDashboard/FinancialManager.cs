@@ -1,4 +1,3 @@
-// Health4Me: written from its callers (missing from the first commit)
 using CrossCarrier.Localizations;
 using CrossCarrier.Model;
 
