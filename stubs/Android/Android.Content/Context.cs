@@ -61,7 +61,7 @@ namespace Android.Content
             if (name == DownloadService) return Android.App.DownloadManager.Instance;
             if (name == InputMethodService) return Android.Views.InputMethods.InputMethodManager.Instance;
             if (name == AccessibilityService) return Android.Views.Accessibility.AccessibilityManager.Instance;
-            return SystemServiceFromS1(name);
+            return LocationOrConnectivityService(name);
         }
 
         public virtual void StartActivity(Intent intent) => Android.App.ActivityThread.StartActivity(this, intent, -1);

@@ -1,5 +1,5 @@
 // Stand-in for Android.Content.Context (more of it, see Android.Content/Context.cs): the system services of
-// slot s1's namespaces, for GetSystemService to hand out (location and connectivity).
+// Android.Locations and Android.Net, for GetSystemService to hand out (location and connectivity).
 namespace Android.Content
 {
     public abstract partial class Context
@@ -8,7 +8,7 @@ namespace Android.Content
         static Android.Net.ConnectivityManager connectivityManager;
 
         // Stand-in only: the service for a name of Android.Locations / Android.Net, or null.
-        internal static Java.Lang.Object SystemServiceFromS1(string name)
+        internal static Java.Lang.Object LocationOrConnectivityService(string name)
         {
             if (name == LocationService) return locationManager ?? (locationManager = new Android.Locations.LocationManager());
             if (name == ConnectivityService) return connectivityManager ?? (connectivityManager = new Android.Net.ConnectivityManager());
