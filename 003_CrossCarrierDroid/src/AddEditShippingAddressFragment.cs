@@ -208,12 +208,12 @@ namespace CrossCarrier.Droid
                 }
 
                 CTS = new CancellationTokenSource();
-                var xxx = await medicationCabinetSvc.PostShippingAddress(CTS.Token, activity.selectedShippingAddress);
+                var response = await medicationCabinetSvc.PostShippingAddress(CTS.Token, activity.selectedShippingAddress);
                 try
                 {
                     if (!CTS.IsCancellationRequested)
                     {
-                         xxx.OnSuccess(data =>
+                         response.OnSuccess(data =>
                                 {
                                     if (activity != null)
                                     {

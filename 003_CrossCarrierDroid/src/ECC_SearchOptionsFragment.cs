@@ -166,16 +166,16 @@ namespace CrossCarrier.Droid
           using (var reader = new StreamReader(stm))
           {
 
-            string xxx = await reader.ReadToEndAsync();
+            string json = await reader.ReadToEndAsync();
 
-            var allOptions = JsonConvert.DeserializeObject<Dictionary<string, object>>(xxx);
-            List<FilterOption> myDeserializedObjList = JsonConvert.DeserializeObject<List<FilterOption>>((allOptions["languageList"]).ToString());
+            var allOptions = JsonConvert.DeserializeObject<Dictionary<string, object>>(json);
+            List<FilterOption> languageDeserializedObjList = JsonConvert.DeserializeObject<List<FilterOption>>((allOptions["languageList"]).ToString());
             List<FilterOption> zipOptionsDeserializedObjList = JsonConvert.DeserializeObject<List<FilterOption>>((allOptions["zipOptions"]).ToString());
             List<FilterOption> genderListList = JsonConvert.DeserializeObject<List<FilterOption>>((allOptions["genderList"]).ToString());
             List<FilterOption> facilityTypeList = JsonConvert.DeserializeObject<List<FilterOption>>((allOptions["facilityTypes"]).ToString());
             List<FilterOption> specialtyDeserializedObjList = JsonConvert.DeserializeObject<List<FilterOption>>((allOptions["specialtyList"]).ToString());
             returnMap = new Dictionary<string, List<FilterOption>>();
-            returnMap.Add("languageList", myDeserializedObjList);
+            returnMap.Add("languageList", languageDeserializedObjList);
             returnMap.Add("zipOptions", zipOptionsDeserializedObjList);
             returnMap.Add("genderList", genderListList);
             if (isFacility)

@@ -89,8 +89,8 @@ namespace CrossCarrier.Droid
             cardNameValue.Text = paymentMethod[index].cardHolderName;
             cardTypeValue.Text = paymentMethod[index].cardTypeName;
 
-            string temp = StringUtils.AddPadding(delimter, (paymentMethod[index].cardNumber).Replace('X', '#'), 4);
-            cardNumberValue.Text = temp.Substring(0, temp.Length - 1);
+            string paddedCardNumber = StringUtils.AddPadding(delimter, (paymentMethod[index].cardNumber).Replace('X', '#'), 4);
+            cardNumberValue.Text = paddedCardNumber.Substring(0, paddedCardNumber.Length - 1);
 
             string expiryDateValue = StringUtils.AddPadding("/", paymentMethod[index].cardExpiration, 2);
             cardExpiryValue.Text = expiryDateValue.Substring(0, expiryDateValue.Length - 1);

@@ -227,8 +227,7 @@ namespace CrossCarrier.Droid
                     coverageButton.LayoutParameters = new TableLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, 1);
                     coverageButton.Gravity = GravityFlags.Center;
                     coverageButton.Click += CoverageTypeSelected;
-                    bool temp = (count == 0) ? true : false;
-                    coverageButton.SetIsFocused(temp);
+                    coverageButton.SetIsFocused(count == 0);
 
                     coverageTypeButtonContainer.AddView(coverageButton);
                     count++;

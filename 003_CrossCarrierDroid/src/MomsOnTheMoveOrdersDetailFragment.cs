@@ -210,16 +210,16 @@ namespace CrossCarrier.Droid
 				{
 					if (tracking.trackingNumber != null && tracking.trackingNumber!="")
 					{
-						string temp = "<a href=\"https://www.google.com/search?q=" + tracking.trackingNumber + "\">" + tracking.trackingNumber + "</a><br/>";
-						tacking_text = tacking_text + temp;
+						string trackingLink = "<a href=\"https://www.google.com/search?q=" + tracking.trackingNumber + "\">" + tracking.trackingNumber + "</a><br/>";
+						tacking_text = tacking_text + trackingLink;
 					}
 				}
 				foreach (BabyTrackingsList tracking in subOrder.shipment[0].babyTrackings)
 				{
 					if (tracking.returnTrackingNumber != null && tracking.returnTrackingNumber != "")
 					{
-						string temp = "<a href=\"https://www.google.com/search?q=" + tracking.returnTrackingNumber + "\">" + tracking.returnTrackingNumber + "</a><br/>";
-						returning_tacking_text = returning_tacking_text + temp;
+						string trackingLink = "<a href=\"https://www.google.com/search?q=" + tracking.returnTrackingNumber + "\">" + tracking.returnTrackingNumber + "</a><br/>";
+						returning_tacking_text = returning_tacking_text + trackingLink;
 					}
 				}
 			}

@@ -51,8 +51,8 @@ namespace CrossCarrier.Droid
 
         public static T Clone<T>(T source)
         {
-            var temp = JsonConvert.SerializeObject(source);
-            return JsonConvert.DeserializeObject<T>(temp);
+            var json = JsonConvert.SerializeObject(source);
+            return JsonConvert.DeserializeObject<T>(json);
         }
     }
 }

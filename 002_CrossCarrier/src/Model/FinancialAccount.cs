@@ -267,7 +267,7 @@ namespace CrossCarrier.Model
 
             try
             {
-                var thing = Convert.ToDateTime(AccountPeriodType?.periodEffectiveDateRange?.startDate);
+                Convert.ToDateTime(AccountPeriodType?.periodEffectiveDateRange?.startDate);
                 amount = AccountPeriodType.availableBalanceAmount != null ? double.Parse(AccountPeriodType.availableBalanceAmount.value) : 0;
             }
             catch (Exception ex)

@@ -59,9 +59,9 @@ namespace CrossCarrier.Services.Fakes
         private string TestPharmacyJson()
         {
             var info = "CrossCarrier.Model.JSONData.pharmacyResponse.json";
-            var test = typeof(PharmacySearch).GetTypeInfo().Assembly.GetManifestResourceStream(info);
+            var stream = typeof(PharmacySearch).GetTypeInfo().Assembly.GetManifestResourceStream(info);
             string formattedJson = string.Empty;
-            using (var sr = new StreamReader(test))
+            using (var sr = new StreamReader(stream))
             {
                 formattedJson = sr.ReadToEnd();
             }
