@@ -500,15 +500,15 @@ namespace CrossCarrier.Droid
                         }
 
 
-                        double distanceInInt32 = double.Parse(stringDistance, System.Globalization.CultureInfo.InvariantCulture);
+                        double providerDistance = double.Parse(stringDistance, System.Globalization.CultureInfo.InvariantCulture);
 
 
                         if (this.distanceInKM)
                         {
-                            distanceInInt32 = ProviderSearchUtilities.ConvertMilesToKilometers(distanceInInt32);
+                            providerDistance = ProviderSearchUtilities.ConvertMilesToKilometers(providerDistance);
                             if ((location != null) && (location.addressInfo?.distance != null))
                             {
-                                string kilometersDistance = distanceInInt32.ToString("#.0") + " km";
+                                string kilometersDistance = providerDistance.ToString("#.0") + " km";
                                 startIndex = 0; endIndex = kilometersDistance.Length - 2;
                                 str = new SpannableString(kilometersDistance);
                                 str.SetSpan(new StyleSpan(Android.Graphics.TypefaceStyle.Bold), startIndex, endIndex, SpanTypes.ExclusiveExclusive);
