@@ -1,5 +1,10 @@
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
 using Android.Widget;
 using CrossCarrier.Droid;
+using CrossCarrier.Exceptions;
+using CrossCarrier.Services;
 using Xunit;
 
 namespace Health4Me.Tests
@@ -9,6 +14,14 @@ namespace Health4Me.Tests
     [Collection("App")]
     public class StartTests
     {
+        // A gateway refusal (401) without a body ends the session as one with a body does: InvalidSessionException.
+        [Fact]
+        public async Task AGatewayRefusalWithoutABodyIsAnInvalidSession()
+        {
+            var refusal = new HttpResponseMessage(HttpStatusCode.Unauthorized) { Content = new StringContent("") };
+            await Assert.ThrowsAsync<InvalidSessionException>(() => refusal.EnsureGatewaySuccess());
+        }
+
         [Fact]
         public void SignInRefusesAnEmptyPasswordThenOpensTheMembersDashboard()
         {

@@ -13,6 +13,10 @@ namespace CrossCarrier.Services
 			{
 				if (!message.IsSuccessStatusCode)
 				{
+					if (message.StatusCode == System.Net.HttpStatusCode.Forbidden || message.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+					{
+						throw new InvalidSessionException();
+					}
 					var content = await message.Content.ReadAsStringAsync().ConfigureAwait(false);
 					if (!string.IsNullOrEmpty(content))
 					{
@@ -24,10 +28,6 @@ namespace CrossCarrier.Services
 								args.ErrorContext.Handled = true;
 							}
 						});
-						if (message.StatusCode == System.Net.HttpStatusCode.Forbidden || message.StatusCode == System.Net.HttpStatusCode.Unauthorized)
-						{
-							throw new InvalidSessionException();
-						}
 						if (error != null && error.Code == "3.1" && !AppSetup.IsDemo())
 						{
 							throw new InvalidSessionException();
