@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using Android.Views;
 using Android.Widget;
+using CrossCarrier;
 using CrossCarrier.Droid;
+using CrossCarrier.Model;
+using CrossCarrier.Strategies.ProviderSearch.ProviderSearchFilterOptions;
 using Health4Me.Host;
 using Xunit;
 
@@ -23,6 +27,20 @@ namespace Health4Me.Tests
             host.Tap("Pharmacies");
             Assert.True(host.WaitFor(() => host.Top is FindCareActivity && host.Find("nameTextView") != null), host.Screen());
             return (FindCareActivity)host.Top;
+        }
+
+        // Preferred Only, in a section beside options of other kinds (the global provider search's), filters only when checked.
+        [Fact]
+        public void PreferredOnlyFiltersTheProvidersOnlyWhenChecked()
+        {
+            var preferred = new ProviderPreferredOption();
+            var filter = new ProviderSearchFilter { providerFilterSections = new List<ProviderFilterSection> {
+                new ProviderFilterSection("", new List<BaseProviderFilterOption> {
+                    new ProviderDistanceOption(), preferred }) } };
+            var providers = new[] { "true", "false" }.Select(p => new ProviderSearch { providerInfo = new ProviderInfo { preferred = p } }).ToList();
+            Assert.Equal(2, filter.FilterProvidersLocally(providers).Count);
+            preferred.isChecked = true;
+            Assert.Equal("true", filter.FilterProvidersLocally(providers).Single().providerInfo.preferred);
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace CrossCarrier.Strategies.ProviderSearch.ProviderSearchFilterOptions
 
 		public override List<ProviderSearch> FilterProviders (List<ProviderSearch> providers)
 		{
-			return ProviderSearchFilter.FilterProvidersByPreferred (providers);
+			return isChecked ? ProviderSearchFilter.FilterProvidersByPreferred (providers) : providers;
 		}
 	}
 }
