@@ -100,6 +100,7 @@ namespace CrossCarrier.Droid
 
 		public void OnItemClick(AdapterView parent, View view, int position, long id) {
 			shippingAddressAdapter.selectedPosition = position;
+			adapter.selectedPosition = position;
 
 			shippingAddressAdapter.NotifyDataSetChanged();
 		}
