@@ -88,6 +88,9 @@ namespace Health4Me.Tests
 
                 host.Tap("askmayo_container_previous_button");
                 Assert.True(host.WaitFor(() => host.Find("How long have you had this headache?") != null), host.Screen());
+                host.Tap("More than a week");   // an endpoint with no rank, and none ranked, is the recommendation too
+                host.Tap("askmayo_container_next_button");
+                Assert.True(host.WaitFor(() => (host.Find("headerText") as TextView)?.Text == "Call your doctor's office"), host.Screen());
                 Assert.Equal(crashes, host.Crashes.Count);
             }
         }

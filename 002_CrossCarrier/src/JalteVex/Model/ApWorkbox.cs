@@ -225,7 +225,7 @@ namespace CrossCarrier.JalteVex.Model
                 newList3 = newList3.OrderBy(x => x.AssetObject_Recommendation.endpoint_urgency_timeframe_rank).ThenBy(x => x.AssetObject_Recommendation.endpoint_urgency_rank).ThenBy(x => x.AssetObject_Recommendation.endpoint_rank).ToList();
                 newList4.AddRange(newList3);
             }
-            else if (newList1.Count > 0)
+            else
             {
                 newList4.AddRange(newList1); //sorted by urgency
                 if (newList2.Count > 0)
