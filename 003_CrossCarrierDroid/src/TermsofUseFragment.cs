@@ -238,16 +238,16 @@ namespace CrossCarrier.Droid
 					return;
 				}
 				postBody = $"customURL=true&SubscriberID=999999999&requestIDLookup=false&PolicyNumber=1234567&" +
-				$"FirstName=GENERIC&DateOfBirth=2000-01-01&EmployerId={EmpId}&ZipCode={Zipcode}&UserID=&" +
+				$"FirstName=GENERIC&DateOfBirth=2000-01-01&EmployerId={EmpId}&ZipCode={System.Net.WebUtility.UrlEncode(Zipcode)}&UserID=&" +
 				$"UserRole={"CONSUMER"}&ApplicationSource={"H4Me"}&clientVersion={"v6"}";
 			}
 			else
 			{
-				postBody = $"customURL=true&SubscriberID={ Model.Configuration.Configuration.SharedConfiguration.User.EmployeeID}&" +
-					$"requestIDLookup=false&PolicyNumber={ Model.Configuration.Configuration.SharedConfiguration.User.GroupNumber}&" +
-					$"FirstName={ Model.Configuration.Configuration.SharedConfiguration.User.FirstName}&" +
+				postBody = $"customURL=true&SubscriberID={ System.Net.WebUtility.UrlEncode(Model.Configuration.Configuration.SharedConfiguration.User.EmployeeID)}&" +
+					$"requestIDLookup=false&PolicyNumber={ System.Net.WebUtility.UrlEncode(Model.Configuration.Configuration.SharedConfiguration.User.GroupNumber)}&" +
+					$"FirstName={ System.Net.WebUtility.UrlEncode(Model.Configuration.Configuration.SharedConfiguration.User.FirstName)}&" +
 					$"DateOfBirth={ Model.Configuration.Configuration.SharedConfiguration.User.DateOfBirth.ToString("yyyy-MM-dd")}&" +
-					$"EmployerId={ "uhctce2009" }&" + $"ZipCode={ Zipcode }&" + $"UserID={Hsid.Instance.Username}&" +
+					$"EmployerId={ "uhctce2009" }&" + $"ZipCode={ System.Net.WebUtility.UrlEncode(Zipcode) }&" + $"UserID={System.Net.WebUtility.UrlEncode(Hsid.Instance.Username)}&" +
 						$"UserRole={"CONSUMER"}&ApplicationSource={"H4Me"}&clientVersion={"v6"}";
 			}
 			CookieSyncManager.CreateInstance(Activity);

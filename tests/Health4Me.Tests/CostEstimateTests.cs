@@ -116,14 +116,18 @@ namespace Health4Me.Tests
         [Fact]
         public void TreatmentThenThePagesCarePathAndFinalEstimate()
         {
-            using (var session = MemberSession.SignIn(MemberSession.DataFolder("care-cost")))
+            using (var session = MemberSession.Launch(MemberSession.DataFolder("care-cost")))
             {
                 var host = session.Host;
+                session.EnterCredentials("avery+quinn");   // a user name with a sign the form's body encodes
+                host.Tap("signInButton");
+                session.PassFirstSignInHelp();
                 host.Press("Don't Allow");
                 host.Tap(SharedLocalization.GetString("Dashboard_Search"));
                 Assert.True(host.WaitFor(() => host.Find("Estimate Care Cost") != null), host.Screen());
                 host.Tap("Estimate Care Cost");
                 Assert.True(host.WaitFor(() => host.Top is TermsofUseActivity && host.Page?.Url == "https://m.costestimator.example/ctmobile/secure/m.sso"), host.Screen());
+                Assert.Contains("&UserID=avery%2Bquinn&", System.Text.Encoding.UTF8.GetString(host.Page.PostData));
                 host.Tap("accept");
                 Assert.True(host.WaitFor(() => host.Find("Colonoscopy") != null), host.Screen());
                 Assert.Null(host.Find("decline"));   // the treatments cover the terms' buttons
