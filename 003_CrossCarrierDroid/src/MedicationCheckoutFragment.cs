@@ -93,6 +93,7 @@ namespace CrossCarrier.Droid
 
         AlertDialog dialog;
         private MedicationCheckoutTouchHelper mTouchHelper;
+        private Dictionary<RecyclerView, ItemTouchHelper> itemTouchHelpers = new Dictionary<RecyclerView, ItemTouchHelper>();
 
 
         private List<RxPaymentMethod> rxPaymentMethod;
@@ -234,6 +235,7 @@ namespace CrossCarrier.Droid
                 totalTitleTextView.Append(spannableString);
 
             }
+            placeOrderButton.Click -= PlaceOrderButton_Click;
             placeOrderButton.Click += PlaceOrderButton_Click;
         }
 
@@ -244,6 +246,7 @@ namespace CrossCarrier.Droid
                 cardTypeTextView.Text = paymentMethod.cardType;
                 cardDigitsTextView.Text = paymentMethod.cardMaskedNumber.Replace('X', '*');
 
+                changePaymentMethodButton.Click -= ChangePaymentMethodButton_Click;
                 changePaymentMethodButton.Click += ChangePaymentMethodButton_Click;
             }
             else
@@ -261,6 +264,7 @@ namespace CrossCarrier.Droid
         void setupShippingMethodCard()
         {
             shippingMethodValueTextView.Text = activity.selectedShippingMethod.name +" $"+activity.selectedShippingMethod.amount;
+            changeShippingMethodButton.Click -= ChangeShippingMethodButton_Click;
             changeShippingMethodButton.Click += ChangeShippingMethodButton_Click;
         }
 
@@ -354,6 +358,9 @@ namespace CrossCarrier.Droid
             mTouchHelper.SetWidthInPixels(this.Resources.DisplayMetrics.WidthPixels);
 
             ItemTouchHelper mItemTouchHelper = new ItemTouchHelper(mTouchHelper);
+            if (itemTouchHelpers.TryGetValue(recyclerView, out var attachedTouchHelper))
+                attachedTouchHelper.AttachToRecyclerView(null);
+            itemTouchHelpers[recyclerView] = mItemTouchHelper;
             mItemTouchHelper.AttachToRecyclerView(recyclerView);
 
             recyclerView.SetOnTouchListener(new CustomTouchHelper(mTouchHelper, recyclerView, adapter, activity));

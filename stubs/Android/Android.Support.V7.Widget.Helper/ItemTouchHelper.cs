@@ -30,6 +30,7 @@ namespace Android.Support.V7.Widget.Helper
 
         public void AttachToRecyclerView(RecyclerView recyclerView)
         {
+            this.recyclerView?.RemoveItemDecoration(this);
             this.recyclerView = recyclerView;
             recyclerView?.AddItemDecoration(this);
         }

@@ -39,6 +39,7 @@ namespace Android.Support.V7.Widget
         public void SetItemAnimator(ItemAnimator animator) { }
         readonly List<ItemDecoration> decorations = new List<ItemDecoration>();
         public void AddItemDecoration(ItemDecoration decor) => decorations.Add(decor);
+        public void RemoveItemDecoration(ItemDecoration decor) => decorations.Remove(decor);
         public int ItemDecorationCount => decorations.Count;
         public ItemDecoration GetItemDecorationAt(int index) => decorations[index];
         public void AddOnScrollListener(OnScrollListener listener) { }
