@@ -30,10 +30,13 @@ namespace CrossCarrier.Droid
             emailValue = text1;
             addressValue = text2;
             _parentFrg = parentFrg;
+            dialogFrag.SetTargetFragment(parentFrg, 0);
             return dialogFrag;
         }
         public override void OnCreate(Bundle savedInstanceState) {
             base.OnCreate(savedInstanceState);          
+            dialogFrag = this;
+            _parentFrg = (CommunicationPrefsFragment)TargetFragment;
         }
        
         public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) {
