@@ -86,6 +86,7 @@ namespace CrossCarrier.Droid
         {
             View view = inflater.Inflate(Resource.Layout.AddCreditCardLayout, container, false);
             webView = view.FindViewById<WebView>(Resource.Id.addCreditCardPayment);
+            url = url ?? (Activity as AddCreditCardActivity)?.webViewURL;
             mWebviewClient = new AddCreditCardWebViewUtils(Activity, webView);
             webView.Settings.JavaScriptEnabled = true;
             webView.SetWebViewClient(mWebviewClient);
